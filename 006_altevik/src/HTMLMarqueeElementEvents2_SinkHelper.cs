@@ -9,7 +9,7 @@ namespace altevik
 	/// COM source sink for interface/dispinterface HTMLMarqueeElementEvents2.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
-	public sealed class HTMLMarqueeElementEvents2_SinkHelper
+	public sealed class HTMLMarqueeElementEvents2_SinkHelper : HTMLMarqueeElementEvents2
 	{
 		/// <summary>
 		/// This member supports .NET infrastructure and is not intended to be used directly from your code.
@@ -20,139 +20,139 @@ namespace altevik
 		/// Each field holds the handler for the notification whose method shares its name. A null
 		/// field means the notification is ignored, or answered false if that method returns bool.
 		/// </summary>
-		private HTMLMarqueeElementEvents2_onselectEventHandler m_onselectDelegate = null;
+		internal HTMLMarqueeElementEvents2_onselectEventHandler m_onselectDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbounceEventHandler m_onbounceDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbounceEventHandler m_onbounceDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onfinishEventHandler m_onfinishDelegate = null;
+		internal HTMLMarqueeElementEvents2_onfinishEventHandler m_onfinishDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onstartEventHandler m_onstartDelegate = null;
+		internal HTMLMarqueeElementEvents2_onstartEventHandler m_onstartDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onhelpEventHandler m_onhelpDelegate = null;
+		internal HTMLMarqueeElementEvents2_onhelpEventHandler m_onhelpDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onclickEventHandler m_onclickDelegate = null;
+		internal HTMLMarqueeElementEvents2_onclickEventHandler m_onclickDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondblclickEventHandler m_ondblclickDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondblclickEventHandler m_ondblclickDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onkeypressEventHandler m_onkeypressDelegate = null;
+		internal HTMLMarqueeElementEvents2_onkeypressEventHandler m_onkeypressDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onkeydownEventHandler m_onkeydownDelegate = null;
+		internal HTMLMarqueeElementEvents2_onkeydownEventHandler m_onkeydownDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onkeyupEventHandler m_onkeyupDelegate = null;
+		internal HTMLMarqueeElementEvents2_onkeyupEventHandler m_onkeyupDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmouseoutEventHandler m_onmouseoutDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmouseoutEventHandler m_onmouseoutDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmouseoverEventHandler m_onmouseoverDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmouseoverEventHandler m_onmouseoverDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmousemoveEventHandler m_onmousemoveDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmousemoveEventHandler m_onmousemoveDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmousedownEventHandler m_onmousedownDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmousedownEventHandler m_onmousedownDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmouseupEventHandler m_onmouseupDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmouseupEventHandler m_onmouseupDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onselectstartEventHandler m_onselectstartDelegate = null;
+		internal HTMLMarqueeElementEvents2_onselectstartEventHandler m_onselectstartDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onfilterchangeEventHandler m_onfilterchangeDelegate = null;
+		internal HTMLMarqueeElementEvents2_onfilterchangeEventHandler m_onfilterchangeDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragstartEventHandler m_ondragstartDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragstartEventHandler m_ondragstartDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforeupdateEventHandler m_onbeforeupdateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforeupdateEventHandler m_onbeforeupdateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onafterupdateEventHandler m_onafterupdateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onafterupdateEventHandler m_onafterupdateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onerrorupdateEventHandler m_onerrorupdateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onerrorupdateEventHandler m_onerrorupdateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onrowexitEventHandler m_onrowexitDelegate = null;
+		internal HTMLMarqueeElementEvents2_onrowexitEventHandler m_onrowexitDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onrowenterEventHandler m_onrowenterDelegate = null;
+		internal HTMLMarqueeElementEvents2_onrowenterEventHandler m_onrowenterDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondatasetchangedEventHandler m_ondatasetchangedDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondatasetchangedEventHandler m_ondatasetchangedDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondataavailableEventHandler m_ondataavailableDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondataavailableEventHandler m_ondataavailableDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondatasetcompleteEventHandler m_ondatasetcompleteDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondatasetcompleteEventHandler m_ondatasetcompleteDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onlosecaptureEventHandler m_onlosecaptureDelegate = null;
+		internal HTMLMarqueeElementEvents2_onlosecaptureEventHandler m_onlosecaptureDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onpropertychangeEventHandler m_onpropertychangeDelegate = null;
+		internal HTMLMarqueeElementEvents2_onpropertychangeEventHandler m_onpropertychangeDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onscrollEventHandler m_onscrollDelegate = null;
+		internal HTMLMarqueeElementEvents2_onscrollEventHandler m_onscrollDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onfocusEventHandler m_onfocusDelegate = null;
+		internal HTMLMarqueeElementEvents2_onfocusEventHandler m_onfocusDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onblurEventHandler m_onblurDelegate = null;
+		internal HTMLMarqueeElementEvents2_onblurEventHandler m_onblurDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onresizeEventHandler m_onresizeDelegate = null;
+		internal HTMLMarqueeElementEvents2_onresizeEventHandler m_onresizeDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragEventHandler m_ondragDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragEventHandler m_ondragDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragendEventHandler m_ondragendDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragendEventHandler m_ondragendDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragenterEventHandler m_ondragenterDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragenterEventHandler m_ondragenterDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragoverEventHandler m_ondragoverDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragoverEventHandler m_ondragoverDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondragleaveEventHandler m_ondragleaveDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondragleaveEventHandler m_ondragleaveDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondropEventHandler m_ondropDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondropEventHandler m_ondropDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforecutEventHandler m_onbeforecutDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforecutEventHandler m_onbeforecutDelegate = null;
 
-		private HTMLMarqueeElementEvents2_oncutEventHandler m_oncutDelegate = null;
+		internal HTMLMarqueeElementEvents2_oncutEventHandler m_oncutDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforecopyEventHandler m_onbeforecopyDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforecopyEventHandler m_onbeforecopyDelegate = null;
 
-		private HTMLMarqueeElementEvents2_oncopyEventHandler m_oncopyDelegate = null;
+		internal HTMLMarqueeElementEvents2_oncopyEventHandler m_oncopyDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforepasteEventHandler m_onbeforepasteDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforepasteEventHandler m_onbeforepasteDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onpasteEventHandler m_onpasteDelegate = null;
+		internal HTMLMarqueeElementEvents2_onpasteEventHandler m_onpasteDelegate = null;
 
-		private HTMLMarqueeElementEvents2_oncontextmenuEventHandler m_oncontextmenuDelegate = null;
+		internal HTMLMarqueeElementEvents2_oncontextmenuEventHandler m_oncontextmenuDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onrowsdeleteEventHandler m_onrowsdeleteDelegate = null;
+		internal HTMLMarqueeElementEvents2_onrowsdeleteEventHandler m_onrowsdeleteDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onrowsinsertedEventHandler m_onrowsinsertedDelegate = null;
+		internal HTMLMarqueeElementEvents2_onrowsinsertedEventHandler m_onrowsinsertedDelegate = null;
 
-		private HTMLMarqueeElementEvents2_oncellchangeEventHandler m_oncellchangeDelegate = null;
+		internal HTMLMarqueeElementEvents2_oncellchangeEventHandler m_oncellchangeDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onreadystatechangeEventHandler m_onreadystatechangeDelegate = null;
+		internal HTMLMarqueeElementEvents2_onreadystatechangeEventHandler m_onreadystatechangeDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onlayoutcompleteEventHandler m_onlayoutcompleteDelegate = null;
+		internal HTMLMarqueeElementEvents2_onlayoutcompleteEventHandler m_onlayoutcompleteDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onpageEventHandler m_onpageDelegate = null;
+		internal HTMLMarqueeElementEvents2_onpageEventHandler m_onpageDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmouseenterEventHandler m_onmouseenterDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmouseenterEventHandler m_onmouseenterDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmouseleaveEventHandler m_onmouseleaveDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmouseleaveEventHandler m_onmouseleaveDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onactivateEventHandler m_onactivateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onactivateEventHandler m_onactivateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_ondeactivateEventHandler m_ondeactivateDelegate = null;
+		internal HTMLMarqueeElementEvents2_ondeactivateEventHandler m_ondeactivateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforedeactivateEventHandler m_onbeforedeactivateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforedeactivateEventHandler m_onbeforedeactivateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onbeforeactivateEventHandler m_onbeforeactivateDelegate = null;
+		internal HTMLMarqueeElementEvents2_onbeforeactivateEventHandler m_onbeforeactivateDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onfocusinEventHandler m_onfocusinDelegate = null;
+		internal HTMLMarqueeElementEvents2_onfocusinEventHandler m_onfocusinDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onfocusoutEventHandler m_onfocusoutDelegate = null;
+		internal HTMLMarqueeElementEvents2_onfocusoutEventHandler m_onfocusoutDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmoveEventHandler m_onmoveDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmoveEventHandler m_onmoveDelegate = null;
 
-		private HTMLMarqueeElementEvents2_oncontrolselectEventHandler m_oncontrolselectDelegate = null;
+		internal HTMLMarqueeElementEvents2_oncontrolselectEventHandler m_oncontrolselectDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmovestartEventHandler m_onmovestartDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmovestartEventHandler m_onmovestartDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmoveendEventHandler m_onmoveendDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmoveendEventHandler m_onmoveendDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onresizestartEventHandler m_onresizestartDelegate = null;
+		internal HTMLMarqueeElementEvents2_onresizestartEventHandler m_onresizestartDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onresizeendEventHandler m_onresizeendDelegate = null;
+		internal HTMLMarqueeElementEvents2_onresizeendEventHandler m_onresizeendDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onmousewheelEventHandler m_onmousewheelDelegate = null;
+		internal HTMLMarqueeElementEvents2_onmousewheelEventHandler m_onmousewheelDelegate = null;
 
-		private HTMLMarqueeElementEvents2_onchangeEventHandler m_onchangeDelegate = null;
+		internal HTMLMarqueeElementEvents2_onchangeEventHandler m_onchangeDelegate = null;
 
 		/// <summary>
 		/// Void notifications give the surface no answer. With no handler the call just returns.
