@@ -3,7 +3,6 @@ using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DravoTec.WinForms.Internal;
-using DravoTec.WinForms.Localized;
 
 namespace DravoTec.WinForms
 {

@@ -27,34 +27,34 @@ namespace DravoTec.WinForms
 		/// </remarks>
 		public void AdjustScale()
 		{
-			this.pw |= AxisStyles.AutoScale;
-			if ( ( this.pw & AxisStyles.AutoScale ) == AxisStyles.None )
+			this.styles |= AxisStyles.AutoScale;
+			if ( ( this.styles & AxisStyles.AutoScale ) == AxisStyles.None )
 				return;
 
-			// double.MaxValue in px marks a minimum that was never set (see ShouldSerializeMin),
+			// double.MaxValue in minimum marks a minimum that was never set (see ShouldSerializeMin),
 			// so there is nothing to adjust.
-			if ( this.px == double.MaxValue )
+			if ( this.minimum == double.MaxValue )
 				return;
 
-			// The following steps get px and py in ascending order. When they are stored reversed,
+			// The following steps get minimum and maximum in ascending order. When they are stored reversed,
 			// they are swapped for the call and swapped back afterwards, so a reversed axis stays
 			// reversed.
-			bool swapped = this.px > this.py;
+			bool swapped = this.minimum > this.maximum;
 			if ( swapped )
 			{
-				PaintUtils.SwapDoubles( ref this.px, ref this.py );
+				PaintUtils.SwapDoubles( ref this.minimum, ref this.maximum );
 			}
 
 			this.AssignScaleData( Ambient.ScaleInfo );
-			this.qg.a( ref this.px, ref this.py );
+			this.autoLayout.ScaleRange( ref this.minimum, ref this.maximum );
 
 			if ( swapped )
 			{
-				PaintUtils.SwapDoubles( ref this.px, ref this.py );
+				PaintUtils.SwapDoubles( ref this.minimum, ref this.maximum );
 			}
 
 			// we have to mark the cached scale data as invalid
-			Repaint( this.pv | RepaintFlags.InvalidateRange );
+			Repaint( this.repaintFlags | RepaintFlags.InvalidateRange );
 		}
 
 		#endregion AdjustScale
@@ -108,10 +108,10 @@ namespace DravoTec.WinForms
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public bool ShouldSerializeMin()
 		{
-			// Min is saved only when auto-scaling is off and px holds a real value rather than the
+			// Min is saved only when auto-scaling is off and minimum holds a real value rather than the
 			// double.MaxValue marker.
-			return ( this.pw & AxisStyles.AutoScale ) == AxisStyles.None &&
-				this.px != double.MaxValue;
+			return ( this.styles & AxisStyles.AutoScale ) == AxisStyles.None &&
+				this.minimum != double.MaxValue;
 		}
 
 		/// <summary>This method is not meant to be used by end-users.
@@ -120,10 +120,10 @@ namespace DravoTec.WinForms
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public bool ShouldSerializeMax()
 		{
-			// Max is saved only when auto-scaling is off and py holds a real value rather than the
+			// Max is saved only when auto-scaling is off and maximum holds a real value rather than the
 			// double.MinValue marker.
-			return ( this.pw & AxisStyles.AutoScale ) == AxisStyles.None &&
-				this.py != double.MinValue;
+			return ( this.styles & AxisStyles.AutoScale ) == AxisStyles.None &&
+				this.maximum != double.MinValue;
 		}
 
 		/// <summary>This method is not meant to be used by end-users.
@@ -136,17 +136,17 @@ namespace DravoTec.WinForms
 			// the first axis and not Near for any other: a first axis at Near gives false, and a
 			// second axis at Near gives true.
 			return (
-					( this.pr == AxisPosition.Near ) ^ this.IsFirstAxis()
+					( this.position == AxisPosition.Near ) ^ this.IsFirstAxis()
 				);
 		}
 		#endregion underpurposing-aware serialization methods
 
 		private enum LabelLayoutMode
 		{
-			First,
-			Second,
-			Third,
-			Fourth,
+			Single,
+			TwoLevels,
+			Angle45,
+			Angle90,
 			Fifth,
 		}
 		#endregion methods

@@ -280,7 +280,7 @@ namespace DravoTec.WinForms
 
                 // Layout files carry these style bits as separate named flags. The flags are read
                 // over the combined value loaded above.
-                if ((pb.Flags & PersistBase_Flags.LayoutEx) != 0)
+                if ((pb.Flags & PersFlags.LayoutEx) != 0)
                 {
                     uint uStyle = (uint)styles;
                     uStyle = PaintUtils.SerializeFlags(pb, "AutoScale", uStyle, (uint)AxisStyles.AutoScale, true, true);
@@ -354,7 +354,7 @@ namespace DravoTec.WinForms
 
                 // When loading a layout, an empty array is supplied so the custom loader has a
                 // target to fill. If nothing is loaded, the check below resets it to null.
-                if (!bStore && breakPoints == null && (pb.Flags & PersistBase_Flags.LayoutEx) != 0)
+                if (!bStore && breakPoints == null && (pb.Flags & PersFlags.LayoutEx) != 0)
                 {
                     breakPoints = new double[0];
                 }

@@ -40,7 +40,7 @@ namespace DravoTec.WinForms {
 			double range;
 			// An active auto layout without auto step divides the data range. Auto step divides
 			// the transformed pixel range. Otherwise the limits are used.
-			if(autoLayout.IsActive() && !autoStepEnabled) {
+			if(autoLayout.HasDataSource() && !autoStepEnabled) {
 				if(!IsValidScaleValue(maximum) || !IsValidScaleValue(minimum))
 					return;
 				range = maximum - minimum;
@@ -125,7 +125,7 @@ namespace DravoTec.WinForms {
 			minor = Math.Max(minor, minStep);
 			double step = minor;
 			if(!hasLabels && (styles & AxisStyles.RoundStep) != 0)
-				autoLayout.RoundStep(range, ref step, ref minor);
+				autoLayout.ComputeTicks(range, ref step, ref minor);
 			// A zero step is stored as -1 for both the major and the minor step.
 			if(step == 0d) {
 				minorStepValue = stepValue = -1d;

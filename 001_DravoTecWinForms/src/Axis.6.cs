@@ -4,11 +4,7 @@ using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 using DravoTec.WinForms.Internal;
-using DravoTec.WinForms.Gauges;
-using DravoTec.WinForms.ScaleLayout;
 using DravoTec.WinForms.Adornments;
-using RectangleAlignment = DravoTec.WinForms.Util.RectangleAlignment;
-using TextAlignmentEx = DravoTec.WinForms.Adornments.TextAlignmentEx;
 
 namespace DravoTec.WinForms {
 	public abstract partial class Axis : AxisSectionBase, IPersistable, ILegendItemCollection, IScrollBarContainer, IUIObjPaint, IUIObjectTrack, DravoTec.WinForms.Internal.Highlight.IHighlightObject, IRequiresAmbient, IRequiresIndex, IDisposable {

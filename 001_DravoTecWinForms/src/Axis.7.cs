@@ -132,7 +132,7 @@ namespace DravoTec.WinForms
 				bool bCentered = bMajor && ((styles & AxisStyles.Centered) != 0);
 
 				double dLimit = TransformValue(bBreak ? 0d : apInfo.paintMin + dHalf);
-				dStep = Math.Max(autoLayout.AdjustStep(TransformValue(dValue), dLimit, dStep, ref bCentered), 0d);
+				dStep = Math.Max(autoLayout.GetLabelPosition(TransformValue(dValue), dLimit, dStep, ref bCentered), 0d);
 
 				bool bShowEnds = ((styles & AxisStyles.ShowEnds) != 0) || bCentered;
 				int nTickLength = apInfo.nTick;
@@ -258,7 +258,7 @@ namespace DravoTec.WinForms
 					double dLabelValue = dValue + apInfo.labelOffset + apInfo.dataOffset;
 					bool bRound;
 					bool bLabel;
-					double dNextStep = sign * Math.Max(autoLayout.NextStep(dValue, dMax, out bRound, out bLabel, ref dLabelValue), 0d);
+					double dNextStep = sign * Math.Max(autoLayout.GetLabelValue(dValue, dMax, out bRound, out bLabel, ref dLabelValue), 0d);
 					dLabelValue = dLabelValue * formatScale / scaleUnitValue;
 
 					if (sections != null)

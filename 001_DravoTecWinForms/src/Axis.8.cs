@@ -67,7 +67,7 @@ namespace DravoTec.WinForms
             }
 
             double labelValue = value + info.labelOffset + info.dataOffset;
-            string labelText = this.autoLayout.a(labelValue, this.GetActiveFormat());
+            string labelText = this.autoLayout.FormatValue(labelValue, this.GetActiveFormat());
             Size size = info.gx.MeasureString(labelText, Font).ToSize();
 
             if (info.bHorz)
@@ -185,14 +185,14 @@ namespace DravoTec.WinForms
             }
             else
             {
-                labelText = this.autoLayout.a(labelValue, this.valueFormat);
+                labelText = this.autoLayout.FormatValue(labelValue, this.valueFormat);
                 if ((!info.clipped && checkUnclippedOverlap) || checkOverlap)
                 {
                     space = Math.Abs(tickPosition - (secondLevel ? lastPositionSecondLevel : lastPosition));
                     size = info.gx.MeasureString(labelText, attributes.font).ToSize();
                     if (this.labelAngleValue != 0)
                     {
-                        this.ApplyRotation(info.bHorz, ref size, this.labelAngleValue);
+                        ApplyRotation(info.bHorz, ref size, this.labelAngleValue);
                     }
 
                     if ((info.bHorz ? size.Width : size.Height) > space)

@@ -169,7 +169,7 @@ namespace DravoTec.WinForms
 				return;
 			// The automatic dock flag is cleared before Dock is set, then the other flag is set
 			// afterwards; keep this order when changing the assignment.
-			axisTitle.Flags &= ~AdornmentFlags2.e;
+			axisTitle.Flags &= ~TitleFlags.e;
 			if (IsFlipped(scaleInfo))
 			{
 				axisTitle.Dock = IsHorizontal(scaleInfo) ? DockArea.Top : DockArea.Left;
@@ -178,7 +178,7 @@ namespace DravoTec.WinForms
 			{
 				axisTitle.Dock = IsHorizontal(scaleInfo) ? DockArea.Bottom : DockArea.Left;
 			}
-			axisTitle.Flags |= AdornmentFlags2.d;
+			axisTitle.Flags |= TitleFlags.d;
 		}
 
 

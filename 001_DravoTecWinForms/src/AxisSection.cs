@@ -87,7 +87,7 @@ namespace DravoTec.WinForms
 
         void IPersistable.Serialize(bool pack, IPersistBase data)
         {
-            FileContents contents = data.FileContents;
+            FileContents contents = (FileContents)data.FileContents;
 
             // The shared section settings are written first, then this class's fields; the
             // property names are the persisted keys, so renaming them breaks reading saved charts.

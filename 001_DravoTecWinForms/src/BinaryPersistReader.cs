@@ -9,7 +9,7 @@ using System.Runtime.Serialization;
 
 namespace DravoTec.WinForms
 {
-	internal sealed class BinaryPersistReader : global::PersistBase, IPersistBase
+	internal sealed class BinaryPersistReader : PersistBase, IPersistBase
 	{
 		private BinaryReader reader;
 
@@ -214,6 +214,17 @@ namespace DravoTec.WinForms
 		{
 			return false;
 		}
+
+		// A binary stream has no names: an element is read inline where it is opened, as
+		// CompactPersister writes it, and there are no named values, attributes or children.
+		protected override object FindElement(string name) { return name; }
+		protected override object ConvertObject(object element) { return element; }
+		protected override void ReleaseObject(object element) { }
+		protected override void ReleaseItem(object element) { }
+		protected override string LookupValue(string name) { return null; }
+		protected override string ReadAttribute(string name) { return null; }
+		protected override string GetItemKey(object element) { return null; }
+		protected override System.Collections.IEnumerable EnumerateChildren() { return new object[0]; }
 
 		private object ReadReference(out bool isNew, out long id)
 		{

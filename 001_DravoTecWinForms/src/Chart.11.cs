@@ -2,7 +2,6 @@ namespace DravoTec.WinForms
 {
 	using DravoTec.WinForms.Internal;
 	using DravoTec.WinForms.Internal.Highlight;
-	using DravoTec.WinForms.Internal.PropertyModel;
 	using DravoTec.WinForms.Internal.UI;
 	using System;
 	using System.Drawing;
@@ -58,7 +57,7 @@ namespace DravoTec.WinForms
 				hostSurface.Invalidate(area);
 			// Marks the chart as needing a repaint alongside the surface invalidation; an empty
 			// area invalidates the whole surface.
-			so.m_pendingUpdates |= (RepaintFlags)0x20;
+			scaleInfo.m_pendingUpdates |= (RepaintFlags)0x20;
 		}
 
 		object IContainerX.Window => hostSurface;
@@ -121,7 +120,7 @@ namespace DravoTec.WinForms
 			base.OnMouseWheel(e);
 			// Horizontal charts scroll the X axis with the wheel direction, vertical charts
 			// against it, so wheel-down moves forward in both layouts.
-			if ( so.m_bHorizontal )
+			if ( scaleInfo.m_bHorizontal )
 			{
 				// One wheel notch reports a Delta of 120, so this yields whole notches; smaller
 				// high-resolution deltas truncate to zero and do not scroll.
@@ -174,10 +173,10 @@ namespace DravoTec.WinForms
 				case System.Windows.Forms.Keys.Next:
 					// Page Down moves by the visible mark count expressed in axis steps; for
 					// example 20 marks at a step of 2 scrolls 10 positions.
-					scrollX = (int)(so.m_nNumMark / AxisX.CurrentStep);
+					scrollX = (int)(scaleInfo.m_nNumMark / AxisX.CurrentStep);
 					break;
 				case System.Windows.Forms.Keys.Prior:
-					scrollX = - (int)(so.m_nNumMark / AxisX.CurrentStep);
+					scrollX = - (int)(scaleInfo.m_nNumMark / AxisX.CurrentStep);
 					break;
 				case System.Windows.Forms.Keys.Home:
 					// Home and End compute a delta from the current position, so the shared +=
@@ -191,7 +190,7 @@ namespace DravoTec.WinForms
 
 			// Horizontal charts swap the axes on screen, so arrow keys are exchanged to keep
 			// Left/Right moving along the visible horizontal direction.
-			if (so.m_bHorizontal)
+			if (scaleInfo.m_bHorizontal)
 				PaintUtils.SwapInts(ref scrollX, ref scrollY);
 			
 			if (scrollX != 0)
@@ -247,9 +246,9 @@ namespace DravoTec.WinForms
 
 			// A pending layout recalculation is done before painting; data is re-prepared only
 			// when every bit of PerformDataPrepareAndRedrawAll is pending, not just some of them.
-			if ((so.m_pendingUpdates & RepaintFlags.ReCalcLayout) != 0)
+			if ((scaleInfo.m_pendingUpdates & RepaintFlags.ReCalcLayout) != 0)
 			{
-				RecalcLayout((so.m_pendingUpdates & RepaintFlags.PerformDataPrepareAndRedrawAll) ==
+				RecalcLayout((scaleInfo.m_pendingUpdates & RepaintFlags.PerformDataPrepareAndRedrawAll) ==
 				  RepaintFlags.PerformDataPrepareAndRedrawAll);
 			}
 

@@ -373,7 +373,7 @@ namespace DravoTec.WinForms
                 condition.repaintTarget = this;
         }
 
-        void IAttributesOwner.a(AttributeCollection parent)
+        void IAttributesOwner.SetCollection(AttributeCollection parent)
         {
             owner = parent;
         }
@@ -412,7 +412,7 @@ namespace DravoTec.WinForms
             // before the base attribute is stored.
             if ((attributeCode == DravoTec.WinForms.Internal.AttributeCode.Text) && (owner != null))
             {
-                this.owner.a(this.index, (string)attributeValue);
+                this.owner.UpdateText(this.index, (string)attributeValue);
             }
             return base.SetAttribute(attributeCode, attributeValue);
         }

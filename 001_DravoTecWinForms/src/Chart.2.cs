@@ -28,11 +28,11 @@ namespace DravoTec.WinForms
 			{
 				SeriesMarkPainter dc = new SeriesMarkPainter(g);
 				title.DrawLayout(dc, null, ref r, true, HighlightState.Normal);
-				title.Flags |= AdornmentFlags2.Drawn;
+				title.Flags |= TitleFlags.Drawn;
 			}
 			else
 			{
-				title.Flags |= AdornmentFlags2.Pending;
+				title.Flags |= TitleFlags.Pending;
 			}
 			frame.AddObjectToShow(title);
 		}
@@ -60,7 +60,7 @@ namespace DravoTec.WinForms
 				return null;
 
 			DockArea area = (DockArea)1;
-			return titles.Find(area, AdornmentFlags2.Embedded);
+			return titles.Find(area, TitleFlags.Embedded);
 		}
 		#endregion //internal methods (a->c)
 
@@ -71,7 +71,7 @@ namespace DravoTec.WinForms
 			// The chart is bound to the global attributes first, because the horizontal setting is
 			// computed from them.
 			globalAttributes.BindChart(this);
-			chartCore.m_bHorizontal = globalAttributes.ComputeHorizontal();
+			scaleInfo.m_bHorizontal = globalAttributes.ComputeHorizontal();
 
 			((IAmbient)this).ReloadLegendBox();
 			
@@ -138,8 +138,8 @@ namespace DravoTec.WinForms
 			// Template stores skip the build header, the license, the string table and the data
 			// section. Style flags are stored as named flags instead of raw values.
 			bool isTemplate = ((int)DBase.Flags & 2) != 0;
-			if (!DBase.Start(chartCore, "CFX7", (PersFlags)0))
-				throw new FormatException(this.GetString("InvalidFile"));
+			if (!DBase.Start(scaleInfo, "CFX7", (PersFlags)0))
+				throw new FormatException(this.LookupString("InvalidFile"));
 
 			PersistChild(Store, DBase);
 			// Layout is suspended while sections are read or written. The matching decrement sits
@@ -159,7 +159,7 @@ namespace DravoTec.WinForms
 				// A file whose build is newer than 3 is rejected. The "Zoom" section further down
 				// is read only when the build is at least 2.
 				if (build > 3)
-					throw new FormatException(this.GetString("InvalidFile"));
+					throw new FormatException(this.LookupString("InvalidFile"));
 
 				DBase.Serialize("CodePage", ref codePage, 0);
 				// The content mask is read from the file on load and copied back to the store, so
@@ -242,7 +242,7 @@ namespace DravoTec.WinForms
 						if (randomData != null)
 							randomData.Attach(dataValues);
 					}
-					chartCore.SyncData();
+					scaleInfo.LoadData();
 				}
 			}
 

@@ -61,7 +61,7 @@ namespace DravoTec.WinForms {
 				archive.CreateObjectDelegate = new EventHandler(extensions.OnCreateObject);
 			}
 			else
-				ApplyUpdateFlags( ChartResources.l );
+				ApplyUpdateFlags( UpdateFlags.l );
 
 			// The archive resolves the collection's objects through the delegate installed above;
 			// the earlier delegate is put back once the collection has been read.
@@ -102,10 +102,10 @@ namespace DravoTec.WinForms {
 					Internal.IAdornment adornment = (Internal.IAdornment)archive.Serialize("Border", frame.Border, null, ObjFlags.Expanded );
 					// Only a non-null border replaces the current one, unless the archive lacks
 					// IsPersistable; there a null result clears the border too.
-					if ( adornment != null || (archive.Flags & ObjFlags.IsPersistable) == 0 )
+					if ( adornment != null || (archive.Flags & PersFlags.IsPersistable) == 0 )
 						frame.Border = adornment;
 					adornment = (Internal.IAdornment)archive.Serialize("Background", frame.Background, null, ObjFlags.Expanded );
-					if ( adornment != null || (archive.Flags & ObjFlags.IsPersistable) == 0 )
+					if ( adornment != null || (archive.Flags & PersFlags.IsPersistable) == 0 )
 						frame.Background = adornment;
 
 					// bar visibility cannot be restored unless all the bars are 

@@ -29,7 +29,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		private string GetInfoString(string mask, HitType hitType, int seriesIndex, int pointIndex, GetInfoStringFlag flags, string newLine)
 		{
-			IData data = rr;
+			IData data = activeDataValues;
 			// Lookups use clamped indices, while %N and %S print the indices as passed, which may
 			// be negative.
 			int series = Math.Max(seriesIndex, 0);
@@ -44,7 +44,7 @@ namespace DravoTec.WinForms
 			int points = data.Points;
 			bool iniData = data.YFrom.HasData && (typeProp & GalleryProp.UseIniValues) != 0;
 			int firstSeries = -1;
-			bool multiGallery = ss.HasMultiFlag(MultiFlag.Gallery);
+			bool multiGallery = globalAttributes.HasMultiFlag(MultiFlag.Gallery);
 			CultureInfo culture = Culture;
 			// Percentages use the Y decimals, e.g. 2 decimals gives "N2".
 			string percentFormat = "N" + formatY.Decimals.ToString(CultureInfo.InvariantCulture);
@@ -171,15 +171,15 @@ namespace DravoTec.WinForms
 
 						case 'L':
 							text = null;
-							if (su != null)
+							if (pointAttributes != null)
 							{
-								PointAttributes pointAttr = su.a(series, point);
+								PointAttributes pointAttr = pointAttributes.GetAtOrNull(series, point);
 								if (pointAttr != null)
 									text = pointAttr.Text;
 								if (text == null)
 								{
 									// Falls back to the point attributes stored under series -1.
-									pointAttr = su.a(-1, point);
+									pointAttr = pointAttributes.GetAtOrNull(-1, point);
 									if (pointAttr != null)
 										text = pointAttr.Text;
 								}
@@ -329,7 +329,7 @@ namespace DravoTec.WinForms
 		internal S ValidateLicense(out S licb)
 		{
 			licb = null;
-			LicenseFlags c = sk.GetRuntimeFlags();
+			LicenseFlags c = licenseInfo.GetRuntimeFlags();
 			int code = (int) c;
 			// Expiry is checked first, and only it leaves licb null.
 			if ((c & LicenseFlags.a) != 0)
@@ -363,17 +363,17 @@ namespace DravoTec.WinForms
 
 		private S LookupString(string key)
 		{
-			// A non-null entry in tm overrides the resource text.
-			if (tm != null)
+			// A non-null entry in messageTable overrides the resource text.
+			if (messageTable != null)
 			{
-				string value = (string) tm[key];
+				string value = (string) messageTable[key];
 				if (value != null)
 					return value;
 			}
 
-			if (sn == null)
+			if (resourceSet2 == null)
 				EnsureStringResources();
-			return sn.GetString(key);
+			return resourceSet2.GetString(key);
 		}
 		#endregion Private / Protected
 	}

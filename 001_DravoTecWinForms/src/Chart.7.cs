@@ -19,7 +19,7 @@ namespace DravoTec.WinForms
 	{
 		public string GetMessageText(string key)
 		{
-			return GetLocalizedString(key);
+			return LookupString(key);
 		}
 
 		public string ExpandMacros(string mask, int series, int point, bool inPoint)
@@ -238,7 +238,7 @@ namespace DravoTec.WinForms
 
 		public void Reset()
 		{
-			this.ApplyUpdateFlags(ChartResources.Reset);
+			this.ApplyUpdateFlags(UpdateFlags.Reset);
 
 			// Importing an empty context with every content bit set (0xFFFFF) brings all content
 			// back to its defaults.
@@ -398,7 +398,7 @@ namespace DravoTec.WinForms
 		{
 			get
 			{
-				if (this.licenseInfo.GetNagMessage() == null)
+				if (((ILicense)this.licenseInfo).Message == null)
 				{
 					return 0;
 				}
@@ -519,7 +519,7 @@ namespace DravoTec.WinForms
 
 		string IAmbient.GetStringFromTable(string key)
 		{
-			return GetLocalizedString(key);
+			return LookupString(key);
 		}
 
 		bool IAmbient.IsSeriesVisible(int index)

@@ -193,7 +193,7 @@ namespace DravoTec.WinForms
         void IDataAmbient.SetData(DataValues data)
         {
             activeDataValues = data;
-            so.LoadData();
+            scaleInfo.LoadData();
         }
 
         System.ComponentModel.ISite IDataAmbient.Site
@@ -350,7 +350,7 @@ namespace DravoTec.WinForms
 
                 // Loading data must follow the switch of activeDataValues so the internal state
                 // reads the newly active set.
-                so.LoadData();
+                scaleInfo.LoadData();
 
                 if (conditionalAttributes != null)
                 {
@@ -370,11 +370,11 @@ namespace DravoTec.WinForms
         bool IDualData.RecalculateScaleIfNeeded() 
         {
             // returns true iff recalc done 
-			if ((so.m_pendingUpdates & RepaintFlags.RecalcGraph) != 0)
+			if ((scaleInfo.m_pendingUpdates & RepaintFlags.RecalcGraph) != 0)
 			{
 				// The pending flag is cleared before recalculating, so the scale is rebuilt at
 				// most once for each request.
-				so.m_pendingUpdates &= ~RepaintFlags.RecalcGraph; 
+				scaleInfo.m_pendingUpdates &= ~RepaintFlags.RecalcGraph; 
 
 				activeDataValues.RecalculateScale(); 
 
@@ -407,7 +407,7 @@ namespace DravoTec.WinForms
         {
             // Attach conversion is possible only for galleries with axes. Without axes the values
             // are left untouched and false is returned.
-            if ((so.m_dwTypeProp & GalleryProp.Axis) == 0)
+            if ((scaleInfo.m_dwTypeProp & GalleryProp.Axis) == 0)
                 return false;
 
             switch (operation)
@@ -415,7 +415,7 @@ namespace DravoTec.WinForms
                 case AttachOperation.PhysicalToLogical:
                     // Horizontal charts swap the roles of the two axes: X values map to vertical
                     // pixels and Y values to horizontal pixels.
-                    if (so.m_bHorizontal)
+                    if (scaleInfo.m_bHorizontal)
                     {
                         xValue = this.AxisX.PixelToValue(y);
                         yValue = this.AxisY.PixelToValue(x);
@@ -428,7 +428,7 @@ namespace DravoTec.WinForms
                     return true;
 
                 case AttachOperation.LogicalToPhysical:
-                    if (so.m_bHorizontal)
+                    if (scaleInfo.m_bHorizontal)
                     {
                         y = this.AxisX.ValueToPixel(xValue);
                         x = this.AxisY.ValueToPixel(yValue);
@@ -501,15 +501,15 @@ namespace DravoTec.WinForms
         {
             get
             {
-                Rectangle rc = new Rectangle(so.m_rcChart.left, so.m_rcChart.top, so.m_rcChart.Width, so.m_rcChart.Height);
+                Rectangle rc = new Rectangle(scaleInfo.m_rcChart.left, scaleInfo.m_rcChart.top, scaleInfo.m_rcChart.Width, scaleInfo.m_rcChart.Height);
                     
                 // The plot area is enlarged by the depth offset and moved up by the same amount,
                 // so it covers the 3D back wall. For example, a depth of 10 grows a 100×50 area to
                 // 110×60 and raises its top by 10.
-                rc.Width += so.m_zDesp;
-                rc.Height += so.m_zDesp;
+                rc.Width += scaleInfo.m_zDesp;
+                rc.Height += scaleInfo.m_zDesp;
 
-                rc.Y -= so.m_zDesp;
+                rc.Y -= scaleInfo.m_zDesp;
 
                 return rc;
             }

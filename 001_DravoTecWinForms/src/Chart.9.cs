@@ -53,9 +53,9 @@ namespace DravoTec.WinForms
                 // Order matters: defaults first, then series settings, then per-point settings,
                 // each overriding the one before.
                 Series.ApplyAttributesAt(seriesIndex, attributes);
-                Points.a(seriesIndex, pointIndex, attributes);
-                if (sp != null)
-                    sp.a(attributes);
+                Points.ApplyPointAttributes(seriesIndex, pointIndex, attributes);
+                if (markPainter != null)
+                    markPainter.ApplyMonochromeStyle(attributes);
             }
             // Explicit point attributes are applied last, so they win over every default and
             // override above; a null value leaves the result unchanged.

@@ -77,6 +77,8 @@ namespace DravoTec.WinForms
 		static ResourceManager resourceManager;
 		static ResourceSet resourceSet;
 		ResourceSet resourceSet2;
+		ChartScaleInfo scaleInfo;
+		SeriesMarkPainter markPainter;
 		IAdornment adornment;
 		// the following fields define the chart configuration
 		//
@@ -228,7 +230,7 @@ namespace DravoTec.WinForms
 				((IDisposable)adornment).Dispose();
 				adornment = null;
 			}
-			ApplyUpdateFlags(ChartResources.Release);
+			ApplyUpdateFlags(UpdateFlags.Release);
 			// The 3D engine can be null, so it is disposed only when present.
 			if (scaleInfo.m_engine3D != null)
 			{

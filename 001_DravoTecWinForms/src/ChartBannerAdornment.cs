@@ -205,17 +205,17 @@ namespace DravoTec.WinForms
 			g.CurrentObject = null;
 			brush1.Dispose();
 
-			if ((pi.paintBar & BarCallbackFlags.Antialias) != 0)
+			if ((pi.paintBar & PaintBar.Antialias) != 0)
 			{
 				rc = rectangle2 = (Rectangle) m_ambient.ScaleInfo.m_rcControl;
 			}
-			else if ((pi.paintBar & BarCallbackFlags.LowQuality) == 0)
+			else if ((pi.paintBar & PaintBar.LowQuality) == 0)
 			{
 				wrapText = m_chart.BackColor;
 			}
 			else
 			{
-				if ((pi.paintBar & BarCallbackFlags.SmallDiamonds) == 0)
+				if ((pi.paintBar & PaintBar.SmallDiamonds) == 0)
 				{
 					point1.X = m_ambient.ScaleInfo.m_rcControl.left;
 					point1.Y = m_ambient.ScaleInfo.m_rcControl.top;
@@ -570,7 +570,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		private static string GetCopyright(Chart chart, string tag, string def)
 		{
-			string record = chart.License.GetRecord();
+			string record = ((ILicense)chart.License).Extra;
 			string str1 = String.Format(CultureInfo.InvariantCulture, "{0}=", tag);
 			int num6 = str1.Length;
 

@@ -552,7 +552,7 @@ namespace DravoTec.WinForms
 					if(m_chart.Titles.Count==0)
 						m_chart.Titles.Add(new TitleDockable());
 					// Editing needs a first title, so one is created when the collection is empty.
-					m_chart.Titles[0].f();
+					m_chart.Titles[0].UpdateDefaultText();
 					break;
 				case CommandId.ExportBitmap:
 					repaint = false;
@@ -634,7 +634,7 @@ namespace DravoTec.WinForms
 			IAmbient ambient=m_oAmbient;
 			// A negative SubIndex, as in the combo's edit area, falls back to palette entry 0.
 			Color oldC=ambient.GetPaletteColor(n<0 ? 0 : n);
-			IUIObject drawWindow=m_chart.DrawWindow.p();
+			IUIObject drawWindow=m_chart.DrawWindow.CurrentObject();
 			if(id!=CommandId.ColorCombo)
 				b.Width=b.Height;
 			b.Inflate(-BorderSize, -BorderSize);

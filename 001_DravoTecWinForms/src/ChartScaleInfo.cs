@@ -117,10 +117,10 @@ namespace DravoTec.WinForms
 				// computed.
 				if (!m_data.Y.HasData || ((m_dwTypeProp & GalleryProp.Axis) == 0))
 				{
-					m_chart.AxisX.i(this);
-					m_chart.AxisX.b(this, 0, true);
-					m_chart.AxisY.i(this);
-					m_chart.AxisY.b(this, 0, true);
+					m_chart.AxisX.UpdateScaleRange(this);
+					m_chart.AxisX.Recalculate(this, 0, true);
+					m_chart.AxisY.UpdateScaleRange(this);
+					m_chart.AxisY.Recalculate(this, 0, true);
 					if (m_pointCount != 0)
 						m_xyDist = PaintUtils.Identity(m_rcChart.Width / m_pointCount);
 					m_engine3D.Resize(ref m_rcControl, 0, PaintUtils.MultiplyDivide(m_rcChart.Width, view.m_nDepthVal, 100), m_nDepth);
@@ -206,7 +206,7 @@ namespace DravoTec.WinForms
 					view.m_gx = gx;
 				}
 				view.ResizeEngineView();
-				m_chart.AxesX.a(this, gx, width - 1, height - 1);
+				m_chart.AxesX.LayoutAxes(this, gx, width - 1, height - 1);
 				m_chart.Panes.ArrangePanes(this, gx, width - 1, height - 1);
 
 				// The axis may have adjusted its range while arranging, so the mark count is taken
@@ -214,7 +214,7 @@ namespace DravoTec.WinForms
 				if (!m_bUseXData && autoScroll)
 				{
 					double axisMin, axisMax;
-					m_chart.AxisX.a(out axisMin, out axisMax, true);
+					m_chart.AxisX.GetValueRange(out axisMin, out axisMax, true);
 					m_nNumMark = Math.Abs((int)(axisMax - axisMin));
 				}
 
@@ -337,7 +337,7 @@ namespace DravoTec.WinForms
 							// and the largest pane value wins afterwards.
 							m_paneInfo[paneIndex].depth += depth;
 							m_paneInfo[paneIndex].sideBySide += sideBySide;
-							m_paneInfo[paneIndex].bounds = axisY.Pane.b(this);
+							m_paneInfo[paneIndex].bounds = axisY.Pane.GetInnerRectangle(this);
 							depth = 0;
 							sideBySide = 0;
 						}
@@ -494,7 +494,7 @@ namespace DravoTec.WinForms
 			// none are left over. Example: width 605 and 10 marks give a step of 60 and an edge
 			// 600 pixels from the anchored side.
 			m_xyDist = PaintUtils.Identity((width - 1) / m_nNumMark);
-			m_chart.AxisX.ah();
+			m_chart.AxisX.RoundStep();
 			if (m_bHorizontal)
 			{
 				if (m_chart.AxisX.Inverted)
@@ -566,7 +566,7 @@ namespace DravoTec.WinForms
 			if ((m_pendingUpdates & RepaintFlags.DataSource) != 0)
 			{
 				m_pendingUpdates &= ~RepaintFlags.DataSource;
-				m_chart.DataSourceSettings.e();
+				m_chart.DataSourceSettings.UpdateChart();
 				changed = true;
 			}
 			else
@@ -695,7 +695,7 @@ namespace DravoTec.WinForms
 			if (hasAxis)
 			{
 				m_chart.Panes.MeasurePanes(this, gx, m_pendingUpdates, ref extra);
-				m_chart.AxesX.a(this, gx, m_pendingUpdates, ref extra);
+				m_chart.AxesX.LayoutAxes(this, gx, m_pendingUpdates, ref extra);
 				if (view.IsFlag(AttributesFlags.Show3D))
 				{
 					int wall = LogicalToPhysical(m_wallWidth);
@@ -733,7 +733,7 @@ namespace DravoTec.WinForms
 			}
 
 			if (m_chart.ShouldSerializeTitles())
-				m_chart.Titles.a(gx, m_pendingUpdates, ref extra);
+				m_chart.Titles.DoPaint(gx, m_pendingUpdates, ref extra);
 
 			RECT gaps = m_chart.Frame.Gaps;
 			RECT defaults;

@@ -291,7 +291,7 @@ namespace DravoTec.WinForms
         {
             IUIObject ui;
             base.OnMouseDown (e);
-            if (m_chart.License.IsExpired())
+            if (m_chart.License.HasRuntimeFlag())
             {
                 ChartBannerAdornment.ShowUpgradePrompt(m_chart);
                 return;
@@ -417,7 +417,7 @@ namespace DravoTec.WinForms
                     RestoreChartCursor();
                 // The split cursor is reset first, so it does not stay on once the mouse leaves a
                 // divider.
-                m_markedPane = m_chart.Panes.FindPaneByMouse(e.X, e.Y);
+                m_markedPane = m_chart.Panes.HitTestDivider(e.X, e.Y);
                 if (null != (object)m_markedPane)
                 {
                     SetSplitCursor();
@@ -700,14 +700,14 @@ namespace DravoTec.WinForms
                     rc.Width += axisSize;
                     rc.Height -= offset;
                     rc.Y = rc.Bottom - dim + 1;
-                    PaintUtils.ScrollControlArea(this, 0, -thickness, rc, DrawMode2.TopLeft);
+                    PaintUtils.ScrollControlArea(this, 0, -thickness, rc, ScrollOptions.TopLeft);
                 }
                 else
                 {
                     rc.Height += axisSize;
                     rc.X += offset + 1;
                     rc.Width = dim - 1;
-                    PaintUtils.ScrollControlArea(this, thickness, 0, rc, DrawMode2.TopLeft);
+                    PaintUtils.ScrollControlArea(this, thickness, 0, rc, ScrollOptions.TopLeft);
                     rect = rc;
 
                     if ((m_scaleInfo.m_dwTypeProp & GalleryProp.Marker) != 0)

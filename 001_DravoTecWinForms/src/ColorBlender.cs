@@ -76,7 +76,7 @@ namespace DravoTec.WinForms
 		public ColorBlender(Color fromColor, Color toColor, int steps)
 		{
 			if (steps <= 0)
-				throw new System.ArgumentException(Chart.d("ErrSteps"));
+				throw new System.ArgumentException(Chart.GetResourceString("ErrSteps"));
 			// Alpha is taken from the start color only and stays fixed for the whole gradient; the
 			// end color's alpha is ignored.
 			alpha = fromColor.A;

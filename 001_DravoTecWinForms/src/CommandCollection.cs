@@ -69,7 +69,7 @@ namespace DravoTec.WinForms
 		// IPersistable implementation
 		void IPersistable.Serialize(bool isWriting, IPersistBase persistence)
 		{
-			if ((persistence.Flags & ObjFlags.Designer) != 0)
+			if ((persistence.Flags & PersFlags.Designer) != 0)
 				return;
 
 			mFlags = (CommandFlags)persistence.Serialize("Flags", mFlags, CommandFlags.Interactive);

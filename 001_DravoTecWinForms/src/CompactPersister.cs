@@ -27,11 +27,11 @@ namespace DravoTec.WinForms
 		public CompactPersister(Stream stream) {
 			writer = new BinaryWriter(stream);
 			idGenerator = new ObjectIDGenerator();
-			r |= PersFlags.Binary;
+			Flags |= PersFlags.Binary;
 		}
 
 		private string GetAssemblyName(Assembly assembly) {
-			return AssemblyNameFormatter.a(assembly, (r & PersFlags.Binary) != 0);
+			return AssemblyNameFormatter.FormatAssemblyName(assembly, (Flags & PersFlags.Binary) != 0);
 		}
 
 		public bool Serialize(String name, ref bool val, bool def) {
@@ -135,9 +135,9 @@ namespace DravoTec.WinForms
 			// Int-based enums take 4 bytes and every other underlying type 8, so the reader must
 			// know the enum type.
 			if(System.Enum.GetUnderlyingType(val.GetType()) == typeof(int))
-				writer.Write(Convert.ToInt32(val, (IFormatProvider) this.u));
+				writer.Write(Convert.ToInt32(val, (IFormatProvider) this.Culture));
 			else
-				writer.Write(Convert.ToInt64(val, (IFormatProvider) this.u));
+				writer.Write(Convert.ToInt64(val, (IFormatProvider) this.Culture));
 			return val;
 		}
 
@@ -182,6 +182,19 @@ namespace DravoTec.WinForms
 		public bool CanSerialize(String name) {
 			return true;
 		}
+
+		#region Elements.
+		// A binary stream has no names: an element is written inline where it is opened, and there
+		// are no named values, attributes or children to look up.
+		protected override object FindElement(string name) { return name; }
+		protected override object ConvertObject(object element) { return element; }
+		protected override void ReleaseObject(object element) {}
+		protected override void ReleaseItem(object element) {}
+		protected override string LookupValue(string name) { return null; }
+		protected override string ReadAttribute(string name) { return null; }
+		protected override string GetItemKey(object element) { return null; }
+		protected override IEnumerable EnumerateChildren() { return new object[0]; }
+		#endregion Elements.
 
 		/// <summary>
 		/// Writes 0 for null; otherwise the generator's id, which is never 0 for a real object.

@@ -3,7 +3,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using DravoTec.WinForms.Serialization;
 using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
 

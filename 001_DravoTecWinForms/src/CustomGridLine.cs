@@ -99,7 +99,7 @@ namespace DravoTec.WinForms {
 				// The old text is passed to the collection before it is overwritten, so the
 				// collection sees the previous value and the index set by SetIndex.
 				if (m_collection != null)
-					m_collection.WriteChanged(m_index, m_text);
+					m_collection.UpdateText(m_index, m_text);
 				m_text = value;
 				RepaintDesign();
 			}

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using DravoTec.WinForms.Designer;
-using DravoTec.WinForms.Serialization;
 using DravoTec.WinForms.Internal;
 using DravoTec.WinForms.Internal.Highlight;
 
@@ -274,7 +272,7 @@ namespace DravoTec.WinForms {
 			paintmark.m_dwTypeProp |= GalleryProp.NeedPen | GalleryProp.Marker;
 			
 			// highlight
-			if (paintmark.m_modeHighlight != FX3Style.Effect3DAppearance.Flat) {
+			if (paintmark.m_modeHighlight != HighlightModes.None) {
 				ConditionalHighlightAttributes attri = item2.Highlight;
 				paintmark.DimOrHighlight(attri.Series, attri.Point, false);
 			}

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 
-using DravoTec.WinForms.Packing;
-using DravoTec.WinForms.Serialization;
 using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
 

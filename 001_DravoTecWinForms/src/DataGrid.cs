@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Text;
 using DravoTec.WinForms.Internal;
-using DravoTec.WinForms.Serialization;
 using DravoTec.WinForms.Internal.Highlight;
 
 namespace DravoTec.WinForms 

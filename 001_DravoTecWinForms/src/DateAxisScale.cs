@@ -26,10 +26,10 @@ namespace DravoTec.WinForms {
 		#endregion
 
 		#region AxisScaleData Members
-		public void AdjustRange(ref double a, ref double b) {
+		public void ScaleRange(ref double a, ref double b) {
 		}
 
-		public void ComputeDateTicks(double range, ref double min, ref double dif) {
+		public void ComputeTicks(double range, ref double min, ref double dif) {
 			// Spans above a year snap to whole 365-day years, with minor steps of a tenth of the
 			// year count, rounded up. 800 gives 3 years, so min is 1095 and dif is 365.
 			if (min > 365.0) {
@@ -97,7 +97,7 @@ namespace DravoTec.WinForms {
 				{ 1.0/172800.0, 1.0/86400.0, 1.0/86400.0}
 				};
 
-		public double GetDateTick(double a, double b, double label_step, ref bool xlab) {
+		public double GetLabelPosition(double a, double b, double label_step, ref bool xlab) {
 			bool forceCenter = false;
 			DateTime date;
 
@@ -210,7 +210,7 @@ namespace DravoTec.WinForms {
 			return AdvanceValue(true, xx - a, ref xx);
 		}
 
-		public double GetDateLabelValue(double value, double step, out bool first, out bool usetaily, ref double fix) {
+		public double GetLabelValue(double value, double step, out bool first, out bool usetaily, ref double fix) {
 			usetaily = true;
 			first = HasDataSource();
 			// A value at or past step ends the label walk.
@@ -256,7 +256,7 @@ namespace DravoTec.WinForms {
 			return PaintUtils.ToOADateValue(date);
 		}
 
-		public String FormatDate(double value, ValueFormat valueFormat) {
+		public String FormatValue(double value, ValueFormat valueFormat) {
 			if (sformat == null) {
 				return valueFormat.FormatNumber(value);
 			}
@@ -270,7 +270,7 @@ namespace DravoTec.WinForms {
 			} else {
 				formatText = sformat;
 			}
-			// Only the first monthly label of each year gets the year suffix. GetDateTick resets
+			// Only the first monthly label of each year gets the year suffix. GetLabelPosition resets
 			// lastfirst to -1 so that the first label always gets it.
 			if (isMonthly && year != lastfirst) {
 				lastfirst = year;

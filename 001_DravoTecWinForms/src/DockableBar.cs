@@ -61,7 +61,7 @@ namespace DravoTec.WinForms
             // Serialize must run after the ambient is set, because UpdateSize needs the adornment
             // margins that were just computed.
             m_ignoreUpdates ++;
-            if ((persistence.Flags & PersistFlags.Xml) != 0)
+            if ((persistence.Flags & PersFlags.Xml) != 0)
             {
                 // Stored sizes are client sizes. UpdateSize adds the adornment back and turns
                 // AutoSize off. The counter is raised so the AutoSize setter does not trigger a
@@ -316,12 +316,12 @@ namespace DravoTec.WinForms
 
         #region IToolTipProvider
 
-        bool IToolTipProvider.IsDragDropEnabled()
+        bool IToolTipProvider.PopToolTip()
         {
             return false;
         }
 
-        string IToolTipProvider.GetNewControlId(Point pt)
+        string IToolTipProvider.GetToolTip(Point pt)
         {
             return null;
         }
@@ -465,7 +465,7 @@ namespace DravoTec.WinForms
             }
             p.Serialize("AutoSize", ref m_bAutoSize, true);
 
-            bool bXml = (p.Flags & PersistFlags.Xml) != 0;
+            bool bXml = (p.Flags & PersFlags.Xml) != 0;
             // XML loads of auto-sized bars set the size to -1 first, so a missing Width or Height
             // stays -1 and is later read as "not stored".
             if (bXml && !saving && m_bAutoSize)
@@ -1259,7 +1259,7 @@ namespace DravoTec.WinForms
                 Rectangle rClient = rectInterior;
                 m_rTitleArea.DeflateRectangle(ref rClient);
                 Rectangle[] frameRects = PaintUtils.CreateFrameRectsFromRects(ref rectInterior, ref rClient, 0);
-                m_titleCollection.Apply(new SeriesMarkPainter(paintInfo.gx), frameRects);
+                m_titleCollection.PaintTitles(new SeriesMarkPainter(paintInfo.gx), frameRects);
                 rectInterior = rClient;
             }
 

@@ -292,7 +292,7 @@ double dRight=dLeft+iOldPoints;
 bool bShared=false;
 double dRemainder=0d;
 AxisScaleData roScale=roAxisX.CreateScaleData(Ambient.ScaleInfo,roData);
-double dNewStep=roScale.GetStep(dLeft,dLeft,step,ref bShared);
+double dNewStep=roScale.GetLabelPosition(dLeft,dLeft,step,ref bShared);
 int iNewPoints=0;
 double dPointStart=dLeft;
 int iCount=0;
@@ -307,12 +307,12 @@ iCount+=(int)dNewStep;
 dPointStart+=dNewStep;
 iNewPoints++;
 }
-dNewStep=roScale.GetNextStep(dPointStart,dRight,out bShared,out bShared,ref dRemainder);
+dNewStep=roScale.GetLabelValue(dPointStart,dRight,out bShared,out bShared,ref dRemainder);
 }
 dPointStart=dLeft;
 int iDataPoint=0;
 int iPoint=0;
-dNewStep=roScale.GetStep(dLeft,dLeft,step,ref bShared);
+dNewStep=roScale.GetLabelPosition(dLeft,dLeft,step,ref bShared);
 Series=roData.Series;
 Points=iNewPoints;
 bool bUpdateDataType=roData.roSeriesX.HasData;
@@ -348,7 +348,7 @@ iDataPoint+=iStep;
 }
 iPoint++;
 }
-dNewStep=roScale.GetNextStep(dPointStart,dRight,out bShared,out bShared,ref dRemainder);
+dNewStep=roScale.GetLabelValue(dPointStart,dRight,out bShared,out bShared,ref dRemainder);
 }
 RequestRepaint(RepaintFlags.Labels|RepaintFlags.AxisX|RepaintFlags.Layout|RepaintFlags.Data);
 }public void UndoCompact(){roObject.SetData(this);roTouched=false;roAxisYCutOff=0;roObject.GlobalAttributes.axisX.SetPixelOffset(0);roObject.DataChanged(this);RequestRepaint(RepaintFlags.Labels|RepaintFlags.AxisX|RepaintFlags.Layout|RepaintFlags.Data);}

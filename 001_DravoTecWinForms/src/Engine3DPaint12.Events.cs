@@ -155,7 +155,7 @@ namespace DravoTec.WinForms {
 			DrawText drawText = new DrawText(PaintUtils.ColorFromArgb((int)(alpha * 255f), 0, 0, 0), StringAlignment.Far, StringAlignment.Far);
 			drawText.DrawString(gx, ((IAmbientDisplay)ambient).AmbientFont, sFramework + " - " + sDravoTec, ref rect);
 			drawText.Dispose();
-			string sSerial = string.Format(ambient.Culture, ambient.GetStringFromTable("Serial"), new object[] { chart.License.GetSerial() });
+			string sSerial = string.Format(ambient.Culture, ambient.GetStringFromTable("Serial"), new object[] { chart.License.ComputeSerial() });
 			DrawText drawText2 = new DrawText(PaintUtils.ColorFromArgb((int)(alpha * 255f), 0, 0, 0), StringAlignment.Far, StringAlignment.Near);
 			drawText2.DrawString(gx, ((IAmbientDisplay)ambient).AmbientFont, sSerial, ref rect);
 			drawText2.Dispose();
@@ -238,7 +238,7 @@ namespace DravoTec.WinForms {
 			if (this.BeginMarkPaint(true)) {
 				// Borders are at least 3 pixels wide during hit testing, so thin lines are easier
 				// to hit.
-				m_penBorder = PaintUtils.CreatePen(Color.Black, (float)Math.Max(3, (int)m_seriesInfo.border.width));
+				m_penBorder = PaintUtils.CreatePen(Color.Black, (float)Math.Max(3, (int)m_attributesThis.border.width));
 				m_brushFill = Brushes.Black;
 				m_penMarker = Pens.Black;
 				m_penMarkerLeft = Pens.Black;
@@ -279,7 +279,7 @@ namespace DravoTec.WinForms {
 					// When every series is visible and no multi-gallery is set, each pane holds
 					// GetReqSeries() consecutive series, so the pane number maps straight to a
 					// series index.
-					m_currentSeries = pane / m_galleryInfo.GetReqSeries();
+					m_currentSeries = pane / m_defaultAttributes.GetReqSeries();
 				}
 				else {
 					// Otherwise walk the visible series, stepping by RequiredSeries, until the
@@ -300,7 +300,7 @@ namespace DravoTec.WinForms {
 				this.m_firstSeries = (this.m_lastSeries = m_currentSeries);
 				if (m_currentSeries >= seriesCount)
 					return null;
-				this.LayoutPane(num3, pane, (int)m_galleryInfo.volume);
+				this.LayoutPane(num3, pane, (int)m_defaultAttributes.volume);
 			}
 			else {
 				this.m_firstSeries = (this.m_currentSeries = m_scaleInfo.m_firstSeries);
@@ -309,8 +309,8 @@ namespace DravoTec.WinForms {
 			}
 			this.LoadSeriesAttributes(m_currentSeries);
 			this.UpdatePointLabels(true);
-			int num = m_galleryInfo.galleryIndex;
-			IGalleryType galleryType = m_galleryInfo.galleryType;
+			int num = m_defaultAttributes.galleryIndex;
+			IGalleryType galleryType = m_defaultAttributes.galleryType;
 			bool hit = false;
 			IGalleryTypeHitTest galleryHitTest = galleryType as IGalleryTypeHitTest;
 			IUIObject iUIObject2 = null;

@@ -169,7 +169,7 @@ namespace DravoTec.WinForms
 			if ( dataSourceSettings == null || 
 				dataSourceSettings.DataProvider == null 
 				) 
-				throw new InvalidOperationException( Chart.d( "ErrNoDataSource" ) );
+				throw new InvalidOperationException( Chart.GetResourceString( "ErrNoDataSource" ) );
 			BuildFieldMaps( dataSourceSettings.DataProvider.GetItemProperties() );
 		}
 

@@ -130,7 +130,7 @@ namespace DravoTec.WinForms
                 _attributes.markerShape = (MarkerShape) stg.Serialize("MarkerShape", _attributes.markerShape, MarkerShape.Marble);
                 _attributes.barShape = (BarShape) stg.Serialize("BarShape", _attributes.barShape, BarShape.Rectangle);
                 stg.Serialize("Picture", ref _attributes.image);
-                _attributes.link = Link.a(serializer, stg, _attributes.link);
+                _attributes.link = Link.Serialize(serializer, stg, _attributes.link);
                 _attributes.stacked = (Stacked) stg.Serialize("Stacked", _attributes.stacked, Stacked.No);
                 stg.Serialize("MarkerStep", ref _attributes.markerStep, 1);
                 gallery = (Gallery) stg.Serialize("Gallery", _attributes.gallery, Gallery.Lines);
@@ -299,7 +299,7 @@ namespace DravoTec.WinForms
                     break;
                 case Gallery.Lines:
                 case Gallery.Step:
-                    o_galleryType = new Line();
+                    o_galleryType = new Galleries.Line();
                     break;
                 case Gallery.HighLowClose:
                 case Gallery.OpenHighLowClose:
@@ -340,7 +340,7 @@ namespace DravoTec.WinForms
             if (_owner.IsInitializingFromDesignerOutput)
                 isClone = false;
             if ((int)newGallery > 20)
-                newGalleryType = _owner.Extensions.a((int)newGallery, out galleryIndex);
+                newGalleryType = _owner.Extensions.FindGalleryByIndex((int)newGallery, out galleryIndex);
             else
                 galleryIndex = (int)newGallery;
             maxSeries = 1;
@@ -778,6 +778,18 @@ namespace DravoTec.WinForms
         public override bool ShouldSerializeColor()
         {
             return !_attributes.color.IsEmpty;
+        }
+
+        /// <summary>
+        /// The number of series that have attributes of their own.
+        /// </summary>
+        internal int CountSeriesAttributes()
+        {
+            int count = 0;
+            foreach (SeriesAttributes series in _owner.Series)
+                if (series.HasAttributes())
+                    count++;
+            return count;
         }
 
         AttributesBase _attributes;

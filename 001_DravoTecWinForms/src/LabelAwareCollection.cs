@@ -244,7 +244,7 @@ namespace DravoTec.WinForms {
 		protected override void PrepareItemBeforeAdding(object item, int index) {
 			base.PrepareItemBeforeAdding(item, index);
 			IAttributesOwner owner = item as IAttributesOwner;
-			owner.SetOwner(this);
+			owner.SetCollection(this);
 			this.UpdateText(index, owner.Text);
 		}
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using DravoTec.WinForms.Internal;
+using Highlight = DravoTec.WinForms.Internal.Highlight;
 
 namespace DravoTec.WinForms
 {
@@ -192,7 +193,7 @@ namespace DravoTec.WinForms
 			if (!m_bVisible)
 				return;
 			
-			m_axisY.Paint(scaleInfo, gx, repaintFlags, ref paintRC);
+			m_axisY.LayoutAxes(scaleInfo, gx, repaintFlags, ref paintRC);
 		}
 
 		internal void DrawAxes(ScaleInfoBase scaleInfo, IGraphicsEx gx, int offsetMin, int offsetMax)
@@ -212,7 +213,7 @@ namespace DravoTec.WinForms
 			if ((modePaint & AxisPaint.Before) != 0)
 				PaintTest(sh);
 
-			return m_axisY.Plot(sh, rcMarkers, modePaint);
+			return m_axisY.PaintAxes(sh, rcMarkers, modePaint);
 		}
 
 		internal void PaintPane(SeriesMarkPainter sh, IAdornment background, bool paintAxes)
@@ -226,7 +227,7 @@ namespace DravoTec.WinForms
 				Draw2D(sh, background);
 
 			if (paintAxes)
-				((AxisCollection)m_axisY).Draw(sh);
+				((AxisCollection)m_axisY).UpdateAxes(sh);
 		}
 
 		/// <summary>
@@ -485,7 +486,7 @@ namespace DravoTec.WinForms
 
 			Rectangle paneRC = CalcChartRectTest(scaleInfo);
 			HighlightState state = HighlightState.Never;
-			if (sh.m_modeHighlight != ModeHighlight.None)
+			if (sh.m_modeHighlight != Highlight.HighlightModes.None)
 				state = sh.m_highlightManager.Resolver.GetState(Highlight.HighlightType.Pane, this);
 
 			m_title.DrawLayout(sh, null, ref paneRC, true, state);
@@ -497,7 +498,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		internal IUIObject HitTest(SeriesMarkPainter sh, Rectangle[] rcMarkers, int x, int y, bool everything)
 		{
-			IUIObject o = m_axisY.HitObject(sh, rcMarkers, x, y, everything);
+			IUIObject o = m_axisY.HitTestAxes(sh, rcMarkers, x, y, everything);
 			if (o != null)
 				return o;
 

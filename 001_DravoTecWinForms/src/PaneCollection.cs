@@ -352,7 +352,7 @@ namespace DravoTec.WinForms
 		}
 
 		#region IUIObjectTrack Members
-		HitType IUIObjectTrack.HitType
+		HitType IHitTestElement.HitType
 		{
 			get
 			{
@@ -360,29 +360,29 @@ namespace DravoTec.WinForms
 			}
 		}
 		
-		object IUIObjectTrack.ContextData
+		object IHitTestElement.ContextData
 		{
 			get
 			{	// no context
 				return null;
 			}
 		}
-		string IUIObjectTrack.GetString(UIString nString)
+		string IUIObject.GetString(UIString nString)
 		{
 			return null;
 		}
-		object IUIObjectTrack.GetValue(UIValue nValue)
+		object IUIObject.GetValue(UIValue nValue)
 		{
 			return null;
 		}
-		int IUIObjectTrack.GetCommandMenu()
+		int IUIObject.GetCommandMenu()
 		{
 			return -1;
 		}
-		void IUIObjectTrack.OnCommandEvent(object objSender, CommandsEventArgs command, ref bool changed)
+		void IUIObject.OnCommandEvent(object objSender, CommandsEventArgs command, ref bool changed)
 		{
 		}
-		bool IUIObjectTrack.MouseTrack(int x, int y)
+		bool IUIObject.MouseTrack(int x, int y)
 		{
 			return true;
 		}

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.Serialization;
 
 using DravoTec.WinForms.Internal;
 
@@ -75,6 +76,12 @@ PersistBase:IPersistBase
 	{
 		_Objects.Clear();
 		return true;
+	}
+
+	public virtual bool
+	Start2(object owner,string name,PersFlags flags)
+	{
+		return Start(owner,name,flags);
 	}
 
 	public virtual void
@@ -308,29 +315,29 @@ PersistBase:IPersistBase
 		return SerializeObjectCore(name,value,typeName,flags);
 	}
 
-	PersFlags
-	IPersistBase.Flags
+	public PersFlags
+	Flags
 	{
 		get {return _Flags;}
 		set {_Flags=value;}
 	}
 
-	int
-	IPersistBase.FileContents
+	public int
+	FileContents
 	{
 		get {return _FileContents;}
 		set {_FileContents=value;}
 	}
 
-	int
-	IPersistBase.FileVersion
+	public int
+	FileVersion
 	{
 		get {return _FileVersion;}
 		set {_FileVersion=value;}
 	}
 
-	CultureInfo
-	IPersistBase.Culture
+	public CultureInfo
+	Culture
 	{
 		get {return _Culture;}
 		set {_Culture=value;}
@@ -347,6 +354,42 @@ PersistBase:IPersistBase
 	{
 		get {return __CreateObjectDelegate;}
 		set {__CreateObjectDelegate=value;}
+	}
+
+	protected EventHandler
+	CreatedHandler
+	{
+		get {return __CreateObjectDelegate;}
+	}
+
+	protected StreamingContext
+	Context
+	{
+		get {return new StreamingContext(StreamingContextStates.Persistence,this);}
+	}
+
+	protected static Type
+	TypeFromTypeCode(TypeCode code)
+	{
+		switch(code)
+		{
+			case TypeCode.Boolean: return typeof(bool);
+			case TypeCode.Char: return typeof(char);
+			case TypeCode.SByte: return typeof(sbyte);
+			case TypeCode.Byte: return typeof(byte);
+			case TypeCode.Int16: return typeof(short);
+			case TypeCode.UInt16: return typeof(ushort);
+			case TypeCode.Int32: return typeof(int);
+			case TypeCode.UInt32: return typeof(uint);
+			case TypeCode.Int64: return typeof(long);
+			case TypeCode.UInt64: return typeof(ulong);
+			case TypeCode.Single: return typeof(float);
+			case TypeCode.Double: return typeof(double);
+			case TypeCode.Decimal: return typeof(decimal);
+			case TypeCode.DateTime: return typeof(DateTime);
+			case TypeCode.String: return typeof(string);
+		}
+		return typeof(object);
 	}
 
 	public bool
@@ -418,14 +461,14 @@ PersistBase:IPersistBase
 				return value;
 			itemType=property.PropertyType;
 		}
-		AssemblyNameFormatter.a(value);
+		AssemblyNameFormatter.ClearItems(value);
 		foreach(object child in EnumerateChildren())
 		{
 			if(string.Compare(GetItemKey(child),"ITEM",true,_Culture)!=0)
 				continue;
 			object element=ConvertObject(child);
 			object item=null;
-			if(itemType!=null&&AssemblyNameFormatter.a(itemType))
+			if(itemType!=null&&AssemblyNameFormatter.IsSimpleType(itemType))
 			{
 				TypeConverter converter=TypeDescriptor.GetConverter(itemType);
 				string text=LookupValue(null);
@@ -434,11 +477,11 @@ PersistBase:IPersistBase
 			else
 			{
 				if(itemType!=null)
-					item=AssemblyNameFormatter.a(itemType,__CreateObjectDelegate,__Assembly);
+					item=AssemblyNameFormatter.CreateInstance(itemType,__CreateObjectDelegate,__Assembly);
 				item=SerializeObjectCore(null,item,null,itemFlags);
 			}
 			if(item!=null)
-				AssemblyNameFormatter.a(value,item);
+				AssemblyNameFormatter.AddItem(value,item);
 			ReleaseObject(element);
 		}
 		return value;
@@ -468,7 +511,7 @@ PersistBase:IPersistBase
 			positions.Add(index);
 
 			object item=null;
-			if(AssemblyNameFormatter.a(elementType))
+			if(AssemblyNameFormatter.IsSimpleType(elementType))
 			{
 				TypeConverter converter=TypeDescriptor.GetConverter(elementType);
 				string text=LookupValue(null);
@@ -479,7 +522,7 @@ PersistBase:IPersistBase
 				if(index<array.Length)
 					item=array.GetValue(index);
 				if(item==null)
-					item=AssemblyNameFormatter.a(elementType,__CreateObjectDelegate,__Assembly);
+					item=AssemblyNameFormatter.CreateInstance(elementType,__CreateObjectDelegate,__Assembly);
 				item=SerializeObjectCore(null,item,null,ObjFlags.NoElement);
 			}
 			items.Add(item);
@@ -548,7 +591,7 @@ PersistBase:IPersistBase
 			string assemblyName=ReadAttribute("assembly");
 			if(typeName!=null&&assemblyName!=null){
 				AssemblyStack.Push(MainAsmPointer);
-				MainAsmPointer=AssemblyNameFormatter.a(assemblyName,((int)_Flags&(int)PersFlags.AnyVersion)!=0);
+				MainAsmPointer=AssemblyNameFormatter.LoadAssembly(assemblyName,((int)_Flags&(int)PersFlags.AnyVersion)!=0);
 				assemblyPushed=true;
 				if(value!=null&&value.GetType().FullName!=typeName)
 					value=null;
@@ -561,10 +604,10 @@ PersistBase:IPersistBase
 			process=false;
 		else
 		{
-			type=AssemblyNameFormatter.a(MainAsmPointer,typeName);
+			type=AssemblyNameFormatter.FindType(MainAsmPointer,typeName);
 			if(type!=null)
 			{
-				value=AssemblyNameFormatter.a(type,__CreateObjectDelegate,__Assembly);
+				value=AssemblyNameFormatter.CreateInstance(type,__CreateObjectDelegate,__Assembly);
 				process=value!=null;
 			}
 			else

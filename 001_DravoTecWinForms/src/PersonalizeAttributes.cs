@@ -40,7 +40,7 @@ namespace DravoTec.WinForms
 
 			// Schema output writes each flag as a named boolean; otherwise the whole flag set and
 			// host location are written as unnamed values.
-			if( ( persist.Flags & SerializeFlags.UseSchema ) != 0 )
+			if( ( persist.Flags & PersFlags.UseSchema ) != 0 )
 			{
 				SerializeAttribute( persist, "AutoLoad", PersonalizeOptions.AutoLoad, false );
 				SerializeAttribute( persist, "AutoSave", PersonalizeOptions.AutoSave, false );

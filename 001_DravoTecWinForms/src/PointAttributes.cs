@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
 using DravoTec.WinForms.Internal;
-using DravoTec.WinForms.Serialization;
-using DravoTec.WinForms.Design;
 
 namespace DravoTec.WinForms
 {
@@ -588,7 +586,7 @@ namespace DravoTec.WinForms
 
 			// With defined names every attribute is written or read under its own name. Otherwise
 			// the format is positional: a count, then code/value pairs.
-			bool definedName = (persistence.Flags & Serializer.Flags.DefinedName) != 0;
+			bool definedName = (persistence.Flags & PersFlags.DefinedName) != 0;
 			string serialName = null;
 			System.Globalization.CultureInfo culture = persistence.Culture;
 
@@ -792,7 +790,7 @@ namespace DravoTec.WinForms
 				if ( result )
 					value = sText;
 			}
-			else if ( (persistence.Flags & Serializer.Flags.DefinedName) == 0 )
+			else if ( (persistence.Flags & PersFlags.DefinedName) == 0 )
 			{
 				value = persistence.Serialize(serialName, value, null, ObjFlags.NoName);
 				result = true;

@@ -58,7 +58,7 @@ namespace DravoTec.WinForms {
 				item.Attributes.Apply(paintMark.m_attributesThis);
 				key = paintMark.m_attributesThis.text;
 				A_4 = (ILegendBoxItem)item;
-				if (paintMark.m_modeHighlight != HighlightMode.None) {
+				if (paintMark.m_modeHighlight != HighlightModes.None) {
 					HighlightState state = paintMark.m_highlightManager.GetState(HighlightType.Attributes, item.Attributes);
 					paintMark.ApplyHighlight(state);
 				}

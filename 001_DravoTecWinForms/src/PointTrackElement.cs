@@ -273,7 +273,7 @@ namespace DravoTec.WinForms
 				m_xOffset = (axisX.LogBase == 0)? xVal - scaleInfo.m_data.X[m_seriesIndex, m_pointIndex]: 0;
 
 			// remove all point labels
-			this.m_chart.AllSeries.PointLabelOrganizer.Clear();
+			this.m_chart.AllSeries.PointLabelOrganizer.SaveAutoArrange();
 
 			// Without X data only Y can move, and the screen direction of Y depends on
 			// orientation.
@@ -361,19 +361,19 @@ namespace DravoTec.WinForms
 					text =  String.Format
 						(
 							culture, "{0},{1}",
-							axisX.GetLabelsFormat().FormatNumber(x_val),
-							axisY.GetLabelsFormat().FormatNumber(y_val)
+							axisX.GetActiveFormat().FormatNumber(x_val),
+							axisY.GetActiveFormat().FormatNumber(y_val)
 						);
 				}
 				else
 				{
-					text = axisY.GetLabelsFormat().FormatNumber(y_val);
+					text = axisY.GetActiveFormat().FormatNumber(y_val);
 				}
 
 				// Restore the saved map first so earlier feedback text does not pile up under the
 				// new text.
-				m_chart.DrawWindow.RestoreMap();
-				m_chart.DrawWindow.AddFeedbackText(text);
+				m_chart.DrawWindow.ClearStatusMessage();
+				m_chart.DrawWindow.ShowStatusMessage(text);
 			}
 
 			if (scaleInfo.m_bUseXData)
@@ -400,10 +400,10 @@ namespace DravoTec.WinForms
 			// SetTrackState sets it again.
 			m_trackRect = Rectangle.Empty;
 			if (scaleInfo.IsStyle(ChartStyles.ToolTips))
-				m_chart.DrawWindow.RestoreMap();
+				m_chart.DrawWindow.ClearStatusMessage();
 
 			// redisplay point labels
-			this.m_chart.AllSeries.PointLabelOrganizer.Draw();
+			this.m_chart.AllSeries.PointLabelOrganizer.RestoreAutoArrange();
 		}
 
 		#endregion

@@ -373,7 +373,7 @@ namespace DravoTec.WinForms
 			}
 		}
 		/// <include file="DocTags.Main.xml" path="help/prop[@name='Printer.Margins']/*"/>
-		public Margins Margins
+		public System.Drawing.Printing.Margins Margins
 		{
 			get
 			{

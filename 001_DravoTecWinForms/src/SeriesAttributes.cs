@@ -256,7 +256,7 @@ namespace DravoTec.WinForms
         {
             if ((attributeCode == global::DravoTec.WinForms.Internal.AttributeCode.Text) && (xp != null))
             {
-                xp.SetItemText( Series, (string)attributeValue );
+                xp.UpdateText( Series, (string)attributeValue );
             }
             return base.SetAttribute(attributeCode, attributeValue);
         }
@@ -271,7 +271,7 @@ namespace DravoTec.WinForms
             {
                 if (xp != null)
                 {
-                    xp.SetItemText(Series, string.Empty);
+                    xp.UpdateText(Series, string.Empty);
                 }
             }
             else if (attributeCode == global::DravoTec.WinForms.Internal.AttributeCode.Gallery)
@@ -533,7 +533,7 @@ namespace DravoTec.WinForms
             SeriesAttributesCollection collection = xp as SeriesAttributesCollection;
 
             if (collection == null)
-                throw new InvalidOperationException(Chart.GetMessage("ErrInvalidSeries"));
+                throw new InvalidOperationException(Chart.GetResourceString("ErrInvalidSeries"));
 
             collection.Remove(this);
             collection.Insert(0, this);
@@ -544,7 +544,7 @@ namespace DravoTec.WinForms
             SeriesAttributesCollection collection = xp as SeriesAttributesCollection;
 
             if (collection == null)
-                throw new InvalidOperationException(Chart.GetMessage("ErrInvalidSeries"));
+                throw new InvalidOperationException(Chart.GetResourceString("ErrInvalidSeries"));
 
             collection.Remove(this);
             collection.Add(this);

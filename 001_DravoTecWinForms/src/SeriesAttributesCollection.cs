@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
+using Highlight = DravoTec.WinForms.Internal.Highlight;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -72,7 +73,7 @@ namespace DravoTec.WinForms
 				n = Count;
 			base.PrepareItemBeforeAdding(item, n);
 			if (item is SeriesAttributes)
-				((SeriesAttributes)item).p();
+				((SeriesAttributes)item).AccumulateMultiFlags();
 		}
         
         internal void SyncWithData(IData data) {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using DravoTec.WinForms.Internal;
+using Highlight = DravoTec.WinForms.Internal.Highlight;
 
 namespace DravoTec.WinForms
 {
@@ -15,14 +16,14 @@ namespace DravoTec.WinForms
 				m_engine3D.BeginPaint();
 
 			// SETTINGS
-			this.m_attributesThis = m_attributesClone = m_attributesSource.GetClone();
+			this.m_attributesThis = m_attributesClone = m_defaultAttributes.GetClone();
 
 			// With highlighting on, color can differ from mark to mark, so color is always treated
 			// as a per-mark value.
 			if (m_modeHighlight != Highlight.HighlightModes.None)
-				m_baseMultiMask |= MultiFlag.Color;
+				m_globalMultiMask |= MultiFlag.Color;
 
-			ApplyGalleryProp(m_attributesSource.typeProp);
+			ApplyGalleryProp(m_defaultAttributes.typeProp);
 
 			// MARKS OF AXIS
 			this.m_bAxis = bAxis;
@@ -92,7 +93,7 @@ namespace DravoTec.WinForms
 				}
 
 				// STACKED SERIES
-				if (m_attributesThis.stacked == StackedThrough.IndividuallyBySeries)
+				if (m_attributesThis.stacked != Stacked.No)
 				{
 					if (m_scaleInfo.m_multiStacked)
 					{
@@ -111,14 +112,14 @@ namespace DravoTec.WinForms
 			m_nSide = (m_seriesSign > 0) ? 0 : m_nSideBySide - 1;
             m_nThisCluster = GetReqSeries(m_firstSeries);
 
-			if(m_seriesDeepInfo != null)
+			if(m_paneStates != null)
 			{
-				for(int i = 0; i < m_seriesDeepInfo.Length; i++)
+				for(int i = 0; i < m_paneStates.Length; i++)
 				{
 					// Same rule per pane: backwards walks start at the pane's last depth and side
 					// slot.
-					m_seriesDeepInfo[i].deep = (m_seriesSign > 0) ? 0 : m_scaleInfo.m_paneInfo[i].depth - 1;
-					m_seriesDeepInfo[i].sideBySide = (m_seriesSign > 0) ? 0 : m_scaleInfo.m_paneInfo[i].sideBySide - 1;
+					m_paneStates[i].Cluster = (m_seriesSign > 0) ? 0 : m_scaleInfo.m_paneInfo[i].depth - 1;
+					m_paneStates[i].Side = (m_seriesSign > 0) ? 0 : m_scaleInfo.m_paneInfo[i].sideBySide - 1;
 				}
 			}
 
@@ -138,7 +139,7 @@ namespace DravoTec.WinForms
 
 			if(this.m_chart.AllSeries.PointLabelOrganizer.Enabled)
 			{
-				this.m_chart.AllSeries.PointLabelOrganizer.Prepare();
+				this.m_chart.AllSeries.PointLabelOrganizer.Reset();
 				this.m_labelOrganizer = this.m_chart.AllSeries.PointLabelOrganizer;
 			}
 			else
@@ -225,7 +226,7 @@ namespace DravoTec.WinForms
 			if(this.m_labelOrganizer != null)
 			{
 				// Ends the label pass prepared in BeginMarkPaint.
-				this.m_labelOrganizer.Finish();
+				this.m_labelOrganizer.ReleaseLabels();
 				this.m_labelOrganizer = null;
 			}
 		}
@@ -289,7 +290,7 @@ namespace DravoTec.WinForms
 			else if (series == -1)
 			{
 				type = Highlight.HighlightType.Point;
-				m_pointInfo.Point = point;
+				m_seriesPointInfo.Point = point;
 			}
 			else if (series == -2)
 			{
@@ -298,17 +299,17 @@ namespace DravoTec.WinForms
 			else if (point >= 0)
 			{
 				type = Highlight.HighlightType.SeriesPoint;
-				m_pointInfo.Series = series;
-				m_pointInfo.Point = point;
-				m_pointInfo.InBetween = inBetween;
+				m_seriesPointInfo.Series = series;
+				m_seriesPointInfo.Point = point;
+				m_seriesPointInfo.InBetween = inBetween;
 			}
 			else
 			{
 				type = Highlight.HighlightType.Series;
-				m_pointInfo.Series = series;
+				m_seriesPointInfo.Series = series;
 			}
 
-			return m_highlightManager.GetState(type, m_pointInfo);
+			return m_highlightManager.GetState(type, m_seriesPointInfo);
 		}
 
 		public Color ApplyHighlightColor(Color color, HighlightState state)
@@ -336,7 +337,7 @@ namespace DravoTec.WinForms
 			if (color.IsEmpty)
 				return color;
 
-			GalleryProp typeProp = m_attributesSource.typeProp;
+			GalleryProp typeProp = m_defaultAttributes.typeProp;
 
 			// Single-series galleries dim less. Alpha 96 leaves about 38% of the color, alpha 32
 			// about 13%.
@@ -372,8 +373,8 @@ namespace DravoTec.WinForms
 		/// </summary>
 		public override void BeginLoop()
 		{
-			m_dwMultiMask = m_baseMultiMask;
-			m_pointMultiMask = 0;
+			m_dwMultiMask = m_globalMultiMask;
+			m_changedMask = 0;
 			int nThisSeriesCluster = m_currentSeries;
 
 			if (this.m_currentSeries != this.m_previousSeries)
@@ -433,7 +434,7 @@ namespace DravoTec.WinForms
 			}
 
 			m_xyDist = m_scaleInfo.m_xyDist;
-			if (m_useScaleDistance)
+			if (m_uniformSpacing)
 			{
 				// Pixels per unit may not be whole; one extra pixel is added where rounding puts
 				// the next point further away, so marks stay on the axis grid.
@@ -456,7 +457,7 @@ namespace DravoTec.WinForms
 					m_dTotalValue = m_scaleInfo.m_data.GetPointTotal(m_currentPoint, out m_dTotalValueP, out m_dTotalValueN);
 					// When values are replaced by percentages and the axis does not format them as
 					// percentages, the total is divided by 100 to scale them.
-					if ((m_nAccumulate & ACCUMFLAG.ReplacePercentage) != 0 && !m_attributesSource.axisY.LabelsFormat.IsPercentage)
+					if ((m_nAccumulate & ACCUMFLAG.ReplacePercentage) != 0 && !m_defaultAttributes.axisY.LabelsFormat.IsPercentage)
 						m_dTotalValue /= 100;
 				}
 			}

@@ -3,11 +3,12 @@ namespace DravoTec.WinForms {
 	using System.Resources;
 	using System.Windows.Forms;
 	using Internal;
+	using Highlight = Internal.Highlight;
 	
 	/// <summary>
 	/// Paints the marks of all visible series and data points.
 	/// </summary>
-	internal sealed class SeriesMarkPainter : PaintMarkBase {
+	internal sealed partial class SeriesMarkPainter : PaintMarkBase {
 		/// <summary>
 		/// Closes an iteration and advances to the next series and data point.
 		///<param name='seriesStep'>
@@ -41,10 +42,10 @@ namespace DravoTec.WinForms {
 							m_nThisCluster=GetReqSeries(m_currentSeries);
 						}
 					}
-					SeriesAttributes atts=yn.g(m_currentSeries);
-					// Hidden series are skipped only when visibility varies among series or yp is
-					// set; otherwise every series is taken as shown.
-					if(!atts.Visible && (IsMulti(MultiFlag.Visible) || yp!=null)) {
+					SeriesAttributes atts=m_chart.GetSeriesAttributes(m_currentSeries);
+					// Hidden series are skipped only when visibility varies among series or the chart has
+					// panes; otherwise every series is taken as shown.
+					if(!atts.Visible && (IsMulti(MultiFlag.Visible) || m_panes!=null)) {
 						found=false;
 						continue;
 					}
@@ -77,8 +78,8 @@ namespace DravoTec.WinForms {
 					bool visible;
 					do {
 						m_currentSeries+=m_seriesSign;
-						visible=ym.IsSeriesVisible(m_currentSeries);
-					} while(m_currentSeries!=m_lastSeries && (IsMulti(MultiFlag.Visible) || yp!=null) && !visible);
+						visible=m_chartHost.IsSeriesVisible(m_currentSeries);
+					} while(m_currentSeries!=m_lastSeries && (IsMulti(MultiFlag.Visible) || m_panes!=null) && !visible);
 					ComputeClusterLayout(prevSeries);
 				}
 			}
@@ -97,10 +98,10 @@ namespace DravoTec.WinForms {
 			if(m_nThisCluster!=0) {
 				return;
 			}
-			SeriesAttributes prevAtts=yn.g(prevSeries);
+			SeriesAttributes prevAtts=m_chart.GetSeriesAttributes(prevSeries);
 			Gallery prevGallery=prevAtts.Gallery;
 			GalleryProp prevProp=prevAtts.TypeProp;
-			SeriesAttributes yv=yn.g(m_currentSeries);
+			SeriesAttributes yv=m_chart.GetSeriesAttributes(m_currentSeries);
 			Gallery gallery=yv.Gallery;
 			GalleryProp prop=yv.TypeProp;
 			bool flag;
@@ -177,8 +178,8 @@ namespace DravoTec.WinForms {
 				EndLoop(seriesStep,pointStep);
 			}
 
-			if(zi!=null) {
-				zi.a(m_gx,m_bConnected);
+			if(m_labelOrganizer!=null) {
+				m_labelOrganizer.Draw(m_gx,m_bConnected);
 			}
 			// The graphics clip saved at the start is put back before that region is disposed.
 			m_gx.Clip=m_regionFull;
@@ -312,7 +313,7 @@ namespace DravoTec.WinForms {
 				// compute point position in 3D
 				Point markerPos=m_engine3D.Project(ref m_p3DMarker);
 				PaintMarkerEventArgs e=new PaintMarkerEventArgs(m_gx.Graphics, m_currentSeries, m_currentPoint, markerPos);
-				yn.OnPrePaintMarker(e);
+				m_chart.OnPrePaintMarker(e);
 				// a handled event replaces the default marker
 				if (e.Handled) {
 					m_bPaint=false;
@@ -333,7 +334,7 @@ namespace DravoTec.WinForms {
 				PaintCurrentPointLabel(clPos,false);
 			}
 			if(bMarker) {
-				yn.OnPaintMarker(new PaintMarkerEventArgs(m_gx.Graphics, m_currentSeries, m_currentPoint, clPos));
+				m_chart.OnPaintMarker(new PaintMarkerEventArgs(m_gx.Graphics, m_currentSeries, m_currentPoint, clPos));
 			}
 		}
 

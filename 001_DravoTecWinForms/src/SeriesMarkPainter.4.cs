@@ -9,7 +9,7 @@ namespace DravoTec.WinForms
 	using DravoTec.WinForms.Internal;
 	
 
-	internal sealed class SeriesMarkPainter : PaintMarkBase
+	internal sealed partial class SeriesMarkPainter : PaintMarkBase
 	{
 		#region Methods
 		public override void PaintCurrentPointLabel(Point pt,bool bBelow)
@@ -83,7 +83,7 @@ namespace DravoTec.WinForms
 					udt=m_udtLabels=new DrawText(m_attributesThis.pointLabels.textColor,m_labelsAlignment,m_labelsLineAlignment,ds,angle,angle);
 			}
 
-			if	((m_mm==null) && ((m_dwTypeProp&GalleryProp.Marker)!=0) && (m_attributesThis.markerShape!=MarkerShape.None))
+			if	((m_labelOrganizer==null) && ((m_dwTypeProp&GalleryProp.Marker)!=0) && (m_attributesThis.markerShape!=MarkerShape.None))
 			{	// This is required ONLY when the mark has a shape
 				int iref,iadd;
 				// Push the label off the marker by markerSize+1, split into x and y parts by the
@@ -115,7 +115,7 @@ namespace DravoTec.WinForms
 			string s=null;
 
 			if (m_attributesThis.pointLabels.format!=null)
-				s=m_chart.FormatPointLabel(m_attributesThis.pointLabels.format,HitType.PointLabel,m_currentSeries,m_currentPoint,GetInfoStringFlag.None);
+				s=m_chart.GetInfoString(m_attributesThis.pointLabels.format,HitType.PointLabel,m_currentSeries,m_currentPoint,GetInfoStringFlag.None);
 			else
 				s=m_axisY.GetActiveFormat().FormatNumber(yval/m_axisY.ScaleUnit);
 			// The host may replace the text; a null result means the host handled it, and then no
@@ -161,14 +161,14 @@ namespace DravoTec.WinForms
 
 		public override void PaintPointLabel (DrawText udt,string sLabel,Point pt)
 		{
-			if  (m_mm!=null)
+			if  (m_labelOrganizer!=null)
 			{
 				int markerOffset;
 				if (((m_dwTypeProp&GalleryProp.Marker)!=0) && (m_attributesThis.markerShape!=MarkerShape.None))
 					markerOffset=m_attributesThis.markerSize+1;
 				else
 					markerOffset=0;
-				m_mm.DrawText(udt,sLabel,pt,markerOffset,m_labelFont,m_pointLabelBrush,m_pointLabelPen);
+				m_labelOrganizer.AddLabel(udt,sLabel,pt,markerOffset,m_labelFont,m_labelBackBrush,m_labelBorderPen);
 				return;
 			}
 
@@ -176,7 +176,7 @@ namespace DravoTec.WinForms
 			object o=m_gx.CurrentObject;
 			m_gx.CurrentObject=null;
 
-			if ((m_pointLabelBrush!=null) || (m_pointLabelPen!=null))
+			if ((m_labelBackBrush!=null) || (m_labelBorderPen!=null))
 			{
 				Rectangle rcText;
 				Point[] aPoly=udt.GetTextBounds(m_gx,m_labelFont,sLabel,pt,out rcText);
@@ -184,17 +184,17 @@ namespace DravoTec.WinForms
 				// rectangle is used.
 				if (aPoly!=null)
 				{
-					if (m_pointLabelBrush!=null)
-						m_gx.FillPolygon(m_pointLabelBrush,aPoly);
-					if (m_pointLabelPen!=null)
-						m_gx.DrawPolygon(m_pointLabelPen,aPoly);
+					if (m_labelBackBrush!=null)
+						m_gx.FillPolygon(m_labelBackBrush,aPoly);
+					if (m_labelBorderPen!=null)
+						m_gx.DrawPolygon(m_labelBorderPen,aPoly);
 				}
 				else
 				{
-					if (m_pointLabelBrush!=null)
-						m_gx.FillRectangle(m_pointLabelBrush,rcText);
-					if (m_pointLabelPen!=null)
-						m_gx.DrawRectangle(m_pointLabelPen,rcText);
+					if (m_labelBackBrush!=null)
+						m_gx.FillRectangle(m_labelBackBrush,rcText);
+					if (m_labelBorderPen!=null)
+						m_gx.DrawRectangle(m_labelBorderPen,rcText);
 				}
 			}
 

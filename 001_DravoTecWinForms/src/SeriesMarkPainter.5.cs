@@ -98,7 +98,7 @@ namespace DravoTec.WinForms
 		public override void SelectSeriesUIObject(int series)
 		{
 			object obj=null;
-			if( m_chart.HasSeriesAttributes() )
+			if( m_chart.HasMultiFlag() )
 				obj = m_chart.Series.GetAtOrNull(series);
 			if( obj!=null )
 				m_gx.CurrentObject = obj;
@@ -113,7 +113,7 @@ namespace DravoTec.WinForms
 			object obj=null;
 			point = m_scaleInfo.m_data.GetPointIndex(point);
 			if( m_chart.ShouldSerializePoint() )
-				obj = m_chart.Points.GetObject( -1, point );
+				obj = m_chart.Points.GetAtOrNull( -1, point );
 			if( obj!=null )
 				m_gx.CurrentObject = obj;
 			else
@@ -135,7 +135,7 @@ namespace DravoTec.WinForms
 
 		private void LoadSeriesAttributes( int series )
 		{
-			if( m_chart.HasSeriesAttributes() )
+			if( m_chart.HasMultiFlag() )
 			{
 				m_seriesAttributes = m_defaultAttributes.GetClone();
 				if( m_chart.Series.ApplyAttributesAt( series, m_seriesAttributes ) )
@@ -156,7 +156,7 @@ namespace DravoTec.WinForms
 			// Read before the attributes are replaced, as the flag comes from the attributes in
 			// use at this moment.
 			bool notEachBar = !IsFlag(AttributesFlags.EachBar);
-			if( m_chart.HasSeriesAttributes() )
+			if( m_chart.HasMultiFlag() )
 			{
 				m_seriesAttributes = m_defaultAttributes.GetClone();
 				if( notEachBar )
@@ -166,7 +166,7 @@ namespace DravoTec.WinForms
 					// Defaults come from the series' original position, so colours stay the same
 					// when series are reordered.
 					if( seriesList.Count > 0 )
-						position = m_chart.GetSeries( series ).OriginalPosition;
+						position = m_chart.GetSeriesAttributes( series ).OriginalPosition;
 					this.ApplySeriesDefaults( m_seriesAttributes, position );
 				}
 				m_chart.Series.ApplyAttributesAt( series, m_seriesAttributes );
@@ -192,7 +192,7 @@ namespace DravoTec.WinForms
 			this.m_axisX = this.m_attributesThis.axisX;
 			this.m_axisY = this.m_attributesThis.axisY;
 			// Multi flags of the attributes in use before and of the new series are merged.
-			m_multiMask = multiMask | m_seriesAttributes.multiMask;
+			m_changedMask = multiMask | m_seriesAttributes.multiMask;
 			m_currentSeriesAttributes = series;
 		}
 
@@ -218,8 +218,8 @@ namespace DravoTec.WinForms
 			this.m_nSideBySide = Math.Max(m_scaleInfo.m_paneInfo[cpane].sideBySide,1);
 			m_nSide=m_paneStates[cpane].Side;
 			m_nCluster=m_paneStates[cpane].Cluster;
-			this.m_minYPix = m_scaleInfo.m_minYPix + m_scaleInfo.m_ySign * this.m_adGDIMetrics[ cpane ].OffsetFromMin;
-			this.m_maxYPix = m_scaleInfo.m_maxYPix - m_scaleInfo.m_ySign * this.m_adGDIMetrics[ cpane ].OffsetFromMax;
+			this.m_minYPix = m_scaleInfo.m_minYPix + m_scaleInfo.m_ySign * this.m_panes[ cpane ].OffsetFromMin;
+			this.m_maxYPix = m_scaleInfo.m_maxYPix - m_scaleInfo.m_ySign * this.m_panes[ cpane ].OffsetFromMax;
 			m_rcThisPane=this.m_scaleInfo.m_paneInfo[cpane].bounds;
 			this.SetClipRegion( m_rcThisPane );
 		}
@@ -306,7 +306,7 @@ namespace DravoTec.WinForms
 				m_scaleInfo.m_zMax =0;
 			}
 			// Y extremes are recomputed after each layout because the plot rectangle has changed.
-			m_axisY.CalcScaleExtremesAndFormatData( out m_minY,out m_maxY,true );
+			m_axisY.GetValueRange( out m_minY,out m_maxY,true );
 			return wheight;
 		}
 		#endregion
@@ -325,8 +325,8 @@ namespace DravoTec.WinForms
 			Size szx = Size.Empty;
 			labelinfo = new PercLabelInfo();
 			labelinfo.m_sb=new StringBuilder(128);
-			labelinfo.m_sFormat="f"+m_axisY.GetLabelsFormat().Decimals;
-			labelinfo.m_pLabel = m_axisX.GetLabels();
+			labelinfo.m_sFormat="f"+m_axisY.GetActiveFormat().Decimals;
+			labelinfo.m_pLabel = m_axisX.GetLabelCollection();
 			labelinfo.m_nLabelCount = labelinfo.m_pLabel.Count;
 			this.UpdatePointLabels( true );
 			//----
@@ -348,7 +348,7 @@ namespace DravoTec.WinForms
 			else
 			if ( this.m_scaleInfo.m_data.X.HasData && this.m_scaleInfo.m_data.X.Shared )
 			{
-				szx = m_axisX.LargestLabel(m_gx, m_labelFont,true);
+				szx = m_axisX.MeasureLabels(m_gx, m_labelFont,true);
 			}
 			labelinfo.m_szSizeLabel.Width += szx.Width;
 		}
@@ -360,7 +360,7 @@ namespace DravoTec.WinForms
 			StringBuilder sb;
 			// A custom format replaces the built-in "label: percent" text.
 			if ( m_attributesThis.pointLabels.format != null )
-				return m_chart.FormatInfoString(m_attributesThis.pointLabels.format, PointLabelHitType, m_currentSeries, m_currentPoint, GetInfoStringFlag.None );
+				return m_chart.GetInfoString(m_attributesThis.pointLabels.format, PointLabelHitType, m_currentSeries, m_currentPoint, GetInfoStringFlag.None );
 			sb = labelinfo.m_sb;
 			sb.Length = 0;
 			// Point names are left out when the legend already shows them.
@@ -373,7 +373,7 @@ namespace DravoTec.WinForms
 				else
 				if ( m_scaleInfo.m_data.X.HasData && m_scaleInfo.m_data.X.Shared )
 				{
-					sb.Append( m_axisX.GetLabelsFormat().FormatNumber( this.m_scaleInfo.m_data.X[point] ) );
+					sb.Append( m_axisX.GetActiveFormat().FormatNumber( this.m_scaleInfo.m_data.X[point] ) );
 				}
 			}
 			if ( this.m_attributesThis.pointLabels.visible )
@@ -413,7 +413,7 @@ namespace DravoTec.WinForms
 				return;
 
 			seriesLabels = null;
-			if( m_chart.HasSeriesAttributes() )
+			if( m_chart.HasMultiFlag() )
 				seriesLabels = m_chart.Series;
 			int nSeriesHeight = 0;
 			//------

@@ -14,8 +14,8 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
     {
         if (m_bAxis)
         {
-            m_axisY.GetMinMax(out m_minY, out m_maxY, true);
-            m_axisX.GetMinMax(out m_minX, out m_maxX, true);
+            m_axisY.GetValueRange(out m_minY, out m_maxY, true);
+            m_axisX.GetValueRange(out m_minX, out m_maxX, true);
             // With BreakZero the baseline is zero when the range spans it, otherwise the range end
             // nearest zero, so bars grow from the closest edge rather than from an arbitrary
             // minimum.
@@ -116,12 +116,12 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
                 this.m_attributesThis = this.m_defaultAttributes.GetClone();
             m_chart.Points.ApplyPointAttributes(series, point, this.m_attributesThis);
             bChanged = true;
-            if (m_modeHighlight != HighlightMode.None)
+            if (m_modeHighlight != Internal.Highlight.HighlightModes.None)
                 bHighLighting = true;
         }
         else
         {
-            if (m_modeHighlight != HighlightMode.None)
+            if (m_modeHighlight != Internal.Highlight.HighlightModes.None)
                 bHighLighting = (m_flags & (PaintMarkFlags.HighlightMarker | PaintMarkFlags.HighlightPoint)) != 0 || bEachPoint;
             if (bHighLighting)
             {
@@ -169,7 +169,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
         {
             System.Drawing.Font fontCopy;
             if(this.m_attributesThis.pointLabels.font == null)
-                fontCopy = ((IAmbientDisplay)this.m_ambient).AmbientFont;
+                fontCopy = ((IAmbientDisplay)this.m_chartHost).AmbientFont;
             else
                 fontCopy = this.m_attributesThis.pointLabels.font;
             this.m_labelFont = fontCopy;
@@ -185,7 +185,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
             this.m_cyLabel = cyLabel;
             // Stacked series flip again and negate the label height so labels sit inside the
             // stack.
-            if (this.m_seriesAttributes.stacked != AttributesStackedMode.None)
+            if (this.m_seriesAttributes.stacked != Stacked.No)
             {
                 this.m_labelsLineAlignment = this.FlipAlignment(this.m_labelsLineAlignment);
                 this.m_cyLabel = -this.m_cyLabel;
@@ -222,7 +222,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
         {
             // The brush and pen are disposed only when no label renderer holds them; otherwise
             // they are just replaced.
-            if (this.m_labelBackBrush != null && this.m_labelRenderer == null)
+            if (this.m_labelBackBrush != null && this.m_labelOrganizer == null)
             {
                 this.m_labelBackBrush.Dispose();
                 this.m_labelBackBrush = null;
@@ -232,7 +232,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
         }
         if ((this.m_labelBorderPen == null && !this.m_attributesThis.pointLabels.borderColor.IsEmpty) || (this.m_changedMask & (MultiFlag.PointLabelBorderColor | MultiFlag.PointLabelBorderWidth)) != 0)
         {
-            if (this.m_labelBorderPen != null && this.m_labelRenderer == null)
+            if (this.m_labelBorderPen != null && this.m_labelOrganizer == null)
             {
                 this.m_labelBorderPen.Dispose();
                 this.m_labelBorderPen = null;
@@ -246,7 +246,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
     {
         // A pattern of -1 means automatic, so the point index is cast straight to a hatch style.
         attributes.pattern = (int)m_seriesAttributes.pattern == -1 ? (HatchStyle)index : m_seriesAttributes.pattern;
-        attributes.color = m_seriesAttributes.color.IsEmpty ? m_ambient.GetDefaultSeriesColor(index) : m_seriesAttributes.color;
+        attributes.color = m_seriesAttributes.color.IsEmpty ? m_chartHost.GetDefaultSeriesColor(index) : m_seriesAttributes.color;
         attributes.alternateColor = m_seriesAttributes.alternateColor.IsEmpty ? PaintUtils.GetBorderColor(BorderEffect.Opposite, attributes.color) : m_seriesAttributes.alternateColor;
         // Colour, border colour and pattern are flagged as varying so the GDI objects for them are
         // rebuilt.

@@ -15,12 +15,12 @@ namespace DravoTec.WinForms
 			m_dwTypeProp = gp;
 			m_bConnected = ((m_dwTypeProp & GalleryProp.Connected) != 0);
 
-			// zh, connected markers, is set only when the gallery is both connected and marked.
-			zh = m_bConnected && ((m_dwTypeProp & GalleryProp.Marker) != 0);
-			// Stacked and percentage galleries accumulate per series; Stacked100 on this series or
-			// on yu also accumulates per value and replaces values with percentages.
+			// Connected markers are set only when the gallery is both connected and marked.
+			m_bConnectedMarkers = m_bConnected && ((m_dwTypeProp & GalleryProp.Marker) != 0);
+			// Stacked and percentage galleries accumulate per series; Stacked100 on this series or on
+			// the chart defaults also accumulates per value and replaces values with percentages.
 			m_nAccumulate = (((m_dwTypeProp & (GalleryProp.Stacked | GalleryProp.Percentage)) != 0) ? ACCUMFLAG.PerSeries : ACCUMFLAG.None);
-			if ((m_attributesThis != null && m_attributesThis.stacked == Stacked.Stacked100) || yu.stacked == Stacked.Stacked100)
+			if ((m_attributesThis != null && m_attributesThis.stacked == Stacked.Stacked100) || m_defaultAttributes.stacked == Stacked.Stacked100)
 				m_nAccumulate |= ACCUMFLAG.PerValue | ACCUMFLAG.ReplacePercentage;
 			if ((m_dwTypeProp & GalleryProp.AcumSeries) != 0)
 				m_nAccumulate |= ACCUMFLAG.Accumulate | ACCUMFLAG.PerSeries;
@@ -29,8 +29,8 @@ namespace DravoTec.WinForms
 				m_attributesThis.stacked == Stacked.Normal &&
 				(m_attributesThis.barShape == BarShape.Pyramid || m_attributesThis.barShape == BarShape.Cone))
 				m_nAccumulate |= ACCUMFLAG.PerValue;
-			if (m_modeHighlight != HC.None)
-				zg.ConnectedMarkers = zh;
+			if (m_modeHighlight != Internal.Highlight.HighlightModes.None)
+				m_seriesPointInfo.ConnectedMarkers = m_bConnectedMarkers;
 		}
 
 		private void DrawAxisGridLines(bool bUseArea, bool isAfter)
@@ -86,7 +86,7 @@ namespace DravoTec.WinForms
 
 		public void DrawHorizontalWallLines(Pen pen, int y3, bool isAfter)
 		{
-			PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? yp : null, m_scaleInfo);
+			PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? m_panes : null, m_scaleInfo);
 			foreach (Rectangle rc in panes)
 			{
 				if (IsFlag(AF.Show3D))
@@ -118,7 +118,7 @@ namespace DravoTec.WinForms
 
 		public void DrawVerticalWallLines(Pen pen, int x, bool isAfter)
 		{
-			PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? null : yp, m_scaleInfo);
+			PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? null : m_panes, m_scaleInfo);
 			foreach (Rectangle rc in panes)
 			{
 				if (IsFlag(AF.Show3D))
@@ -190,7 +190,7 @@ namespace DravoTec.WinForms
 			Pen pen = new Pen(bkBrush);
 			try
 			{
-				PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? yp : null, m_scaleInfo);
+				PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? m_panes : null, m_scaleInfo);
 				foreach (Rectangle rc in panes)
 				{
 					arrPoints[0].x = arrPoints[3].x = rc.Left + 1;
@@ -227,7 +227,7 @@ namespace DravoTec.WinForms
 			Pen pen = new Pen(bkBrush);
 			try
 			{
-				PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? null : yp, m_scaleInfo);
+				PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? null : m_panes, m_scaleInfo);
 				foreach (Rectangle rc in panes)
 				{
 					// Each pane gets its own back-wall quad, inset one pixel from the pane's top
@@ -252,7 +252,7 @@ namespace DravoTec.WinForms
 		/// <summary>Returns the required series of points.</summary>
 		public override int GetReqSeries(int nPlot)
 		{
-			return yn.g(nPlot).RequiredSeries;
+			return m_chart.GetSeriesAttributes(nPlot).RequiredSeries;
 		}
 
 		/// <summary>
@@ -277,7 +277,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		public override Color DisplayColor
 		{
-			get { return IsStyle(ChartStyles.Monochrome) ? Color.White : ((IAmbientDisplay)ym).GetElementColor(ElementColor.AxesBkg); }
+			get { return IsStyle(ChartStyles.Monochrome) ? Color.White : ((IAmbientDisplay)m_chartHost).GetElementColor(ElementColor.AxesBkg); }
 		}
 
 		/// <summary>
@@ -285,7 +285,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		public override Color SecondaryDisplayColor
 		{
-			get { return IsStyle(ChartStyles.Monochrome) ? Color.White : ((IAmbientDisplay)ym).GetElementColor(ElementColor.PlotAreaBkg); }
+			get { return IsStyle(ChartStyles.Monochrome) ? Color.White : ((IAmbientDisplay)m_chartHost).GetElementColor(ElementColor.PlotAreaBkg); }
 		}
 	}
 }

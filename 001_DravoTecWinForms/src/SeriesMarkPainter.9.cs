@@ -12,15 +12,15 @@ namespace DravoTec.WinForms
             // OnlyChart style draws no axes or panes, so they are never hit-tested.
             if (includeAxes && !this.IsStyle(ChartStyles.OnlyChart))
             {
-                if ((uiobject = this.m_ownerChart.AxesX.a(this, scaleinfoModifiedChartAndAxisRectangles, x, y, false)) != null)
+                if ((uiobject = this.m_chart.AxesX.HitTestAxes(this, scaleinfoModifiedChartAndAxisRectangles, x, y, false)) != null)
                     return uiobject;
-                if ((uiobject = this.m_ownerChart.Panes.FindUIObject(this, scaleinfoModifiedChartAndAxisRectangles, x, y, false)) != null)
+                if ((uiobject = this.m_chart.Panes.FindUIObject(this, scaleinfoModifiedChartAndAxisRectangles, x, y, false)) != null)
                     return uiobject;
             }
             if (skipTitles)
                 return null;
-            if (this.m_ownerChart.ShouldSerializeTitles())
-                uiobject = this.m_ownerChart.Titles.a(this, scaleinfoModifiedChartAndAxisRectangles);
+            if (this.m_chart.ShouldSerializeTitles())
+                uiobject = this.m_chart.Titles.HitTest(this, scaleinfoModifiedChartAndAxisRectangles);
             return uiobject;
         }
 
@@ -32,8 +32,8 @@ namespace DravoTec.WinForms
             if (includeAxes && !this.IsStyle(ChartStyles.OnlyChart))
             {
                 // An axis hit takes priority over a pane hit.
-                if ((result = this.m_ownerChart.AxesX.a(this, scaleinfoModifiedChartAndAxisRectangles, x, y, true)) == null)
-                    result = this.m_ownerChart.Panes.FindUIObject(this, scaleinfoModifiedChartAndAxisRectangles, x, y, true);
+                if ((result = this.m_chart.AxesX.HitTestAxes(this, scaleinfoModifiedChartAndAxisRectangles, x, y, true)) == null)
+                    result = this.m_chart.Panes.FindUIObject(this, scaleinfoModifiedChartAndAxisRectangles, x, y, true);
             }
             return result;
         }
@@ -45,7 +45,7 @@ namespace DravoTec.WinForms
             if (uiobject != null)
                 return uiobject;
 
-            GlobalAttributes galleryTypeAttributes = this.m_ownerChart.AllSeries;
+            GlobalAttributes galleryTypeAttributes = this.m_chart.AllSeries;
             var htGalleryType = galleryTypeAttributes.GalleryType as DravoTec.WinForms.Internal.IGalleryTypeHitTest;
             if (htGalleryType != null)
             {
@@ -57,7 +57,7 @@ namespace DravoTec.WinForms
 
             // Stacked or multi-stacked charts keep scanning after a hit, because a later series
             // drawn on top of the same spot must win over an earlier one.
-            this.m_stackedDetect = this.m_stackInfo.stacked != 0 || this.m_scaleInfo.m_multiStacked;
+            this.m_stackedDetect = this.m_defaultAttributes.stacked != 0 || this.m_scaleInfo.m_multiStacked;
             int series = -1, index = -1;
             bool stackedHit = false;
             bool showpoint = false;
@@ -153,7 +153,7 @@ namespace DravoTec.WinForms
                     index = this.m_currentPoint - 1;
             }
 
-            PointTrackElement element = new PointTrackElement(this.m_ownerChart, series, index, showpoint, this.m_trackInfo);
+            PointTrackElement element = new PointTrackElement(this.m_chart, series, index, showpoint, this.m_hitContext);
             Rectangle rcMarker = Rectangle.Empty;
             if (showpoint)
             {

@@ -84,8 +84,8 @@ namespace DravoTec.WinForms
 			Boolean bMulti;
 
 			Attributes attrThis = this.m_chartHost.GlobalAttributes.GetClone();
-			m_globalAttributes = attrThis;
-			m_attributesThis = this.m_attributes = attrThis;
+			m_defaultAttributes = attrThis;
+			m_attributesThis = attrThis;
 			// The marker size is stored in logical units and converted to physical pixels once
 			// here.
 			m_attributesThis.markerSize = (short)m_scaleInfo.LogicalToPhysical(
@@ -191,8 +191,8 @@ namespace DravoTec.WinForms
 			m_axesStyle = objCntrl.AxesStyle;
 			m_axisX = attrThis.axisX;
 			m_axisY = attrThis.axisY;
-			m_linearX = (m_axisX.Flags & AxisFlags.NonLinear) == 0;
-			m_pointAttrX = (m_axisX.Flags & AxisFlags.PointAttr) != 0;
+			m_uniformSpacing = (m_axisX.Flags & AxisFlags.NonLinear) == 0;
+			m_hasAxisAttributes = (m_axisX.Flags & AxisFlags.PointAttr) != 0;
 		}
 
 		/// <summary>
@@ -206,7 +206,7 @@ namespace DravoTec.WinForms
 			if( this.m_chart.HasLicenseError ) {
 				if( bUnique ) {
 					String sToken;
-					String sKey = this.m_chart.GetLicenseErrorKey(out sToken);
+					String sKey = this.m_chart.ValidateLicense(out sToken);
 					sMsg = this.m_chartHost.GetStringFromTable(sKey);
 					// The licence string is a format pattern only when a token comes with it.
 					if( sToken != null ) {
@@ -268,7 +268,7 @@ namespace DravoTec.WinForms
 			// runs only if this succeeded.
 			Boolean bStarted = bAllData ? this.BeginMarkPaint(bMulti) : false;
 
-			string sLicenseMsg = this.m_chart.License.GetMessage();
+			string sLicenseMsg = ((ILicense)this.m_chart.License).Message;
 			CustomPaintEventArgs args = new CustomPaintEventArgs(this.m_gx.Graphics, this.m_scaleInfo.m_rcControl.Width, this.m_scaleInfo.m_rcControl.Height);
 			this.m_chart.OnPrePaint(args);
 
@@ -308,7 +308,7 @@ namespace DravoTec.WinForms
 
 			// The licence line is drawn along the bottom edge of the control, one font height
 			// tall.
-			if( sLicenseMsg != null && !this.m_chart.License.Validate(true, this.m_chart) ) {
+			if( sLicenseMsg != null && !this.m_chart.License.ValidateComponent(true, this.m_chart) ) {
 				Font font = ((IAmbientDisplay)this.m_chartHost).AmbientFont;
 				Brush brush = new SolidBrush(((IAmbientDisplay)this.m_chartHost).GetElementColor(ElementColor.Text));
 				Rectangle rc = (Rectangle)this.m_scaleInfo.m_rcControl;
@@ -332,7 +332,7 @@ namespace DravoTec.WinForms
 				brush.Dispose();
 			}
 
-			if( (this.m_chart.License.GetFlags() & LicenseFlags.Watermark) != 0 ) {
+			if( (this.m_chart.License.GetRuntimeFlags() & LicenseFlags.Watermark) != 0 ) {
 				DrawWatermark(this.m_gx, this.m_chart, 0f);
 			}
 		}
@@ -350,7 +350,7 @@ namespace DravoTec.WinForms
 			}
 			else {
 				this.m_chart.Panes.PaintAdornments(this, this.m_chart.PlotAreaBackground, !m_contourView);
-				this.m_chart.AxesX.PrepareAxes(this);
+				this.m_chart.AxesX.UpdateAxes(this);
 
 				PaneCollection panes = this.m_chart.Panes;
 				// Contour views paint only the Before layer of the pane axes.
@@ -359,7 +359,7 @@ namespace DravoTec.WinForms
 					| AxisPaint.Title | AxisPaint.CustomGrid | AxisPaint.Before;
 				axisPaint = panes.PaintAxes(this, margins, paneFlags);
 
-				axisPaint |= this.m_chart.AxesX.PaintAxesAll(this, margins, 
+				axisPaint |= this.m_chart.AxesX.PaintAxes(this, margins, 
 					AxisPaint.Axis | AxisPaint.Grid | AxisPaint.Labels
 					| AxisPaint.Title | AxisPaint.CustomGrid | AxisPaint.Before);
 
@@ -393,7 +393,7 @@ namespace DravoTec.WinForms
 
 				if( (axisAfter & AxisPaint.After) != 0 ) {
 					Rectangle[] margins = this.m_scaleInfo.GetMarginsArray();
-					this.m_chart.AxesX.PaintAxesAll(this, margins, axisAfter);
+					this.m_chart.AxesX.PaintAxes(this, margins, axisAfter);
 					// The pane axes' After pass is skipped for contour views.
 					this.m_chart.Panes.PaintAxes(this, margins, m_contourView ? AxisPaint.None : axisAfter);
 				}

@@ -191,12 +191,12 @@ namespace DravoTec.WinForms
             return 0;
         }
 
-        bool IToolTipProvider.a()
+        bool IToolTipProvider.PopToolTip()
         {
             return (this.flags & ToolBarFlags.b) == 0;
         }
 
-        string IToolTipProvider.a(Point point)
+        string IToolTipProvider.GetToolTip(Point point)
         {
             if (this.toolTipIndex < 0)
             {
@@ -514,7 +514,7 @@ namespace DravoTec.WinForms
         void IPersistable.Serialize(bool A_0, IPersistBase A_1)
         {
             base.Serialize(A_0, A_1);
-            if ((A_1.Flags & PersistFlags.Structure) == PersistFlags.None)
+            if ((A_1.Flags & PersFlags.Structure) == PersFlags.None)
             {
                 this.flags = (ToolBarFlags) A_1.Serialize("Flags", (Enum) this.flags, (Enum) default(ToolBarFlags));
                 this.commands = A_1.Serialize("Commands", this.commands, null, ObjFlags.None) as ICommandCollection;

@@ -55,7 +55,7 @@ namespace DravoTec.WinForms
 			}
 			foreach (XmlNode node in this.current)
 			{
-				if (String.Compare(elementName, node.Name, true, this.GetCulture()) == 0)
+				if (String.Compare(elementName, node.Name, true, this.Culture) == 0)
 				{
 					return node;
 				}

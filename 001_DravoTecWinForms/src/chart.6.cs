@@ -280,7 +280,7 @@ namespace DravoTec.WinForms
       allowedChanges&= ~AllowChanges.AllowDrag;
      // Copy the updated mask into the shared state object here. Unlike the AllowChanges setter,
      // this one issues no repaint.
-     so.m_chartAllowChanges = allowedChanges;
+     scaleInfo.m_chartAllowChanges = allowedChanges;
     }
     get { return (allowedChanges & AllowChanges.AllowDrag) != 0; }
    }
@@ -505,7 +505,7 @@ namespace DravoTec.WinForms
    /// <summary>Returns the rectangle of the chart area.</summary>
    [Browsable(false)]
    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-   public Rectangle ChartAreaRectangle { get { UpdateSizeNow(); return (Rectangle) so.m_rcControl; } }
+   public Rectangle ChartAreaRectangle { get { UpdateSizeNow(); return (Rectangle) scaleInfo.m_rcControl; } }
 
    /// <summary>
    /// Specifies the page color; when empty, the default page color is used.
@@ -535,7 +535,7 @@ namespace DravoTec.WinForms
    public void RecalculateScale() {
     // Clear the pending axis-scale flag first, because the scale is recalculated right below;
     // otherwise a later EndUpdate would replay that recalculation a second time.
-    so.m_pendingUpdates &= ~RF.AllAxes; // remove this flag
+    scaleInfo.m_pendingUpdates &= ~RF.AllAxes; // remove this flag
     // Recalculate the active data's scale now, not lazily, so that the Paint and Arrangement
     // repaint that follows lays out against the new axis ranges.
     activeDataValues.RecalculateScale(); // force calculation now
@@ -563,7 +563,7 @@ namespace DravoTec.WinForms
     // Replay every repaint flag that gathered while the update was open, so a batch of changes
     // costs one repaint. IgnoreLayout is a counter, so nested BeginUpdate calls only take effect
     // once each has its matching End or Cancel.
-    ProcessRepaint(so.m_pendingUpdates);
+    ProcessRepaint(scaleInfo.m_pendingUpdates);
    }
    /// <summary>Cancels a complex update, discarding the pending updates.
    ///</summary>
@@ -574,7 +574,7 @@ namespace DravoTec.WinForms
     // skipped.
     --frame.IgnoreLayout;
     stateFlags &= ~ChartStateFlags.LayoutPending;
-    so.m_pendingUpdates = 0;
+    scaleInfo.m_pendingUpdates = 0;
    }
    /// <summary>
    /// Sets a message in the chart at a specified key; a null message removes it.

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using DravoTec.WinForms;
-using DravoTec.WinForms.Drawing;
 using DravoTec.WinForms.Internal;
 #pragma warning disable
 

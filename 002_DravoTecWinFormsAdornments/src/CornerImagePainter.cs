@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using DravoTec.WinForms;
-using DravoTec.WinForms.Drawing;
 using DravoTec.WinForms.Internal;
 
 #pragma warning disable
@@ -37,8 +36,8 @@ namespace DravoTec.WinForms.Adornments
 
 		public override void Draw(IGraphicsEx g, AdornmentPlacement placement, ref Rectangle rectangle)
 		{
-			SegmentImage primary=this.PrimaryLayer.GetSegment(placement);
-			SegmentImage secondary=this.SecondaryLayer.GetSegment(placement);
+			SegmentImage primary=this.PrimaryLayer[placement];
+			SegmentImage secondary=this.SecondaryLayer[placement];
 			g.DrawImage(secondary.Image,rectangle,secondary.Bounds.X,secondary.Bounds.Y,secondary.Bounds.Width,secondary.Bounds.Height,GraphicsUnit.Pixel,colorAttributes);
 			if (primary.Image!=null)
 				g.DrawImage(primary.Image,rectangle,primary.Bounds.X,primary.Bounds.Y,primary.Bounds.Width,primary.Bounds.Height,GraphicsUnit.Pixel,null);
@@ -50,8 +49,8 @@ namespace DravoTec.WinForms.Adornments
 		/// </summary>
 		public override void DrawEdge(IGraphicsEx g, AdornmentPlacement placement, ref Rectangle rectangle, int mode, bool horizontal)
 		{
-			SegmentImage primary=this.PrimaryLayer.GetSegment(placement);
-			SegmentImage secondary=this.SecondaryLayer.GetSegment(placement);
+			SegmentImage primary=this.PrimaryLayer[placement];
+			SegmentImage secondary=this.SecondaryLayer[placement];
 			Rectangle primaryBounds=primary.Bounds;
 			Rectangle secondaryBounds=secondary.Bounds;
 			int bx=secondaryBounds.X;
@@ -167,7 +166,7 @@ namespace DravoTec.WinForms.Adornments
 		/// </summary>
 		private void DrawCorner(IGraphicsEx g, AdornmentPlacement placement, Point location, ImageAttributes attributes)
 		{
-			SegmentImage segment=this.SecondaryLayer.GetSegment(placement);
+			SegmentImage segment=this.SecondaryLayer[placement];
 			Rectangle rectangle=segment.Bounds;
 			if ((placement & AdornmentPlacement.Right) != 0)
 				location.X-=rectangle.Width;
@@ -222,22 +221,22 @@ namespace DravoTec.WinForms.Adornments
 		public override Size GetSize(AdornmentPlacement placement)
 		{
 			BorderBitmapSet layers;
-			if (this.PrimaryLayer.IsEmpty())
+			if (this.PrimaryLayer.IsEmpty)
 				layers=this.SecondaryLayer;
 			else
 				layers=this.PrimaryLayer;
 
 			if (placement!=0)
 			{
-				SegmentImage segment=layers.GetSegment(placement);
+				SegmentImage segment=layers[placement];
 				if (segment.Image==null)
 				{
-					Rectangle r=this.SecondaryLayer.GetSegment(placement).Bounds;
+					Rectangle r=this.SecondaryLayer[placement].Bounds;
 					return r.Size;
 				}
 				else
 				{
-					Rectangle r=layers.GetSegment(placement).Bounds;
+					Rectangle r=layers[placement].Bounds;
 					return r.Size;
 				}
 			}
@@ -272,9 +271,9 @@ namespace DravoTec.WinForms.Adornments
 				return new Size(0,0);
 			}
 
-			Rectangle firstBounds=layers.GetSegment(first).Bounds;
+			Rectangle firstBounds=layers[first].Bounds;
 			Size i=firstBounds.Size;
-			Rectangle secondBounds=layers.GetSegment(second).Bounds;
+			Rectangle secondBounds=layers[second].Bounds;
 			Size j=secondBounds.Size;
 			return new Size(Math.Max(i.Width,j.Width),Math.Max(i.Height,j.Height));
 		}

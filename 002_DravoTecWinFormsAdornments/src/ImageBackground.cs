@@ -139,9 +139,9 @@ namespace DravoTec.WinForms.Adornments {
             // When drawing on screen, the layout area is moved by the scroll offset. When
             // converting to a bitmap without printing, the current rectangle replaces it
             // completely.
-            if ((pi.paintBar & PaintBarInfo.ConvertingToBitmap) == 0)
+            if ((pi.paintBar & PaintBar.ConvertingToBitmap) == 0)
                 r.Offset(-pOffset.X, -pOffset.Y);
-            else if ((pi.paintBar & PaintBarInfo.Printing) == 0)
+            else if ((pi.paintBar & PaintBar.Printing) == 0)
                 r = rect;
 
             sz = image.Size;
@@ -173,7 +173,7 @@ namespace DravoTec.WinForms.Adornments {
                     r2 = this.RecalcLayout(sz, pOffset, rect, rect.X, rect.Y);
                     // Printing without bitmap conversion replaces the source origin with rect's
                     // location.
-                    if (((pi.paintBar & PaintBarInfo.Printing) != 0) && ((pi.paintBar & PaintBarInfo.ConvertingToBitmap) == 0))
+                    if (((pi.paintBar & PaintBar.Printing) != 0) && ((pi.paintBar & PaintBar.ConvertingToBitmap) == 0))
                         r2.Location = rect.Location;
                     gx.DrawImage(image, rect.X, rect.Y, r2);
                     break;
@@ -181,7 +181,7 @@ namespace DravoTec.WinForms.Adornments {
                     if ((this.pixelFormat & (PixelFormat.Alpha | PixelFormat.PAlpha)) != 0)
                         this.Draw(gx, rect, theColor);
                     ptStart = rect.Location;
-                    if ((pi.paintBar & PaintBarInfo.ConvertingToBitmap) == 0)
+                    if ((pi.paintBar & PaintBar.ConvertingToBitmap) == 0)
                         ptStart.Offset(pOffset);
                     // The modulo gives the first row's source Y within the tile. With ptStart.Y =
                     // 130 and a 50-pixel-high image, drawing starts 30 pixels into the tile.

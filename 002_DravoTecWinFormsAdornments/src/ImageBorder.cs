@@ -90,7 +90,7 @@ namespace DravoTec.WinForms.Adornments
 		{
 			this.ApplyType(type, false);
 			if (!color.IsEmpty)
-				painter.BaseColor(color);
+				painter.BaseColor = color;
 		}
 		public ImageBorder(string fileName)
 		{
@@ -338,11 +338,11 @@ namespace DravoTec.WinForms.Adornments
 		{
 			get
 			{
-				return painter.BaseColor();
+				return painter.BaseColor;
 			}
 			set
 			{
-				painter.BaseColor(value);
+				painter.BaseColor = value;
 				if (host != null)
 				{
 					host.OnAdornmentDirty(false, false);
@@ -830,7 +830,7 @@ namespace DravoTec.WinForms.Adornments
 			if (ad != null)
 			{
 				Color clrOld = ai.clrExternal;
-				ai.clrExternal = painter.BaseColor();
+				ai.clrExternal = painter.BaseColor;
 				ad.Draw(AdornmentItem.Single, pi.gx, ref r, ref ai, ref pi);
 				ai.clrExternal = clrOld;
 				return;

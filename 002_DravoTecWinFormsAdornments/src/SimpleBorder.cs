@@ -227,7 +227,7 @@ namespace DravoTec.WinForms.Adornments
 			// The background is packed whenever bNoBack is clear; the public Draw sets it, so from
 			// there packing happens only for an overlapping dock bar whose colour differs from the
 			// external colour and is not transparent.
-			if (!info.bNoBack || (paintBack && ((paintInfo.paintBar & PaintBarMode.PaintBar) != 0)))
+			if (!info.bNoBack || (paintBack && ((paintInfo.paintBar & PaintBar.Background) != 0)))
 			{
 				BorderHelper.Pack(ref paintInfo, ref r, paintInfo.adornmentBack, info.clrBack);
 			}

@@ -77,13 +77,13 @@ namespace DravoTec.WinForms.Maps {
 		/// <summary>
 		/// Sets the value of the specified attribute and marks the attributes as changed.
 		/// </summary>
-		protected override bool SetAttribute(DravoTec.WinForms.Internal.AttributeCode attributeCode, object attributeValue) {
+		protected internal override bool SetAttribute(DravoTec.WinForms.Internal.AttributeCode attributeCode, object attributeValue) {
 			// Only user changes count: updates made while suspended leave isDirty and the element
 			// attributes untouched.
 			if (suspendCount == 0) {
 				isDirty = true;
 				if (gallery != null)
-					gallery.MapElementCollection.InvalidateAttributes();
+					gallery.MapElementCollection.ForceApplyDefaultAttributes = true;
 			}
 			// The value is stored even when the change is not counted as dirty.
 			return base.SetAttribute(attributeCode, attributeValue);

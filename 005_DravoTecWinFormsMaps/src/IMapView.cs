@@ -1,13 +1,13 @@
 namespace DravoTec.WinForms.Maps
 {
     /// <summary>
-    /// Map views expose only refresh, visibility and enabled state to the add-on.
+    /// Map views expose only refresh, the SVG-text sort flag and enabled state to the add-on.
     /// </summary>
     internal interface IMapView
     {
         void Refresh();
 
-        bool Visible { get; set; }
+        bool ApplyParent { get; set; }
 
         bool Enabled { get; set; }
     }

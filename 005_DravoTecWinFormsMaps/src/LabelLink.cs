@@ -160,7 +160,7 @@ namespace DravoTec.WinForms.Maps {
 				// Only display text changes also invalidate the labels, because they change what
 				// is drawn.
 				if (owner != null)
-					owner.InvalidateLabels(true);
+					owner.Enabled = true;
 			}
 		}
 		/// <summary>
@@ -201,7 +201,7 @@ namespace DravoTec.WinForms.Maps {
 			// Sorts by data text only when an owner exists and asks not to sort by SVG id;
 			// otherwise it sorts by SVG id.
 			if (x0.owner != null)
-				if (!x0.owner.SortBySvgText())
+				if (!x0.owner.ApplyParent)
 					return string.Compare(y0.dataText, x0.dataText, false, x0._culture);
 			return string.Compare(y0.svgText, x0.svgText, false, x0._culture);
 		}

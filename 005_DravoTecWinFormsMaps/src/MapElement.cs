@@ -1,9 +1,6 @@
 using DravoTec.WinForms.Annotation;
-using DravoTec.WinForms.Forms;
 using DravoTec.WinForms.Internal;
 using DravoTec.WinForms.Internal.Highlight;
-using DravoTec.WinForms.Serializer;
-using DravoTec.WinForms.Templates;
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -297,7 +294,7 @@ namespace DravoTec.WinForms.Maps
 				// The link is looked up by the current annotation text, before that text is
 				// overwritten on the next line. After the assignment, a search by display text
 				// would no longer find it.
-				LabelLink link = this.mapGallery.LabelLinks.Get(this.annotationText.Text, LabelLinkSearchTypes.FromDisplay);
+				LabelLink link = this.mapGallery.LabelLinks.FindLink(this.annotationText.Text, LabelLinkSearchTypes.FromDisplay);
 				this.annotationText.Text = this.displayText = value;
 
 				if (this.mapGallery.MapData.DualData)
@@ -307,7 +304,7 @@ namespace DravoTec.WinForms.Maps
 					this.mapGallery.OrginalLegends[this.PointIndex] = this.mapGallery.Labels[this.PointIndex];
 				}
 
-				if (((IMapView)this.mapGallery.LabelLinks).Enabled())
+				if (((IMapView)this.mapGallery.LabelLinks).Enabled)
 				{
 					// Labels are indexed by PointIndex, so this needs a valid point index.
 					this.mapGallery.Labels[this.PointIndex] = value;
@@ -663,7 +660,7 @@ namespace DravoTec.WinForms.Maps
 		void IPersistable.Serialize(bool saving, IPersistBase pb)
 		{
 			FileContents fc = (FileContents)pb.FileContents;
-			bool negotiating = ((pb.Flags & FileFlags.Negotiate) != 0);
+			bool negotiating = ((pb.Flags & PersFlags.Negotiate) != 0);
 
 			pb.Serialize("Name", ref this.name);
 			pb.Serialize("OrigSvgText", ref this.originalSvgText);

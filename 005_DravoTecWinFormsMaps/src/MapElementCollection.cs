@@ -530,7 +530,7 @@ namespace DravoTec.WinForms.Maps
 				mapElement.RuleRanYet = true;
 			}
 
-			m_mapGallery.DefaultAttributes.Changed = false;
+			m_mapGallery.DefaultAttributes.isDirty = false;
 			m_bApplyDefaultAttributes = false;
 		}
 

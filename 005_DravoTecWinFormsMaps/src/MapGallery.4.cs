@@ -203,7 +203,7 @@ namespace DravoTec.WinForms.Maps
             // so later lookups by name still find the element.
             if (dualData.DualData)
                 cachedLabels[index] = Labels[index];
-            if (((IMapView)labelLinks).Enabled())
+            if (((IMapView)labelLinks).Enabled)
                 Labels[index] = labelLinks.ResolveDataText(Labels[index]);
         }
         internal bool ConvertDataIfNeeded()

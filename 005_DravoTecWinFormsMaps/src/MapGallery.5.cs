@@ -392,14 +392,14 @@ namespace DravoTec.WinForms.Maps
             Rectangle rect = new Rectangle(ClientRectangle.Width/2 - ((int) text_size.Width)/2 + ClientRectangle.X - 1,
                                            ClientRectangle.Height/2 - ((int) text_size.Height)/2 + ClientRectangle.Y - 1,
                                            (int) text_size.Width + 2, (int) text_size.Height + 2);
-            Pen p = new Pen(Ambient.GetElementColor(ElementColor.AXIS));
+            Pen p = new Pen(Ambient.GetElementColor(ElementColor.Axis));
             paintMark.m_gx.DrawRectangle(p, rect);
             Brush s = new SolidBrush(Ambient.GetElementColor(ElementColor.CONTROL));
             paintMark.m_gx.FillRectangle(s, rect);
             p.Dispose();
             s.Dispose();
             DrawText drawText =
-                new DrawText(Ambient.GetElementColor(ElementColor.TEXT), StringAlignment.Center, StringAlignment.Center,
+                new DrawText(Ambient.GetElementColor(ElementColor.Text), StringAlignment.Center, StringAlignment.Center,
                              DrawTextStyles.WORDWRAP);
             drawText.DrawString(paintMark.m_gx, Ambient.AmbientFont, message, ref ClientRectangle);
             drawText.Dispose();

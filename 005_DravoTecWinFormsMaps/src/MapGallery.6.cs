@@ -7,17 +7,17 @@ namespace DravoTec.WinForms.Maps {
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 
-	public partial class MapGallery : Internal.IGalleryTypeEx, Internal.IPersistable, Internal.IScrollBarContainer, Internal.IGalleryTypeHitTest {
+	public partial class MapGallery : global::DravoTec.WinForms.Internal.IGalleryTypeEx, global::DravoTec.WinForms.Internal.IPersistable, global::DravoTec.WinForms.Internal.IScrollBarContainer, global::DravoTec.WinForms.Internal.IGalleryTypeHitTest {
 		#region Methods (public)
 
-		void Internal.IGalleryType.Reset() {
+		void global::DravoTec.WinForms.Internal.IGalleryType.Reset() {
 		}
 
 		/// <summary>
 		/// Switching on stores the dual-data source, rebuilds region data from labels, appends the
 		/// title and hooks zooming; switching off restores state and unhooks the same handler.
 		/// </summary>
-		void Internal.IGalleryTypeEx.Activate( int tickIndex, bool onOff, int data, Internal.IDualData dualData ) {
+		void global::DravoTec.WinForms.Internal.IGalleryTypeEx.Activate( int tickIndex, bool onOff, int data, global::DravoTec.WinForms.Internal.IDualData dualData ) {
 			activeFlag = onOff;
 			if (onOff) {
 				this.dualData = dualData;
@@ -66,17 +66,17 @@ namespace DravoTec.WinForms.Maps {
 			}
 		}
 
-		bool Internal.IGalleryTypeEx.CanActivate( int tickIndex, int chartTypeChooserIndex ) {
+		bool global::DravoTec.WinForms.Internal.IGalleryTypeEx.CanActivate( int tickIndex, int chartTypeChooserIndex ) {
 			// The map can only be activated as the main gallery, never through a chart type
 			// chooser index.
 			return chartTypeChooserIndex == -1;
 		}
 
-		bool Internal.IGalleryTypeEx.ScaleResize( int tickIndex, Internal.IGraphicsEx gx, ref Rectangle rect, bool recalc ) {
+		bool global::DravoTec.WinForms.Internal.IGalleryTypeEx.ScaleResize( int tickIndex, global::DravoTec.WinForms.Internal.IGraphicsEx gx, ref Rectangle rect, bool recalc ) {
 			return false;
 		}
 
-		bool Internal.IGalleryTypeEx.ConvertData( int chartTypeChooserIndex ) {
+		bool global::DravoTec.WinForms.Internal.IGalleryTypeEx.ConvertData( int chartTypeChooserIndex ) {
 			// Conversion needs both a base map and at least one label; either missing leaves the
 			// data untouched and returns false.
 			if (baseMap == null) {
@@ -92,7 +92,7 @@ namespace DravoTec.WinForms.Maps {
 			// rename cost is paid once per change.
 			if (labelLinks.IsDirty) {
 				ArrayList al = new ArrayList();
-				((IMapView)labelLinks).SetEnabled( true );
+				((IMapView)labelLinks).Enabled = true;
 				foreach (MapElement smm in elements) {
 					// A negative index means the element has no link and keeps its own name and
 					// text.
@@ -108,7 +108,7 @@ namespace DravoTec.WinForms.Maps {
 						link = labelLinks[index];
 						newMap.Name = link.DataText;
 					}
-					if (((IMapView)labelLinks).Enabled() && link != null && newMap.TextInternal != null) {
+					if (((IMapView)labelLinks).Enabled && link != null && newMap.TextInternal != null) {
 						if (newMap.TextInternal.GetType() == typeof(AnnotationText)) {
 							this.SetAnnotationText( newMap.TextInternal, link.DisplayText );
 							newMap.BackupDisplayText = link.DisplayText;
@@ -127,7 +127,7 @@ namespace DravoTec.WinForms.Maps {
 					}
 					al.Add( newMap );
 				}
-				((IMapView)labelLinks).SetEnabled( false );
+				((IMapView)labelLinks).Enabled = false;
 				this.SetElements( al );
 				labelLinks.IsDirty = false;
 			}
@@ -348,7 +348,7 @@ namespace DravoTec.WinForms.Maps {
 			hasPendingSelection = false;
 		}
 
-		private void ApplyClipAndOrigin( MapGalleryLayout layout, Internal.PaintMarkBase pm ) {
+		private void ApplyClipAndOrigin( MapGalleryLayout layout, global::DravoTec.WinForms.Internal.PaintMarkBase pm ) {
 			layout.SetClipRegion( pm.m_gx.Clip );
 			// Drawing is clipped to the plot area minus the scrollbar strips so the map does not
 			// paint under them.
@@ -357,7 +357,7 @@ namespace DravoTec.WinForms.Maps {
 			pm.m_gx.SetOrigin( (int)originX, (int)originY );
 		}
 
-		private void PaintScrollBars( MapGalleryLayout layout, Internal.PaintMarkBase pm ) {
+		private void PaintScrollBars( MapGalleryLayout layout, global::DravoTec.WinForms.Internal.PaintMarkBase pm ) {
 			// The transform, origin and clip are reset before the bars are drawn so they appear at
 			// fixed plot positions.
 			pm.m_gx.Graphics.ResetTransform();
@@ -367,7 +367,7 @@ namespace DravoTec.WinForms.Maps {
 			pm.m_gx.Clip.Dispose();
 			pm.m_gx.Clip = layout.GetClipRegion();
 			// Scrollbars are not painted when the chart is embedded.
-			if (isKeyNavigable && (pm.m_scaleInfo.m_flags & Internal.ChartScaleInfo.Flags.EMBEDDED) == 0) {
+			if (isKeyNavigable && (pm.m_scaleInfo.m_flags & ScaleFlags.Embedded) == 0) {
 				Rectangle rectH = new Rectangle( pm.m_scaleInfo.m_rcChart.left, pm.m_scaleInfo.m_rcChart.Height + pm.m_scaleInfo.m_rcChart.top - ScrollBarSize,
 												 pm.m_scaleInfo.m_rcChart.Width - (hasScrollBars ? ScrollBarSize : 0), ScrollBarSize );
 				if (!layout.GetIsFixed()) {
@@ -379,7 +379,7 @@ namespace DravoTec.WinForms.Maps {
 					PaintScrollBar( pm.m_gx, horizontalScrollBar, ref rectH, 1, 1, 1.0d );
 				}
 			}
-			if (hasScrollBars && (pm.m_scaleInfo.m_flags & Internal.ChartScaleInfo.Flags.EMBEDDED) == 0) {
+			if (hasScrollBars && (pm.m_scaleInfo.m_flags & ScaleFlags.Embedded) == 0) {
 				Rectangle rcV = new Rectangle( pm.m_scaleInfo.m_rcChart.Width + pm.m_scaleInfo.m_rcChart.left - ScrollBarSize, pm.m_scaleInfo.m_rcChart.top,
 											   ScrollBarSize, pm.m_scaleInfo.m_rcChart.Height - (isKeyNavigable ? ScrollBarSize : 0) );
 				if (!layout.GetIsVisible()) {
@@ -400,9 +400,9 @@ namespace DravoTec.WinForms.Maps {
 		}
 
 		private void InitializeScrollBar( EmbeddedScrollBar scrollBar, int maxWidthDim, int scrollOffsetDim, int scrollMax, double factor ) {
-			EmbeddedScrollBar.Flags flags = EmbeddedScrollBar.Flags.UseArrows;
+			EmbeddedScrollBar.Flags flags = EmbeddedScrollBar.Flags.DrawBox;
 			if (scrollBar.Horizontal) {
-				flags |= EmbeddedScrollBar.Flags.Horizontal;
+				flags |= EmbeddedScrollBar.Flags.Horz;
 			}
 			scrollBar.Position = scrollOffsetDim;
 			scrollBar.Initialize( maxWidthDim, factor, scrollMax, flags );

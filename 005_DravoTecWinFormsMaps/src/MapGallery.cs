@@ -111,7 +111,7 @@ namespace DravoTec.WinForms.Maps
 			hitObject = new ScrollBarContainer(this);
 
 			horizontalScrollBar = new EmbeddedScrollBar( horizontalScrollHost );
-			horizontalScrollBar.ScrollFlags |= EmbeddedScrollBar.Flags.Round;
+			horizontalScrollBar.ScrollFlags |= EmbeddedScrollBar.Flags.Horz;
 
 			verticalScrollBar = new EmbeddedScrollBar( hitObject );
 
@@ -337,7 +337,7 @@ namespace DravoTec.WinForms.Maps
 				return;
 
 			elements = mapElements;
-			maxLevel = loader.MaxLevel();
+			maxLevel = loader.MaxLevel;
 
 			visibleRegions = null;
 

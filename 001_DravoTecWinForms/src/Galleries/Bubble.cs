@@ -97,7 +97,7 @@ namespace DravoTec.WinForms.Galleries
             int val = System.Math.Min(pmb.m_rcThisPane.Width, pmb.m_rcThisPane.Height);
             double min;
             double max;
-            ypixel.GetMinMax(out min, out max, true);
+            ypixel.GetValueRange(out min, out max, true);
             // The size is scaled linearly between the axis minimum and maximum, up to
             // maxBubbleSize percent of half the pane's smaller side. For example, with a pane side
             // of 400 and a size of 20, the top value gives 40 pixels. When max equals min, the

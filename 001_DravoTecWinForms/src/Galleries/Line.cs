@@ -63,7 +63,7 @@ namespace DravoTec.WinForms.Galleries
 
 			xRight = pmb.m_p3DMarker.x;
 			yRight = pmb.m_p3DMarker.y;
-			if (pmb.m_bPaint && (pmb.m_clippedFlags == ClippedFlags.None || pmb.m_attributesThis.gallery != Gallery.Lines))
+			if (pmb.m_bPaint && (pmb.m_clippedFlags == Outside.None || pmb.m_attributesThis.gallery != Gallery.Lines))
 			{
 				// The segment ending at this point is drawn here, before the marker pass, so
 				// markers and labels paint over the line. A segment is skipped when this point is
@@ -105,12 +105,12 @@ namespace DravoTec.WinForms.Galleries
 					Line.PaintFace(pmb,xLeft,yRight,xLeft,yLeft,pmb.m_currentPoint);
 				// The horizontal part belongs to the previous point, so it is omitted when that
 				// point was clipped.
-				if (pmb.m_clippedFlagsLast == ClippedFlags.None)
+				if (pmb.m_clippedFlagsLast == Outside.None)
 					Line.PaintFace(pmb,xRight,yRight,xLeft,yRight,pmb.m_previousPoint);
 			}
 			else
 			{
-				if (pmb.m_clippedFlagsLast == ClippedFlags.None)
+				if (pmb.m_clippedFlagsLast == Outside.None)
 					Line.PaintFace(pmb,xRight,yLeft,xLeft,yLeft,pmb.m_previousPoint);
 				if (yLeft != yRight)
 					Line.PaintFace(pmb,xRight,yRight,xRight,yLeft,pmb.m_currentPoint);
@@ -168,7 +168,7 @@ namespace DravoTec.WinForms.Galleries
 				if ((pmb.m_flags & (PaintMarkFlags.HighlightPoint | PaintMarkFlags.HighlightMarker)) != 0 && pmb.SelectPoint(pmb.m_currentSeries,pmb.m_previousPoint,false))
 					pmb.CreateGDIObjects(false);
 
-				if (!pmb.m_hiddenLast && pmb.m_clippedFlagsLast == ClippedFlags.None)
+				if (!pmb.m_hiddenLast && pmb.m_clippedFlagsLast == Outside.None)
 				{
 					if (origPoint && pmb.m_nOriginalMarkerShape != MarkerShape.None)
 					{
@@ -192,7 +192,7 @@ namespace DravoTec.WinForms.Galleries
 			if (pmb.SelectPoint(pmb.m_currentSeries,pmb.m_currentPoint,false))
 				pmb.CreateGDIObjects(true);
 
-			if (pmb.m_hidden || pmb.m_clippedFlags != ClippedFlags.None)
+			if (pmb.m_hidden || pmb.m_clippedFlags != Outside.None)
 				return;
 
 			if (origPoint && pmb.m_attributesThis.markerShape != MarkerShape.None)

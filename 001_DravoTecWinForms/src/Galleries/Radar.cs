@@ -43,7 +43,7 @@ namespace DravoTec.WinForms.Galleries
 
 		void IPersistable.Serialize(bool A_0, IPersistBase A_1)
 		{
-			if ((A_1.Flags & PersistProps.Flat) != 0)
+			if ((A_1.Flags & PersFlags.Flat) != 0)
 			{
 				uint e = (uint)options;
 				e = PaintUtils.SerializeFlags(A_1, "ShowLines", e, 1u, true, true);

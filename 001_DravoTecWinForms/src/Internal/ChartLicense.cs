@@ -5,9 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using DravoTec.WinForms.Com;
-using DravoTec.WinForms.Data;
-using DravoTec.WinForms.Designer;
 
 namespace DravoTec.WinForms.Internal
 {

@@ -42,7 +42,7 @@ namespace  DravoTec.WinForms.Internal {
 			// Extension commands are added only on a full initialization and only when extensions
 			// exist.
 			if (chart.ShouldSerializeExtensions() && !partial)
-				chart.Extensions.OnStockCommand(commands);
+				chart.Extensions.InitializeCommands(commands);
 		}
 
 		internal static void FillToolBar(ICommandCollection commands, IToolBar tool, bool keyBoard, bool file)
@@ -120,7 +120,7 @@ namespace  DravoTec.WinForms.Internal {
 				commandsCollection.Add (commandSub);
 				commandSub.ImageIndex = index++;
 				commandSub.Text = strings[i];
-				chart.Extensions.AssignGalleryToCommand(commandIndex, g, i);
+				chart.Extensions.RegisterGallery(commandIndex, g, i);
 				extCommands[i] = commandIndex;
 				++commandIndex;
 			}

@@ -277,7 +277,7 @@ namespace DravoTec.WinForms.Internal
                 {
                     // Null, hidden and bars failing PaintTest for these flags take no space, the
                     // same filter used when painting and so the layout matches what gets drawn.
-                    if (frintBar == null || !frintBar.Visible || !frintBar.PaintTest(flags))
+                    if (frintBar == null || !frintBar.Visible || !frintBar.PaintTest((PaintBar)flags))
                         continue;
 
                     frintBar.RecalcLayout(barlayout);
@@ -358,7 +358,7 @@ namespace DravoTec.WinForms.Internal
             if ((paintBarBase & PaintBar.Standard) == 0
                 && (paintBarBase & (PaintBar.Print | PaintBar.Metafile)) != 0
                 && adornment != null
-                && (adornment.Flags & AdornmentsFlags.RetainCacheBuffer) == 0)
+                && (adornment.Flags & AdornmentFlags.RetainCacheBuffer) == 0)
             {
                 adornment = this.CreateBorder();
                 bInterior = true;
@@ -619,7 +619,7 @@ namespace DravoTec.WinForms.Internal
             if ((paintBar & PaintBar.Standard) == 0 && (paintBar & (PaintBar.Print | PaintBar.Metafile)) != 0)
             {
                 if (m_adornmentBorder != null
-                    && ((m_adornmentBorder.Flags & AdornmentsFlags.RetainCacheBuffer) == 0))
+                    && ((m_adornmentBorder.Flags & AdornmentFlags.RetainCacheBuffer) == 0))
                     layoutPaint |= LayoutFlag.BuiltinBorder;
                 // When a built-in border may have replaced the real one, the restoring layout must
                 // be full so the real border's flags come back.
@@ -694,10 +694,10 @@ namespace DravoTec.WinForms.Internal
             // false clears only TitledBorder; true also clears WantTitledBorder and drops the
             // title, so it is handled once.
             if (bShow == false)
-                this.m_objectToShow.Flags &= ~AdornmentFlags2.TitledBorder;
+                this.m_objectToShow.Flags &= ~TitleFlags.TitledBorder;
             else
             {
-                this.m_objectToShow.Flags &= ~(AdornmentFlags2.TitledBorder | AdornmentFlags2.WantTitledBorder);
+                this.m_objectToShow.Flags &= ~(TitleFlags.TitledBorder | TitleFlags.WantTitledBorder);
                 this.m_objectToShow = null;
             }
         }
@@ -747,7 +747,7 @@ namespace DravoTec.WinForms.Internal
         /// <param name="adornment"></param>
         protected void GetAdornmentInfo(IAdornment adornment)
         {
-            if (adornment != null && (adornment.Flags & AdornmentsFlags.DockableFrame) != 0)
+            if (adornment != null && (adornment.Flags & AdornmentFlags.DockableFrame) != 0)
                 this.m_frameFlags |= FrameFlags.Internal;
             else
                 this.m_frameFlags &= ~FrameFlags.Internal;

@@ -112,7 +112,7 @@ namespace DravoTec.WinForms.Internal
 			}
 
 			error = 0;
-			l userKeyProvider = aLicenseProvider as l;
+			ILicenseProvider userKeyProvider = aLicenseProvider as ILicenseProvider;
 
 			key = ReadLicenseKey(type, userKeyProvider, out key2, ref error, null);
 			if ((key == null) && modeRuntime)
@@ -129,7 +129,7 @@ namespace DravoTec.WinForms.Internal
 
 				if (callerToken != null)
 				{
-					if ((license.s() == null) || (license.s().IndexOf("caller=" + callerToken) == -1))
+					if ((((ILicense)license).Extra == null) || (((ILicense)license).Extra.IndexOf("caller=" + callerToken) == -1))
 						return null;
 
 					license.SetActiveFlags(license.GetActiveFlags() | LicenseFlags.y);
@@ -137,7 +137,7 @@ namespace DravoTec.WinForms.Internal
 					return license;
 				}
 
-				if ((license.s() != null) && (license.s().IndexOf("caller=") != -1))
+				if ((((ILicense)license).Extra != null) && (((ILicense)license).Extra.IndexOf("caller=") != -1))
 					return null;
 
 				if ((usageMode == LicenseUsageMode.Runtime) && ((license.GetActiveFlags() & LicenseFlags.t) != 0) &&
@@ -249,9 +249,9 @@ namespace DravoTec.WinForms.Internal
 			return keysText;
 		}
 
-		internal static string ReadLicenseKey(Type type, l userKeyProvider, out string platformID, ref LicenseFlags error, string ticket)
+		internal static string ReadLicenseKey(Type type, ILicenseProvider userKeyProvider, out string platformID, ref LicenseFlags error, string ticket)
 		{
-			string keyText = userKeyProvider.a(type, ticket, ref error);
+			string keyText = userKeyProvider.GetLicenseKey(type, ticket, ref error);
 			if (keyText == null)
 			{
 				platformID = null;

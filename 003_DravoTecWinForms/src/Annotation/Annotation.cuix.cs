@@ -336,7 +336,7 @@ namespace DravoTec.WinForms.Annotation
 				{
 					// args.nID2 is the offset of the chosen tool within the FirstCommand group and
 					// indexes brushTypes directly, so it must stay within 0..8.
-					annotations.List.BrushType	= brushTypes[args.nID2];
+					annotations.List.AnnotationType	= brushTypes[args.nID2];
 					break;
 				}
 
@@ -360,7 +360,7 @@ namespace DravoTec.WinForms.Annotation
 				// Only a plain invocation applies a colour; other notifications pass through with
 				// no effect.
 				if (args.nNotify == 0)
-					annotations.List.ApplyPaletteColor(args.nID2, cmdID == AnnCommandID.FillColor);
+					annotations.List.SetPaletteColor(args.nID2, cmdID == AnnCommandID.FillColor);
 				break;
 			}
 
@@ -368,42 +368,42 @@ namespace DravoTec.WinForms.Annotation
 				{
 					// Cut copies before deleting, so the clipboard holds the objects that are
 					// removed.
-					annotations.List.Copy();
-					annotations.List.Delete();
+					annotations.List.CopyToClipboard();
+					annotations.List.DeleteSelected();
 					annotations.OnSelectionDeleted(System.EventArgs.Empty);
 					UpdateCommandStates();
 					break;
 				}
 
 			case AnnCommandID.Copy:
-				annotations.List.Copy();
+				annotations.List.CopyToClipboard();
 				UpdateCommandStates();
 				break;
 
 			case AnnCommandID.Paste:
-				annotations.List.Paste();
+				annotations.List.PasteFromClipboard();
 				annotations.OnSelectionChanged(System.EventArgs.Empty);
 				UpdateCommandStates();
 				break;
 
 			case AnnCommandID.BringToFront:
-				annotations.List.BringToFront();
+				annotations.List.CopySelectionToList();
 				break;
 
 			case AnnCommandID.SendToBack:
-				annotations.List.SendToBack();
+				annotations.List.CopyListToSelection();
 				break;
 
 			case AnnCommandID.Group:
 				{
-					annotations.List.Group();
+					annotations.List.GroupSelected();
 					annotations.OnSelectionChanged(System.EventArgs.Empty);
 					UpdateCommandStates();
 					break;
 				}
 
 			case AnnCommandID.Ungroup:
-				annotations.List.Ungroup();
+				annotations.List.UngroupSelected();
 				annotations.OnSelectionChanged(System.EventArgs.Empty);
 				UpdateCommandStates();
 				break;
@@ -411,31 +411,31 @@ namespace DravoTec.WinForms.Annotation
 			case AnnCommandID.FlipVertical:
 				// Invalidating before and after the change repaints both the old and the new area
 				// of the selection.
-				annotations.List.Invalidate(true);
-				annotations.List.Selection.FlipOrRotate(false, -1);
-				annotations.List.Invalidate(false);
+				annotations.List.ClearSelection(true);
+				annotations.List.Selection.ApplyFlag(false, -1);
+				annotations.List.ClearSelection(false);
 				break;
 
 			case AnnCommandID.FlipHorizontal:
-				annotations.List.Invalidate(true);
-				annotations.List.Selection.FlipOrRotate(true, -1);
-				annotations.List.Invalidate(false);
+				annotations.List.ClearSelection(true);
+				annotations.List.Selection.ApplyFlag(true, -1);
+				annotations.List.ClearSelection(false);
 				break;
 
 			case AnnCommandID.RotateLeft:
-				annotations.List.Invalidate(true);
-				annotations.List.Selection.RotateAround(false, System.Drawing.Point.Empty);
-				annotations.List.Invalidate(false);
+				annotations.List.ClearSelection(true);
+				annotations.List.Selection.ApplyPoint(false, System.Drawing.Point.Empty);
+				annotations.List.ClearSelection(false);
 				break;
 
 			case AnnCommandID.RotateRight:
-				annotations.List.Invalidate(true);
-				annotations.List.Selection.RotateAround(true, System.Drawing.Point.Empty);
-				annotations.List.Invalidate(false);
+				annotations.List.ClearSelection(true);
+				annotations.List.Selection.ApplyPoint(true, System.Drawing.Point.Empty);
+				annotations.List.ClearSelection(false);
 				break;
 
 			case AnnCommandID.Detach:
-				annotations.List.Selection.SetAttach((AttachMode)args.nID2);
+				annotations.List.Selection.AttachAll((AttachMode)args.nID2);
 				break;
 
 			case AnnCommandID.Lock:
@@ -451,7 +451,7 @@ namespace DravoTec.WinForms.Annotation
 			}
 
 			case AnnCommandID.Delete:
-				annotations.List.Delete();
+				annotations.List.DeleteSelected();
 				annotations.OnSelectionDeleted(System.EventArgs.Empty);
 				UpdateCommandStates();
 				break;
@@ -465,7 +465,7 @@ namespace DravoTec.WinForms.Annotation
 						// Sub-index 0 is width 1, so the width is index + 1; UpdateCommandStates
 						// maps back with Width - 1.
 						annotations.List.Selection.SetAttribute(StdAttr.BorderWidth, 0, args.nID2 + 1);
-						annotations.List.Invalidate(true);
+						annotations.List.ClearSelection(true);
 						break;
 					}
 
@@ -486,7 +486,7 @@ namespace DravoTec.WinForms.Annotation
 					case 0x00:
 					{
 						annotations.List.Selection.SetAttribute(StdAttr.BorderStyle, 0, (System.Drawing.Drawing2D.DashStyle)args.nID2);
-						annotations.List.Invalidate(true);
+						annotations.List.ClearSelection(true);
 						break;
 					}
 
@@ -544,7 +544,7 @@ namespace DravoTec.WinForms.Annotation
 						var		stream	= dlg.OpenFile();
 						picture.LoadFromStream(stream);
 
-						if (picture.Mode == AnnotationPictureTransforms.AdaptPicture)
+						if (picture.Mode == AnnImageMode.Original)
 							picture.SizeToFit();
 
 						picture.Refresh();
@@ -691,7 +691,7 @@ namespace DravoTec.WinForms.Annotation
 
 			// The brush type's position in brushTypes is its offset from FirstCommand; a null
 			// brush type gives 0 and checks the pointer command.
-			int	brushIndex	= ((System.Collections.IList)brushTypes).IndexOf(annotations.List.BrushType);
+			int	brushIndex	= ((System.Collections.IList)brushTypes).IndexOf(annotations.List.AnnotationType);
 			if (brushIndex >= 0)
 				barCommands[(int)AnnCommandID.FirstCommand + brushIndex].Checked	= true;
 
@@ -726,7 +726,7 @@ namespace DravoTec.WinForms.Annotation
 			barCommands[(int)AnnCommandID.BorderColor].Enabled	= apply;
 			barCommands[(int)AnnCommandID.Paste].Enabled		= haveClipboard;
 
-			bool	canGroup	= annotations.List.CanGroup();
+			bool	canGroup	= annotations.List.IsMultiSelection();
 
 			// Palette selections are set only for no selection or a single object, taking the
 			// current defaults or the first object's colours; a colour absent from the palette
@@ -744,8 +744,8 @@ namespace DravoTec.WinForms.Annotation
 				}
 				else
 				{
-					fillColor	= annotations.List.ObjectColor;
-					borderColor	= annotations.List.BorderColor;
+					fillColor	= annotations.List.DefaultFillColor;
+					borderColor	= annotations.List.DefaultBorderColor;
 				}
 
 				if (host != null)
@@ -767,7 +767,7 @@ namespace DravoTec.WinForms.Annotation
 			if (!enable)
 				return;
 
-			bool	canUngroup	= annotations.List.CanUngroup();
+			bool	canUngroup	= annotations.List.CanEditSelection();
 			barCommands[(int)AnnCommandID.Group].Enabled	= canGroup;
 			barCommands[(int)AnnCommandID.Ungroup].Enabled	= canUngroup;
 			// Group shows as checked when the selection can be ungrouped, meaning it is already a

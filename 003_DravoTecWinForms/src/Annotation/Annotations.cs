@@ -82,7 +82,7 @@ namespace DravoTec.WinForms.Annotation
       // The "_Build" entry is written or read only when the store is not limited to extension
       // contents; either way FileVersion is switched to this extension's version for the calls
       // below and put back afterwards.
-      if((store.Flags & PersistFlags.ExtensionsContents) == 0)
+      if((store.Flags & PersFlags.ExtensionsContents) == 0)
         store.Serialize("_Build", ref build, build);
       store.FileVersion = build;
       FileContents contents = (FileContents)store.FileContents;
@@ -624,7 +624,7 @@ namespace DravoTec.WinForms.Annotation
     {
       get
       {
-        return info.AnnotationBar();
+        return info.AnnotationBar;
       }
     }
 
@@ -634,7 +634,7 @@ namespace DravoTec.WinForms.Annotation
     {
       get
       {
-        return info.BarCommands();
+        return info.BarCommands;
       }
     }
 
@@ -675,12 +675,12 @@ namespace DravoTec.WinForms.Annotation
     {
       get
       {
-        // The dirty flag is the list's handled field, set by the list when objects change.
-        return list.handled;
+        // The dirty flag is the list's b field, set by the list when objects change.
+        return list.b;
       }
       set
       {
-        list.handled = value;
+        list.b = value;
       }
     }
 

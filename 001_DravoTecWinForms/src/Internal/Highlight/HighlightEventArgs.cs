@@ -60,4 +60,6 @@ namespace DravoTec.WinForms.Internal.Highlight
 			set { _MouseButton = value; }
 		}
 	}
+
+	public delegate void HighlightEventHandler(object sender, HighlightEventArgs e);
 }

@@ -58,7 +58,7 @@ namespace DravoTec.WinForms.Internal.Highlight {
 					// A point whose attributes differ from the hovered instance dims.
 					if (tmpSp.Series >= 0 && tmpSp.Point >= 0) {
 						var tmpPoints = _chart.Points;
-						var tmpAttr = tmpPoints._PointAttrOrNull(tmpSp.Series, tmpSp.Point);
+						var tmpAttr = tmpPoints.GetAtOrNull(tmpSp.Series, tmpSp.Point);
 						if (tmpAttr == _attr)
 							return HighlightState.Highlighted;
 						return HighlightState.Dimmed;

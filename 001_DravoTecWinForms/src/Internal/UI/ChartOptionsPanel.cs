@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Security;
 using System.Globalization;
-using DravoTec.WinForms.Resources;
 
 namespace DravoTec.WinForms.Internal.UI
 {

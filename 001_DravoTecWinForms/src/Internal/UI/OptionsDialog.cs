@@ -32,7 +32,7 @@ namespace DravoTec.WinForms.Internal.UI
 			InitializeComponent();
 
 			// Create object list
-            pages = provider.a( this);
+            pages = provider.GetPropGridCategories( this);
 
 			// There is one flag per page, and it is indexed in step with pages and with the tab
 			// order. ApplyChanges uses these flags to decide which pages to validate and save.

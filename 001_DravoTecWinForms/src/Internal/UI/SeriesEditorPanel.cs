@@ -443,12 +443,12 @@ namespace DravoTec.WinForms.Internal.UI
 			// GetProperties.
 			if ((int) gallery <= 20) 
 			{
-				chart.AllSeries.a (gallery, out galleryType, out galleryTypeEx);
+				chart.AllSeries.ResolveGalleryType (gallery, out galleryType, out galleryTypeEx);
 				id = (int) gallery;
 			} 
 			else 
 			{
-				galleryType = chart.Extensions.a ((int) gallery, out id);
+				galleryType = chart.Extensions.FindGalleryByIndex ((int) gallery, out id);
 			}
 			_galleryProp = galleryType.GetProperties(id);
 		}
