@@ -13,10 +13,33 @@ namespace Example
 			{
 				case "html-events":
 					return HtmlEvents();
+				case "quickbooks":
+					return QuickBooks();
 				default:
-					Console.WriteLine("usage: Example.exe html-events");
+					Console.WriteLine("usage: Example.exe html-events|quickbooks");
 					return 1;
 			}
+		}
+
+		/// <summary>
+		/// The host's part for 007: a customer added to QuickBooks (its stand-in) as a user would.
+		/// With no licence the component refuses, and this says so.
+		/// </summary>
+		static int QuickBooks()
+		{
+			try
+			{
+				var customer = new nsoftware.IBizQB.Customer();
+				customer.QBConnectionString = "CompanyFile=Example.QBW";
+				customer.CustomerName = "Example Customer";
+				customer.Add();
+				Console.WriteLine("added customer " + customer.RefId);
+			}
+			catch (System.ComponentModel.LicenseException e)
+			{
+				Console.WriteLine("no licence: " + e.Message);
+			}
+			return 0;
 		}
 
 		/// <summary>

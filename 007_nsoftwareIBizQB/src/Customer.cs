@@ -235,9 +235,8 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
           IAsyncResult ar=invoker.BeginInvoke(OnError, new object[] {this,e});
           // Waits in ten-millisecond steps until the control's thread has run the handler, so the
           // event is synchronous for the caller even when it is marshalled. Monitor.Wait needs
-          // this thread to hold the lock on this component, or it throws
-          // SynchronizationLockException, which the catch below then handles.
-          while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); }
+          // this thread to hold the lock on this component.
+          lock (this) { while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); } }
           invoker.EndInvoke(ar);
         }
         else {
@@ -260,7 +259,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
       try {
         if (invoker != null && invoker.InvokeRequired) {
           IAsyncResult ar=invoker.BeginInvoke(OnStatus, new object[] {this,e});
-          while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); }
+          lock (this) { while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); } }
           invoker.EndInvoke(ar);
         }
         else {
@@ -284,7 +283,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
       try {
         if (invoker != null && invoker.InvokeRequired) {
           IAsyncResult ar=invoker.BeginInvoke(OnWarning, new object[] {this,e});
-          while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); }
+          lock (this) { while (!ar.IsCompleted) { System.Threading.Monitor.Wait(this,10); } }
           invoker.EndInvoke(ar);
         }
         else {

@@ -268,7 +268,7 @@ namespace nsoftware.IBizQB {
                     if (invoker != null && invoker.InvokeRequired) {
                         IAsyncResult ar = invoker.BeginInvoke(errorHandler, new object[] {this, ee});
                         object q = this;
-                        while (!ar.IsCompleted) {
+                        lock (q) while (!ar.IsCompleted) {
                             System.Threading.Monitor.Wait(q, 10);
                         }
                         invoker.EndInvoke(ar);
@@ -302,7 +302,7 @@ namespace nsoftware.IBizQB {
                     if (invoker != null && invoker.InvokeRequired) {
                         IAsyncResult ar = invoker.BeginInvoke(statusHandler, new object[] {this, ee});
                         object q = this;
-                        while (!ar.IsCompleted) {
+                        lock (q) while (!ar.IsCompleted) {
                             System.Threading.Monitor.Wait(q, 10);
                         }
                         invoker.EndInvoke(ar);
@@ -334,7 +334,7 @@ namespace nsoftware.IBizQB {
                     if (invoker != null && invoker.InvokeRequired) {
                         IAsyncResult ar = invoker.BeginInvoke(warningHandler, new object[] {this, ee});
                         object q = this;
-                        while (!ar.IsCompleted) {
+                        lock (q) while (!ar.IsCompleted) {
                             System.Threading.Monitor.Wait(q, 10);
                         }
                         invoker.EndInvoke(ar);
