@@ -22,24 +22,56 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The host's part for 007: a customer added to QuickBooks (its stand-in) as a user would.
-		/// With no licence the component refuses, and this says so.
+		/// The host's part for 007: a customer, a vendor, an employee and an item added to QuickBooks
+		/// (its stand-in) as a user would. With no licence each component refuses, and this says so.
 		/// </summary>
 		static int QuickBooks()
 		{
-			try
+			Added("customer", () =>
 			{
 				var customer = new nsoftware.IBizQB.Customer();
 				customer.QBConnectionString = "CompanyFile=Example.QBW";
 				customer.CustomerName = "Example Customer";
 				customer.Add();
-				Console.WriteLine("added customer " + customer.RefId);
+				return customer.RefId;
+			});
+			Added("vendor", () =>
+			{
+				var vendor = new nsoftware.IBizQB.Vendor();
+				vendor.QBConnectionString = "CompanyFile=Example.QBW";
+				vendor.VendorName = "Example Vendor";
+				vendor.Add();
+				return vendor.RefId;
+			});
+			Added("employee", () =>
+			{
+				var employee = new nsoftware.IBizQB.Employee();
+				employee.QBConnectionString = "CompanyFile=Example.QBW";
+				employee.EmployeeName = "Example Employee";
+				employee.Add();
+				return employee.RefId;
+			});
+			Added("item", () =>
+			{
+				var item = new nsoftware.IBizQB.Item();
+				item.QBConnectionString = "CompanyFile=Example.QBW";
+				item.ItemName = "Example Service";
+				item.Add();
+				return item.RefId;
+			});
+			return 0;
+		}
+
+		static void Added(string what, Func<string> add)
+		{
+			try
+			{
+				Console.WriteLine("added " + what + " " + add());
 			}
 			catch (System.ComponentModel.LicenseException e)
 			{
-				Console.WriteLine("no licence: " + e.Message);
+				Console.WriteLine("no licence for the " + what + ": " + e.Message);
 			}
-			return 0;
 		}
 
 		/// <summary>

@@ -144,7 +144,7 @@ namespace Stubs
 			List<XmlElement> found = new List<XmlElement>();
 			foreach (XmlElement key in rq.ChildNodes.OfType<XmlElement>().Where(e => e.Name == "ListID" || e.Name == "FullName"))
 			{
-				XmlElement ret = List(entity).FirstOrDefault(r => string.Equals(Text(r, key.Name), key.InnerText, key.Name == "FullName" ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
+				XmlElement ret = Records(entity).FirstOrDefault(r => string.Equals(Text(r, key.Name), key.InnerText, key.Name == "FullName" ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
 				if (ret == null)
 				{
 					Status(answer, 500, "Error", "There is no " + entity + " with the " + key.Name + " \"" + key.InnerText + "\" in the company file.");
@@ -153,7 +153,7 @@ namespace Stubs
 				found.Add(ret);
 			}
 			if (rq["ListID"] == null && rq["FullName"] == null)
-				found.AddRange(List(entity));
+				found.AddRange(Records(entity));
 			if (found.Count == 0)
 				Status(answer, 1, "Info", "A query request did not find a matching object in QuickBooks");
 			foreach (XmlElement ret in found)
@@ -203,17 +203,25 @@ namespace Stubs
 			answer.AppendChild(answer.OwnerDocument.ImportNode(field, true));
 		}
 
+		/// <summary>The list an entity's records are in; every item type (ItemService, ...) is in one, Item, as QuickBooks keeps them.</summary>
 		private List<XmlElement> List(string entity)
 		{
+			string name = entity.StartsWith("Item") ? "Item" : entity;
 			List<XmlElement> list;
-			if (!m_lists.TryGetValue(entity, out list))
-				m_lists[entity] = list = new List<XmlElement>();
+			if (!m_lists.TryGetValue(name, out list))
+				m_lists[name] = list = new List<XmlElement>();
 			return list;
+		}
+
+		/// <summary>The records of an entity: of one item type (ItemService, ...), or of all of them for Item.</summary>
+		private IEnumerable<XmlElement> Records(string entity)
+		{
+			return List(entity).Where(r => entity == "Item" || r.Name == entity + "Ret");
 		}
 
 		private XmlElement Find(string entity, string listId)
 		{
-			return List(entity).FirstOrDefault(r => Text(r, "ListID") == listId);
+			return Records(entity).FirstOrDefault(r => Text(r, "ListID") == listId);
 		}
 
 		private static string Text(XmlElement parent, string name)

@@ -45,9 +45,14 @@ namespace nsoftware.core {
 			Write(path, JString.Unwrap(value));
 		}
 
-		/// <summary>The name a record element has in an Add or Mod request; the same unless a derived engine says otherwise.</summary>
+		/// <summary>The name a record element has in an Add or Mod request (null: it is not sent); the same unless a derived engine says otherwise.</summary>
 		protected virtual string RequestName(string name, bool mod) {
 			return name;
+		}
+
+		/// <summary>The name queries and custom fields know the entity by; the entity's unless a derived engine says otherwise.</summary>
+		protected virtual string ListName {
+			get { return entity; }
 		}
 
 		/// <summary>Adds the object to QuickBooks from its properties; the answer fills them.</summary>
@@ -81,7 +86,7 @@ namespace nsoftware.core {
 
 		void Query(string by, string value) {
 			Clear();
-			XmlElement rq = Request(entity + "QueryRq");
+			XmlElement rq = Request(ListName + "QueryRq");
 			Append(rq, by, value);
 			// Asks for the custom fields too.
 			Append(rq, "OwnerID", "0");
@@ -101,7 +106,7 @@ namespace nsoftware.core {
 			XmlElement mod = Append(rq, "DataExtMod", null);
 			Append(mod, "OwnerID", "0");
 			Append(mod, "DataExtName", name);
-			Append(mod, kind + "DataExtType", entity);
+			Append(mod, kind + "DataExtType", ListName);
 			Append(kind == "List" ? Append(mod, "ListObjRef", null) : mod, idName, Read(idName));
 			Append(mod, "DataExtValue", JString.Unwrap(fieldValue));
 			XmlNode field = record.OwnerDocument.ImportNode(Send(rq)["DataExtRet"], true);
@@ -144,7 +149,7 @@ namespace nsoftware.core {
 
 		/// <summary>The Ret aggregate in QuickBooks' answer becomes the record and QBResponseAggregate.</summary>
 		void Take(XmlElement rs) {
-			XmlElement ret = rs[entity + "Ret"];
+			XmlElement ret = rs.SelectSingleNode("*") as XmlElement;
 			if (ret != null) SetQBResponseAggregate(JString.Wrap(ret.OuterXml));
 		}
 
@@ -167,7 +172,9 @@ namespace nsoftware.core {
 
 		void Copy(XmlElement from, XmlElement to, string prefix, bool mod) {
 			foreach (XmlElement e in from.ChildNodes.OfType<XmlElement>().Where(c => Rank(prefix + c.Name) >= 0).OrderBy(c => Rank(prefix + c.Name)).ToList()) {
-				XmlElement copy = Append(to, RequestName(e.Name, mod), null);
+				string name = RequestName(e.Name, mod);
+				if (name == null) continue;
+				XmlElement copy = Append(to, name, null);
 				if (Array.IndexOf(paths, prefix + e.Name) >= 0) copy.InnerXml = e.InnerXml;
 				else Copy(e, copy, prefix + e.Name + "/", mod);
 			}

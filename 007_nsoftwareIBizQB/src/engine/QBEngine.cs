@@ -170,7 +170,12 @@ namespace nsoftware.core {
 			} catch (XmlException e) {
 				throw new ibq40d8("Invalid XML: " + e.Message);
 			}
-			record = doc.GetElementsByTagName(entity + "Ret")[0] as XmlElement ?? record;
+			record = Ret(doc) ?? record;
+		}
+
+		/// <summary>The entity's Ret aggregate in a document, or null.</summary>
+		protected virtual XmlElement Ret(XmlDocument doc) {
+			return doc.GetElementsByTagName(entity + "Ret")[0] as XmlElement;
 		}
 
 		/// <summary>
@@ -239,7 +244,8 @@ namespace nsoftware.core {
 		protected void SetLines(string path, int count) {
 			int slash = path.LastIndexOf('/');
 			string name = path.Substring(slash + 1);
-			XmlElement parent = slash < 0 ? record : Find(path.Substring(0, slash), true);
+			XmlElement parent = slash < 0 ? record : Find(path.Substring(0, slash), count > 0);
+			if (parent == null) return;
 			List<XmlElement> lines = Children(parent, name);
 			for (int i = lines.Count - 1; i >= count; i--) parent.RemoveChild(lines[i]);
 			for (int i = lines.Count; i < count; i++) parent.AppendChild(record.OwnerDocument.CreateElement(name));
