@@ -22,8 +22,8 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The host's part for 007: a customer, a vendor, an employee and an item added to QuickBooks
-		/// (its stand-in) as a user would. With no licence each component refuses, and this says so.
+		/// The host's part for 007: a customer, a vendor, an employee, an item and a sales receipt added to
+		/// QuickBooks (its stand-in) as a user would. With no licence each component refuses, and this says so.
 		/// </summary>
 		static int QuickBooks()
 		{
@@ -58,6 +58,17 @@ namespace Example
 				item.ItemName = "Example Service";
 				item.Add();
 				return item.RefId;
+			});
+			Added("sales receipt", () =>
+			{
+				var receipt = new nsoftware.IBizQB.Salesreceipt();
+				receipt.QBConnectionString = "CompanyFile=Example.QBW";
+				receipt.CustomerName = "Example Customer";
+				receipt.ItemCount = 1;
+				receipt.ItemName[0] = "Example Service";
+				receipt.ItemAmount[0] = 100;
+				receipt.Add();
+				return receipt.RefId + " of " + receipt.TotalAmount;
 			});
 			return 0;
 		}

@@ -11,24 +11,34 @@ namespace Stubs
 {
 	/// <summary>
 	/// A company file: for each entity name (Customer, ...) its records, each the Ret aggregate
-	/// QuickBooks answers with (e.g. CustomerRet). The requests of a qbXML message (entity Add, Mod
-	/// and Query, ListDel, DataExtMod) are answered in order by entity name. The response to a
-	/// message sent with a newMessageSetID is kept for a later message asking for it by
-	/// oldMessageSetID.
+	/// QuickBooks answers with (e.g. CustomerRet), and the company's information. The requests of a
+	/// qbXML message (entity Add, Mod and Query, ListDel, TxnDel, TxnVoid, DataExtMod, CompanyQuery)
+	/// are answered in order by entity name. The response to a message sent with a newMessageSetID
+	/// is kept for a later message asking for it by oldMessageSetID.
 	/// </summary>
 	public class QBCompanyFile
 	{
 		private readonly Dictionary<string, List<XmlElement>> m_lists = new Dictionary<string, List<XmlElement>>();
 		private readonly Dictionary<string, string> m_messageSets = new Dictionary<string, string>();
+		// The records each query iterator has left to answer, by iterator id.
+		private readonly Dictionary<string, List<XmlElement>> m_iterators = new Dictionary<string, List<XmlElement>>();
 		private readonly XmlDocument m_doc = new XmlDocument();
 		private int m_lastId, m_lastEdit;
 
 		public QBCompanyFile(string name)
 		{
 			Name = name;
+			Company = m_doc.CreateElement("CompanyRet");
+			Child(Company, "CompanyName", System.IO.Path.GetFileNameWithoutExtension(name));
 		}
 
 		public string Name { get; }
+
+		/// <summary>
+		/// The company's information, as a CompanyQuery answers it: its CompanyRet aggregate. QuickBooks'
+		/// user sets it in QuickBooks, not through qbXML, so whoever holds the file may fill it.
+		/// </summary>
+		public XmlElement Company { get; }
 
 		public string Process(string request)
 		{
@@ -70,10 +80,16 @@ namespace Stubs
 		private void Answer(XmlElement rq, XmlElement answer)
 		{
 			string name = rq.Name;
-			if (name == "ListDelRq")
+			if (name == "ListDelRq" || name == "TxnDelRq")
 				Delete(rq, answer);
+			else if (name == "TxnVoidRq")
+				Void(rq, answer);
 			else if (name == "DataExtModRq")
 				SetCustomField(rq["DataExtMod"], answer);
+			else if (name == "CompanyQueryRq")
+				answer.AppendChild(answer.OwnerDocument.ImportNode(Company, true));
+			else if (name == "SalesReceiptAddRq")
+				AddTransaction("SalesReceipt", rq, answer);
 			else if (name.EndsWith("AddRq"))
 				Add(name.Substring(0, name.Length - 5), rq, answer);
 			else if (name.EndsWith("ModRq"))
@@ -103,9 +119,87 @@ namespace Stubs
 				ret.AppendChild(m_doc.ImportNode(e, true));
 				if (e.Name == "Name")
 					Child(ret, "FullName", name);
+				if (e.Name == "OpeningBalance")
+				{
+					Child(ret, "Balance", e.InnerText);
+					Child(ret, "TotalBalance", e.InnerText);
+				}
 			}
 			List(entity).Add(ret);
 			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
+		}
+
+		/// <summary>
+		/// Adds a transaction: its lines get ids and amounts (quantity, 1 unless given, times rate, unless
+		/// an amount is given), and it gets its Subtotal, its SalesTaxTotal (the lines whose sales tax code
+		/// is Tax, taxed at the rate of its sales tax item) and its TotalAmount. A group line is kept as
+		/// it is sent, its group's items not added.
+		/// </summary>
+		private void AddTransaction(string entity, XmlElement rq, XmlElement answer)
+		{
+			XmlElement add = rq[entity + "Add"], taxRef = add["ItemSalesTaxRef"];
+			decimal rate = 0, subtotal = 0, taxable = 0;
+			if (taxRef != null)
+			{
+				XmlElement tax = Records("ItemSalesTax").FirstOrDefault(r => Text(r, "ListID") == Text(taxRef, "ListID") || string.Equals(Text(r, "FullName"), Text(taxRef, "FullName"), StringComparison.OrdinalIgnoreCase));
+				if (tax == null)
+				{
+					Status(answer, 3140, "Error", "There is an invalid reference to QuickBooks ItemSalesTax \"" + taxRef.InnerText + "\" in the " + entity + ".");
+					return;
+				}
+				rate = Amount(tax["TaxRate"], 0);
+			}
+			XmlElement ret = m_doc.CreateElement(entity + "Ret");
+			Child(ret, "TxnID", (++m_lastId).ToString("X") + "-" + m_lastId.ToString(CultureInfo.InvariantCulture));
+			Child(ret, "TimeCreated", Now());
+			Child(ret, "TimeModified", Now());
+			Child(ret, "EditSequence", (++m_lastEdit).ToString(CultureInfo.InvariantCulture));
+			Child(ret, "TxnNumber", m_lastId.ToString(CultureInfo.InvariantCulture));
+			foreach (XmlElement e in add.ChildNodes.OfType<XmlElement>())
+			{
+				if (!e.Name.EndsWith("Add"))
+				{
+					ret.AppendChild(m_doc.ImportNode(e, true));
+					continue;
+				}
+				XmlElement line = Child(ret, e.Name.Substring(0, e.Name.Length - 3) + "Ret", null);
+				Child(line, "TxnLineID", (++m_lastId).ToString("X") + "-" + m_lastId.ToString(CultureInfo.InvariantCulture));
+				foreach (XmlNode n in e.ChildNodes)
+					line.AppendChild(m_doc.ImportNode(n, true));
+				if (line["ItemRef"] == null)
+					continue;
+				if (line["Amount"] == null)
+					Child(line, "Amount", Money(Amount(line["Quantity"], 1) * Amount(line["Rate"], 0)));
+				subtotal += Amount(line["Amount"], 0);
+				if (Text(line["SalesTaxCodeRef"], "FullName") == "Tax")
+					taxable += Amount(line["Amount"], 0);
+			}
+			decimal salesTax = Math.Round(taxable * rate / 100, 2);
+			Child(ret, "Subtotal", Money(subtotal));
+			Child(ret, "SalesTaxTotal", Money(salesTax));
+			Child(ret, "TotalAmount", Money(subtotal + salesTax));
+			List(entity).Add(ret);
+			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
+		}
+
+		/// <summary>Voids a transaction: QuickBooks keeps it, its amounts zero and its memo marked VOID.</summary>
+		private void Void(XmlElement rq, XmlElement answer)
+		{
+			string entity = Text(rq, "TxnVoidType"), id = Text(rq, "TxnID");
+			XmlElement ret = Find(entity, id);
+			if (ret == null)
+			{
+				Status(answer, 3120, "Error", "Object \"" + id + "\" specified in the request cannot be found.");
+				return;
+			}
+			foreach (XmlElement e in ret.SelectNodes("Subtotal|SalesTaxTotal|TotalAmount|*/Amount"))
+				e.InnerText = Money(0);
+			XmlElement memo = ret["Memo"] ?? Child(ret, "Memo", "");
+			memo.InnerText = "VOID: " + memo.InnerText;
+			ret["TimeModified"].InnerText = Now();
+			ret["EditSequence"].InnerText = (++m_lastEdit).ToString(CultureInfo.InvariantCulture);
+			Child(answer, "TxnVoidType", entity);
+			Child(answer, "TxnID", id);
 		}
 
 		/// <summary>Replaces the elements the Mod names (all of a repeated one) and leaves the others.</summary>
@@ -138,11 +232,16 @@ namespace Stubs
 			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
 		}
 
-		/// <summary>The records named by ListID or FullName (all when neither is given); the custom fields only when the query gives an OwnerID.</summary>
+		/// <summary>
+		/// The records named by ListID, FullName or TxnID, or else those its filters let through (only
+		/// the active ones unless it says otherwise); at most MaxReturned of them, the rest left to its
+		/// iterator. A transaction's lines only when the query includes them, the custom fields only
+		/// when it gives an OwnerID.
+		/// </summary>
 		private void Query(string entity, XmlElement rq, XmlElement answer)
 		{
 			List<XmlElement> found = new List<XmlElement>();
-			foreach (XmlElement key in rq.ChildNodes.OfType<XmlElement>().Where(e => e.Name == "ListID" || e.Name == "FullName"))
+			foreach (XmlElement key in rq.ChildNodes.OfType<XmlElement>().Where(e => e.Name == "ListID" || e.Name == "FullName" || e.Name == "TxnID"))
 			{
 				XmlElement ret = Records(entity).FirstOrDefault(r => string.Equals(Text(r, key.Name), key.InnerText, key.Name == "FullName" ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
 				if (ret == null)
@@ -152,22 +251,98 @@ namespace Stubs
 				}
 				found.Add(ret);
 			}
-			if (rq["ListID"] == null && rq["FullName"] == null)
-				found.AddRange(Records(entity));
+			string iterator = rq.GetAttribute("iterator"), iteratorId = rq.GetAttribute("iteratorID");
+			if (iterator == "Continue" && !m_iterators.TryGetValue(iteratorId, out found))
+			{
+				Status(answer, 3170, "Error", "The iterator \"" + iteratorId + "\" is not valid.");
+				return;
+			}
+			if (iterator != "Continue" && rq["ListID"] == null && rq["FullName"] == null && rq["TxnID"] == null)
+				found.AddRange(Records(entity).Where(r => Fits(r, rq)));
+			int max;
+			List<XmlElement> rest = int.TryParse(Text(rq, "MaxReturned"), out max) ? found.Skip(max).ToList() : new List<XmlElement>();
+			found = found.Take(found.Count - rest.Count).ToList();
+			if (iterator != "")
+			{
+				if (iterator == "Start")
+					iteratorId = Guid.NewGuid().ToString("B");
+				m_iterators[iteratorId] = rest;
+				answer.SetAttribute("iteratorRemainingCount", rest.Count.ToString(CultureInfo.InvariantCulture));
+				answer.SetAttribute("iteratorID", iteratorId);
+			}
 			if (found.Count == 0)
 				Status(answer, 1, "Info", "A query request did not find a matching object in QuickBooks");
 			foreach (XmlElement ret in found)
 			{
 				XmlElement copy = (XmlElement)answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
-				if (rq["OwnerID"] == null)
-					foreach (XmlElement field in copy.ChildNodes.OfType<XmlElement>().Where(e => e.Name == "DataExtRet").ToList())
-						copy.RemoveChild(field);
+				foreach (XmlElement e in copy.ChildNodes.OfType<XmlElement>().Where(e => (e.Name == "DataExtRet" && rq["OwnerID"] == null)
+					|| ((e.Name.EndsWith("LineRet") || e.Name.EndsWith("LineGroupRet")) && Text(rq, "IncludeLineItems") != "true")).ToList())
+					copy.RemoveChild(e);
 			}
+		}
+
+		/// <summary>Whether a record passes a query's filters, qbXML's defaults included (active only).</summary>
+		private static bool Fits(XmlElement r, XmlElement rq)
+		{
+			string active = Text(rq, "ActiveStatus");
+			if (active != "All" && (Text(r, "IsActive") == "false") != (active == "InactiveOnly"))
+				return false;
+			return rq.ChildNodes.OfType<XmlElement>().All(f => Passes(r, f));
+		}
+
+		private static bool Passes(XmlElement r, XmlElement f)
+		{
+			switch (f.Name)
+			{
+				case "FromModifiedDate":
+					return Within(Text(r, "TimeModified"), f.InnerText, "");
+				case "ToModifiedDate":
+					return Within(Text(r, "TimeModified"), "", f.InnerText);
+				case "ModifiedDateRangeFilter":
+					return Within(Text(r, "TimeModified"), Text(f, "FromModifiedDate"), Text(f, "ToModifiedDate"));
+				case "TxnDateRangeFilter":
+					return Within(Text(r, "TxnDate"), Text(f, "FromTxnDate"), Text(f, "ToTxnDate"));
+				case "NameFilter":
+					return Matches(Text(r, "FullName"), Text(f, "MatchCriterion"), Text(f, "Name"));
+				case "NameRangeFilter":
+					return Within(Text(r, "FullName"), Text(f, "FromName"), Text(f, "ToName"));
+				case "RefNumber":
+					return Text(r, "RefNumber") == f.InnerText;
+				case "RefNumberFilter":
+					return Matches(Text(r, "RefNumber"), Text(f, "MatchCriterion"), Text(f, "RefNumber"));
+				case "RefNumberRangeFilter":
+					return Within(Text(r, "RefNumber"), Text(f, "FromRefNumber"), Text(f, "ToRefNumber"));
+				case "EntityFilter":
+					return string.Equals(Text(r["CustomerRef"] ?? r["VendorRef"], "FullName"), Text(f, "FullName"), StringComparison.OrdinalIgnoreCase);
+				case "AccountFilter":
+					return string.Equals(Text(r["DepositToAccountRef"] ?? r["ARAccountRef"] ?? r["APAccountRef"], "FullName"), Text(f, "FullName"), StringComparison.OrdinalIgnoreCase);
+				case "PaidStatus":
+					return f.InnerText == "All" || (Text(r, "IsPaid") == "true") == (f.InnerText == "PaidOnly");
+				case "TotalBalanceFilter":
+					int c = Amount(r["TotalBalance"] ?? r["Balance"], 0).CompareTo(Amount(f["Amount"], 0));
+					string op = Text(f, "Operator");
+					return op == "LessThan" ? c < 0 : op == "LessThanEqual" ? c <= 0 : op == "Equal" ? c == 0 : op == "GreaterThan" ? c > 0 : c >= 0;
+				default:
+					return true;
+			}
+		}
+
+		private static bool Matches(string value, string criterion, string text)
+		{
+			StringComparison ic = StringComparison.OrdinalIgnoreCase;
+			return criterion == "StartsWith" ? value.StartsWith(text, ic) : criterion == "EndsWith" ? value.EndsWith(text, ic) : value.IndexOf(text, ic) >= 0;
+		}
+
+		/// <summary>Whether a value lies between two bounds (either empty: none), each compared on its length (a date with a date and time).</summary>
+		private static bool Within(string value, string from, string to)
+		{
+			return string.Compare(value, 0, from, 0, from.Length, StringComparison.OrdinalIgnoreCase) >= 0
+				&& (to == "" || string.Compare(value, 0, to, 0, to.Length, StringComparison.OrdinalIgnoreCase) <= 0);
 		}
 
 		private void Delete(XmlElement rq, XmlElement answer)
 		{
-			string entity = Text(rq, "ListDelType"), id = Text(rq, "ListID");
+			string kind = rq.Name.Substring(0, rq.Name.Length - 5), entity = Text(rq, kind + "DelType"), id = Text(rq, kind + "ID");
 			XmlElement ret = Find(entity, id);
 			if (ret == null)
 			{
@@ -175,10 +350,11 @@ namespace Stubs
 				return;
 			}
 			List(entity).Remove(ret);
-			Child(answer, "ListDelType", entity);
-			Child(answer, "ListID", id);
+			Child(answer, kind + "DelType", entity);
+			Child(answer, kind + "ID", id);
 			Child(answer, "TimeDeleted", Now());
-			Child(answer, "FullName", Text(ret, "FullName"));
+			string name = kind == "List" ? "FullName" : "RefNumber";
+			Child(answer, name, Text(ret, name));
 		}
 
 		private void SetCustomField(XmlElement mod, XmlElement answer)
@@ -219,9 +395,10 @@ namespace Stubs
 			return List(entity).Where(r => entity == "Item" || r.Name == entity + "Ret");
 		}
 
-		private XmlElement Find(string entity, string listId)
+		/// <summary>The record of a ListID or TxnID.</summary>
+		private XmlElement Find(string entity, string id)
 		{
-			return Records(entity).FirstOrDefault(r => Text(r, "ListID") == listId);
+			return Records(entity).FirstOrDefault(r => Text(r, r["TxnID"] == null ? "ListID" : "TxnID") == id);
 		}
 
 		private static string Text(XmlElement parent, string name)
@@ -236,6 +413,16 @@ namespace Stubs
 			if (text != null)
 				e.InnerText = text;
 			return e;
+		}
+
+		private static decimal Amount(XmlElement e, decimal absent)
+		{
+			return e == null ? absent : decimal.Parse(e.InnerText, CultureInfo.InvariantCulture);
+		}
+
+		private static string Money(decimal amount)
+		{
+			return amount.ToString("0.00", CultureInfo.InvariantCulture);
 		}
 
 		private static void Status(XmlElement answer, int code, string severity, string message)

@@ -41,12 +41,21 @@ namespace Stubs
 			{
 				if (!string.IsNullOrEmpty(qbFileName))
 					s_openFile = qbFileName;
-				QBCompanyFile file;
-				if (!s_files.TryGetValue(s_openFile, out file))
-					s_files[s_openFile] = file = new QBCompanyFile(s_openFile);
 				string ticket = Guid.NewGuid().ToString("B");
-				m_sessions[ticket] = file;
+				m_sessions[ticket] = CompanyFile(s_openFile);
 				return ticket;
+			}
+		}
+
+		/// <summary>The company file QuickBooks holds under a name (a new, empty one the first time).</summary>
+		public static QBCompanyFile CompanyFile(string name)
+		{
+			lock (s_files)
+			{
+				QBCompanyFile file;
+				if (!s_files.TryGetValue(name, out file))
+					s_files[name] = file = new QBCompanyFile(name);
+				return file;
 			}
 		}
 

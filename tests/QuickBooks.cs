@@ -55,4 +55,53 @@ static class QuickBooks
 		item.QBConnectionString = "CompanyFile=" + companyFile;
 		return item;
 	}
+
+	public static Salesreceipt Salesreceipt(string companyFile)
+	{
+		var receipt = (Salesreceipt)FormatterServices.GetUninitializedObject(typeof(Salesreceipt));
+		receipt.obj = new ibq40c1(receipt, receipt);
+		receipt.ItemName = new Salesreceipt.ItemNameIndexer(receipt.obj);
+		receipt.ItemId = new Salesreceipt.ItemIdIndexer(receipt.obj);
+		receipt.ItemAmount = new Salesreceipt.ItemAmountIndexer(receipt.obj);
+		receipt.ItemClassName = new Salesreceipt.ItemClassNameIndexer(receipt.obj);
+		receipt.ItemClassId = new Salesreceipt.ItemClassIdIndexer(receipt.obj);
+		receipt.ItemDescription = new Salesreceipt.ItemDescriptionIndexer(receipt.obj);
+		receipt.ItemGroupName = new Salesreceipt.ItemGroupNameIndexer(receipt.obj);
+		receipt.ItemGroupId = new Salesreceipt.ItemGroupIdIndexer(receipt.obj);
+		receipt.ItemQuantity = new Salesreceipt.ItemQuantityIndexer(receipt.obj);
+		receipt.ItemRate = new Salesreceipt.ItemRateIndexer(receipt.obj);
+		receipt.ItemRatePercent = new Salesreceipt.ItemRatePercentIndexer(receipt.obj);
+		receipt.ItemPriceLevelId = new Salesreceipt.ItemPriceLevelIdIndexer(receipt.obj);
+		receipt.ItemPriceLevelName = new Salesreceipt.ItemPriceLevelNameIndexer(receipt.obj);
+		receipt.ItemTaxCodeId = new Salesreceipt.ItemTaxCodeIdIndexer(receipt.obj);
+		receipt.ItemTaxCodeName = new Salesreceipt.ItemTaxCodeNameIndexer(receipt.obj);
+		receipt.ItemServiceDate = new Salesreceipt.ItemServiceDateIndexer(receipt.obj);
+		receipt.QBConnectionString = "CompanyFile=" + companyFile;
+		return receipt;
+	}
+
+	public static Objsearch Objsearch(string companyFile)
+	{
+		var search = (Objsearch)FormatterServices.GetUninitializedObject(typeof(Objsearch));
+		search.obj = new ObjsearchCore(search, search);
+		search.ResultAggregate = new Objsearch.ResultAggregateIndexer(search.obj);
+		search.ResultId = new Objsearch.ResultIdIndexer(search.obj);
+		search.QBConnectionString = "CompanyFile=" + companyFile;
+		return search;
+	}
+
+	public static Company Company(string companyFile)
+	{
+		var company = (Company)FormatterServices.GetUninitializedObject(typeof(Company));
+		company.obj = new CompanyEngine(company, company);
+		company.QBConnectionString = "CompanyFile=" + companyFile;
+		return company;
+	}
+
+	/// <summary>Sends QuickBooks a request as another application would, to add what no component adds.</summary>
+	public static void Send(string companyFile, string request)
+	{
+		string answer = Stubs.QBRequestProcessor.CompanyFile(companyFile).Process("<?xml version=\"1.0\"?><QBXML><QBXMLMsgsRq onError=\"stopOnError\">" + request + "</QBXMLMsgsRq></QBXML>");
+		if (!answer.Contains("statusCode=\"0\"")) throw new InvalidOperationException(answer);
+	}
 }

@@ -176,6 +176,20 @@ namespace DravoTec.WinForms
             }
         }
 
+        object IUIObject.GetValue(UIValue value)
+        {
+            switch (value)
+            {
+                case UIValue.BackColor:
+                    return BackColor;
+                case UIValue.ForeColor:
+                case UIValue.TextColor:
+                    return TextColor;
+                default:
+                    return _fallBackUIObject != null ? _fallBackUIObject.GetValue(value) : null;
+            }
+        }
+
         string IUIObject.GetString(UIString stringType)
         {
             switch (stringType)

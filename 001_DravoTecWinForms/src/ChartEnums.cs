@@ -12,23 +12,28 @@ namespace DravoTec.WinForms
 		ReplacePercentage = 0x8,
 	}
 
+	/// <summary>
+	/// What the user may change. 4 and 8 are the gallery of all series and of one series
+	/// (SeriesEditorPanel.cs); a value with All set allows everything; by default everything but
+	/// dragging is allowed.
+	/// </summary>
 	[Flags]
 	public enum AllowChanges
 	{
-		Default = 0,
-		All = 0x1,
-		AllowDrag = 0x2,
-		AxisScale = 0x4,
-		AxisStep = 0x8,
-		Clipboard = 0x10,
-		Fonts = 0x20,
-		LogarithmicScale = 0x40,
-		Print = 0x80,
-		ResizePanes = 0x100,
-		Rotate = 0x200,
-		SeriesGallery = 0x400,
-		Titles = 0x800,
-		View3D = 0x1000,
+		AllowDrag = 0x1,
+		SeriesGallery = 0x8,
+		AxisScale = 0x10,
+		AxisStep = 0x20,
+		Clipboard = 0x40,
+		Fonts = 0x80,
+		LogarithmicScale = 0x100,
+		Print = 0x200,
+		ResizePanes = 0x400,
+		Rotate = 0x800,
+		Titles = 0x1000,
+		View3D = 0x2000,
+		All = 0x40000000,
+		Default = 0x7FFFFFFF & ~AllowDrag,
 	}
 
 	public enum AxesStyle
@@ -46,7 +51,9 @@ namespace DravoTec.WinForms
 		PointAttr = 0x2,
 	}
 
-	/// <summary>Formats from Date on are dates.</summary>
+	/// <summary>
+	/// Formats from Date on are dates.
+	/// </summary>
 	public enum AxisFormat
 	{
 		None = 0,
@@ -66,11 +73,13 @@ namespace DravoTec.WinForms
 		Far = 1,
 	}
 
+	/// <summary>
+	/// Axis styles; by default the axis scales itself and includes zero.
+	/// </summary>
 	[Flags]
 	public enum AxisStyles
 	{
 		None = 0,
-		Default = 0,
 		AllowHalf = 0x1,
 		AutoCenter = 0x2,
 		AutoFirstLabel = 0x4,
@@ -100,13 +109,17 @@ namespace DravoTec.WinForms
 		SingleLine = 0x4000000,
 		Staggered = 0x8000000,
 		StaggeredReal = 0x10000000,
+		Default = AutoScale | ForceZero,
 	}
 
 	public enum ChartElement
 	{
 	}
 
-	/// <summary>State bits of the chart: the low 16 bits are saved with it (0xE0 holds the store layout bits, of which Saved is one), the high bits are run-time state.</summary>
+	/// <summary>
+	/// State bits of the chart: the low 16 bits are saved with it (0xE0 holds the store layout bits, of
+	/// which Saved is one), the high bits are run-time state.
+	/// </summary>
 	[Flags]
 	public enum ChartStateFlags
 	{
@@ -128,27 +141,31 @@ namespace DravoTec.WinForms
 		UnmanagedCodeAllowed = 0x100000,
 	}
 
-	/// <summary>Chart styles; a change of 2 (DoubleBuffer) or 1024 (CacheImage) switches double buffering.</summary>
+	/// <summary>
+	/// Chart styles. Templates store Crosshairs (0x10000), ToolTips (0x20000), the context menus
+	/// (0x40000) and Monochrome (0x200) by value; by default tool tips, context menus and double
+	/// buffering (2) are on.
+	/// </summary>
 	[Flags]
 	public enum ChartStyles
 	{
-		AllowScroll = 0x1,
-		DoubleBuffer = 2,
-		CompressScaleLabels = 0x4,
-		Crosshairs = 0x8,
-		ExportXValues = 0x10,
-		FastLegends = 0x20,
-		ForceDataDriven = 0x40,
-		MenusOnDemand = 0x80,
-		Monochrome = 0x100,
-		NoLegInvalidate = 0x200,
-		CacheImage = 1024,
-		OnlyChart = 0x800,
-		PaintMarker = 0x1000,
-		ScrollBars = 0x2000,
-		SideBySide = 0x4000,
-		ToolTips = 0x8000,
-		Default = DoubleBuffer | ToolTips,
+		DoubleBuffer = 0x2,
+		Monochrome = 0x200,
+		CacheImage = 0x400,
+		AllowScroll = 0x800,
+		CompressScaleLabels = 0x1000,
+		ExportXValues = 0x2000,
+		FastLegends = 0x4000,
+		ForceDataDriven = 0x8000,
+		Crosshairs = 0x10000,
+		ToolTips = 0x20000,
+		MenusOnDemand = 0x80000,
+		NoLegInvalidate = 0x100000,
+		OnlyChart = 0x200000,
+		PaintMarker = 0x400000,
+		ScrollBars = 0x800000,
+		SideBySide = 0x1000000,
+		Default = DoubleBuffer | ToolTips | 0x40000,
 	}
 
 	[Flags]
@@ -225,7 +242,9 @@ namespace DravoTec.WinForms
 		Monochrome = 3,
 	}
 
-	/// <summary>Built-in galleries 1-20 (commands 29481-29500); galleries after _Area come from extensions.</summary>
+	/// <summary>
+	/// Built-in galleries 1-20 (commands 29481-29500); galleries after _Area come from extensions.
+	/// </summary>
 	public enum Gallery
 	{
 		Invalid = 0,
@@ -252,7 +271,9 @@ namespace DravoTec.WinForms
 		_Area = Gantt,
 	}
 
-	/// <summary>Flags above the HitType held in the low byte.</summary>
+	/// <summary>
+	/// Flags above the HitType held in the low byte.
+	/// </summary>
 	[Flags]
 	public enum GalleryAttrFlag
 	{
@@ -260,7 +281,9 @@ namespace DravoTec.WinForms
 		XData = 0x200,
 	}
 
-	/// <summary>Marker shapes; Many gives series i shape 1 + i % 11.</summary>
+	/// <summary>
+	/// Marker shapes; Many gives series i shape 1 + i % 11.
+	/// </summary>
 	public enum MarkerShape
 	{
 		Many = -1,
@@ -296,13 +319,13 @@ namespace DravoTec.WinForms
 	[Flags]
 	public enum RadarOptions
 	{
-		Default = 0,
-		Circular = 0x1,
-		Clockwise = 0x2,
-		Closed = 0x4,
-		FillArea = 0x8,
+		ShowLines = 0x1,
+		FillArea = 0x2,
+		Circular = 0x4,
+		Closed = 0x8,
 		Shadows = 0x10,
-		ShowLines = 0x20,
+		Clockwise = 0x20,
+		Default = ShowLines | Closed | Clockwise,
 	}
 
 	[Flags]
@@ -374,7 +397,9 @@ namespace DravoTec.WinForms
 		Outside = 2,
 	}
 
-	/// <summary>Title state; bit 1 is the PlotAreaOnly bit Title.Serialize reads by value.</summary>
+	/// <summary>
+	/// Title state; bit 1 is the PlotAreaOnly bit Title.Serialize reads by value.
+	/// </summary>
 	[Flags]
 	public enum TitleFlags
 	{
@@ -393,7 +418,9 @@ namespace DravoTec.WinForms
 		WantTitledBorder = 0x2000,
 	}
 
-	/// <summary>Parts of the chart ApplyUpdateFlags resets.</summary>
+	/// <summary>
+	/// Parts of the chart ApplyUpdateFlags resets.
+	/// </summary>
 	[Flags]
 	public enum UpdateFlags
 	{
@@ -418,7 +445,9 @@ namespace DravoTec.WinForms
 		Reset = Data | SeriesAttributes | PointAttributes | ConditionalAttributes | Panes | AxisSections | AxisGridLines | Titles | AxisLabels | Bars | Adornments | Commands | Extensions | DataSource,
 	}
 
-	/// <summary>Margins used by axes, as the RepaintFlags edge bits.</summary>
+	/// <summary>
+	/// Margins used by axes, as the RepaintFlags edge bits.
+	/// </summary>
 	[Flags]
 	public enum UsedMargins
 	{
@@ -431,7 +460,10 @@ namespace DravoTec.WinForms
 
 namespace DravoTec.WinForms.Internal
 {
-	/// <summary>Point attribute codes, in the order of PointAttributes.attributesTypes; DelayedMultiMask follows the table.</summary>
+	/// <summary>
+	/// Point attribute codes, in the order of PointAttributes.attributesTypes; DelayedMultiMask follows
+	/// the table.
+	/// </summary>
 	public enum AttributeCode
 	{
 		BarShape = 0,
@@ -480,7 +512,10 @@ namespace DravoTec.WinForms.Internal
 		DelayedMultiMask = 43,
 	}
 
-	/// <summary>Gallery attribute flags; GlobalAttributes.Serialize writes UseBorderForLines, Horizontal, EachBar, InternalBorder and NoBorders by value.</summary>
+	/// <summary>
+	/// Gallery attribute flags; GlobalAttributes.Serialize writes UseBorderForLines, Horizontal,
+	/// EachBar, InternalBorder and NoBorders by value.
+	/// </summary>
 	[Flags]
 	public enum AttributesFlags
 	{
@@ -551,7 +586,10 @@ namespace DravoTec.WinForms.Internal
 		Reset = 16,
 	}
 
-	/// <summary>Properties of a gallery type; callers test 16 (stacked), 0x1000 (one series) and 0x10000000 (no axes) by value.</summary>
+	/// <summary>
+	/// Properties of a gallery type; callers test 16 (stacked), 0x1000 (one series) and 0x10000000 (no
+	/// axes) by value.
+	/// </summary>
 	[Flags]
 	public enum GalleryProp
 	{
@@ -625,7 +663,11 @@ namespace DravoTec.WinForms.Internal
 		Visible = 0x2000000,
 	}
 
-	/// <summary>What a change invalidates. Bits 1-8 are the four edges (1 << DockArea), 0x10 the bars layout, 0x20 the plot surface, 0xF00 the docked bars, 0x1000 the control, 0x100000 all bars; the chart also uses these raw bits (Chart.10.cs).</summary>
+	/// <summary>
+	/// What a change invalidates. Bits 0x1-0x8 are the four edges (1 shifted left by the DockArea),
+	/// 0x10 the bars layout, 0x20 the plot surface, 0xF00 the docked bars, 0x1000 the control, 0x100000
+	/// all bars; the chart also uses these raw bits (Chart.10.cs).
+	/// </summary>
 	[Flags]
 	public enum RepaintFlags
 	{

@@ -37,12 +37,14 @@ namespace DravoTec.WinForms
 	///   state                        CommandStates
 	///   image                        glyph index in the resource set's "Image" strip, -1 for none
 	///   subCount                     number of sub-commands, 0 for none
-	///   sub[subCount]                record index of each sub-command, -1 for a separator
+	///   sub[subCount]                record index of each sub-command, -1 for a separator; for a
+	///                                VirtualList command the item positions 0, 1, ... instead
 	/// </code>
 	/// Record i is the command whose ID is the collection's first ID plus i (29440 + i for the
 	/// chart's own table, the first reserved ID for a merged table); its text is the string entry
 	/// named i (invariant digits) of the same resource set. Sub-command record indexes become IDs
-	/// the same way, and glyph indexes of a merged table are moved past the glyphs already loaded.
+	/// the same way (a virtual list's positions stay as they are), and glyph indexes of a merged
+	/// table are moved past the glyphs already loaded.
 	/// </remarks>
 	public sealed class Command : ICommand, IPersistable
 	{
@@ -99,7 +101,8 @@ namespace DravoTec.WinForms
 				for (int i = 0; i < count; i++)
 				{
 					int sub = reader.ReadInt32();
-					mSubCommands.List.Add(sub == -1 ? -1 : idBase + sub);
+					// A virtual list's entries are item positions, kept as they are.
+					mSubCommands.List.Add(sub == -1 || (mStyle & CommandStyles.VirtualList) != 0 ? sub : idBase + sub);
 				}
 			}
 			mText = resData.resources.GetString(record.ToString(commands.Culture));

@@ -140,7 +140,10 @@ namespace DravoTec.WinForms
 		Translucent = 0x1,
 	}
 
-	/// <summary>State of a command: Enabled and Visible are the absence of Unavailable; Selected (Active1) paints as checked.</summary>
+	/// <summary>
+	/// State of a command: Enabled and Visible are the absence of Unavailable; Selected (Active1)
+	/// paints as checked.
+	/// </summary>
 	[Flags]
 	public enum CommandStates
 	{
@@ -181,7 +184,10 @@ namespace DravoTec.WinForms
 		Designer = 0x1,
 	}
 
-	/// <summary>A side of the chart, numbered like the Win32 app-bar edges; 1 << side is its RepaintFlags edge bit.</summary>
+	/// <summary>
+	/// A side of the chart, numbered like the Win32 app-bar edges; 1 shifted left by the side is its
+	/// RepaintFlags edge bit.
+	/// </summary>
 	public enum DockArea
 	{
 		Left = 0,
@@ -209,7 +215,10 @@ namespace DravoTec.WinForms
 		Toolbar = 0x8,
 	}
 
-	/// <summary>Index of an extension interface in ExtensionCollection: 1 IPaintX, 2 IMouseX, 3 IKeyboardX, 4 IDataX (0 is every extension).</summary>
+	/// <summary>
+	/// Index of an extension interface in ExtensionCollection: 1 IPaintX, 2 IMouseX, 3 IKeyboardX, 4
+	/// IDataX (0 is every extension).
+	/// </summary>
 	public enum ExtensionIds
 	{
 		Paint = 1,
@@ -292,7 +301,10 @@ namespace DravoTec.WinForms
 		PreLayoutPaint = 3,
 	}
 
-	/// <summary>Layout pass options; Print has the value of PaintBar.Print, so a layout flag set can be tested as a PaintBar.</summary>
+	/// <summary>
+	/// Layout pass options; Print has the value of PaintBar.Print, so a layout flag set can be tested
+	/// as a PaintBar.
+	/// </summary>
 	[Flags]
 	public enum LayoutFlag
 	{
@@ -356,7 +368,9 @@ namespace DravoTec.WinForms.Internal
 		VisibleChanged = 10,
 	}
 
-	/// <summary>What a command event asks: 0 executes the command, 1 asks for the drop-down size.</summary>
+	/// <summary>
+	/// What a command event asks: 0 executes the command, 1 asks for the drop-down size.
+	/// </summary>
 	public enum CommandEventNotify
 	{
 		Execute = 0,

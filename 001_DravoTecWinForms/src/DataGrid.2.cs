@@ -24,7 +24,6 @@ namespace DravoTec.WinForms
 		IAmbient m_ambient;
 		Chart m_chart;
 		AmbientFont m_ambfont;
-		AmbientColor m_colorText;
 		DataGridHighlight highlightAttributes;
 		EmbeddedScrollBar m_scrollBar;
 		int m_scrollPosition;
@@ -56,7 +55,6 @@ namespace DravoTec.WinForms
 			m_chart = chart;
 			m_ambient = chart;
 			m_ambfont = new AmbientFont();
-			m_colorText = new AmbientColor(ElementColor.ElementOutlining);
 			m_useChartSize = true;
 			highlightAttributes = new DataGridHighlight(this);
 			if (m_ambient != null)
@@ -83,7 +81,6 @@ namespace DravoTec.WinForms
 		{
 			Serialize(saving, p);
 			m_ambfont.Serialize("Font", saving, p);
-			m_colorText.Serialize("TextColor", saving, p);
 			p.Serialize("UseChartSize", ref m_useChartSize, true);
 			p.Serialize("ReadOnly", ref m_readOnly, false);
 		}
@@ -124,9 +121,12 @@ namespace DravoTec.WinForms
 					int rows = m_chart.Data.Series + 1;
 					if (IsHorizontal)
 					{
-						bs.size.Height = rows * CalcCellHeight(font) + 1;
+						// Docked at the top or bottom, the grid is as high as all its rows, at
+						// most the available height.
+						int height = rows * CalcCellHeight(font) + 1;
 						if (!m_useChartSize)
-							bs.size.Height += EmbeddedScrollBar.SizeInPixels;
+							height += EmbeddedScrollBar.SizeInPixels;
+						bs.size.Height = Math.Min(height, bs.sizeAvail.Height);
 					}
 					else
 					{
@@ -148,13 +148,6 @@ namespace DravoTec.WinForms
 				case BarEvent.PrepareGraphics:
 					if (m_ambient != null)
 						m_ambient.PrepareGraphics(param as IGraphicsEx);
-					break;
-
-				case BarEvent.VisibleChanged:
-					EndEdit(false);
-					highlightAttributes.OnVisibleChanged((bool)param);
-					if (m_ambient != null)
-						m_ambient.Repaint(RepaintFlags.Resize);
 					break;
 			}
 			return 0;
@@ -236,7 +229,7 @@ namespace DravoTec.WinForms
 		{
 			using (Pen pen = new Pen(SystemColors.ControlDark))
 				gx.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-			color = (m_chart != null && m_chart.IsStyle(ChartStyles.Monochrome)) ? Color.Black : TextColor;
+			color = (m_chart.ExtraStyle & ChartStyles.Monochrome) != 0 ? Color.Black : m_ambient.GetElementColor(ElementColor.ElementOutlining);
 			if (valueColumnPosition != -1)
 				return false;
 			if (m_headerFont == null || m_headerFont.FontFamily != font.FontFamily || m_headerFont.Size != font.Size)
@@ -623,22 +616,6 @@ namespace DravoTec.WinForms
 		public Font Font
 		{
 			get { return m_ambfont.Get(m_ambient); }
-			set
-			{
-				m_ambfont.Set(value);
-				RecalcFrameLayout(true);
-			}
-		}
-
-		[NotifyParentProperty(true)]
-		public Color TextColor
-		{
-			get { return m_colorText.Get(m_ambient); }
-			set
-			{
-				m_colorText.Set(value);
-				Repaint();
-			}
 		}
 
 		/// <summary>
@@ -662,11 +639,6 @@ namespace DravoTec.WinForms
 		public bool UseChartSize
 		{
 			get { return m_useChartSize; }
-			set
-			{
-				m_useChartSize = value;
-				RecalcFrameLayout(true);
-			}
 		}
 
 		/// <summary>
@@ -682,11 +654,6 @@ namespace DravoTec.WinForms
 				if (value)
 					EndEdit(false);
 			}
-		}
-
-		public override string ToString()
-		{
-			return "Data Grid";
 		}
 		#endregion
 
@@ -834,14 +801,6 @@ namespace DravoTec.WinForms
 					manager.OnMouseHover(target.Control, source);
 			}
 
-			/// <summary>
-			/// A hidden grid must not keep a highlight it started.
-			/// </summary>
-			internal void OnVisibleChanged(bool visible)
-			{
-				if (!visible && manager != null)
-					manager.ClearHighlight(target);
-			}
 		}
 		#endregion
 	}

@@ -6,7 +6,9 @@ using DravoTec.WinForms.Internal;
 
 namespace DravoTec.WinForms
 {
-	/// <summary>Data of the UserScroll event.</summary>
+	/// <summary>
+	/// Data of the UserScroll event.
+	/// </summary>
 	public class AxisEventArgs : EventArgs
 	{
 		private Axis axis;
@@ -22,7 +24,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the GetAxisLabel event; setting Text marks it changed.</summary>
+	/// <summary>
+	/// Data of the GetAxisLabel event; setting Text marks it changed.
+	/// </summary>
 	public class AxisLabelEventArgs : EventArgs
 	{
 		private Axis axis;
@@ -56,7 +60,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the GetPointLabel and DataChangedByUser events; setting Text marks it changed.</summary>
+	/// <summary>
+	/// Data of the GetPointLabel and DataChangedByUser events; setting Text marks it changed.
+	/// </summary>
 	public class PointLabelEventArgs : HandledEventArgs
 	{
 		private string text;
@@ -104,12 +110,16 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the ChangedByUser event.</summary>
+	/// <summary>
+	/// Data of the ChangedByUser event.
+	/// </summary>
 	public class ChangedByUserEventArgs : EventArgs
 	{
 	}
 
-	/// <summary>Data of the InternalCommand and UserCommand events.</summary>
+	/// <summary>
+	/// Data of the InternalCommand and UserCommand events.
+	/// </summary>
 	public class CommandUIEventArgs : HandledEventArgs
 	{
 		private int commandId;
@@ -143,8 +153,10 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the ConditionalAttributesCallback event: Attributes is the index of the
-	/// conditional attributes applied to the point, -1 for none.</summary>
+	/// <summary>
+	/// Data of the ConditionalAttributesCallback event: Attributes is the index of the conditional
+	/// attributes applied to the point, -1 for none.
+	/// </summary>
 	public class ConditionalAttributesEventArgs : EventArgs
 	{
 		private int series;
@@ -176,7 +188,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the PrePaint and PostPaint events.</summary>
+	/// <summary>
+	/// Data of the PrePaint and PostPaint events.
+	/// </summary>
 	public class CustomPaintEventArgs : HandledEventArgs
 	{
 		private Graphics graphics;
@@ -206,7 +220,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the PrePaintMarker and PaintMarker events.</summary>
+	/// <summary>
+	/// Data of the PrePaintMarker and PaintMarker events.
+	/// </summary>
 	public class PaintMarkerEventArgs : HandledEventArgs
 	{
 		private Graphics graphics;
@@ -243,7 +259,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the GetTip event; a handler may replace Text.</summary>
+	/// <summary>
+	/// Data of the GetTip event; a handler may replace Text.
+	/// </summary>
 	public class GetTipEventArgs : EventArgs
 	{
 		private IUIObject uiObject;
@@ -267,7 +285,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the mouse events: the element under the mouse and the mouse state.</summary>
+	/// <summary>
+	/// Data of the mouse events: the element under the mouse and the mouse state.
+	/// </summary>
 	public class HitTestEventArgs : HandledEventArgs
 	{
 		private IHitTestElement hitElement;
@@ -306,7 +326,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the ProcessUrl event.</summary>
+	/// <summary>
+	/// Data of the ProcessUrl event.
+	/// </summary>
 	public class ProcessUrlEventArgs : EventArgs
 	{
 		private IUIObject uiObject;
@@ -322,7 +344,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Data of the UserZooming event: the pixel corners of the zoom rectangle.</summary>
+	/// <summary>
+	/// Data of the UserZooming event: the pixel corners of the zoom rectangle.
+	/// </summary>
 	public class UserZoomingEventArgs : HandledEventArgs
 	{
 		private int x1;
@@ -359,8 +383,10 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>Layout pass over the docked bars of a frame: m_rect is the area still free, m_rectBack
-	/// the background area and m_rectDraw the draw rectangle the frame keeps.</summary>
+	/// <summary>
+	/// Layout pass over the docked bars of a frame: m_rect is the area still free, m_rectBack the
+	/// background area and m_rectDraw the draw rectangle the frame keeps.
+	/// </summary>
 	public class BarLayoutEventArgs : EventArgs
 	{
 		public IAdornment m_adornment;
@@ -388,14 +414,17 @@ namespace DravoTec.WinForms
 			m_bFixDraw = true;
 		}
 
-		/// <summary>Takes the background area as the draw rectangle.</summary>
+		/// <summary>
+		/// Takes the background area as the draw rectangle.
+		/// </summary>
 		public void a()
 		{
 			m_rectDraw = m_rectBack;
 		}
 
-		/// <summary>Before the first docked bar cuts into it, fixes the draw rectangle at the
-		/// background area.</summary>
+		/// <summary>
+		/// Before the first docked bar cuts into it, fixes the draw rectangle at the background area.
+		/// </summary>
 		public void InitBack()
 		{
 			if (!m_bFixDraw)
@@ -419,6 +448,8 @@ namespace DravoTec.WinForms
 	public delegate void ProcessUrlEventHandler(object sender, ProcessUrlEventArgs e);
 	public delegate void UserZoomingEventHandler(object sender, UserZoomingEventArgs e);
 
-	/// <summary>Reduces the values of points startPosition to endPosition of a data array to one value.</summary>
+	/// <summary>
+	/// Reduces the values of points startPosition to endPosition of a data array to one value.
+	/// </summary>
 	public delegate double CompactFormulaHandler(IDataArray values, int offset, int startPosition, int endPosition);
 }

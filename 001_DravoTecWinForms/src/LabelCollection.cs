@@ -10,11 +10,18 @@ namespace DravoTec.WinForms
 	/// The label texts of an axis (Axis.Labels, Axis.KeyLabels). Setting a label past the end
 	/// grows the collection with empty labels; reading one past the end gives an empty string.
 	/// </summary>
-	public class LabelCollection : ILabelCollection, IRequiresAmbient, IEnumerable
+	public class LabelCollection : ILabelCollection, IRequiresAmbient, IPersistable, IEnumerable
 	{
 		ArrayList m_labels = new ArrayList();
 		IAmbient m_ambient;
 		bool m_useData;
+
+		/// <summary>
+		/// Used when saved labels are loaded into an axis that has none yet.
+		/// </summary>
+		LabelCollection() : this(null)
+		{
+		}
 
 		internal LabelCollection(IAmbient ambient)
 		{
@@ -105,6 +112,20 @@ namespace DravoTec.WinForms
 				extent.Height = Math.Max(extent.Height, size.Height);
 			}
 			return extent;
+		}
+
+		/// <summary>
+		/// The labels are saved as one array; loading replaces them.
+		/// </summary>
+		void IPersistable.Serialize(bool saving, IPersistBase persist)
+		{
+			string[] labels = (string[]) m_labels.ToArray(typeof(string));
+			labels = (string[]) persist.Serialize("Items", labels, null, ObjFlags.Array | ObjFlags.Indexed);
+			if (!saving && labels != null)
+			{
+				m_labels.Clear();
+				m_labels.AddRange(labels);
+			}
 		}
 
 		void IRequiresAmbient.SetAmbient(IAmbient ambient)

@@ -10,7 +10,9 @@ namespace DravoTec.WinForms
 		d = 3,
 	}
 
-	/// <summary>Licence state bits.</summary>
+	/// <summary>
+	/// Licence state bits.
+	/// </summary>
 	[Flags]
 	public enum LicenseFlags
 	{

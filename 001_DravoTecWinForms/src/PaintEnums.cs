@@ -9,7 +9,10 @@ namespace DravoTec.WinForms
 		Title = 2,
 	}
 
-	/// <summary>Flags of an adornment and results of its Draw: bit 1 of a Draw result means the background was painted; a border with 0x10 (Border) makes the chart double-buffer.</summary>
+	/// <summary>
+	/// Flags of an adornment and results of its Draw: bit 1 of a Draw result means the background was
+	/// painted; a border with 0x10 (Border) makes the chart double-buffer.
+	/// </summary>
 	[Flags]
 	public enum AdornmentFlags
 	{
@@ -30,7 +33,10 @@ namespace DravoTec.WinForms
 		SelectContent = Built,
 	}
 
-	/// <summary>The part an adornment draws: the whole border, the background, a docked bar (nParam is its DockArea) or the inside of a bar.</summary>
+	/// <summary>
+	/// The part an adornment draws: the whole border, the background, a docked bar (nParam is its
+	/// DockArea) or the inside of a bar.
+	/// </summary>
 	public enum AdornmentItem
 	{
 		Border = 0,
@@ -70,7 +76,10 @@ namespace DravoTec.WinForms
 		FillInterior = Middle,
 	}
 
-	/// <summary>Edge styles: Outer and Inner are presence bits that every outer or inner style includes, so (t & RaisedOuter) == RaisedOuter is exact.</summary>
+	/// <summary>
+	/// Edge styles: Outer and Inner are presence bits that every outer or inner style includes, so
+	/// testing a value against all bits of RaisedOuter is exact.
+	/// </summary>
 	[Flags]
 	public enum BorderCoreType
 	{
@@ -109,7 +118,9 @@ namespace DravoTec.WinForms
 		Spread = 3,
 	}
 
-	/// <summary>Faces of a 3D shape; the low byte carries a BorderEffect.</summary>
+	/// <summary>
+	/// Faces of a 3D shape; the low byte carries a BorderEffect.
+	/// </summary>
 	[Flags]
 	public enum Face
 	{
@@ -140,7 +151,9 @@ namespace DravoTec.WinForms
 		PieHole = 0x10,
 	}
 
-	/// <summary>Horizontal (1) is the default.</summary>
+	/// <summary>
+	/// Horizontal (1) is the default.
+	/// </summary>
 	public enum GradientType
 	{
 		Image = 0,
@@ -152,7 +165,10 @@ namespace DravoTec.WinForms
 		Radial = 6,
 	}
 
-	/// <summary>Preset frames: 3-5 the arch family, 7-13 solid, 17-19 rounded; External reads a frame from a file.</summary>
+	/// <summary>
+	/// Preset frames: 3-5 the arch family, 7-13 solid, 17-19 rounded; External reads a frame from a
+	/// file.
+	/// </summary>
 	public enum ImageBorderType
 	{
 		Type0 = 0,
@@ -190,7 +206,9 @@ namespace DravoTec.WinForms
 		Watermark = 7,
 	}
 
-	/// <summary>Sides on which a point lies outside the plot area.</summary>
+	/// <summary>
+	/// Sides on which a point lies outside the plot area.
+	/// </summary>
 	[Flags]
 	public enum Outside
 	{
@@ -203,20 +221,23 @@ namespace DravoTec.WinForms
 		Vertical = Up | Down,
 	}
 
-	/// <summary>How a bar or adornment is painted (PaintInfo.paintBar). Adornments test 4 (printing), 256 (buffered) and 512 (converting to a bitmap) by value.</summary>
+	/// <summary>
+	/// How a bar or adornment is painted (PaintInfo.paintBar). Adornments test 4 (printing), 256
+	/// (buffered) and 512 (converting to a bitmap) by value.
+	/// </summary>
 	[Flags]
 	public enum PaintBar
 	{
 		Adornment = 0x1,
 		AlreadyPaintedBackground = 0x2,
-		Print = 4,
+		Print = 0x4,
 		Antialias = 0x8,
 		AvoidBorder = 0x10,
 		Back = 0x20,
 		Background = 0x40,
 		Border = 0x80,
-		Offscreen = 256,
-		Export = 512,
+		Offscreen = 0x100,
+		Export = 0x200,
 		ClientRect = 0x400,
 		DockableFrame = 0x800,
 		DockChange = 0x1000,
@@ -258,7 +279,9 @@ namespace DravoTec.WinForms
 		UseXData = 0x80,
 	}
 
-	/// <summary>How Chart.Paint paints; the value is used as a PaintBar, so Print is PaintBar.Print.</summary>
+	/// <summary>
+	/// How Chart.Paint paints; the value is used as a PaintBar, so Print is PaintBar.Print.
+	/// </summary>
 	[Flags]
 	public enum PaintStyles
 	{
@@ -287,6 +310,10 @@ namespace DravoTec.WinForms.Internal
 		wordWrap = WordBreak,
 	}
 
+	/// <summary>
+	/// A UI element whose colour comes from the palette: values are indexes into the 28-byte element
+	/// table of a palette (Palette.cs), so all are below 28; the other names share those slots.
+	/// </summary>
 	public enum ElementColor
 	{
 		Background = 0,
@@ -294,57 +321,59 @@ namespace DravoTec.WinForms.Internal
 		Border = 2,
 		Axis = 3,
 		Text = 4,
-		Plot = 5,
-		PlotArea = 6,
-		Base = 7,
-		Back = 8,
-		Frame = 9,
-		Fill = 10,
+		PlotArea = 5,
+		Base = 6,
+		Back = 7,
+		Frame = 8,
+		Fill = 9,
+		LegendText = 10,
 		Title = 11,
 		_3DAmbient = 12,
 		_3DBackground = 13,
-		Ambient = 14,
-		AxesBkg = 15,
-		AxesLine = 16,
-		AxisBack = 17,
-		AxisFont = 18,
-		AxisRef = 19,
-		AxisSection = 20,
-		AxisText = 21,
-		CONTROL = 22,
-		Custom = 23,
-		CustomGridLine = 24,
-		Depth = 25,
-		DockedGap = 26,
-		Element = 27,
-		ElementOutlining = 28,
-		ForeBase = 29,
-		LegendText = 30,
-		LineBack = 31,
-		MapRegionAlternateText = 32,
-		PaneColor = 33,
-		PlotAreaBkg = 34,
-		PointLabel = 35,
-		PointLabels = 36,
-		PointLabelsPieBorder = 37,
-		PointLabelsPieText = 38,
-		StatusText = 39,
-		Stock1 = 40,
-		TextLocked = 41,
-		TitleBackPal = 42,
+		AxesBkg = 14,
+		AxesLine = 15,
+		AxisBack = 16,
+		AxisRef = 17,
+		AxisText = 18,
+		AxisSection = 19,
+		CustomGridLine = 20,
+		DockedGap = 21,
+		ElementOutlining = 22,
+		PointLabel = 23,
+		PointLabelsPieBorder = 24,
+		PointLabelsPieText = 25,
+		TextLocked = 26,
+		TitleBackPal = 27,
+		Ambient = _3DAmbient,
 		AXIS = Axis,
+		AxisFont = AxisText,
+		CONTROL = Background,
+		Custom = Foreground,
+		Depth = AxisBack,
+		Element = AxesLine,
+		ForeBase = Foreground,
+		LineBack = AxisBack,
+		MapRegionAlternateText = Text,
+		PaneColor = PlotArea,
+		Plot = PlotArea,
+		PlotAreaBkg = _3DBackground,
+		PointLabels = PointLabel,
+		StatusText = TextLocked,
+		Stock1 = Border,
 		TEXT = Text,
 	}
 
-	/// <summary>Antialiasing; the chart defaults to 11 and treats 8 alone as off.</summary>
+	/// <summary>
+	/// Antialiasing; the chart defaults to 11 and treats 8 alone as off.
+	/// </summary>
 	[Flags]
 	public enum SmoothFlags
 	{
 		None = 0,
-		Graphics = 1,
-		Text = 2,
-		Lines = 4,
-		Data = 8,
+		Graphics = 0x1,
+		Text = 0x2,
+		Lines = 0x4,
+		Data = 0x8,
 		Markers = Lines,
 	}
 }

@@ -2,7 +2,10 @@ using System;
 
 namespace DravoTec.WinForms
 {
-	/// <summary>Parts of a chart a file holds; all fit in 0xFFFFF. 512 (ExtensionsContents) and 0x40000 (ScrollZoomInfo) are tested by value.</summary>
+	/// <summary>
+	/// Parts of a chart a file holds; all fit in 0xFFFFF. 512 (ExtensionsContents) and 0x40000
+	/// (ScrollZoomInfo) are tested by value.
+	/// </summary>
 	[Flags]
 	public enum FileContents
 	{
@@ -43,11 +46,11 @@ namespace DravoTec.WinForms
 	[Flags]
 	public enum PersonalizeOptions
 	{
-		Default = 0,
 		AutoLoad = 0x1,
 		AutoSave = 0x2,
 		Enabled = 0x4,
 		EnableRestore = 0x8,
+		Default = Enabled | EnableRestore,
 	}
 
 	[Flags]
@@ -59,7 +62,10 @@ namespace DravoTec.WinForms
 
 namespace DravoTec.WinForms.Internal
 {
-	/// <summary>How IPersistBase.Serialize treats an object; 4 collection, 32 polymorphic items, 64 polymorphic, 128 named type.</summary>
+	/// <summary>
+	/// How IPersistBase.Serialize treats an object; 4 collection, 32 polymorphic items, 64 polymorphic,
+	/// 128 named type.
+	/// </summary>
 	[Flags]
 	public enum ObjFlags
 	{
@@ -118,7 +124,10 @@ namespace DravoTec.WinForms.Internal
 		UserType = KnownType,
 	}
 
-	/// <summary>Flags of an IPersistBase (its Flags property): 2 selects the named (XML) layout, 0xE0 holds the layout bits the chart stores with its state.</summary>
+	/// <summary>
+	/// Flags of an IPersistBase (its Flags property): 2 selects the named (XML) layout, 0xE0 holds the
+	/// layout bits the chart stores with its state.
+	/// </summary>
 	[Flags]
 	public enum PersFlags
 	{

@@ -288,7 +288,7 @@ namespace DravoTec.WinForms
 						this.DrawSeriesLabels();
 					}
 				}
-				else if( this.m_chart.CanPaintWith(this.m_gx) && !this.m_chart.License.IsMessageSuppressed() ) {
+				else if( this.m_chart.CanPaintWith(this.m_gx) ) {
 					this.DrawCenteredText(this.m_chart.Font, sMsg);
 					// The centred message already occupies the chart, so the bottom licence line
 					// is suppressed.

@@ -6,7 +6,9 @@ using DravoTec.WinForms.Internal;
 
 namespace DravoTec.WinForms
 {
-	/// <summary>What a bar or adornment paints with.</summary>
+	/// <summary>
+	/// What a bar or adornment paints with.
+	/// </summary>
 	public struct PaintInfo
 	{
 		public IGraphicsEx gx;
@@ -20,7 +22,9 @@ namespace DravoTec.WinForms
 		public Rectangle rMain;
 	}
 
-	/// <summary>How an adornment is drawn: colours, host, dock and offsets.</summary>
+	/// <summary>
+	/// How an adornment is drawn: colours, host, dock and offsets.
+	/// </summary>
 	public struct AdornmentInfo
 	{
 		public IAdornmentHost host;
@@ -36,7 +40,9 @@ namespace DravoTec.WinForms
 		public Rectangle rBack;
 	}
 
-	/// <summary>Percentage label settings of a painter.</summary>
+	/// <summary>
+	/// Percentage label settings of a painter.
+	/// </summary>
 	public struct PercLabelInfo
 	{
 		public ILabelCollection m_pLabel;
@@ -46,8 +52,10 @@ namespace DravoTec.WinForms
 		public Size m_szSizeLabel;
 	}
 
-	/// <summary>Brushes, pens and gaps a command set paints its items with; painterBack, when set,
-	/// paints the background.</summary>
+	/// <summary>
+	/// Brushes, pens and gaps a command set paints its items with; painterBack, when set, paints the
+	/// background.
+	/// </summary>
 	public struct CommandPaint : IDisposable
 	{
 		public IPainter painterBack;
@@ -69,8 +77,10 @@ namespace DravoTec.WinForms
 				gx.FillRectangle(brushBack, r);
 		}
 
-		/// <summary>Releases the back brush, the disabled text brush and the separator pens; the text
-		/// brush is a system brush.</summary>
+		/// <summary>
+		/// Releases the back brush, the disabled text brush and the separator pens; the text brush is a
+		/// system brush.
+		/// </summary>
 		public void Dispose()
 		{
 			if (brushBack != null)
@@ -84,7 +94,9 @@ namespace DravoTec.WinForms
 		}
 	}
 
-	/// <summary>A line or border style.</summary>
+	/// <summary>
+	/// A line or border style.
+	/// </summary>
 	public struct LineInfo
 	{
 		public Color color;
@@ -108,7 +120,9 @@ namespace DravoTec.WinForms
 				startCap == line.startCap && endCap == line.endCap;
 		}
 
-		/// <summary>Reads or writes the style as unnamed values, in the compact layout.</summary>
+		/// <summary>
+		/// Reads or writes the style as unnamed values, in the compact layout.
+		/// </summary>
 		public void Serialize(bool saving, IPersistBase p)
 		{
 			p.Serialize(null, ref color);

@@ -20,6 +20,8 @@ namespace DravoTec.WinForms
 			:
 			base(owner, culture)
 		{
+			// Elements are read by name, the layout XmlPersistWriter writes.
+			this.Flags |= Internal.PersFlags.Xml;
 			XmlDocument loaded = new XmlDocument();
 			// The resolver is cleared so that external entities and DTDs are not fetched while the
 			// document loads.

@@ -2,19 +2,22 @@ using System;
 
 namespace DravoTec.WinForms.Adornments
 {
-	/// <summary>A piece of an image border: the low 5 bits are its slot (0-14 embedded pieces, 15-22 stock pieces, up to 25), the higher bits flags.</summary>
+	/// <summary>
+	/// A piece of an image border: the low 5 bits are its slot (0-14 embedded pieces, 15-22 stock
+	/// pieces, up to 25), the higher bits flags.
+	/// </summary>
 	[Flags]
 	public enum AdornmentPlacement
 	{
 		FirstSegment = 0,
-		Center = 4,
-		CenterStart = 9,
-		CenterEnd = 10,
-		VerticalBarStart = 11,
-		VerticalBarEnd = 13,
-		HorizontalBarStart = 14,
-		OuterTopLeft = 15,
-		HorizontalBarEnd = 24,
+		Center = 0x4,
+		CenterStart = 0x9,
+		CenterEnd = 0xA,
+		VerticalBarStart = 0xB,
+		VerticalBarEnd = 0xD,
+		HorizontalBarStart = 0xE,
+		OuterTopLeft = 0xF,
+		HorizontalBarEnd = 0x18,
 		RightSide = 0x20,
 		BottomSide = 0x40,
 		MaskFlag = 0x80,
@@ -61,7 +64,9 @@ namespace DravoTec.WinForms.Adornments
 		FromFile = 0,
 	}
 
-	/// <summary>0x03000000 marks extracted bitmaps, 0x50 the stock painter.</summary>
+	/// <summary>
+	/// 0x03000000 marks extracted bitmaps, 0x50 the stock painter.
+	/// </summary>
 	[Flags]
 	public enum PainterFlags
 	{
@@ -88,7 +93,9 @@ namespace DravoTec.WinForms.Adornments
 		Inner = 0x2,
 	}
 
-	/// <summary>Styles up to Light change the layout.</summary>
+	/// <summary>
+	/// Styles up to Light change the layout.
+	/// </summary>
 	public enum SimpleBorderType
 	{
 		None = 0,

@@ -17,7 +17,7 @@ namespace DravoTec.WinForms.Internal
 		public Color textColor;
 		public Color backColor;
 		public Color borderColor;
-		public float borderWidth;
+		public short borderWidth;
 		public short angle;
 		public Point offset;
 		public StringAlignment alignment;
@@ -32,7 +32,7 @@ namespace DravoTec.WinForms.Internal
 			p.Serialize("TextColor", ref textColor);
 			p.Serialize("BackColor", ref backColor);
 			p.Serialize("BorderColor", ref borderColor);
-			p.Serialize("BorderWidth", ref borderWidth, 1f);
+			p.Serialize("BorderWidth", ref borderWidth, (short) 1);
 			p.Serialize("Angle", ref angle, (short) 0);
 			p.Serialize("Offset", ref offset);
 			alignment = (StringAlignment) p.Serialize("Alignment", alignment, StringAlignment.Center);
@@ -237,6 +237,26 @@ namespace DravoTec.WinForms.Internal
 					return pointLabels.font;
 				case AttributeCode.PointLabels_Format:
 					return pointLabels.format;
+				case AttributeCode.PointLabels_RichText:
+					return pointLabels.richText;
+				case AttributeCode.PointLabels_BackColor:
+					return pointLabels.backColor;
+				case AttributeCode.PointLabels_BorderColor:
+					return pointLabels.borderColor;
+				case AttributeCode.PointLabels_BorderWidth:
+					return pointLabels.borderWidth;
+				case AttributeCode.PointLabels_Angle:
+					return pointLabels.angle;
+				case AttributeCode.PointLabels_Offset:
+					return pointLabels.offset;
+				case AttributeCode.PointLabels_Alignment:
+					return pointLabels.alignment;
+				case AttributeCode.PointLabels_LineAlignment:
+					return pointLabels.lineAlignment;
+				case AttributeCode.Line_StartCap:
+					return line.startCap;
+				case AttributeCode.Line_EndCap:
+					return line.endCap;
 				case AttributeCode.MarkerFont:
 					return markerFont;
 				case AttributeCode.Text:
@@ -280,7 +300,7 @@ namespace DravoTec.WinForms.Internal
 					border.dashStyle = (DashStyle) value;
 					break;
 				case AttributeCode.Border_Color:
-					border.color = (Color) value;
+					border.color = ToColor(value);
 					break;
 				case AttributeCode.Border_Width:
 					border.width = (short) value;
@@ -292,10 +312,10 @@ namespace DravoTec.WinForms.Internal
 					borderEffect = (BorderEffect) value;
 					break;
 				case AttributeCode.Color:
-					color = (Color) value;
+					color = ToColor(value);
 					break;
 				case AttributeCode.AlternateColor:
-					alternateColor = (Color) value;
+					alternateColor = ToColor(value);
 					break;
 				case AttributeCode.Link:
 					link = (Link) value;
@@ -334,13 +354,43 @@ namespace DravoTec.WinForms.Internal
 					pointLabels.visible = (bool) value;
 					break;
 				case AttributeCode.PointLabels_TextColor:
-					pointLabels.textColor = (Color) value;
+					pointLabels.textColor = ToColor(value);
 					break;
 				case AttributeCode.PointLabels_Font:
 					pointLabels.font = (Font) value;
 					break;
 				case AttributeCode.PointLabels_Format:
 					pointLabels.format = (string) value;
+					break;
+				case AttributeCode.PointLabels_RichText:
+					pointLabels.richText = (bool) value;
+					break;
+				case AttributeCode.PointLabels_BackColor:
+					pointLabels.backColor = ToColor(value);
+					break;
+				case AttributeCode.PointLabels_BorderColor:
+					pointLabels.borderColor = ToColor(value);
+					break;
+				case AttributeCode.PointLabels_BorderWidth:
+					pointLabels.borderWidth = (short) value;
+					break;
+				case AttributeCode.PointLabels_Angle:
+					pointLabels.angle = (short) value;
+					break;
+				case AttributeCode.PointLabels_Offset:
+					pointLabels.offset = (Point) value;
+					break;
+				case AttributeCode.PointLabels_Alignment:
+					pointLabels.alignment = (StringAlignment) value;
+					break;
+				case AttributeCode.PointLabels_LineAlignment:
+					pointLabels.lineAlignment = (StringAlignment) value;
+					break;
+				case AttributeCode.Line_StartCap:
+					line.startCap = (LineCap) value;
+					break;
+				case AttributeCode.Line_EndCap:
+					line.endCap = (LineCap) value;
 					break;
 				case AttributeCode.MarkerFont:
 					markerFont = (Font) value;
@@ -349,6 +399,14 @@ namespace DravoTec.WinForms.Internal
 					text = (string) value;
 					break;
 			}
+		}
+
+		/// <summary>
+		/// Colour setters pass null for Color.Empty, which means "not set".
+		/// </summary>
+		static Color ToColor(object value)
+		{
+			return value == null ? Color.Empty : (Color) value;
 		}
 
 		/// <summary>
@@ -399,6 +457,20 @@ namespace DravoTec.WinForms.Internal
 					return MultiFlag.PointLabelTextColor;
 				case AttributeCode.PointLabels_Font:
 					return MultiFlag.PointLabelFont;
+				case AttributeCode.PointLabels_BackColor:
+					return MultiFlag.PointLabelBackColor;
+				case AttributeCode.PointLabels_BorderColor:
+					return MultiFlag.PointLabelBorderColor;
+				case AttributeCode.PointLabels_BorderWidth:
+					return MultiFlag.PointLabelBorderWidth;
+				case AttributeCode.PointLabels_Angle:
+					return MultiFlag.PointLabelAngle;
+				case AttributeCode.PointLabels_Alignment:
+				case AttributeCode.PointLabels_LineAlignment:
+					return MultiFlag.PointLabelAlignment;
+				case AttributeCode.Line_StartCap:
+				case AttributeCode.Line_EndCap:
+					return MultiFlag.LineCap;
 			}
 			return (MultiFlag) 0;
 		}

@@ -3,8 +3,10 @@ using System.Drawing;
 
 namespace DravoTec.WinForms.Internal
 {
-	/// <summary>A command event of a command set: the command (nID) and its sub-item (nID2), what is
-	/// asked (nNotify), and the fields a handler fills in.</summary>
+	/// <summary>
+	/// A command event of a command set: the command (nID) and its sub-item (nID2), what is asked
+	/// (nNotify), and the fields a handler fills in.
+	/// </summary>
 	public class CommandsEventArgs : EventArgs
 	{
 		public int nID;
@@ -23,8 +25,10 @@ namespace DravoTec.WinForms.Internal
 			this.nID2 = nID2;
 		}
 
-		/// <summary>A change of a command: the control that made it, the parent and child ids and
-		/// the new and old levels.</summary>
+		/// <summary>
+		/// A change of a command: the control that made it, the parent and child ids and the new and old
+		/// levels.
+		/// </summary>
 		public CommandsEventArgs(object control, int nID, int nID2, int nPos, int nPos2)
 		{
 			this.control = control;
@@ -35,7 +39,9 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>Owner drawing of a command item.</summary>
+	/// <summary>
+	/// Owner drawing of a command item.
+	/// </summary>
 	public class DrawItemCmdEventArgs : EventArgs
 	{
 		private Graphics graphics;
@@ -93,7 +99,9 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>Measuring of an owner-drawn command item; handlers set ItemWidth and ItemHeight.</summary>
+	/// <summary>
+	/// Measuring of an owner-drawn command item; handlers set ItemWidth and ItemHeight.
+	/// </summary>
 	public class MeasureItemCmdEventArgs : EventArgs
 	{
 		private Graphics graphics;
@@ -145,12 +153,16 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>Rendering of a command item by its command set.</summary>
+	/// <summary>
+	/// Rendering of a command item by its command set.
+	/// </summary>
 	public class RenderItemCmdEventArgs : EventArgs
 	{
 	}
 
-	/// <summary>A change of the data a data provider reads.</summary>
+	/// <summary>
+	/// A change of the data a data provider reads.
+	/// </summary>
 	public class DataChangedEventArgs : EventArgs
 	{
 	}

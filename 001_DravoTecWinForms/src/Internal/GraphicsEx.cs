@@ -105,8 +105,8 @@ namespace DravoTec.WinForms.Internal
 		}
 
 		/// <summary>
-		/// Graphics antialiases lines and fills; Data, Lines and Markers (the chart's default)
-		/// antialias the chart's drawing too; Text antialiases text.
+		/// Graphics, Lines and Markers antialias lines and fills, Text antialiases text. Data
+		/// alone is what Chart.Antialiasing = false leaves, so it smooths nothing.
 		/// </summary>
 		public SmoothFlags Smooth
 		{
@@ -114,8 +114,7 @@ namespace DravoTec.WinForms.Internal
 			set
 			{
 				m_smooth = value;
-				const SmoothFlags shapes = SmoothFlags.Graphics | SmoothFlags.Data | SmoothFlags.Lines | SmoothFlags.Markers;
-				m_graphics.SmoothingMode = (value & shapes) != 0 ? SmoothingMode.AntiAlias : SmoothingMode.None;
+				m_graphics.SmoothingMode = (value & (SmoothFlags.Graphics | SmoothFlags.Lines | SmoothFlags.Markers)) != 0 ? SmoothingMode.AntiAlias : SmoothingMode.None;
 				m_graphics.TextRenderingHint = (value & SmoothFlags.Text) != 0 ? TextRenderingHint.AntiAliasGridFit : TextRenderingHint.SystemDefault;
 			}
 		}

@@ -4,9 +4,10 @@ using System.Collections;
 namespace DravoTec.WinForms.Internal
 {
 	/// <summary>
-	/// Base of the chart's collections: items get the collection's ambient (and, with
-	/// supportPosition, their index through IRequiresIndex) before they are added, and every change
-	/// asks the ambient to repaint with the collection's flags.
+	/// Base of the chart's collections: items get the collection's ambient and their index
+	/// (IRequiresIndex) before they are added; with supportPosition, items after an inserted or
+	/// removed one are told their new index. Every change asks the ambient to repaint with the
+	/// collection's flags.
 	/// </summary>
 	public abstract class RequiresAmbientCollection : IList, IRequiresAmbient, IDisposable
 	{
@@ -37,10 +38,13 @@ namespace DravoTec.WinForms.Internal
 			get { return m_items.Count; }
 		}
 
-		public object this[int index]
+		/// <summary>
+		/// Protected, so the typed indexers of the collections are their only public "Item".
+		/// </summary>
+		protected object this[int index]
 		{
 			get { return m_items[index]; }
-			protected set
+			set
 			{
 				PrepareItemBeforeAdding(value, index);
 				m_items[index] = value;
@@ -64,12 +68,9 @@ namespace DravoTec.WinForms.Internal
 		protected virtual void PrepareItemBeforeAdding(object item, int index)
 		{
 			AmbientUtils.SetAmbient(item, m_ambient);
-			if (m_supportPosition)
-			{
-				IRequiresIndex indexed = item as IRequiresIndex;
-				if (indexed != null)
-					indexed.SetIndex(index);
-			}
+			IRequiresIndex indexed = item as IRequiresIndex;
+			if (indexed != null)
+				indexed.SetIndex(index);
 		}
 
 		protected int Add(object item)

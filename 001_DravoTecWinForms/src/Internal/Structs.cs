@@ -4,7 +4,9 @@ using System.Drawing.Drawing2D;
 
 namespace DravoTec.WinForms.Internal
 {
-	/// <summary>A rectangle by its edges, or a set of four margins.</summary>
+	/// <summary>
+	/// A rectangle by its edges, or a set of four margins.
+	/// </summary>
 	public struct RECT
 	{
 		public int left;
@@ -45,7 +47,9 @@ namespace DravoTec.WinForms.Internal
 			return left == r.left && top == r.top && right == r.right && bottom == r.bottom;
 		}
 
-		/// <summary>Shrinks r by these four margins.</summary>
+		/// <summary>
+		/// Shrinks r by these four margins.
+		/// </summary>
 		public void DeflateRectangle(ref Rectangle r)
 		{
 			r.X += left;
@@ -60,7 +64,9 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>A point of the 3D engine.</summary>
+	/// <summary>
+	/// A point of the 3D engine.
+	/// </summary>
 	public struct Point3D
 	{
 		public int x;
@@ -75,7 +81,9 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>A point of a series.</summary>
+	/// <summary>
+	/// A point of a series.
+	/// </summary>
 	public class SeriesPointIndex
 	{
 		public int series;
@@ -88,7 +96,9 @@ namespace DravoTec.WinForms.Internal
 		}
 	}
 
-	/// <summary>What an axis paint pass works with.</summary>
+	/// <summary>
+	/// What an axis paint pass works with.
+	/// </summary>
 	public struct AxisPaintInfo
 	{
 		public IGraphicsEx gx;
@@ -132,7 +142,9 @@ namespace DravoTec.WinForms.Internal
 		public int zAxis;
 	}
 
-	/// <summary>Grid, tick and label settings an axis or axis section paints with.</summary>
+	/// <summary>
+	/// Grid, tick and label settings an axis or axis section paints with.
+	/// </summary>
 	internal struct SectionAttributes : IDisposable
 	{
 		public DrawText udt;
@@ -145,7 +157,9 @@ namespace DravoTec.WinForms.Internal
 		public bool showGrid;
 		public bool dashLine;
 
-		/// <summary>Takes the grid settings of a grid line, its colour highlighted or dimmed by state.</summary>
+		/// <summary>
+		/// Takes the grid settings of a grid line, its colour highlighted or dimmed by state.
+		/// </summary>
 		public void ReadGridInfo(SeriesMarkPainter painter, GridLine grid, HighlightState state)
 		{
 			showGrid = grid.Visible;
@@ -154,7 +168,9 @@ namespace DravoTec.WinForms.Internal
 			dashLine = grid.Style != DashStyle.Solid;
 		}
 
-		/// <summary>Takes the line settings of a grid line with the given tick mark.</summary>
+		/// <summary>
+		/// Takes the line settings of a grid line with the given tick mark.
+		/// </summary>
 		public void ReadLineInfo(SeriesMarkPainter painter, GridLine line, TickMark tickMark, bool major, HighlightState state)
 		{
 			this.major = major;

@@ -2,7 +2,10 @@ using System;
 
 namespace DravoTec.WinForms.Annotation
 {
-	/// <summary>Annotation command ids, FirstCommand to 26112: the tools in tool order, then Cut..AttachElastic and Delete..LoadPicture; Detach + AttachMode gives the attach command.</summary>
+	/// <summary>
+	/// Annotation command ids, FirstCommand to 26112: the tools in tool order, then Cut..AttachElastic
+	/// and Delete..LoadPicture; Detach + AttachMode gives the attach command.
+	/// </summary>
 	public enum AnnCommandID
 	{
 		FirstCommand = 26080,
@@ -84,16 +87,19 @@ namespace DravoTec.WinForms.Annotation
 		BottomLeft = 3,
 	}
 
-	/// <summary>Result of an annotation hit test: the low 4 bits index the 8 cursors of AnnotationList (0 arrow, 6 cross, 7 I-beam), the rest are flags.</summary>
+	/// <summary>
+	/// Result of an annotation hit test: the low 4 bits index the 8 cursors of AnnotationList (0 arrow,
+	/// 6 cross, 7 I-beam), the rest are flags.
+	/// </summary>
 	[Flags]
 	public enum HitFlag
 	{
 		NoHit = 0,
-		CursorMove = 1,
-		CursorSizeWE = 2,
-		CursorSizeNS = 3,
-		CursorSizeNWSE = 4,
-		CursorSizeNESW = 5,
+		CursorMove = 0x1,
+		CursorSizeWE = 0x2,
+		CursorSizeNS = 0x3,
+		CursorSizeNWSE = 0x4,
+		CursorSizeNESW = 0x5,
 		Inside = 0x10,
 		Select = 0x20,
 		Handle = 0x40,

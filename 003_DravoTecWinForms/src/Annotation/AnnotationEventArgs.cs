@@ -3,7 +3,9 @@ using System.ComponentModel;
 
 namespace DravoTec.WinForms.Annotation
 {
-	/// <summary>Data of the annotation events that concern one object.</summary>
+	/// <summary>
+	/// Data of the annotation events that concern one object.
+	/// </summary>
 	public class AnnotationEventArgs : EventArgs
 	{
 		private AnnotationObject annotationObject;
@@ -19,8 +21,10 @@ namespace DravoTec.WinForms.Annotation
 		}
 	}
 
-	/// <summary>Data of the InternalCommand and UserCommand events; a handler that sets Handled stops
-	/// the standard handling.</summary>
+	/// <summary>
+	/// Data of the InternalCommand and UserCommand events; a handler that sets Handled stops the
+	/// standard handling.
+	/// </summary>
 	public class AnnotationCommandEventArgs : HandledEventArgs
 	{
 		private int commandId;

@@ -88,7 +88,8 @@ namespace nsoftware.core {
 			Clear();
 			XmlElement rq = Request(ListName + "QueryRq");
 			Append(rq, by, value);
-			// Asks for the custom fields too.
+			// Asks for a transaction's lines, which QuickBooks leaves out unless asked, and for the custom fields.
+			if (kind == "Txn") Append(rq, "IncludeLineItems", "true");
 			Append(rq, "OwnerID", "0");
 			Take(Send(rq));
 		}
@@ -180,7 +181,7 @@ namespace nsoftware.core {
 			}
 		}
 
-		int Rank(string path) {
+		protected virtual int Rank(string path) {
 			return Array.FindIndex(paths, p => p == path || p.StartsWith(path + "/"));
 		}
 

@@ -27,6 +27,11 @@ namespace nsoftware.core {
 		object processor;
 		string ticket;
 
+		/// <summary>Whether a session is open.</summary>
+		protected bool Connected {
+			get { return processor != null; }
+		}
+
 		protected QBEngine(string entity) {
 			this.entity = entity;
 			Init();

@@ -50,7 +50,10 @@ namespace DravoTec.WinForms.Internal.Highlight
 		Url = 0,
 	}
 
-	/// <summary>Highlight mode; the low 3 bits are copied from the highlight flags (2 dimmed, 4 url), On is above them.</summary>
+	/// <summary>
+	/// Highlight mode; the low 3 bits are copied from the highlight flags (2 dimmed, 4 url), On is
+	/// above them.
+	/// </summary>
 	[Flags]
 	public enum HighlightModes
 	{
