@@ -237,7 +237,7 @@ public class CustomerTests
 			Assert.Equal(uiThread, handlerThread);
 		} finally {
 			form.BeginInvoke(new Action(Application.ExitThread));
-			ui.Join();
+			ui.Join(TimeSpan.FromSeconds(5)); // a background thread; under Mono its loop may outlive ExitThread once other tests made controls
 		}
 	}
 

@@ -57,8 +57,8 @@ namespace DravoTec.WinForms
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override string Text
         {
-            // Text always reads as null. Chart text is set through Titles.
-            get { return null; }
+            // Text always reads as empty (the window is created with it as its caption). Chart text is set through Titles.
+            get { return string.Empty; }
             set { throw new NotSupportedException("Use Titles property instead."); }
         }
 

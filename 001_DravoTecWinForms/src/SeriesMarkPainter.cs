@@ -85,6 +85,7 @@ namespace DravoTec.WinForms
 
 			Attributes attrThis = this.m_chartHost.GlobalAttributes.GetClone();
 			m_defaultAttributes = attrThis;
+			m_seriesAttributes = attrThis;
 			m_attributesThis = attrThis;
 			// The marker size is stored in logical units and converted to physical pixels once
 			// here.

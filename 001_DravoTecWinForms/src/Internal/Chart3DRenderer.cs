@@ -48,7 +48,7 @@ namespace DravoTec.WinForms.Internal
 	/// it in the view. Solids are drawn face by face, the faces towards the viewer only, far
 	/// ones first, each shaded from the selected colour by the way it faces.
 	/// </summary>
-	internal sealed class Chart3DRenderer : IEngine3D
+	internal sealed class Chart3DRenderer : IEngine3D, IDisposable
 	{
 		private enum Mode
 		{
@@ -704,6 +704,12 @@ namespace DravoTec.WinForms.Internal
 		private static Color Blend(Color a, Color b)
 		{
 			return Color.FromArgb((a.R + b.R) / 2, (a.G + b.G) / 2, (a.B + b.B) / 2);
+		}
+
+		/// <summary>The chart disposes its engine with its other resources: the cached shades go.</summary>
+		public void Dispose()
+		{
+			ReleaseShades();
 		}
 
 		private void ReleaseShades()

@@ -158,12 +158,13 @@ namespace DravoTec.WinForms.Internal
 		public bool dashLine;
 
 		/// <summary>
-		/// Takes the grid settings of a grid line, its colour highlighted or dimmed by state.
+		/// Takes the grid settings of a grid line, its colour highlighted or dimmed by state; the
+		/// pen draws the tick marks too, so it is made whether the grid shows or not.
 		/// </summary>
 		public void ReadGridInfo(SeriesMarkPainter painter, GridLine grid, HighlightState state)
 		{
 			showGrid = grid.Visible;
-			penGrid = showGrid ? grid.CreatePen(painter.ApplyHighlightColor(grid.Color, state)) : null;
+			penGrid = grid.CreatePen(painter.ApplyHighlightColor(grid.Color, state));
 			tickMark = grid.TickMark;
 			dashLine = grid.Style != DashStyle.Solid;
 		}
