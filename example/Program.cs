@@ -15,10 +15,41 @@ namespace Example
 					return HtmlEvents();
 				case "quickbooks":
 					return QuickBooks();
+				case "chart":
+					return ShowChart();
 				default:
-					Console.WriteLine("usage: Example.exe html-events|quickbooks");
+					Console.WriteLine("usage: Example.exe chart|html-events|quickbooks");
 					return 1;
 			}
+		}
+
+		/// <summary>
+		/// A form with a Chart joined to 002-005: a border and a background, its data through a list provider, an
+		/// annotation and the shipped map. With no licence the chart refuses to be made, and this says so.
+		/// </summary>
+		static int ShowChart()
+		{
+			DravoTec.WinForms.Chart chart;
+			try
+			{
+				chart = new DravoTec.WinForms.Chart();
+			}
+			catch (System.ComponentModel.LicenseException e)
+			{
+				Console.WriteLine("no licence for the chart: " + e.Message);
+				return 0;
+			}
+			chart.Dock = System.Windows.Forms.DockStyle.Fill;
+			chart.Border = new DravoTec.WinForms.Adornments.SimpleBorder(DravoTec.WinForms.Adornments.SimpleBorderType.Raised);
+			chart.Background = new DravoTec.WinForms.Adornments.GradientBackground(DravoTec.WinForms.GradientType.Vertical);
+			chart.DataSource = new DravoTec.WinForms.DataProviders.ListProvider(new[] { 3.0, 7.0, 4.0, 9.0, 5.0 });
+			var annotations = new DravoTec.WinForms.Annotation.Annotations();
+			annotations.Chart = chart;
+			annotations.List.Add(new DravoTec.WinForms.Annotation.AnnotationText("Peak"));
+			var form = new System.Windows.Forms.Form { Text = "Chart", Width = 640, Height = 480 };
+			form.Controls.Add(chart);
+			System.Windows.Forms.Application.Run(form);
+			return 0;
 		}
 
 		/// <summary>
