@@ -129,7 +129,7 @@ namespace DravoTec.WinForms
 		g = 0x4,
 		IgnoreBackground = 0x8,
 		j = 0x10,
-		Saved = 0x20,
+		Saved = 0x80,
 		NoDesignTimeSerializeSeries = 0x100,
 		TransparentExport = 0x200,
 		q = 0x400,

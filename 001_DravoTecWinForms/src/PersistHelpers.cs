@@ -163,6 +163,10 @@ namespace DravoTec.WinForms
 		{
 			return true;
 		}
+
+		public void Dispose()
+		{
+		}
 	}
 
 	/// <summary>

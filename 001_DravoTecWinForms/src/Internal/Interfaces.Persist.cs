@@ -15,7 +15,7 @@ namespace DravoTec.WinForms.Internal
 	/// <summary>
 	/// A persister: each Serialize call writes or reads one named value, depending on the persister.
 	/// </summary>
-	public interface IPersistBase
+	public interface IPersistBase : IDisposable
 	{
 		EventHandler CreateObjectDelegate { get; set; }
 		CultureInfo Culture { get; set; }
