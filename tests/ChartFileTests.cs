@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
+using System.Windows.Forms;
 using DravoTec.WinForms;
 using Xunit;
 
@@ -108,6 +111,107 @@ public class ChartFileTests
 				Assert.Equal(new Size(320, 200), picture.Size);
 				Assert.NotEqual(picture.GetPixel(5, 5), picture.GetPixel(160, 100));
 			}
+		}
+	}
+
+	// Mono's PrintDocument.Print (with any print controller, PreviewPrintController too) needs an
+	// installed printer for the page size; with none here the test raises the document's print
+	// events as Print does, onto a bitmap page.
+	private static void RaisePrintEvent(PrintDocument document, string name, EventArgs e)
+	{
+		typeof(PrintDocument).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, new object[] { e });
+	}
+
+	[Fact]
+	public void PrinterPaintsTheChartOnAPage()
+	{
+		using (Chart chart = Charts.New())
+		using (Bitmap page = new Bitmap(850, 1100))
+		using (Graphics g = Graphics.FromImage(page))
+		{
+			chart.Size = new Size(400, 300);
+			g.Clear(Color.White);
+			PrintDocument document = chart.Printer.Document;
+			PrintPageEventArgs pageArgs = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings());
+
+			RaisePrintEvent(document, "OnBeginPrint", new PrintEventArgs());
+			RaisePrintEvent(document, "OnPrintPage", pageArgs);
+			RaisePrintEvent(document, "OnEndPrint", new PrintEventArgs());
+
+			Assert.False(pageArgs.HasMorePages);
+			int painted = 0;
+			for (int x = 50; x < 800; x += 5)
+				for (int y = 50; y < 1050; y += 5)
+					if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+						painted++;
+			Assert.True(painted > 1000, painted.ToString());
+		}
+	}
+
+	[Fact]
+	public void PersonalizedSettingsAreSavedRestoredAndLoaded()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Personalize.Name = "ChartFileTests.Personalize";
+			chart.Personalize.SetAsDefault();
+			chart.Gallery = Gallery.Bar;
+			Assert.True(chart.Personalize.Save());
+
+			chart.Personalize.RestoreDefault();
+			Assert.Equal(Gallery.Lines, chart.Gallery);
+
+			Assert.True(chart.Personalize.Load());
+			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
+	}
+
+	private static Control Find(Control parent, string name)
+	{
+		foreach (Control child in parent.Controls)
+		{
+			Control found = child.Name == name ? child : Find(child, name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	[Fact]
+	public void OptionsDialogShowsTheChartsValuesAndAppliesAChange()
+	{
+		using (Chart chart = Charts.New())
+		using (Timer timer = new Timer { Interval = 200 })
+		{
+			bool? shown3D = null;
+			// The modal dialog is answered from its own message loop: read the 3D box, tick it, press OK.
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				foreach (Form dialog in Application.OpenForms)
+				{
+					if (dialog.GetType().Name != "OptionsDialog")
+						continue;
+					try
+					{
+						CheckBox check3D = (CheckBox) Find(dialog, "check3D");
+						shown3D = check3D.Checked;
+						check3D.Checked = true;
+						((Button) Find(dialog, "btnOk")).PerformClick();
+					}
+					finally
+					{
+						if (dialog.Visible)
+							dialog.Close();
+					}
+					break;
+				}
+			};
+			timer.Start();
+
+			Assert.True(chart.ShowPropertiesDialog(null, 0));
+			Assert.Equal(false, shown3D);
+			Assert.True(chart.View3D.Enabled);
 		}
 	}
 

@@ -13,6 +13,10 @@ namespace DravoTec.WinForms
 		public ResourceSetOptimized(Stream stream) : base(stream)
 		{
 		}
+
+		public ResourceSetOptimized(IResourceReader reader) : base(reader)
+		{
+		}
 	}
 
 	/// <summary>

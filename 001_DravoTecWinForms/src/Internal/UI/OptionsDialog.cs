@@ -839,7 +839,7 @@ namespace DravoTec.WinForms.Internal.UI
             // The dialog closes only when every loaded page validated and the chart did not
             // intercept the change. Apply saves without closing.
             if ( this.ApplyChanges() )
-                this.Close();
+                this.DialogResult = DialogResult.OK;
         }
 
         private void btnApply_Click( object sender, System.EventArgs e)
