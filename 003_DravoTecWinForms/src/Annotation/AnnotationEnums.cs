@@ -3,8 +3,9 @@ using System;
 namespace DravoTec.WinForms.Annotation
 {
 	/// <summary>
-	/// Annotation command ids, FirstCommand to 26112: the tools in tool order, then Cut..AttachElastic
-	/// and Delete..LoadPicture; Detach + AttachMode gives the attach command.
+	/// Annotation command ids, FirstCommand to 26112, record i of the Commands table being FirstCommand + i:
+	/// the tools in tool order, then Delete..LoadPicture and Cut..AttachElastic; Object (record 28) is
+	/// the context menu; Detach + AttachMode gives the attach command.
 	/// </summary>
 	public enum AnnCommandID
 	{
@@ -17,30 +18,30 @@ namespace DravoTec.WinForms.Annotation
 		NewText = 26086,
 		NewBalloon = 26087,
 		NewPolygon = 26088,
-		Cut = 26089,
-		Copy = 26090,
-		Paste = 26091,
-		BringToFront = 26092,
-		SendToBack = 26093,
-		Group = 26094,
-		Ungroup = 26095,
-		Lock = 26096,
-		Detach = 26097,
-		Attach = 26098,
-		AttachCenter = 26099,
-		AttachElastic = 26100,
-		Delete = 26101,
-		FillColor = 26102,
-		BorderColor = 26103,
-		BorderStyle = 26104,
-		BorderWidth = 26105,
-		ChangeFont = 26106,
-		FlipHorizontal = 26107,
-		FlipVertical = 26108,
-		RotateLeft = 26109,
-		RotateRight = 26110,
-		LoadPicture = 26111,
-		Object = 26112,
+		Delete = 26089,
+		FillColor = 26090,
+		BorderColor = 26091,
+		BorderStyle = 26092,
+		BorderWidth = 26093,
+		ChangeFont = 26094,
+		FlipHorizontal = 26095,
+		FlipVertical = 26096,
+		RotateLeft = 26097,
+		RotateRight = 26098,
+		LoadPicture = 26099,
+		Cut = 26100,
+		Copy = 26101,
+		Paste = 26102,
+		BringToFront = 26103,
+		SendToBack = 26104,
+		Group = 26105,
+		Ungroup = 26106,
+		Lock = 26107,
+		Object = 26108,
+		Detach = 26109,
+		Attach = 26110,
+		AttachCenter = 26111,
+		AttachElastic = 26112,
 	}
 
 	public enum AnnImageMode
