@@ -21,6 +21,7 @@ public class MapTests
 	{
 		Map map = new Map { Chart = chart };
 		map.MapSource = Shipped("Sample.svg");
+		chart.Size = new Size(600, 400);
 		chart.Data.Series = 2;
 		chart.Data.Points = labels.Length;
 		for (int point = 0; point < labels.Length; point++)
@@ -59,5 +60,63 @@ public class MapTests
 			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
 			Assert.Equal("Central", map.FindMapRegion("C").SvgText);
 		}
+	}
+
+	[Fact]
+	public void DrillingDownShowsTheNextLevelAndCancellingGoesBack()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "North East", "South East", "West");
+			var events = new System.Collections.Generic.List<string>();
+			map.DrillingDown += (s, e) => events.Add("Drilling " + e.DisplayText);
+			map.DrilledDown += (s, e) => events.Add("DrilledDown");
+			map.DetailLevelChanged += (s, e) => events.Add("Level " + map.DetailLevel);
+			map.CancellingDrillDown += (s, e) => events.Add("Cancelling " + e.DisplayText);
+			map.CancelledDrillDown += (s, e) => events.Add("Cancelled");
+			Assert.Equal(1, map.MaxDetailLevel);
+			// At level 0 a sub-region is found as its drawn parent.
+			Assert.Equal("East", map.FindMapRegion("North East").SvgText);
+
+			map.FindMapRegion("East").DrillDownTo();
+			Assert.Equal(1, map.DetailLevel);
+			Assert.Equal("North East", map.FindMapRegion("North East").SvgText);
+			Assert.Equal(chart.Series[0].Color.ToArgb(), PaintedAt(chart, map, 300, 60).ToArgb());
+			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 300, 200).ToArgb());
+
+			map.CancelDrillDown();
+			Assert.Equal(0, map.DetailLevel);
+			Assert.Equal(new[] { "Drilling East", "Level 1", "DrilledDown", "Cancelling East", "Level 0", "Cancelled" }, events);
+		}
+	}
+
+	[Fact]
+	public void RegionsAreLookedUpByName()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "West", "Central");
+			MapRegion west = map.FindMapRegion("West");
+			Assert.Equal(5, west[0]);
+			Assert.Same(west.PointAttributes, map["West"]);
+			Assert.Null(map.FindMapRegion("Nowhere"));
+			Assert.Null(map["Nowhere"]);
+		}
+	}
+
+	[Fact]
+	public void AMalformedRegionGivesMapSourceException()
+	{
+		string file = Path.Combine(Path.GetTempPath(), "MapTests.Malformed.svg");
+		File.WriteAllText(file, "<svg viewBox=\"0 0 100 100\"><g><g id=\"Twice\">"
+			+ "<polygon points=\"0,0 10,0 10,10\"/><polygon points=\"20,0 30,0 30,10\"/>"
+			+ "<text transform=\"matrix(1 0 0 1 5 5)\">Twice</text></g></g></svg>");
+		using (Chart chart = Charts.New())
+		{
+			Map map = new Map { Chart = chart };
+			MapSourceException e = Assert.Throws<MapSourceException>(() => map.MapSource = file);
+			Assert.Equal("\r\nRegion Name : Twice\r\nMore than one Polygon not within a Group", e.Message);
+		}
+		File.Delete(file);
 	}
 }

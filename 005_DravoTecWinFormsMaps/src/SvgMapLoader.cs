@@ -583,7 +583,7 @@ namespace DravoTec.WinForms.Maps
 					{
 						if (shapeObject != null || shapeGroup != null)
 						{
-							ThrowSourceError(node, "AAAAA More than one Polygon not within a Group");
+							ThrowSourceError(node, "More than one Polygon not within a Group");
 
 							continue;
 						}
