@@ -251,7 +251,11 @@ namespace DravoTec.WinForms.Internal
 
 		public void DrawImage(Image image, Rectangle dest, int srcX, int srcY, int srcWidth, int srcHeight, GraphicsUnit unit, ImageAttributes attributes)
 		{
+			// Mono's libgdiplus draws past dest when attributes are given, so the drawing is clipped to dest.
+			GraphicsState state = m_graphics.Save();
+			m_graphics.IntersectClip(dest);
 			m_graphics.DrawImage(image, dest, srcX, srcY, srcWidth, srcHeight, unit, attributes);
+			m_graphics.Restore(state);
 		}
 
 		public SizeF MeasureString(string text, Font font)
