@@ -376,8 +376,9 @@ namespace DravoTec.WinForms.DataProviders {
 		DataProviderFlags IDataProvider.Flags
 		{
 			// Count is reported as unsupported because the number of points is only known after
-			// every row has been read.
-			get { return DataProviderFlags.Indefinite | DataProviderFlags.CountNotSupported | DataProviderFlags.DataChanged; }
+			// every row has been read. ColumnNames makes the chart name the series from
+			// PostColumnItems.
+			get { return DataProviderFlags.Indefinite | DataProviderFlags.CountNotSupported | DataProviderFlags.DataChanged | DataProviderFlags.ColumnNames; }
 		}
 
 		// Events
