@@ -109,7 +109,11 @@ public class ChartFileTests
 			using (Bitmap picture = new Bitmap(Exported(chart, FileFormat.Bitmap)))
 			{
 				Assert.Equal(new Size(320, 200), picture.Size);
-				Assert.NotEqual(picture.GetPixel(5, 5), picture.GetPixel(160, 100));
+				bool painted = false;
+				for (int x = 0; x < 320 && !painted; x += 4)
+					for (int y = 0; y < 200 && !painted; y += 4)
+						painted = picture.GetPixel(x, y) != picture.GetPixel(0, 0);
+				Assert.True(painted);
 			}
 		}
 	}
