@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
@@ -224,5 +227,115 @@ public class ChartFileTests
 			FormatException error = Assert.Throws<FormatException>(() => chart.Import(FileFormat.Binary, notAChart));
 			Assert.Equal("The file is not a valid chart file.", error.Message);
 		}
+	}
+
+	private static DataTable Sales()
+	{
+		DataTable table = new DataTable();
+		table.Columns.Add("Month", typeof(string));
+		table.Columns.Add("Sales", typeof(double));
+		table.Columns.Add("Cost", typeof(int));
+		table.Rows.Add("Jan", 10.0, 4);
+		table.Rows.Add("Feb", 20.0, 5);
+		table.Rows.Add("Mar", 30.0, 6);
+		return table;
+	}
+
+	public static IEnumerable<object[]> DataSources()
+	{
+		DataSet set = new DataSet();
+		set.Tables.Add(Sales());
+		yield return new object[] { "table", Sales() };
+		yield return new object[] { "view", new DataView(Sales()) };
+		yield return new object[] { "set", set };
+		yield return new object[] { "reader", Sales().CreateDataReader() };
+	}
+
+	[Theory]
+	[MemberData(nameof(DataSources))]
+	public void BoundDataSourceFillsSeriesPointsAndLabels(string kind, object source)
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.DataSource = source;
+
+			Assert.True(chart.Data.Series == 2, kind);
+			Assert.Equal(3, chart.Data.Points);
+			Assert.Equal(30, chart.Data[0, 2]);
+			Assert.Equal(6, chart.Data[1, 2]);
+			Assert.Equal("Feb", chart.AxisX.Labels[1]);
+			Assert.Equal("Cost", chart.Series[1].Text);
+		}
+	}
+
+	public class Month
+	{
+		public string Name { get; set; }
+		public double Sales { get; set; }
+	}
+
+	[Fact]
+	public void BoundListIsReadThroughItsBindingManagerWhenTheChartPaints()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.BindingContext = new BindingContext();
+			chart.DataSource = new List<Month> { new Month { Name = "Jan", Sales = 1 }, new Month { Name = "Feb", Sales = 2 } };
+			Charts.Paint(chart).Dispose();
+
+			Assert.Equal(1, chart.Data.Series);
+			Assert.Equal(2, chart.Data[0, 1]);
+			Assert.Equal("Feb", chart.AxisX.Labels[1]);
+		}
+	}
+
+	[Fact]
+	public void FieldMapsChooseTheColumnsBound()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.DataSourceSettings.Fields.Add(new FieldMap("Cost", FieldUsage.Value));
+			chart.DataSourceSettings.Fields.Add(new FieldMap("Month", FieldUsage.Label));
+			chart.DataSource = Sales();
+
+			Assert.Equal(1, chart.Data.Series);
+			Assert.Equal(6, chart.Data[0, 2]);
+			Assert.Equal("Mar", chart.AxisX.Labels[2]);
+		}
+	}
+
+	[Fact]
+	public void MessageTextSetReplacesTheChartsOwnMessage()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.SetMessageText("InvalidFile", "Kein Diagramm");
+
+			Assert.Equal("Kein Diagramm", chart.GetMessageText("InvalidFile"));
+			FormatException error = Assert.Throws<FormatException>(() => chart.Import(FileFormat.Binary, new MemoryStream(new byte[64])));
+			Assert.Equal("Kein Diagramm", error.Message);
+		}
+	}
+
+	[Fact]
+	public void ValueFormatFormatsAndParsesNumbers()
+	{
+		ValueFormat format = new ValueFormat { Format = AxisFormat.Number, Decimals = 2, Culture = CultureInfo.InvariantCulture };
+
+		Assert.Equal("1,234.50", format.FormatNumber(1234.5));
+		Assert.Equal(1234.5, format.Parse("1,234.50"));
+	}
+
+	[Fact]
+	public void ColorBlenderStepsFromTheFirstColourToTheLast()
+	{
+		ColorBlender blender = new ColorBlender(Color.Red, Color.White, 5);
+		Color[] colours = new Color[5];
+		for (int i = 0; i < colours.Length; i++)
+			colours[i] = blender.NextColor();
+
+		Assert.Equal(Color.Red.ToArgb(), colours[0].ToArgb());
+		Assert.Equal(Color.FromArgb(255, 127, 127).ToArgb(), colours[2].ToArgb());
+		Assert.Equal(Color.White.ToArgb(), colours[4].ToArgb());
 	}
 }
