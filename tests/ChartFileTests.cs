@@ -47,6 +47,32 @@ public class ChartFileTests
 	}
 
 	[Fact]
+	public void FileContentsMaskLeavesOutWhatItExcludes()
+	{
+		string path = Path.GetTempFileName();
+		try
+		{
+			using (Chart chart = Charts.New())
+			using (Chart loaded = Charts.New())
+			{
+				chart.Gallery = Gallery.Bar;
+				chart.Titles.Add(new TitleDockable { Text = "Sales" });
+				chart.FileContents = FileContents.Default & ~FileContents.Titles;
+
+				chart.Export(FileFormat.Binary, path);
+				loaded.Import(FileFormat.Binary, path);
+
+				Assert.Equal(Gallery.Bar, loaded.Gallery);
+				Assert.Equal(0, loaded.Titles.Count);
+			}
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
+
+	[Fact]
 	public void TemplateStringCarriesTheSettings()
 	{
 		using (Chart chart = Charts.New())
