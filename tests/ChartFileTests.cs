@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Reflection;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using DravoTec.WinForms;
+using DravoTec.WinForms.Internal;
 using Xunit;
 
 /// <summary>
@@ -363,5 +364,37 @@ public class ChartFileTests
 		Assert.Equal(Color.Red.ToArgb(), colours[0].ToArgb());
 		Assert.Equal(Color.FromArgb(255, 127, 127).ToArgb(), colours[2].ToArgb());
 		Assert.Equal(Color.White.ToArgb(), colours[4].ToArgb());
+	}
+
+	[Fact]
+	public void ChartCultureFormatsTheAxisLabels()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Culture = new CultureInfo("de-DE");
+			chart.AxisY.LabelsFormat.Decimals = 2;
+
+			Assert.Equal("1234,50", chart.AxisY.LabelsFormat.FormatNumber(1234.5));
+		}
+	}
+
+	[Fact]
+	public void CompactingJoinsPointsWithTheCompactFormula()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Data.Series = 1;
+			chart.Data.Points = 8;
+			for (int p = 0; p < 8; p++)
+				chart.Data[0, p] = p;
+			((DataArray) chart.Data.Y).CompactFormula = CompactFormulas.Average;
+
+			chart.Data.Compact(2);
+
+			DataValues compacted = (DataValues) ((IDataEx) chart.Data).CompactedData;
+			Assert.True(chart.Data.Compacted);
+			Assert.Equal(4, compacted.Points);
+			Assert.Equal(2.5, compacted[0, 1]);
+		}
 	}
 }
