@@ -397,4 +397,22 @@ public class ChartFileTests
 			Assert.Equal(2.5, compacted[0, 1]);
 		}
 	}
+
+	[Fact]
+	public void ToolbarCommandsAreCarriedOutOnTheChart()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Data.Series = 2;
+			chart.Data.Points = 3;
+
+			chart.HandleCommand(chart, new CommandsEventArgs((int) CommandId.Show3D, 0));
+			chart.HandleCommand(chart, new CommandsEventArgs((int) CommandId.StackedNo, (int) Stacked.Normal));
+			chart.HandleCommand(chart, new CommandsEventArgs((int) CommandId.Line, Gallery.Bar - Gallery.Lines));
+
+			Assert.True(chart.View3D.Enabled);
+			Assert.Equal(Stacked.Normal, chart.AllSeries.Stacked);
+			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
+	}
 }
