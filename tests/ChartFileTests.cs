@@ -221,11 +221,11 @@ public class ChartFileTests
 			// The modal dialog is answered from its own message loop: read the 3D box, tick it, press OK.
 			timer.Tick += delegate
 			{
-				timer.Stop();
 				foreach (Form dialog in Application.OpenForms)
 				{
-					if (dialog.GetType().Name != "OptionsDialog")
+					if (dialog.GetType().Name != "OptionsDialog" || !Find(dialog, "btnOk").CanSelect)
 						continue;
+					timer.Stop();
 					try
 					{
 						CheckBox check3D = (CheckBox) Find(dialog, "check3D");
@@ -233,10 +233,10 @@ public class ChartFileTests
 						check3D.Checked = true;
 						((Button) Find(dialog, "btnOk")).PerformClick();
 					}
-					finally
+					catch
 					{
-						if (dialog.Visible)
-							dialog.Close();
+						dialog.Close();
+						throw;
 					}
 					break;
 				}
