@@ -27,4 +27,56 @@ public class AnnotationTests
 			}
 		}
 	}
+
+	// The middle of the pixels painted in the colour, or an empty point when there are none.
+	private static Point Centre(Bitmap bitmap, Color colour)
+	{
+		int n = 0, sx = 0, sy = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == colour.ToArgb())
+				{
+					n++; sx += x; sy += y;
+				}
+		return n == 0 ? Point.Empty : new Point(sx / n, sy / n);
+	}
+
+	// How far apart objects attached to values 0 and 50 of the second point are painted, on a
+	// chart of the size given.
+	private static int AttachedDistance(Size size)
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Size = size;
+			chart.Data.Series = 1;
+			chart.Data.Points = 3;
+			for (int point = 0; point < 3; point++)
+				chart.Data[0, point] = 10;
+			chart.AxisY.Min = 0;
+			chart.AxisY.Max = 100;
+			Annotations annotations = new Annotations { Chart = chart };
+			AnnotationRectangle zero = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Red };
+			AnnotationRectangle fifty = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Blue };
+			annotations.List.Add(zero);
+			annotations.List.Add(fifty);
+			zero.Attach(2, 0);
+			fifty.Attach(2, 50);
+			using (Bitmap bitmap = Charts.Paint(chart, size.Width, size.Height))
+			{
+				Point z = Centre(bitmap, Color.Red), f = Centre(bitmap, Color.Blue);
+				Assert.True(z.X == f.X || z.Y == f.Y, z + " " + f);
+				return Math.Abs(f.X - z.X) + Math.Abs(f.Y - z.Y);
+			}
+		}
+	}
+
+	[Fact]
+	public void AttachedObjectsMoveWithTheScale()
+	{
+		// A larger chart spreads the axis over more pixels and the attached objects follow it.
+		int small = AttachedDistance(new Size(300, 200));
+		int large = AttachedDistance(new Size(600, 400));
+		Assert.True(small > 20, small.ToString());
+		Assert.True(large > small * 3 / 2, small + " " + large);
+	}
 }

@@ -57,8 +57,8 @@ namespace DravoTec.WinForms
 	{
 		LogicalToPhysical = 0,
 		PhysicalToLogical = 1,
-		PixelToValue = 2,
-		ValueToPixel = 3,
+		PixelToValue = PhysicalToLogical,
+		ValueToPixel = LogicalToPhysical,
 	}
 
 	[Flags]
