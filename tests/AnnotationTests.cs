@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
+using System.IO;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Annotation;
+using DravoTec.WinForms.Internal;
 using Xunit;
 
 /// <summary>
@@ -78,5 +82,69 @@ public class AnnotationTests
 		int large = AttachedDistance(new Size(600, 400));
 		Assert.True(small > 20, small.ToString());
 		Assert.True(large > small * 3 / 2, small + " " + large);
+	}
+
+	[Fact]
+	public void CommandTableAndToolbarLoadAndCommandsDriveTheAnnotations()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { EnableUI = true, Chart = chart };
+			CommandCollection commands = annotations.Commands;
+			Assert.Equal(33, commands.Count);
+			Assert.Equal("Text", commands[(int)AnnCommandID.NewText].Text);
+			Assert.Equal(6, commands[(int)AnnCommandID.NewText].ImageIndex);
+			Assert.Contains((int)AnnCommandID.Cut, commands[(int)AnnCommandID.Object].SubCommands.Cast<int>());
+			Assert.True(((IToolBar)annotations.ToolBar).HasItems);
+
+			// The chart's Toolbars menu gets a toggle that shows the annotation toolbar.
+#pragma warning disable 0612
+			Command toolbars = chart.Commands[29478];
+			int toggle = toolbars.SubCommands.Cast<int>().Last();
+			Assert.Equal("Annotation Toolbar", chart.Commands[toggle].Text);
+#pragma warning restore 0612
+
+			// A tool picks what a click creates, unless an InternalCommand handler handles it.
+			var seen = new List<int>();
+			annotations.InternalCommand += (sender, e) => { seen.Add(e.CommandId); e.Handled = e.CommandId == (int)AnnCommandID.FirstCommand + 7; };
+			ICommandCollection bar = commands;
+			bar.OnCommandEvent(new CommandsEventArgs((int)AnnCommandID.FirstCommand, 3));
+			Assert.Equal(typeof(AnnotationArrow), annotations.NewObjectType);
+			bar.OnCommandEvent(new CommandsEventArgs((int)AnnCommandID.FirstCommand, 7));
+			Assert.Equal(typeof(AnnotationArrow), annotations.NewObjectType);
+			Assert.Equal(new[] { (int)AnnCommandID.FirstCommand + 3, (int)AnnCommandID.FirstCommand + 7 }, seen);
+		}
+	}
+
+	[Fact]
+	public void AnnotationsAreSavedAndLoadedWithTheChartExtensions()
+	{
+		// Written and read as the chart writes and reads its "Extensions" entry.
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			annotations.List.Add(new AnnotationText("Note") { Left = 200, Top = 150, Width = 60, Height = 20 });
+			CompactPersister writer = new CompactPersister(stream);
+			((IPersistBase)writer).Start(chart, "CFX7", 0);
+			writer.FileContents = (int)chart.FileContents;
+			((IPersistBase)writer).Serialize("Extensions", chart.Extensions, "ExtensionCollection", ObjFlags.Default);
+			writer.Dispose();
+		}
+		using (Chart chart = Charts.New())
+		{
+			stream.Position = 0;
+			BinaryPersistReader reader = new BinaryPersistReader(stream);
+			Assert.True(((IPersistBase)reader).Start(chart, "CFX7", 0));
+			reader.FileContents = (int)chart.FileContents;
+			ExtensionCollection extensions = (ExtensionCollection)((IPersistBase)reader).Serialize("Extensions", chart.Extensions, "ExtensionCollection", ObjFlags.Default);
+			Annotations loaded = (Annotations)extensions.Find(typeof(Annotations));
+			Assert.Equal(2, loaded.List.Count);
+			Assert.Equal("Note", ((AnnotationText)loaded.List[1]).Text);
+			loaded.Chart = chart;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+		}
 	}
 }
