@@ -14,20 +14,58 @@ using Xunit;
 /// </summary>
 public class AnnotationTests
 {
+	// Pixels of the colour inside the rectangle.
+	private static int Count(Bitmap bitmap, Rectangle r, Color colour)
+	{
+		int n = 0;
+		for (int x = r.Left; x < r.Right; x++)
+			for (int y = r.Top; y < r.Bottom; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == colour.ToArgb())
+					n++;
+		return n;
+	}
+
 	[Fact]
 	public void AddedObjectsArePaintedAtTheirPlace()
 	{
 		using (Chart chart = Charts.New())
 		{
 			Annotations annotations = new Annotations { Chart = chart };
-			AnnotationRectangle rectangle = new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red };
-			AnnotationCircle circle = new AnnotationCircle { Left = 200, Top = 150, Width = 60, Height = 60, Color = Color.Blue };
-			annotations.List.Add(rectangle);
-			annotations.List.Add(circle);
+			Bitmap picture = new Bitmap(30, 30);
+			using (Graphics g = Graphics.FromImage(picture))
+				g.Clear(Color.Magenta);
+			AnnotationArrow arrow = new AnnotationArrow { Left = 200, Top = 100, Width = 60, Height = 60 };
+			arrow.Border.Color = Color.Purple;
+			arrow.Border.Width = 5;
+			AnnotationArc arc = new AnnotationArc { Left = 180, Top = 180, Width = 60, Height = 60 };
+			arc.Border.Color = Color.Brown;
+			arc.Border.Width = 5;
+			var objects = new AnnotationObject[]
+			{
+				new AnnotationRectangle { Left = 20, Top = 20, Width = 40, Height = 30, Color = Color.Red },
+				new AnnotationCircle { Left = 80, Top = 20, Width = 40, Height = 40, Color = Color.Blue },
+				new AnnotationPolygon(new[] { new Point(140, 20), new Point(190, 20), new Point(190, 60), new Point(140, 60) }) { Color = Color.Lime },
+				new AnnotationBalloon { Left = 220, Top = 20, Width = 60, Height = 40, Color = Color.Yellow },
+				new AnnotationPicture(picture) { Left = 100, Top = 180, Width = 30, Height = 30 },
+				new AnnotationText("Text") { Left = 100, Top = 100, Width = 60, Height = 30, Color = Color.Orange },
+				new AnnotationGroup(new AnnotationObject[]
+				{
+					new AnnotationRectangle { Left = 20, Top = 100, Width = 30, Height = 30, Color = Color.Cyan },
+					new AnnotationRectangle { Left = 20, Top = 140, Width = 30, Height = 30, Color = Color.Cyan },
+				}),
+				arrow,
+				arc,
+			};
+			var colours = new[] { Color.Red, Color.Blue, Color.Lime, Color.Yellow, Color.Magenta, Color.Orange, Color.Cyan, Color.Purple, Color.Brown };
+			foreach (AnnotationObject o in objects)
+				annotations.List.Add(o);
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
-				Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(230, 180).ToArgb());
+				for (int i = 0; i < objects.Length; i++)
+				{
+					Rectangle bounds = objects[i].ObjectBounds;
+					Assert.True(Count(bitmap, bounds, colours[i]) > 10, objects[i].GetType().Name + " " + bounds);
+				}
 			}
 		}
 	}
