@@ -119,4 +119,28 @@ public class MapTests
 		}
 		File.Delete(file);
 	}
+
+	[Fact]
+	public void TheWinnerSeriesColoursARegion()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "West", "Central");
+			chart.Data.Series = 3;
+			chart.Data[2, 0] = 3;
+			chart.Data[2, 1] = 3;
+			map.WinnerSeriesType = WinnerSeriesType.Min;
+			var asked = new System.Collections.Generic.List<string>();
+			// The callback picks Central's winner; -1 leaves West to the Min rule.
+			map.WinnerCallback += (s, e) =>
+			{
+				asked.Add(e.Label);
+				e.WinnerSeries = e.Label == "Central" ? 2 : -1;
+			};
+			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
+			Assert.Equal(chart.Series[2].Color.ToArgb(), PaintedAt(chart, map, 160, 40).ToArgb());
+			Assert.Equal(1, map.FindMapRegion("West").WinnerSeries);
+			Assert.Contains("West", asked);
+		}
+	}
 }
