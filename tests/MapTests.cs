@@ -143,4 +143,31 @@ public class MapTests
 			Assert.Contains("West", asked);
 		}
 	}
+
+	[Fact]
+	public void AMapExportedThroughTheChartIsImportedIntoAnother()
+	{
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "West", "Central");
+			Assert.True(map.ExportMap(stream));
+		}
+		using (Chart chart = Charts.New())
+		{
+			Map map = new Map { Chart = chart };
+			chart.Size = new Size(600, 400);
+			chart.Data.Series = 2;
+			chart.Data.Points = 2;
+			chart.AxisX.Labels[0] = "South East";
+			chart.AxisX.Labels[1] = "West";
+			chart.Data[0, 0] = 5; chart.Data[1, 0] = 1;
+			chart.Data[0, 1] = 1; chart.Data[1, 1] = 5;
+			stream.Position = 0;
+			map.ImportMap(stream);
+			Assert.Equal(1, map.MaxDetailLevel);
+			Assert.Equal("East", map.FindMapRegion("South East", LabelLinkSearchTypes.FromData).SvgText);
+			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
+		}
+	}
 }

@@ -414,7 +414,7 @@ namespace DravoTec.WinForms.Maps
 			writer.Serialize( "BaseMap", ref baseMap );
 			AnnotationList list = annotations.List;
 			list = SerializeAnnotations( writer, list );
-			elements = (MapElementCollection)writer.Serialize("MapElementCollection", elements, (string)null, ObjFlags.AssumeInterface | ObjFlags.InvokeOwnOnSerialized);
+			elements = (MapElementCollection)writer.Serialize("MapElementCollection", elements, (string)null, ObjFlags.List | ObjFlags.AssumeInterface | ObjFlags.InvokeOwnOnSerialized);
 			return true;
 		}
 
@@ -463,7 +463,7 @@ namespace DravoTec.WinForms.Maps
 
 			MapElementCollection mapElements = new MapElementCollection(this);
 			mapElements = (MapElementCollection)reader.Serialize("MapElementCollection", mapElements, (string)null,
-				ObjFlags.AssumeInterface | ObjFlags.InvokeOwnOnSerialized);
+				ObjFlags.List | ObjFlags.AssumeInterface | ObjFlags.InvokeOwnOnSerialized);
 
 			this.elements = mapElements;
 			// The deserialized collection is given this gallery as its owner, which the serializer

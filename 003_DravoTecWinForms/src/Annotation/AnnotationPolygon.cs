@@ -407,7 +407,7 @@ namespace DravoTec.WinForms.Annotation
 			if (!saving)
 				vertices = new Point[0];
 
-			vertices = (Point[])pers.Serialize("Vertices", (object)vertices, null, ObjFlags.NoTypeConverter);
+			vertices = (Point[])pers.Serialize("Vertices", (object)vertices, null, ObjFlags.Array | ObjFlags.NoTypeConverter);
 
 			if (!saving)
 				numallocatedv = numv = vertices.Length;
