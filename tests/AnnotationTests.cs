@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using DravoTec.WinForms;
@@ -183,6 +184,43 @@ public class AnnotationTests
 			loaded.Chart = chart;
 			using (Bitmap bitmap = Charts.Paint(chart))
 				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void MouseCreatesMovesAndDeletesObjects()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart, EnableUI = true };
+			var events = new List<string>();
+			annotations.ObjectCreated += (s, e) => events.Add("Created " + e.Object.GetType().Name);
+			annotations.SelectionChanged += (s, e) => events.Add("SelectionChanged");
+			annotations.SelectionDeleted += (s, e) => events.Add("SelectionDeleted");
+			IMouseX mouse = annotations;
+
+			// A drag with a new object type creates the object over the dragged rectangle.
+			annotations.DefaultFillColor = Color.Yellow;
+			annotations.NewObjectType = typeof(AnnotationRectangle);
+			mouse.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.Left, 0, 120, 100, 0));
+			mouse.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 120, 100, 0));
+			Assert.Equal(1, annotations.List.Count);
+			AnnotationObject created = annotations.List[0];
+			Assert.Equal(new Rectangle(50, 50, 70, 50), created.ObjectBounds);
+			Assert.Null(annotations.NewObjectType);
+
+			// A drag from inside it moves it.
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.None, 0, 80, 70, 0));
+			mouse.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 80, 70, 0));
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.Left, 0, 100, 90, 0));
+			mouse.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 100, 90, 0));
+			Assert.Equal(new Rectangle(70, 70, 70, 50), created.ObjectBounds);
+
+			// Delete removes the selection.
+			Assert.True(((IKeyboardX)annotations).KeyDown(new KeyEventArgs(Keys.Delete)));
+			Assert.Equal(0, annotations.List.Count);
+			Assert.Equal(new[] { "Created AnnotationRectangle", "SelectionChanged", "SelectionChanged", "SelectionDeleted" }, events);
 		}
 	}
 }

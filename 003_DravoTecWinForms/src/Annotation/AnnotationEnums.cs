@@ -115,10 +115,12 @@ namespace DravoTec.WinForms.Annotation
 		Activate = 0x8000,
 		SurfaceRight = 0x10000,
 		SurfaceBottom = 0x20000,
-		HitMask = 0x3FFF0,
 		Width = SizeLeft | SizeRight,
 		Height = SizeUp | SizeDown,
-		Size = SizeLeft | SizeUp | SizeRight | SizeDown,
+		// What a drag from the bottom-right corner changes: a new object is sized this way.
+		Size = SizeRight | SizeDown,
+		// The hit a newly created object starts with: selected and sized by the drag.
+		HitMask = Select | Size,
 		TopLeft = SizeLeft | SizeUp,
 		BottomRight = SizeRight | SizeDown,
 	}
