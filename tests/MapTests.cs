@@ -54,7 +54,8 @@ public class MapTests
 		}
 		using (Chart chart = Charts.New())
 		{
-			Map map = NewMap(chart, "C", "W");
+			Map map = NewMap(chart, "C", "Westland");
+			map.LabelLinks.Add(new LabelLink("Westland", "West", "West"));
 			map.LabelLinkFile = Shipped("Sample.xml");
 			Assert.Equal(chart.Series[0].Color.ToArgb(), PaintedAt(chart, map, 160, 40).ToArgb());
 			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
