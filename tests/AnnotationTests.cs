@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using System.Drawing;
+using System.IO;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Annotation;
+using DravoTec.WinForms.Internal;
 using Xunit;
 
 /// <summary>
@@ -10,21 +15,212 @@ using Xunit;
 /// </summary>
 public class AnnotationTests
 {
+	// Pixels of the colour inside the rectangle.
+	private static int Count(Bitmap bitmap, Rectangle r, Color colour)
+	{
+		int n = 0;
+		for (int x = r.Left; x < r.Right; x++)
+			for (int y = r.Top; y < r.Bottom; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == colour.ToArgb())
+					n++;
+		return n;
+	}
+
 	[Fact]
 	public void AddedObjectsArePaintedAtTheirPlace()
 	{
 		using (Chart chart = Charts.New())
 		{
 			Annotations annotations = new Annotations { Chart = chart };
-			AnnotationRectangle rectangle = new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red };
-			AnnotationCircle circle = new AnnotationCircle { Left = 200, Top = 150, Width = 60, Height = 60, Color = Color.Blue };
-			annotations.List.Add(rectangle);
-			annotations.List.Add(circle);
+			Bitmap picture = new Bitmap(30, 30);
+			using (Graphics g = Graphics.FromImage(picture))
+				g.Clear(Color.Magenta);
+			AnnotationArrow arrow = new AnnotationArrow { Left = 200, Top = 100, Width = 60, Height = 60 };
+			arrow.Border.Color = Color.Purple;
+			arrow.Border.Width = 5;
+			AnnotationArc arc = new AnnotationArc { Left = 180, Top = 180, Width = 60, Height = 60 };
+			arc.Border.Color = Color.Brown;
+			arc.Border.Width = 5;
+			var objects = new AnnotationObject[]
+			{
+				new AnnotationRectangle { Left = 20, Top = 20, Width = 40, Height = 30, Color = Color.Red },
+				new AnnotationCircle { Left = 80, Top = 20, Width = 40, Height = 40, Color = Color.Blue },
+				new AnnotationPolygon(new[] { new Point(140, 20), new Point(190, 20), new Point(190, 60), new Point(140, 60) }) { Color = Color.Lime },
+				new AnnotationBalloon { Left = 220, Top = 20, Width = 60, Height = 40, Color = Color.Yellow },
+				new AnnotationPicture(picture) { Left = 100, Top = 180, Width = 30, Height = 30 },
+				new AnnotationText("Text") { Left = 100, Top = 100, Width = 60, Height = 30, Color = Color.Orange },
+				new AnnotationGroup(new AnnotationObject[]
+				{
+					new AnnotationRectangle { Left = 20, Top = 100, Width = 30, Height = 30, Color = Color.Cyan },
+					new AnnotationRectangle { Left = 20, Top = 140, Width = 30, Height = 30, Color = Color.Cyan },
+				}),
+				arrow,
+				arc,
+			};
+			var colours = new[] { Color.Red, Color.Blue, Color.Lime, Color.Yellow, Color.Magenta, Color.Orange, Color.Cyan, Color.Purple, Color.Brown };
+			foreach (AnnotationObject o in objects)
+				annotations.List.Add(o);
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
-				Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(230, 180).ToArgb());
+				for (int i = 0; i < objects.Length; i++)
+				{
+					Rectangle bounds = objects[i].ObjectBounds;
+					Assert.True(Count(bitmap, bounds, colours[i]) > 10, objects[i].GetType().Name + " " + bounds);
+				}
 			}
+		}
+	}
+
+	// The middle of the pixels painted in the colour, or an empty point when there are none.
+	private static Point Centre(Bitmap bitmap, Color colour)
+	{
+		int n = 0, sx = 0, sy = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == colour.ToArgb())
+				{
+					n++; sx += x; sy += y;
+				}
+		return n == 0 ? Point.Empty : new Point(sx / n, sy / n);
+	}
+
+	// How far apart objects attached to values 0 and 50 of the second point are painted, on a
+	// chart of the size given.
+	private static int AttachedDistance(Size size)
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Size = size;
+			chart.Data.Series = 1;
+			chart.Data.Points = 3;
+			for (int point = 0; point < 3; point++)
+				chart.Data[0, point] = 10;
+			chart.AxisY.Min = 0;
+			chart.AxisY.Max = 100;
+			Annotations annotations = new Annotations { Chart = chart };
+			AnnotationRectangle zero = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Red };
+			AnnotationRectangle fifty = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Blue };
+			annotations.List.Add(zero);
+			annotations.List.Add(fifty);
+			zero.Attach(2, 0);
+			fifty.Attach(2, 50);
+			using (Bitmap bitmap = Charts.Paint(chart, size.Width, size.Height))
+			{
+				Point z = Centre(bitmap, Color.Red), f = Centre(bitmap, Color.Blue);
+				Assert.True(z.X == f.X || z.Y == f.Y, z + " " + f);
+				return Math.Abs(f.X - z.X) + Math.Abs(f.Y - z.Y);
+			}
+		}
+	}
+
+	[Fact]
+	public void AttachedObjectsMoveWithTheScale()
+	{
+		// A larger chart spreads the axis over more pixels and the attached objects follow it.
+		int small = AttachedDistance(new Size(300, 200));
+		int large = AttachedDistance(new Size(600, 400));
+		Assert.True(small > 20, small.ToString());
+		Assert.True(large > small * 3 / 2, small + " " + large);
+	}
+
+	[Fact]
+	public void CommandTableAndToolbarLoadAndCommandsDriveTheAnnotations()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { EnableUI = true, Chart = chart };
+			CommandCollection commands = annotations.Commands;
+			Assert.Equal(33, commands.Count);
+			Assert.Equal("Text", commands[(int)AnnCommandID.NewText].Text);
+			Assert.Equal(6, commands[(int)AnnCommandID.NewText].ImageIndex);
+			Assert.Contains((int)AnnCommandID.Cut, commands[(int)AnnCommandID.Object].SubCommands.Cast<int>());
+			Assert.True(((IToolBar)annotations.ToolBar).HasItems);
+
+			// The chart's Toolbars menu gets a toggle that shows the annotation toolbar.
+#pragma warning disable 0612
+			Command toolbars = chart.Commands[29478];
+			int toggle = toolbars.SubCommands.Cast<int>().Last();
+			Assert.Equal("Annotation Toolbar", chart.Commands[toggle].Text);
+#pragma warning restore 0612
+
+			// A tool picks what a click creates, unless an InternalCommand handler handles it.
+			var seen = new List<int>();
+			annotations.InternalCommand += (sender, e) => { seen.Add(e.CommandId); e.Handled = e.CommandId == (int)AnnCommandID.FirstCommand + 7; };
+			ICommandCollection bar = commands;
+			bar.OnCommandEvent(new CommandsEventArgs((int)AnnCommandID.FirstCommand, 3));
+			Assert.Equal(typeof(AnnotationArrow), annotations.NewObjectType);
+			bar.OnCommandEvent(new CommandsEventArgs((int)AnnCommandID.FirstCommand, 7));
+			Assert.Equal(typeof(AnnotationArrow), annotations.NewObjectType);
+			Assert.Equal(new[] { (int)AnnCommandID.FirstCommand + 3, (int)AnnCommandID.FirstCommand + 7 }, seen);
+		}
+	}
+
+	[Fact]
+	public void AnnotationsAreSavedAndLoadedWithTheChartExtensions()
+	{
+		// Written and read as the chart writes and reads its "Extensions" entry.
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			annotations.List.Add(new AnnotationText("Note") { Left = 200, Top = 150, Width = 60, Height = 20 });
+			CompactPersister writer = new CompactPersister(stream);
+			((IPersistBase)writer).Start(chart, "CFX7", 0);
+			writer.FileContents = (int)chart.FileContents;
+			((IPersistBase)writer).Serialize("Extensions", chart.Extensions, "ExtensionCollection", ObjFlags.Default);
+			writer.Dispose();
+		}
+		using (Chart chart = Charts.New())
+		{
+			stream.Position = 0;
+			BinaryPersistReader reader = new BinaryPersistReader(stream);
+			Assert.True(((IPersistBase)reader).Start(chart, "CFX7", 0));
+			reader.FileContents = (int)chart.FileContents;
+			ExtensionCollection extensions = (ExtensionCollection)((IPersistBase)reader).Serialize("Extensions", chart.Extensions, "ExtensionCollection", ObjFlags.Default);
+			Annotations loaded = (Annotations)extensions.Find(typeof(Annotations));
+			Assert.Equal(2, loaded.List.Count);
+			Assert.Equal("Note", ((AnnotationText)loaded.List[1]).Text);
+			loaded.Chart = chart;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void MouseCreatesMovesAndDeletesObjects()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart, EnableUI = true };
+			var events = new List<string>();
+			annotations.ObjectCreated += (s, e) => events.Add("Created " + e.Object.GetType().Name);
+			annotations.SelectionChanged += (s, e) => events.Add("SelectionChanged");
+			annotations.SelectionDeleted += (s, e) => events.Add("SelectionDeleted");
+			IMouseX mouse = annotations;
+
+			// A drag with a new object type creates the object over the dragged rectangle.
+			annotations.DefaultFillColor = Color.Yellow;
+			annotations.NewObjectType = typeof(AnnotationRectangle);
+			mouse.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.Left, 0, 120, 100, 0));
+			mouse.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 120, 100, 0));
+			Assert.Equal(1, annotations.List.Count);
+			AnnotationObject created = annotations.List[0];
+			Assert.Equal(new Rectangle(50, 50, 70, 50), created.ObjectBounds);
+			Assert.Null(annotations.NewObjectType);
+
+			// A drag from inside it moves it.
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.None, 0, 80, 70, 0));
+			mouse.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 80, 70, 0));
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.Left, 0, 100, 90, 0));
+			mouse.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 100, 90, 0));
+			Assert.Equal(new Rectangle(70, 70, 70, 50), created.ObjectBounds);
+
+			// Delete removes the selection.
+			Assert.True(((IKeyboardX)annotations).KeyDown(new KeyEventArgs(Keys.Delete)));
+			Assert.Equal(0, annotations.List.Count);
+			Assert.Equal(new[] { "Created AnnotationRectangle", "SelectionChanged", "SelectionChanged", "SelectionDeleted" }, events);
 		}
 	}
 }

@@ -54,7 +54,8 @@ public class MapTests
 		}
 		using (Chart chart = Charts.New())
 		{
-			Map map = NewMap(chart, "C", "W");
+			Map map = NewMap(chart, "C", "Westland");
+			map.LabelLinks.Add(new LabelLink("Westland", "West", "West"));
 			map.LabelLinkFile = Shipped("Sample.xml");
 			Assert.Equal(chart.Series[0].Color.ToArgb(), PaintedAt(chart, map, 160, 40).ToArgb());
 			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
@@ -118,5 +119,56 @@ public class MapTests
 			Assert.Equal("\r\nRegion Name : Twice\r\nMore than one Polygon not within a Group", e.Message);
 		}
 		File.Delete(file);
+	}
+
+	[Fact]
+	public void TheWinnerSeriesColoursARegion()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "West", "Central");
+			chart.Data.Series = 3;
+			chart.Data[2, 0] = 3;
+			chart.Data[2, 1] = 3;
+			map.WinnerSeriesType = WinnerSeriesType.Min;
+			var asked = new System.Collections.Generic.List<string>();
+			// The callback picks Central's winner; -1 leaves West to the Min rule.
+			map.WinnerCallback += (s, e) =>
+			{
+				asked.Add(e.Label);
+				e.WinnerSeries = e.Label == "Central" ? 2 : -1;
+			};
+			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
+			Assert.Equal(chart.Series[2].Color.ToArgb(), PaintedAt(chart, map, 160, 40).ToArgb());
+			Assert.Equal(1, map.FindMapRegion("West").WinnerSeries);
+			Assert.Contains("West", asked);
+		}
+	}
+
+	[Fact]
+	public void AMapExportedThroughTheChartIsImportedIntoAnother()
+	{
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "West", "Central");
+			Assert.True(map.ExportMap(stream));
+		}
+		using (Chart chart = Charts.New())
+		{
+			Map map = new Map { Chart = chart };
+			chart.Size = new Size(600, 400);
+			chart.Data.Series = 2;
+			chart.Data.Points = 2;
+			chart.AxisX.Labels[0] = "South East";
+			chart.AxisX.Labels[1] = "West";
+			chart.Data[0, 0] = 5; chart.Data[1, 0] = 1;
+			chart.Data[0, 1] = 1; chart.Data[1, 1] = 5;
+			stream.Position = 0;
+			map.ImportMap(stream);
+			Assert.Equal(1, map.MaxDetailLevel);
+			Assert.Equal("East", map.FindMapRegion("South East", LabelLinkSearchTypes.FromData).SvgText);
+			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
+		}
 	}
 }
