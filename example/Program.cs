@@ -25,7 +25,7 @@ namespace Example
 
 		/// <summary>
 		/// A form with a Chart joined to 002-005: a border and a background, its data through a list provider, an
-		/// annotation and the shipped map. With no licence the chart refuses to be made, and this says so.
+		/// annotation, and the shipped map coloured from the data through its label links. With no licence the chart refuses to be made, and this says so.
 		/// </summary>
 		static int ShowChart()
 		{
@@ -42,7 +42,12 @@ namespace Example
 			chart.Dock = System.Windows.Forms.DockStyle.Fill;
 			chart.Border = new DravoTec.WinForms.Adornments.SimpleBorder(DravoTec.WinForms.Adornments.SimpleBorderType.Raised);
 			chart.Background = new DravoTec.WinForms.Adornments.GradientBackground(DravoTec.WinForms.GradientType.Vertical);
-			chart.DataSource = new DravoTec.WinForms.DataProviders.ListProvider(new[] { 3.0, 7.0, 4.0, 9.0, 5.0 });
+			chart.DataSource = new DravoTec.WinForms.DataProviders.ListProvider(new[] {
+				new { Region = "W", Sales = 3.0 }, new { Region = "C", Sales = 7.0 }, new { Region = "E", Sales = 4.0 } });
+			var map = new DravoTec.WinForms.Maps.Map();
+			map.Chart = chart;
+			map.MapSource = "Sample.svg";
+			map.LabelLinkFile = "Sample.xml";
 			var annotations = new DravoTec.WinForms.Annotation.Annotations();
 			annotations.Chart = chart;
 			annotations.List.Add(new DravoTec.WinForms.Annotation.AnnotationText("Peak"));
