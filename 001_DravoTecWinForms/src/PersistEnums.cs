@@ -63,7 +63,7 @@ namespace DravoTec.WinForms
 namespace DravoTec.WinForms.Internal
 {
 	/// <summary>
-	/// How IPersistBase.Serialize treats an object; 4 collection, 32 polymorphic items, 64 polymorphic,
+	/// How IPersistBase.Serialize treats an object; 4 collection, 32 array (of polymorphic items too), 64 polymorphic,
 	/// 128 named type.
 	/// </summary>
 	[Flags]
@@ -73,9 +73,9 @@ namespace DravoTec.WinForms.Internal
 		AppendPath = 0x1,
 		AssumeInterface = 0x2,
 		Collection = 0x4,
-		Array = 0x8,
+		Array = 0x20,
 		DblArray = 0x10,
-		PolymorphicItems = 0x20,
+		PolymorphicItems = 0x8,
 		Polymorphic = 0x40,
 		TypeName = 0x80,
 		CloneIt = 0x100,
