@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
@@ -127,6 +128,30 @@ public class AdornmentTests
 				Color c = bitmap.GetPixel(45, 30);
 				Assert.True(c.R == 255 && c.G > 0 && c.G < 255 && c.G == c.B, c.ToString());
 			}
+		}
+	}
+
+	[Theory]
+	[InlineData(FileFormat.Xml)]
+	[InlineData(FileFormat.Binary)]
+	public void AdornmentsAreSavedAndLoadedWithTheChart(FileFormat format)
+	{
+		using (Chart chart = Charts.New())
+		using (Chart loaded = Charts.New())
+		{
+			chart.Border = new SimpleBorder(SimpleBorderType.Color, Color.Red);
+			chart.Background = new GradientBackground(GradientType.Horizontal) { ColorFrom = Color.Lime, ColorTo = Color.Blue };
+			MemoryStream stream = new MemoryStream();
+			chart.Export(format, stream);
+
+			loaded.Import(format, new MemoryStream(stream.ToArray()));
+
+			SimpleBorder border = Assert.IsType<SimpleBorder>(loaded.Border);
+			GradientBackground background = Assert.IsType<GradientBackground>(loaded.Background);
+			Assert.Equal(Color.Red.ToArgb(), border.Color.ToArgb());
+			Assert.Equal(GradientType.Horizontal, background.Type);
+			Assert.Equal(Color.Lime.ToArgb(), background.ColorFrom.ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), background.ColorTo.ToArgb());
 		}
 	}
 

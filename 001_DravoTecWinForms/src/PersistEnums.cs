@@ -84,7 +84,7 @@ namespace DravoTec.WinForms.Internal
 		CreateObject = 0x800,
 		Custom = 0x1000,
 		Dynamic = Collection,
-		Expanded = 0x4000,
+		Expanded = Polymorphic,
 		Indexed = 0x8000,
 		Inline = 0x10000,
 		InvokeOwnOnSerialized = 0x20000,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
@@ -247,11 +248,13 @@ namespace DravoTec.WinForms
 
 		/// <summary>
 		/// Types written as text through their TypeConverter: primitives, enums, string,
-		/// decimal and DateTime.
+		/// decimal and DateTime, and values that are not persistable but convert from text
+		/// (such as Color).
 		/// </summary>
 		internal static bool IsSimpleType(Type type)
 		{
-			return Type.GetTypeCode(type) != TypeCode.Object;
+			return Type.GetTypeCode(type) != TypeCode.Object
+				|| !typeof(IPersistable).IsAssignableFrom(type) && TypeDescriptor.GetConverter(type).CanConvertFrom(typeof(string));
 		}
 
 		/// <summary>

@@ -593,9 +593,9 @@ PersistBase:IPersistBase
 				AssemblyStack.Push(MainAsmPointer);
 				MainAsmPointer=AssemblyNameFormatter.LoadAssembly(assemblyName,((int)_Flags&(int)PersFlags.AnyVersion)!=0);
 				assemblyPushed=true;
-				if(value!=null&&value.GetType().FullName!=typeName)
-					value=null;
 			}
+			if(typeName!=null&&value!=null&&value.GetType().FullName!=typeName)
+				value=null;
 		}
 
 		if(value!=null&&((int)_Flags&(int)PersFlags.ReadMode)!=0)
