@@ -65,11 +65,13 @@ public class DataProviderTests
 		using (Chart chart = Charts.New())
 		{
 			var xml = new XmlDataProvider();
-			xml.LoadXml("<ROOT><COLUMNS><COLUMN NAME=\"Month\" TYPE=\"string\"/><COLUMN NAME=\"Sales\" TYPE=\"double\"/><COLUMN NAME=\"Units\" TYPE=\"integer\"/></COLUMNS>"
+			xml.LoadXml("<ROOT><COLUMNS><COLUMN NAME=\"Month\" TYPE=\"string\"/><COLUMN NAME=\"Sales\" TYPE=\"double\" DESCRIPTION=\"Sales in euros\"/><COLUMN NAME=\"Units\" TYPE=\"integer\"/></COLUMNS>"
 				+ "<ROW Month=\"Jan\" Sales=\"10.5\" Units=\"3\"/><ROW Month=\"Feb\" Sales=\"20\" Units=\"4\"/></ROOT>");
 			chart.DataSource = xml;
 			Assert.Equal(new[] { new[] { 10.5, 20.0 }, new[] { 3.0, 4.0 } }, Values(chart));
 			Assert.Equal("Feb", chart.AxisX.Labels[1]);
+			// a column's DESCRIPTION names its series, else its NAME
+			Assert.Equal(new[] { "Sales in euros", "Units" }, new[] { chart.Series[0].Text, chart.Series[1].Text });
 
 			xml = new XmlDataProvider();
 			xml.LoadXml("<ROOT><COLUMNS><COLUMN NAME=\"Day\" TYPE=\"date\"/><COLUMN NAME=\"Sales\" TYPE=\"float\"/><COLUMN NAME=\"Open\" TYPE=\"boolean\"/></COLUMNS>"

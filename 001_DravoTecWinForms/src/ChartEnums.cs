@@ -561,7 +561,7 @@ namespace DravoTec.WinForms.Internal
 		DataChanged = 0x8,
 		DelayReadToBind = 0x10,
 		Indefinite = 0x20,
-		Internal = 0x40,
+		Internal = ColumnNames,
 		RequiredDataSize = 0x80,
 	}
 
