@@ -591,7 +591,7 @@ namespace DravoTec.WinForms.Internal
 	/// axes) by value.
 	/// </summary>
 	[Flags]
-	public enum GalleryProp
+	public enum GalleryProp : long
 	{
 		AcumScale = 0x1,
 		AcumSeries = 0x2,
@@ -625,9 +625,9 @@ namespace DravoTec.WinForms.Internal
 		UseIniValues = 0x20000000,
 		XY = 0x40000000,
 		ConnectedZAxis = Connected,
-		Horz = AlwaysHorz,
+		Horz = 0x100000000,
 		MultiplePies = MultiArray,
-		No3DView = No3D,
+		No3DView = 0x200000000,
 		NoCrossTab = NoDetect,
 		SimpleStack = Stacked,
 	}
@@ -734,12 +734,15 @@ namespace DravoTec.WinForms.Internal
 		DataChanged = Data,
 		DataChangeStructural = Data,
 		DataSize = Data,
-		DataSource = Data,
+		// Its own bit: as Data it was taken by the data-source reload before the scale and the
+		// layout could see a data change.
+		DataSource = 0x20000000,
 		design = Serializing,
 		DrawGallery = Repaint,
 		forceAll = All,
 		ForceDataPrep = Data,
-		ForcePaint = Repaint,
+		// Asked for by the layouts made to paint into another rectangle, so the scale is redone there.
+		ForcePaint = Repaint | Data,
 		formatChanged = AttributeChanged,
 		FullLayout = Resize,
 		GlobalFontChange = AttributeChanged,
@@ -792,7 +795,7 @@ namespace DravoTec.WinForms.Internal
 		Refresh = Repaint,
 		ReLayout = Resize,
 		ReloadAttributes = AttributeChanged,
-		ReloadData = Data,
+		ReloadData = Scale,
 		RENDER_OVERLAYS = Repaint,
 		Renderize = Repaint,
 		REPAINT = Repaint,

@@ -249,7 +249,9 @@ namespace DravoTec.WinForms
 		NoPaintBackground = 0x40000,
 		NormalPart = 0x80000,
 		PaintCompact = 0x100000,
-		Scaled = 0x200000,
+		// Set only by the two paths that paint into a graphics of their own (Chart.Paint and
+		// the bitmap export): the bars paint there too, each at its own rectangle.
+		Scaled = Offscreen | DockChange,
 		SmallDiamonds = 0x400000,
 		Standard = 0x800000,
 		StandardBack = 0x1000000,

@@ -245,9 +245,12 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
     private void ApplySeriesDefaults(DravoTec.WinForms.Internal.AttributesBase attributes, int index)
     {
         // A pattern of -1 means automatic, so the point index is cast straight to a hatch style.
-        attributes.pattern = (int)m_seriesAttributes.pattern == -1 ? (HatchStyle)index : m_seriesAttributes.pattern;
-        attributes.color = m_seriesAttributes.color.IsEmpty ? m_chartHost.GetDefaultSeriesColor(index) : m_seriesAttributes.color;
-        attributes.alternateColor = m_seriesAttributes.alternateColor.IsEmpty ? PaintUtils.GetBorderColor(BorderEffect.Opposite, attributes.color) : m_seriesAttributes.alternateColor;
+        // The chart-wide settings are read, not m_seriesAttributes, which may be the very object
+        // being filled and would keep the first series' colour for every series.
+        AttributesBase all = m_chartHost.GlobalAttributes;
+        attributes.pattern = (int)all.pattern == -1 ? (HatchStyle)index : all.pattern;
+        attributes.color = all.color.IsEmpty ? m_chartHost.GetDefaultSeriesColor(index) : all.color;
+        attributes.alternateColor = all.alternateColor.IsEmpty ? PaintUtils.GetBorderColor(BorderEffect.Opposite, attributes.color) : all.alternateColor;
         // Colour, border colour and pattern are flagged as varying so the GDI objects for them are
         // rebuilt.
         m_dwMultiMask |= DravoTec.WinForms.Internal.MultiFlag.BorderColor | DravoTec.WinForms.Internal.MultiFlag.Color | DravoTec.WinForms.Internal.MultiFlag.Pattern;
