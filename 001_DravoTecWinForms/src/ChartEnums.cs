@@ -109,7 +109,8 @@ namespace DravoTec.WinForms
 		SingleLine = 0x4000000,
 		Staggered = 0x8000000,
 		StaggeredReal = 0x10000000,
-		Default = AutoScale | ForceZero,
+		// Automatic steps are rounded unless a user clears RoundStep.
+		Default = AutoScale | ForceZero | RoundStep,
 	}
 
 	public enum ChartElement
@@ -601,7 +602,6 @@ namespace DravoTec.WinForms.Internal
 		Centered = 0x20,
 		Circular = 0x40,
 		ClipStraight = 0x80,
-		ColorEach = 0x100,
 		Connected = 0x200,
 		CustomLegend = 0x400,
 		Cylinder = 0x800,
@@ -625,8 +625,11 @@ namespace DravoTec.WinForms.Internal
 		UseIniValues = 0x20000000,
 		XY = 0x40000000,
 		ConnectedZAxis = Connected,
+		// Each point takes its own colour, which is what OneSeries galleries do.
+		ColorEach = OneSeries,
 		Horz = 0x100000000,
-		MultiplePies = MultiArray,
+		// A pie (one per series) totals each series and shows its values as percentages.
+		MultiplePies = Percentage,
 		No3DView = 0x200000000,
 		NoCrossTab = NoDetect,
 		SimpleStack = Stacked,

@@ -353,7 +353,7 @@ namespace DravoTec.WinForms.Internal
 		Custom = Foreground,
 		Depth = AxisBack,
 		Element = AxesLine,
-		ForeBase = Foreground,
+		ForeBase = Base,
 		LineBack = AxisBack,
 		MapRegionAlternateText = Text,
 		PaneColor = PlotArea,
