@@ -247,6 +247,9 @@ namespace DravoTec.WinForms {
 				else
 					iUIObject = this.HitTestSeries(inside, x, y);
 				m_penBorder.Dispose();
+				// The stock pen and brush cannot be disposed, so ReleaseResources must not see them.
+				m_brushFill = null;
+				m_penMarker = m_penMarkerLeft = null;
 			}
 			else {
 				iUIObject = null;

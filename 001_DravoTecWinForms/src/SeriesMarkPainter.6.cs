@@ -83,7 +83,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
         DravoTec.WinForms.Internal.MultiFlag dwOldMultiMask;
         // The old mask is taken before the attributes are swapped, so flags that differed on the
         // previous point still count as changed even if the new point has none.
-        if (m_attributesThis == m_defaultAttributes)
+        if (m_attributesThis == m_seriesAttributes)
             dwOldMultiMask = 0;
         else
             dwOldMultiMask = m_attributesThis.multiMask;
@@ -99,12 +99,12 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
         // Axis attributes from the previous point are dropped so they do not carry over to this
         // one.
         if (m_axisAttributesActive)
-            this.m_attributesThis = m_defaultAttributes;
+            this.m_attributesThis = m_seriesAttributes;
         if (bEachPoint)
         {
             // Per-point colouring works on a clone so the shared defaults stay untouched; the
             // colour index comes from m_currentPoint.
-            this.m_attributesThis = this.m_defaultAttributes.GetClone();
+            this.m_attributesThis = this.m_seriesAttributes.GetClone();
             this.ApplySeriesDefaults(m_attributesThis, m_currentPoint);
         }
         bool bChanged = false;
@@ -113,7 +113,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
             // A clone is taken only if one was not made for per-point colouring, since applying
             // point attributes writes into it.
             if (!bEachPoint)
-                this.m_attributesThis = this.m_defaultAttributes.GetClone();
+                this.m_attributesThis = this.m_seriesAttributes.GetClone();
             m_chart.Points.ApplyPointAttributes(series, point, this.m_attributesThis);
             bChanged = true;
             if (m_modeHighlight != Internal.Highlight.HighlightModes.None)
@@ -126,7 +126,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
             if (bHighLighting)
             {
                 if (!bEachPoint)
-                    this.m_attributesThis = this.m_defaultAttributes.GetClone();
+                    this.m_attributesThis = this.m_seriesAttributes.GetClone();
                 bChanged = true;
             }
         }
@@ -148,7 +148,7 @@ internal sealed partial class SeriesMarkPainter : PaintMarkBase
             bRetColor = DimOrHighlight(series, point, highlight);
         // Monochrome is applied last so it overrides every colour source above.
         this.ApplyMonochromeStyle(m_attributesThis);
-        if (m_attributesThis != m_defaultAttributes)
+        if (m_attributesThis != m_seriesAttributes)
             this.m_changedMask |= dwOldMultiMask | m_attributesThis.multiMask;
         if (bChanged)
             this.UpdatePointLabels(false);

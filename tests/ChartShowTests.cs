@@ -1,0 +1,335 @@
+using System;
+using System.Drawing;
+using DravoTec.WinForms;
+using DravoTec.WinForms.Internal;
+using Xunit;
+
+/// <summary>
+/// Showing, styling and using a chart as a user does: data put in, the chart painted into a
+/// bitmap, and the bitmap or the computed layout read back.
+/// </summary>
+public class ChartShowTests
+{
+	// The default palette's first two series colours.
+	static readonly Color Blue = Color.FromArgb(49, 112, 206);
+	static readonly Color Orange = Color.FromArgb(230, 126, 34);
+
+	/// <summary>A chart with 2 series of 5 points; series 1 is above series 0.</summary>
+	static Chart Filled(Gallery gallery)
+	{
+		Chart chart = Charts.New();
+		chart.Data.Series = 2;
+		chart.Data.Points = 5;
+		for (int s = 0; s < 2; s++)
+			for (int p = 0; p < 5; p++)
+				chart.Data[s, p] = (s + 1) * 10 + p * 3;
+		chart.Gallery = gallery;
+		return chart;
+	}
+
+	/// <summary>Pixels whose hue is near the colour's (3D shading changes the brightness).</summary>
+	static int CountHue(Bitmap bitmap, Color color)
+	{
+		int count = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+			{
+				Color c = bitmap.GetPixel(x, y);
+				if (c.GetSaturation() > 0.3 && c.GetBrightness() > 0.15 && c.GetBrightness() < 0.9
+					&& Math.Abs(c.GetHue() - color.GetHue()) < 8)
+					count++;
+			}
+		return count;
+	}
+
+	static int Count(Bitmap bitmap, Color color)
+	{
+		int count = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+					count++;
+		return count;
+	}
+
+	/// <summary>Top of the run of the colour that crosses row y at column x, or -1.</summary>
+	static int TopOf(Bitmap bitmap, int x, int y, Color color)
+	{
+		if (bitmap.GetPixel(x, y).ToArgb() != color.ToArgb())
+			return -1;
+		while (y > 0 && bitmap.GetPixel(x, y - 1).ToArgb() == color.ToArgb())
+			y--;
+		return y;
+	}
+
+	// ---- galleries follow the data ----
+
+	[Theory]
+	[InlineData(Gallery.Lines, false)]
+	[InlineData(Gallery.Bar, false)]
+	[InlineData(Gallery.Area, false)]
+	[InlineData(Gallery.Curve, false)]
+	[InlineData(Gallery.Bubble, false)]
+	[InlineData(Gallery.Radar, false)]
+	[InlineData(Gallery.Pareto, false)]
+	[InlineData(Gallery.Scatter, false)]
+	[InlineData(Gallery.Lines, true)]
+	[InlineData(Gallery.Bar, true)]
+	[InlineData(Gallery.Area, true)]
+	[InlineData(Gallery.Radar, true)]
+	public void EachGalleryPaintsBothSeriesInTheirPaletteColours(Gallery gallery, bool view3D)
+	{
+		using (Chart chart = Filled(gallery))
+		{
+			chart.View3D.Enabled = view3D;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.True(CountHue(bitmap, Blue) > 20, "series 0");
+				Assert.True(CountHue(bitmap, Orange) > 20, "series 1");
+			}
+		}
+	}
+
+	[Theory]
+	[InlineData(Gallery.Pie, false)]
+	[InlineData(Gallery.Pie, true)]
+	[InlineData(Gallery.Pyramid, false)]
+	public void OneSeriesGalleriesColourEachPointAndDrawOneFigurePerSeries(Gallery gallery, bool view3D)
+	{
+		using (Chart chart = Filled(gallery))
+		{
+			chart.View3D.Enabled = view3D;
+			chart.LegendBox.Visible = false;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// The slices take the point colours, so the third point's green shows.
+				Assert.True(CountHue(bitmap, Color.FromArgb(46, 160, 67)) > 50, "point 2");
+				// Two series give two figures side by side: the left and right halves both
+				// hold the first point's blue.
+				using (Bitmap left = bitmap.Clone(new Rectangle(0, 0, 200, 300), bitmap.PixelFormat))
+				using (Bitmap right = bitmap.Clone(new Rectangle(200, 0, 200, 300), bitmap.PixelFormat))
+				{
+					Assert.True(CountHue(left, Blue) > 50, "left");
+					Assert.True(CountHue(right, Blue) > 50, "right");
+				}
+			}
+		}
+	}
+
+	[Fact]
+	public void BarsStandUprightAndGrowWithTheirValues()
+	{
+		using (Chart chart = Charts.New())
+		{
+			// MarkerToPixel lays the chart out at the control's size, so the control takes the
+			// bitmap's size.
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			chart.Gallery = Gallery.Bar;
+			chart.BeginUpdate();
+			chart.Data.Series = 1;
+			chart.Data.Points = 4;
+			for (int p = 0; p < 4; p++)
+				chart.Data[0, p] = 10 * (p + 1);
+			chart.EndUpdate();
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				int bottom = chart.AxisY.ValueToPixel(0);
+				int previous = int.MaxValue;
+				for (int p = 0; p < 4; p++)
+				{
+					Point marker = chart.MarkerToPixel(0, p);
+					int top = TopOf(bitmap, marker.X - 5, bottom - 3, Blue);
+					Assert.True(top >= 0 && top < previous, "bar " + p + " top " + top);
+					// The bar ends at its marker: a value of 40 is 4 times as tall as 10.
+					Assert.InRange(top, marker.Y - 2, marker.Y + 2);
+					previous = top;
+				}
+			}
+		}
+	}
+
+	[Fact]
+	public void ScatterPlacesPointsAtTheirXValues()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Size = new Size(400, 300);
+			chart.Gallery = Gallery.Scatter;
+			chart.Data.Series = 1;
+			chart.Data.Points = 3;
+			double[] xs = { 5, 1, 3 };
+			for (int p = 0; p < 3; p++)
+			{
+				chart.Data.X[0, p] = xs[p];
+				chart.Data.Y[0, p] = 10;
+			}
+			Charts.Paint(chart).Dispose();
+			int x0 = chart.MarkerToPixel(0, 0).X, x1 = chart.MarkerToPixel(0, 1).X, x2 = chart.MarkerToPixel(0, 2).X;
+			Assert.True(x1 < x2 && x2 < x0, x1 + " " + x2 + " " + x0);
+			Assert.InRange(x2 - x1, x0 - x2 - 2, x0 - x2 + 2);
+		}
+	}
+
+	// ---- series and point styling ----
+
+	[Fact]
+	public void SeriesAndPointColoursShowInTheBitmap()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Series[1].Color = Color.FromArgb(0, 200, 0);
+			chart.Points[0, 2].Color = Color.FromArgb(200, 0, 200);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(0, Count(bitmap, Orange));
+				Assert.True(Count(bitmap, Color.FromArgb(0, 200, 0)) > 200);
+				Assert.True(Count(bitmap, Color.FromArgb(200, 0, 200)) > 50);
+				// The other points of series 0 keep the palette colour.
+				Assert.True(Count(bitmap, Blue) > 200);
+			}
+		}
+	}
+
+	// ---- axes ----
+
+	[Fact]
+	public void AxisMinMaxAndStepSetTheScaleAndTheLabels()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			chart.AxisY.Min = 0;
+			chart.AxisY.Max = 100;
+			chart.AxisY.Step = 25;
+			// GetAxisLabel is raised for axes that ask for it.
+			chart.AxisY.Style |= AxisStyles.Notify;
+			var labels = new System.Collections.Generic.List<string>();
+			chart.GetAxisLabel += (sender, e) => { if (e.Axis == chart.AxisY) labels.Add(e.Text); };
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(new[] { "0", "25", "50", "75", "100" }, labels);
+			Assert.Equal(100, chart.AxisY.Max);
+			// The value 26 of series 1, point 2 sits 26% of the way up the axis.
+			int y0 = chart.AxisY.ValueToPixel(0), y100 = chart.AxisY.ValueToPixel(100);
+			Assert.InRange(chart.MarkerToPixel(1, 2).Y, y0 + (y100 - y0) * 26 / 100 - 2, y0 + (y100 - y0) * 26 / 100 + 2);
+		}
+	}
+
+	[Fact]
+	public void XAxisShowsOneLabelPerPointAndTheLabelsGiven()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.AxisX.Style |= AxisStyles.Notify;
+			var labels = new System.Collections.Generic.List<string>();
+			chart.GetAxisLabel += (sender, e) => { if (e.Axis == chart.AxisX) labels.Add(e.Text); };
+			Charts.Paint(chart).Dispose();
+			// Without labels the points are numbered; given labels replace the numbers.
+			Assert.Equal(new[] { "1", "2", "3", "4", "5" }, labels);
+			string[] months = { "Jan", "Feb", "Mar", "Apr", "May" };
+			for (int p = 0; p < 5; p++)
+				chart.AxisX.Labels[p] = months[p];
+			labels.Clear();
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(months, labels);
+		}
+	}
+
+	// ---- titles and legend ----
+
+	[Fact]
+	public void TitleAndLegendTakeTheirPlace()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			Point last;
+			int titleInk;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				last = chart.MarkerToPixel(1, 4);
+				// The legend's series marks are right of the plot.
+				using (Bitmap legend = bitmap.Clone(new Rectangle(last.X + 10, 0, 400 - last.X - 10, 300), bitmap.PixelFormat))
+					Assert.True(CountHue(legend, Orange) > 5, "legend");
+				titleInk = Inked(bitmap, last.Y - 10);
+			}
+			var title = new TitleDockable();
+			title.Text = "Sales";
+			chart.Titles.Add(title);
+			chart.LegendBox.Visible = false;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// The title is written above the plot and the hidden legend lets the plot grow right.
+				Assert.True(Inked(bitmap, last.Y - 10) > titleInk + 20, "title");
+				Assert.True(chart.MarkerToPixel(1, 4).X > last.X + 50, "no legend");
+			}
+		}
+	}
+
+	/// <summary>Pixels that are not white in the rows above y.</summary>
+	static int Inked(Bitmap bitmap, int y)
+	{
+		int count = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int row = 0; row < y; row++)
+				if (bitmap.GetPixel(x, row).ToArgb() != Color.White.ToArgb())
+					count++;
+		return count;
+	}
+
+	// ---- hit test ----
+
+	[Fact]
+	public void HitTestOnAPaintedBarFindsItsSeriesAndPoint()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Point marker = chart.MarkerToPixel(1, 3);
+				Assert.Equal(Orange.ToArgb(), bitmap.GetPixel(marker.X, marker.Y + 10).ToArgb());
+				HitTestEventArgs hit = chart.HitTest(marker.X, marker.Y + 10);
+				Assert.Equal(HitType.Point, hit.HitElement.HitType);
+				var index = (SeriesPointIndex)hit.HitElement.ContextData;
+				Assert.Equal(1, index.series);
+				Assert.Equal(3, index.point);
+			}
+		}
+	}
+
+	// ---- paint hooks ----
+
+	[Fact]
+	public void PostPaintDrawsOverTheChartAndAHandledPrePaintLeavesOutTheSeries()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.PostPaint += (sender, e) => e.Graphics.FillRectangle(Brushes.Magenta, 50, 50, 10, 10);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(100, Count(bitmap, Color.Magenta));
+				Assert.True(Count(bitmap, Blue) > 200);
+			}
+			chart.PrePaint += (sender, e) => e.Handled = true;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(100, Count(bitmap, Color.Magenta));
+				Assert.Equal(0, Count(bitmap, Blue) - Count(bitmap.Clone(new Rectangle(300, 0, 100, 300), bitmap.PixelFormat), Blue));
+			}
+		}
+	}
+
+	// ---- an error the code checks ----
+
+	[Fact]
+	public void ReorderingASeriesOutsideAChartGivesTheCodesError()
+	{
+		var series = new SeriesAttributes();
+		var error = Assert.Throws<InvalidOperationException>(() => series.BringToFront());
+		Assert.Equal("The series index is out of range.", error.Message);
+	}
+}
