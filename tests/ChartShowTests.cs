@@ -116,6 +116,32 @@ public class ChartShowTests
 		}
 	}
 
+	[Theory]
+	[InlineData(Gallery.HighLowClose, false)]
+	[InlineData(Gallery.HighLowClose, true)]
+	[InlineData(Gallery.Surface, false)]
+	[InlineData(Gallery.Surface, true)]
+	public void GalleriesThatDrawSeveralSeriesAsOneFigurePaintIt(Gallery gallery, bool view3D)
+	{
+		using (Chart chart = Charts.New())
+		{
+			// High, low and close: three series make one figure per point.
+			chart.Data.Series = 3;
+			chart.Data.Points = 5;
+			for (int p = 0; p < 5; p++)
+			{
+				chart.Data[0, p] = 30 + p;
+				chart.Data[1, p] = 10 + p;
+				chart.Data[2, p] = 20 + p;
+			}
+			chart.Gallery = gallery;
+			chart.View3D.Enabled = view3D;
+			chart.LegendBox.Visible = false;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(CountHue(bitmap, Blue) > 200);
+		}
+	}
+
 	[Fact]
 	public void BarsStandUprightAndGrowWithTheirValues()
 	{
@@ -301,6 +327,64 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- zoom ----
+
+	[Fact]
+	public void ZoomingTheXAxisSpreadsItsPointsAndZoomOffRestoresThem()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			Charts.Paint(chart).Dispose();
+			int spacing = chart.MarkerToPixel(0, 2).X - chart.MarkerToPixel(0, 1).X;
+			chart.AxisX.Zoom(1, 3);
+			Charts.Paint(chart).Dispose();
+			int zoomed = chart.MarkerToPixel(0, 2).X - chart.MarkerToPixel(0, 1).X;
+			Assert.True(zoomed > spacing * 3 / 2, spacing + " " + zoomed);
+			chart.AxisX.ZoomOff();
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(spacing, chart.MarkerToPixel(0, 2).X - chart.MarkerToPixel(0, 1).X);
+		}
+	}
+
+	// ---- real-time data ----
+
+	[Fact]
+	public void RealTimeDataAddedToTheBufferIsPaintedAfterTheOldPoints()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			chart.AxisY.Min = 0;
+			chart.AxisY.Max = 100;
+			// Setting the buffer size clears the data, so it comes first.
+			chart.RealTime.BufferSize = 10;
+			chart.Data.Series = 1;
+			chart.Data.Points = 5;
+			for (int p = 0; p < 5; p++)
+				chart.Data[0, p] = 10 + p;
+			Charts.Paint(chart).Dispose();
+			chart.RealTime.BeginAddData(2, RealTimeAction.First);
+			// While adding, index 0 is the newest point.
+			chart.Data[0, 0] = 50;
+			chart.Data[0, 1] = 40;
+			chart.RealTime.EndAddData(false, false);
+			Assert.Equal(7, chart.Data.Points);
+			Assert.Equal(14, chart.Data[0, 4]);
+			Assert.Equal(40, chart.Data[0, 5]);
+			Assert.Equal(50, chart.Data[0, 6]);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Point newest = chart.MarkerToPixel(0, 6);
+				Assert.True(newest.X > chart.MarkerToPixel(0, 4).X);
+				Assert.InRange(newest.Y, chart.AxisY.ValueToPixel(50) - 2, chart.AxisY.ValueToPixel(50) + 2);
+				Assert.True(CountHue(bitmap.Clone(new Rectangle(newest.X - 4, newest.Y - 4, 8, 8), bitmap.PixelFormat), Blue) > 10);
+			}
+		}
+	}
+
 	// ---- paint hooks ----
 
 	[Fact]
@@ -319,6 +403,28 @@ public class ChartShowTests
 			{
 				Assert.Equal(100, Count(bitmap, Color.Magenta));
 				Assert.Equal(0, Count(bitmap, Blue) - Count(bitmap.Clone(new Rectangle(300, 0, 100, 300), bitmap.PixelFormat), Blue));
+			}
+		}
+	}
+
+	// ---- unlicensed ----
+
+	[Fact]
+	public void AChartWhoseLicenceFailedShowsTheLicenceMessageInsteadOfTheData()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Background = null;
+			chart.LegendBox.Visible = false;
+			// The licence as it is after a failed check (the test's own state, as in Charts.New).
+			object licence = typeof(Chart).GetField("licenseInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(chart);
+			typeof(ChartLicense).GetField("runtimeFlags", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(licence, LicenseFlags.NotLicensed);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// One line of text, and neither bars nor axes.
+				Assert.Equal(0, CountHue(bitmap, Blue));
+				Assert.InRange(Inked(bitmap, 300), 100, 3000);
 			}
 		}
 	}

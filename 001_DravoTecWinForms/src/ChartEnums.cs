@@ -360,8 +360,9 @@ namespace DravoTec.WinForms
 
 	public enum RealTimeMode
 	{
-		Loop = 0,
-		Scroll = 1,
+		// Scroll is the default (RealTimeSettings saves only another mode).
+		Scroll = 0,
+		Loop = 1,
 	}
 
 	[Flags]

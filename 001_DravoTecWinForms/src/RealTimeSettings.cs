@@ -86,7 +86,8 @@ namespace DravoTec.WinForms
                 return index + dataValues.Points;
             }
             bool bufferFull = (flags & RealTimeFlags.BufferFull) != 0;
-            int result = 0;
+            // Outside an add, an index maps to itself before the head rotation.
+            int result = index;
             if ((flags & RealTimeFlags.AddingPoints) != 0)
             {
                 if (bufferFull)
