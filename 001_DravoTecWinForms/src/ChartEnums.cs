@@ -109,7 +109,8 @@ namespace DravoTec.WinForms
 		SingleLine = 0x4000000,
 		Staggered = 0x8000000,
 		StaggeredReal = 0x10000000,
-		Default = AutoScale | ForceZero,
+		// Automatic steps are rounded unless a user clears RoundStep.
+		Default = AutoScale | ForceZero | RoundStep,
 	}
 
 	public enum ChartElement
@@ -359,8 +360,9 @@ namespace DravoTec.WinForms
 
 	public enum RealTimeMode
 	{
-		Loop = 0,
-		Scroll = 1,
+		// Scroll is the default (RealTimeSettings saves only another mode).
+		Scroll = 0,
+		Loop = 1,
 	}
 
 	[Flags]
@@ -591,7 +593,7 @@ namespace DravoTec.WinForms.Internal
 	/// axes) by value.
 	/// </summary>
 	[Flags]
-	public enum GalleryProp
+	public enum GalleryProp : long
 	{
 		AcumScale = 0x1,
 		AcumSeries = 0x2,
@@ -601,7 +603,6 @@ namespace DravoTec.WinForms.Internal
 		Centered = 0x20,
 		Circular = 0x40,
 		ClipStraight = 0x80,
-		ColorEach = 0x100,
 		Connected = 0x200,
 		CustomLegend = 0x400,
 		Cylinder = 0x800,
@@ -625,9 +626,12 @@ namespace DravoTec.WinForms.Internal
 		UseIniValues = 0x20000000,
 		XY = 0x40000000,
 		ConnectedZAxis = Connected,
-		Horz = AlwaysHorz,
-		MultiplePies = MultiArray,
-		No3DView = No3D,
+		// Each point takes its own colour, which is what OneSeries galleries do.
+		ColorEach = OneSeries,
+		Horz = 0x100000000,
+		// A pie (one per series) totals each series and shows its values as percentages.
+		MultiplePies = Percentage,
+		No3DView = 0x200000000,
 		NoCrossTab = NoDetect,
 		SimpleStack = Stacked,
 	}
@@ -734,12 +738,15 @@ namespace DravoTec.WinForms.Internal
 		DataChanged = Data,
 		DataChangeStructural = Data,
 		DataSize = Data,
-		DataSource = Data,
+		// Its own bit: as Data it was taken by the data-source reload before the scale and the
+		// layout could see a data change.
+		DataSource = 0x20000000,
 		design = Serializing,
 		DrawGallery = Repaint,
 		forceAll = All,
 		ForceDataPrep = Data,
-		ForcePaint = Repaint,
+		// Asked for by the layouts made to paint into another rectangle, so the scale is redone there.
+		ForcePaint = Repaint | Data,
 		formatChanged = AttributeChanged,
 		FullLayout = Resize,
 		GlobalFontChange = AttributeChanged,
@@ -792,7 +799,7 @@ namespace DravoTec.WinForms.Internal
 		Refresh = Repaint,
 		ReLayout = Resize,
 		ReloadAttributes = AttributeChanged,
-		ReloadData = Data,
+		ReloadData = Scale,
 		RENDER_OVERLAYS = Repaint,
 		Renderize = Repaint,
 		REPAINT = Repaint,
