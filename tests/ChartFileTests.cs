@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -218,23 +219,27 @@ public class ChartFileTests
 		using (Timer timer = new Timer { Interval = 200 })
 		{
 			bool? shown3D = null;
-			// The modal dialog is answered from its own message loop: read the 3D box, tick it, press OK.
+			// The modal dialog is answered from its own message loop: read the 3D box, tick it, press OK,
+			// again at the next tick while the dialog is still loading its pages and refuses to close.
 			timer.Tick += delegate
 			{
 				foreach (Form dialog in Application.OpenForms)
 				{
 					if (dialog.GetType().Name != "OptionsDialog" || !Find(dialog, "btnOk").CanSelect)
 						continue;
-					timer.Stop();
 					try
 					{
 						CheckBox check3D = (CheckBox) Find(dialog, "check3D");
-						shown3D = check3D.Checked;
+						if (shown3D == null)
+							shown3D = check3D.Checked;
 						check3D.Checked = true;
 						((Button) Find(dialog, "btnOk")).PerformClick();
+						if (dialog.DialogResult == DialogResult.OK)
+							timer.Stop();
 					}
 					catch
 					{
+						timer.Stop();
 						dialog.Close();
 						throw;
 					}
@@ -306,12 +311,14 @@ public class ChartFileTests
 	}
 
 	[Fact]
-	public void BoundListIsReadThroughItsBindingManagerWhenTheChartPaints()
+	public void BoundListIsReadThroughItsBindingManagerWhenItChanges()
 	{
 		using (Chart chart = Charts.New())
 		{
+			var months = new BindingList<Month> { new Month { Name = "Jan", Sales = 1 } };
 			chart.BindingContext = new BindingContext();
-			chart.DataSource = new List<Month> { new Month { Name = "Jan", Sales = 1 }, new Month { Name = "Feb", Sales = 2 } };
+			chart.DataSource = months;
+			months.Add(new Month { Name = "Feb", Sales = 2 });
 			Charts.Paint(chart).Dispose();
 
 			Assert.Equal(1, chart.Data.Series);

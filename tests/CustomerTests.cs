@@ -221,7 +221,7 @@ public class CustomerTests
 			IntPtr handle = form.Handle;
 			uiThread = Thread.CurrentThread.ManagedThreadId;
 			ready.Set();
-			Application.Run();
+			Application.Run(form);
 		});
 		ui.SetApartmentState(ApartmentState.STA);
 		ui.IsBackground = true;
@@ -236,8 +236,8 @@ public class CustomerTests
 			Assert.Contains("QuickBooks error 500", error.Message);
 			Assert.Equal(uiThread, handlerThread);
 		} finally {
-			form.BeginInvoke(new Action(Application.ExitThread));
-			ui.Join(TimeSpan.FromSeconds(5)); // a background thread; under Mono its loop may outlive ExitThread once other tests made controls
+			form.BeginInvoke(new Action(form.Close));
+			ui.Join();
 		}
 	}
 

@@ -729,7 +729,8 @@ namespace DravoTec.WinForms.Internal
 		Buffer = Repaint,
 		CalcAxis = Scale,
 		CalcScales = Scale,
-		Calculate = CalcPaintInfo,
+		// Asked for when a data source reports a change: the chart reads it again at the next paint.
+		Calculate = CalcPaintInfo | DataSource,
 		ChartAreasLayout = Resize,
 		ChartInteractiveCommands = Tools,
 		ChartOptionsCommands = Controls,
