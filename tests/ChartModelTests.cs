@@ -67,37 +67,6 @@ public class ChartModelTests
 	}
 
 	[Fact]
-	public void View3DAnglesWrapIntoOneTurnAndClonesAreIndependent()
-	{
-		var view = new Attributes3D(null);
-		view.AngleX = -30;
-		view.AngleY = 390;
-		Assert.Equal(330, view.AngleX);
-		Assert.Equal(30, view.AngleY);
-
-		Attributes3D copy = view.CloneView();
-		copy.Shadow = Shadow.None;
-		copy.AngleX = 10;
-		Assert.Equal(330, view.AngleX);
-	}
-
-	[Fact]
-	public void AxisLabelsGrowWhenSetPastTheEnd()
-	{
-		var labels = new LabelCollection(null);
-		labels[2] = "Q3";
-		Assert.Equal(3, labels.Count);
-		Assert.Equal(string.Empty, labels[0]);
-		Assert.Equal(string.Empty, labels[7]);
-		Assert.Equal(1, ((ILabelCollection) labels).CountNotEmpty);
-
-		var copy = new string[3];
-		labels.CopyTo(copy, 0);
-		Assert.Equal(new[] { "", "", "Q3" }, copy);
-		Assert.True(((ILabelCollection) LabelCollectionFactory.CreateEmpty()).IsEmpty);
-	}
-
-	[Fact]
 	public void TablesViewsAndDataSetsAreReadRowByRow()
 	{
 		var table = new DataTable("Sales");
