@@ -11,7 +11,9 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using DravoTec.WinForms;
+using DravoTec.WinForms.Annotation;
 using DravoTec.WinForms.Internal;
+using DravoTec.WinForms.Maps;
 using Xunit;
 
 /// <summary>
@@ -424,6 +426,42 @@ public class ChartFileTests
 			Assert.True(chart.View3D.Enabled);
 			Assert.Equal(Stacked.Normal, chart.AllSeries.Stacked);
 			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
+	}
+
+	[Fact]
+	public void ExtensionsAreAddedFoundAndRemoved()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations();
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			Map map = new Map();
+			chart.Extensions.Add(annotations);
+			map.Chart = chart;
+			map.MapSource = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample.svg");
+
+			Assert.Same(chart, annotations.Chart);
+			Assert.Same(chart, map.Chart);
+			Assert.Same(annotations, chart.Extensions.Find(typeof(Annotations)));
+			Assert.Same(map, chart.Extensions.Find(typeof(Map)));
+			object gallery = chart.Extensions.Find(typeof(MapGallery));
+			Assert.NotNull(gallery);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+
+			// The map's gallery is taken off with it, as setting the map's Chart to null does.
+			chart.Extensions.Remove(annotations);
+			chart.Extensions.Remove(gallery);
+			chart.Extensions.Remove(map);
+
+			Assert.Null(annotations.Chart);
+			Assert.Null(map.Chart);
+			Assert.Null(chart.Extensions.Find(typeof(Annotations)));
+			Assert.Null(chart.Extensions.Find(typeof(Map)));
+			Assert.Equal(Gallery.Lines, chart.Gallery);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
 		}
 	}
 }

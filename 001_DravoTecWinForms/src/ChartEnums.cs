@@ -569,12 +569,12 @@ namespace DravoTec.WinForms.Internal
 
 	public enum GalleryAttribute
 	{
-		ATTR_EXTENSION_NAMES = 0,
-		ATTR_HIGHLIGHT_ATTRIBUTES = 1,
-		ATTR_LINKEX_NAME = 2,
-		ATTR_OPENGL_SUPPORT = 3,
-		ATTR_PROPERTIES_ALWAYS = 4,
-		ATTR_TOOLBOX_IMAGE = 5,
+		ATTR_EXTENSION_NAMES = GalleryStrings,
+		ATTR_HIGHLIGHT_ATTRIBUTES = Highlight,
+		ATTR_LINKEX_NAME = DesignObject,
+		ATTR_OPENGL_SUPPORT = InfoString,
+		ATTR_PROPERTIES_ALWAYS = NumTypes,
+		ATTR_TOOLBOX_IMAGE = GalleryBitmap,
 		DesignObject = 6,
 		DesignString = 7,
 		DynamicSeries = 8,
