@@ -223,4 +223,29 @@ public class AnnotationTests
 			Assert.Equal(new[] { "Created AnnotationRectangle", "SelectionChanged", "SelectionChanged", "SelectionDeleted" }, events);
 		}
 	}
+
+	[Fact]
+	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { EnableUI = true, Chart = chart };
+#pragma warning disable 0612
+			int toggle = chart.Commands[29478].SubCommands.Cast<int>().Last();
+#pragma warning restore 0612
+			ICommandCollection commands = chart.Commands;
+			Assert.False(annotations.ToolBar.Visible);
+
+			// Clicked as the chart's menu raises its commands.
+			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
+			Assert.True(annotations.ToolBar.Visible);
+			// The chart makes room for the shown bar above it.
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
+			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
+			Assert.False(annotations.ToolBar.Visible);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
+		}
+	}
 }
