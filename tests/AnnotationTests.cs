@@ -248,4 +248,26 @@ public class AnnotationTests
 				Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
 		}
 	}
+
+	[Fact]
+	public void AnnotationsAreExportedAndImportedWithTheChart()
+	{
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			chart.Export(FileFormat.Binary, stream);
+		}
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			chart.Import(FileFormat.Binary, new MemoryStream(stream.ToArray()));
+			Annotations loaded = (Annotations)chart.Extensions.Find(typeof(Annotations));
+			Assert.Equal(1, loaded.List.Count);
+			Assert.Same(chart, loaded.Chart);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+		}
+	}
 }

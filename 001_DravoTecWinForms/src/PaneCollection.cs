@@ -244,11 +244,10 @@ namespace DravoTec.WinForms
         /// <remarks>The first (default) <see cref="Pane"/> is not removed</remarks>
         public override void Clear()
         {
-            // Clearing keeps the default pane and re-adds it, so Count is 1 afterwards. This reads
-            // index 0, so the collection must not be empty.
-            Pane defaultPane = this[0];
-            base.Clear();
-            base.Add(defaultPane);
+            // Clearing keeps the default pane, so Count is 1 afterwards; the others are removed from
+            // the end, so the chart never repaints without a pane.
+            for (int i = Count - 1; i > 0; i--)
+                base.RemoveAt(i);
         }
 
 		/// <summary>
