@@ -171,4 +171,29 @@ public class MapTests
 			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
 		}
 	}
+
+	private static string[] Names(VisibleMapRegions regions)
+	{
+		var names = new System.Collections.Generic.List<string>();
+		foreach (MapRegion region in regions)
+			names.Add(region.SvgText);
+		names.Sort();
+		return names.ToArray();
+	}
+
+	[Fact]
+	public void VisibleRegionsFollowTheDrillDown()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "North East", "South East", "West");
+			Assert.Equal(new[] { "Central", "East", "West" }, Names(map.VisibleMapRegions));
+
+			map.FindMapRegion("East").DrillDownTo();
+			Assert.Equal(new[] { "North East", "South East" }, Names(map.VisibleMapRegions));
+
+			map.CancelDrillDown();
+			Assert.Equal(new[] { "Central", "East", "West" }, Names(map.VisibleMapRegions));
+		}
+	}
 }
