@@ -223,4 +223,51 @@ public class AnnotationTests
 			Assert.Equal(new[] { "Created AnnotationRectangle", "SelectionChanged", "SelectionChanged", "SelectionDeleted" }, events);
 		}
 	}
+
+	[Fact]
+	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { EnableUI = true, Chart = chart };
+#pragma warning disable 0612
+			int toggle = chart.Commands[29478].SubCommands.Cast<int>().Last();
+#pragma warning restore 0612
+			ICommandCollection commands = chart.Commands;
+			Assert.False(annotations.ToolBar.Visible);
+
+			// Clicked as the chart's menu raises its commands.
+			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
+			Assert.True(annotations.ToolBar.Visible);
+			// The chart makes room for the shown bar above it.
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
+			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
+			Assert.False(annotations.ToolBar.Visible);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void AnnotationsAreExportedAndImportedWithTheChart()
+	{
+		MemoryStream stream = new MemoryStream();
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			chart.Export(FileFormat.Binary, stream);
+		}
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart };
+			chart.Import(FileFormat.Binary, new MemoryStream(stream.ToArray()));
+			Annotations loaded = (Annotations)chart.Extensions.Find(typeof(Annotations));
+			Assert.Equal(1, loaded.List.Count);
+			Assert.Same(chart, loaded.Chart);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+		}
+	}
 }
