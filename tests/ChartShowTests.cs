@@ -217,6 +217,29 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void ConditionalAttributesColourTheValuesInTheirRange()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Size = new Size(400, 300);
+			chart.Border = null;
+			chart.ConditionalAttributes.Add(new ConditionalAttributes(15, 25, Color.FromArgb(220, 0, 0)));
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				int zero = chart.AxisY.ValueToPixel(0) - 3;
+				// Series 0 holds 10, 13, 16, 19, 22 and series 1 holds 20, 23, 26, 29, 32.
+				for (int s = 0; s < 2; s++)
+					for (int p = 0; p < 5; p++)
+					{
+						double value = (s + 1) * 10 + p * 3;
+						Color expected = value >= 15 && value <= 25 ? Color.FromArgb(220, 0, 0) : (s == 0 ? Blue : Orange);
+						Assert.Equal(expected.ToArgb(), bitmap.GetPixel(chart.MarkerToPixel(s, p).X - 3, zero).ToArgb());
+					}
+			}
+		}
+	}
+
 	// ---- axes ----
 
 	[Fact]
