@@ -430,6 +430,53 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void MarkerAndPointLabelHooksAreRaisedForEachPoint()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			// The marker events are raised with the PaintMarker style, the label event for axes
+			// that ask for it.
+			chart.ExtraStyle |= ChartStyles.PaintMarker;
+			chart.AxisY.Style |= AxisStyles.Notify;
+			chart.AllSeries.PointLabels.Visible = true;
+			var painted = new System.Collections.Generic.List<string>();
+			int before = 0;
+			chart.PrePaintMarker += (sender, e) => before++;
+			chart.PaintMarker += (sender, e) => painted.Add(e.Series + "," + e.Point);
+			var labels = new System.Collections.Generic.List<string>();
+			chart.GetPointLabel += (sender, e) => labels.Add(e.Text);
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(10, before);
+			Assert.Equal(10, painted.Count);
+			Assert.Contains("1,4", painted);
+			// Series 0 holds 10 to 22 and series 1 20 to 32.
+			labels.Sort(string.CompareOrdinal);
+			Assert.Equal(new[] { "10", "13", "16", "19", "20", "22", "23", "26", "29", "32" }, labels);
+		}
+	}
+
+	// ---- highlighting ----
+
+	[Fact]
+	public void HighlightingASeriesDimsTheOthersAndRaisesTheEvent()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			int raised = 0;
+			chart.Highlighting += (sender, e) => raised++;
+			var args = new HighlightingEventArgs(null);
+			args.Resolver = new DravoTec.WinForms.Internal.Highlight.SeriesPointResolver(chart, 1, -1, false);
+			chart.Highlight.HighlightItem(args);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(1, raised);
+				Assert.True(Count(bitmap, Orange) > 200);
+				Assert.Equal(0, Count(bitmap, Blue));
+			}
+		}
+	}
+
 	// ---- unlicensed ----
 
 	[Fact]

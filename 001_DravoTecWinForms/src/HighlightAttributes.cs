@@ -408,7 +408,15 @@ namespace DravoTec.WinForms {
 
 		#region interface Internal.Highlight.IHighlightManager
 		Internal.Highlight.IHighlightResolver Internal.Highlight.IHighlightManager.Resolver { get { return resolver; } }
-		public void HighlightItem(HighlightingEventArgs e) {}
+		/// <summary>
+		/// Highlights what the resolver of e names, as a mouse hover does; the Highlighting event
+		/// is raised.
+		/// </summary>
+		public void HighlightItem(HighlightingEventArgs e) {
+			Internal.Highlight.HighlightEventArgs he = new Internal.Highlight.HighlightEventArgs(Internal.Highlight.HighlightModes.Immediate);
+			he.Resolver = e.Resolver;
+			DoHighlight(this, he, true);
+		}
 
         HighlightState Internal.Highlight.IHighlightManager.GetState(Internal.Highlight.HighlightType type, object data) {
 			if (resolver == null)
