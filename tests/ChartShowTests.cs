@@ -285,6 +285,54 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void LogarithmicAxisLabelsThePowersOfItsBase()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.AxisY.LogBase = 10;
+			chart.AxisY.Style |= AxisStyles.Notify;
+			var labels = new System.Collections.Generic.List<string>();
+			chart.GetAxisLabel += (sender, e) => { if (e.Axis == chart.AxisY) labels.Add(e.Text); };
+			Charts.Paint(chart).Dispose();
+			// The data runs from 10 to 32.
+			Assert.Equal(new[] { "1", "10", "100" }, labels);
+		}
+	}
+
+	[Fact]
+	public void SectionsCustomGridLinesAndPanesShowWhereTheyAreSet()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			var section = new AxisSection();
+			section.From = 1;
+			section.To = 2;
+			section.BackColor = Color.FromArgb(255, 255, 0);
+			chart.AxisX.Sections.Add(section);
+			var line = new CustomGridLine();
+			line.Value = 18;
+			line.Color = Color.FromArgb(255, 0, 0);
+			line.Width = 3;
+			chart.AxisY.CustomGridLines.Add(line);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// The section lies between the first two points and the line crosses the plot at 18.
+				int between = (chart.MarkerToPixel(1, 0).X + chart.MarkerToPixel(0, 1).X) / 2;
+				Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), bitmap.GetPixel(between, chart.AxisY.ValueToPixel(31)).ToArgb());
+				Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), bitmap.GetPixel(chart.MarkerToPixel(0, 2).X + 30, chart.AxisY.ValueToPixel(18)).ToArgb());
+			}
+			// A second pane takes series 1 below the main pane.
+			chart.Panes.Add(new Pane());
+			chart.Series[1].AxisY = chart.Panes[1].Axes[0];
+			Charts.Paint(chart).Dispose();
+			Assert.True(chart.MarkerToPixel(1, 0).Y > chart.MainPane.BoundingRectangle.Bottom);
+			Assert.True(chart.MarkerToPixel(0, 4).Y < chart.Panes[1].BoundingRectangle.Top);
+		}
+	}
+
 	// ---- titles and legend ----
 
 	[Fact]
@@ -326,6 +374,29 @@ public class ChartShowTests
 				if (bitmap.GetPixel(x, row).ToArgb() != Color.White.ToArgb())
 					count++;
 		return count;
+	}
+
+	// ---- paint onto any graphics ----
+
+	[Fact]
+	public void PaintFillsOnlyTheGivenRectangle()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		using (var bitmap = new Bitmap(600, 500))
+		{
+			chart.Border = null;
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				g.Clear(Color.White);
+				chart.Paint(g, new Rectangle(150, 100, 400, 300), (PaintStyles) 0);
+			}
+			using (Bitmap inside = bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat))
+			{
+				Assert.True(Count(inside, Blue) > 200);
+				Assert.True(Count(inside, Orange) > 200);
+			}
+			Assert.Equal(600 * 500 - 400 * 300, Count(bitmap, Color.White) - Count(bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat), Color.White));
+		}
 	}
 
 	// ---- hit test ----
