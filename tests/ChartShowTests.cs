@@ -399,6 +399,31 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- toolbar commands ----
+
+	[Fact]
+	public void ToolbarCommandsToggle3DTheLegendAndTheGalleryAndShowTheirState()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.ToolBar.Visible = true;
+			// A first command would otherwise save the settings for "restore defaults" (saving is
+			// tested with the save jobs).
+			chart.Personalize.EnableRestore = false;
+			Charts.Paint(chart).Dispose();
+			IAmbient ambient = chart;
+			Assert.True(ambient.GetCommand(CommandId.ToolBar).Checked);
+			Assert.False(ambient.GetCommand(CommandId.DataGrid).Checked);
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.Show3D, 0));
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.LegendBox, 0));
+			// The gallery list starts at Lines, so Bar is the next entry.
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.Line, 1));
+			Assert.True(chart.View3D.Enabled);
+			Assert.False(chart.LegendBox.Visible);
+			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
+	}
+
 	// ---- hit test ----
 
 	[Fact]
