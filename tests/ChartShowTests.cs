@@ -399,6 +399,28 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void DataGridDocksBelowThePlotWithARowPerSeries()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Border = null;
+			chart.Size = new Size(500, 350);
+			chart.DataGrid.Visible = true;
+			using (Bitmap bitmap = Charts.Paint(chart, 500, 350))
+			{
+				int below = chart.AxisY.ValueToPixel(0) + 25;
+				Assert.True(below < 320, below.ToString());
+				// Each series row starts with the series' colour mark.
+				using (Bitmap grid = bitmap.Clone(new Rectangle(0, below, 500, 350 - below), bitmap.PixelFormat))
+				{
+					Assert.True(CountHue(grid, Blue) > 20, "series 0 row");
+					Assert.True(CountHue(grid, Orange) > 20, "series 1 row");
+				}
+			}
+		}
+	}
+
 	// ---- toolbar commands ----
 
 	[Fact]

@@ -122,20 +122,21 @@ namespace DravoTec.WinForms
 					if (IsHorizontal)
 					{
 						// Docked at the top or bottom, the grid is as high as all its rows, at
-						// most the available height.
+						// most the height left in the frame (sizeAvail holds the bar's current
+						// height, which is 0 before its first layout).
 						int height = rows * CalcCellHeight(font) + 1;
 						if (!m_useChartSize)
 							height += EmbeddedScrollBar.SizeInPixels;
-						bs.size.Height = Math.Min(height, bs.sizeAvail.Height);
+						bs.size.Height = Math.Min(height, bs.rTotal.Height);
 					}
 					else
 					{
 						// Docked at a side, the grid is as wide as all its columns, at most the
 						// available width.
 						int width = CalcHeaderWidth(bs.gx, font);
-						for (int point = 0; point < m_chart.Data.Points && width < bs.sizeAvail.Width; point++)
+						for (int point = 0; point < m_chart.Data.Points && width < bs.rTotal.Width; point++)
 							width += CalcColumnWidth(bs.gx, font, point);
-						bs.size.Width = Math.Min(width + 1, bs.sizeAvail.Width);
+						bs.size.Width = Math.Min(width + 1, bs.rTotal.Width);
 					}
 					break;
 				}
