@@ -633,11 +633,17 @@ namespace DravoTec.WinForms.Internal
             // The layout made for this paint must hold until EndPaint: the client and the bars
             // measuring themselves meanwhile would otherwise lay the frame out at the screen's size.
             m_nIgnoreLayout++;
-            // create an BarLayout structure and notify Client that pre-layout wil occur
-            BarLayoutEventArgs barlayout = new BarLayoutEventArgs(this.m_adornmentBorder, m_adornmentHost, ref m_insideRectangle,
-                gx, layoutPaint);
-            this.m_frameClient.LayoutClient(barlayout, LayoutClientState.PreLayoutPaint);
-            m_nIgnoreLayout--;
+            try
+            {
+                // create an BarLayout structure and notify Client that pre-layout wil occur
+                BarLayoutEventArgs barlayout = new BarLayoutEventArgs(this.m_adornmentBorder, m_adornmentHost, ref m_insideRectangle,
+                    gx, layoutPaint);
+                this.m_frameClient.LayoutClient(barlayout, LayoutClientState.PreLayoutPaint);
+            }
+            finally
+            {
+                m_nIgnoreLayout--;
+            }
         }
         /// <summary>
         /// Non public. This is second step of paint - paint the frame and the client
@@ -645,10 +651,16 @@ namespace DravoTec.WinForms.Internal
         public void DoPaint(IGraphicsEx gx, ref Rectangle r, PaintBar paintBar, LayoutFlag layoutPaint)
         {
             m_nIgnoreLayout++;
-            var paint = this.Paint(gx, ref r, paintBar | PaintBar.Start | PaintBar.StartPaint);
-            // also notify client to paint
-            this.m_frameClient.PaintClient(paint, gx, ref m_insideRectangle);
-            m_nIgnoreLayout--;
+            try
+            {
+                var paint = this.Paint(gx, ref r, paintBar | PaintBar.Start | PaintBar.StartPaint);
+                // also notify client to paint
+                this.m_frameClient.PaintClient(paint, gx, ref m_insideRectangle);
+            }
+            finally
+            {
+                m_nIgnoreLayout--;
+            }
         }
         /// <summary>
         /// Final stage of paint this method will call RecalcLayout.
