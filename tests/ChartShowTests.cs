@@ -617,6 +617,23 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void AGalleryNeedingMoreSeriesThanGivenShowsTheCodesMessage()
+	{
+		using (Chart chart = Filled(Gallery.HighLowClose))
+		{
+			// High-low-close needs three series per figure; two are given.
+			chart.Border = null;
+			chart.Background = null;
+			chart.LegendBox.Visible = false;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(0, CountHue(bitmap, Blue));
+				Assert.InRange(Inked(bitmap, 300), 100, 3000);
+			}
+		}
+	}
+
 	// ---- an error the code checks ----
 
 	[Fact]

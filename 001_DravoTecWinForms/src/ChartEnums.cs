@@ -822,7 +822,9 @@ namespace DravoTec.WinForms.Internal
 		ScrollBarsAlways = Zoom,
 		SeriesAxesX = Inverted,
 		SeriesLegendBox = Legend,
-		SeriesSwapped = ValidateGallery,
+		// Its own bit: as ValidateGallery it was taken by the series reorder before the gallery
+		// could be checked against the series count.
+		SeriesSwapped = 0x40000000,
 		Ticks = CalcLabels,
 		TicksLabels = CalcLabels,
 		Title = Resize,
