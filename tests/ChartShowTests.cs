@@ -218,6 +218,30 @@ public class ChartShowTests
 	}
 
 	[Fact]
+	public void SendingASeriesToTheBackPaintsTheOtherInFront()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Data.Series = 2;
+			chart.Data.Points = 5;
+			for (int p = 0; p < 5; p++)
+			{
+				chart.Data[0, p] = 20;
+				chart.Data[1, p] = 10;
+			}
+			chart.Gallery = Gallery.Area;
+			chart.View3D.Enabled = true;
+			int orangeBehind;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				orangeBehind = CountHue(bitmap, Orange);
+			// The tall blue series in front hides most of the orange one until it goes back.
+			chart.Series[0].SendToBack();
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(CountHue(bitmap, Orange) > orangeBehind * 3, orangeBehind + " " + CountHue(bitmap, Orange));
+		}
+	}
+
+	[Fact]
 	public void ConditionalAttributesColourTheValuesInTheirRange()
 	{
 		using (Chart chart = Filled(Gallery.Bar))

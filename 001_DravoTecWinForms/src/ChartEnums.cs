@@ -822,9 +822,10 @@ namespace DravoTec.WinForms.Internal
 		ScrollBarsAlways = Zoom,
 		SeriesAxesX = Inverted,
 		SeriesLegendBox = Legend,
-		// Its own bit: as ValidateGallery it was taken by the series reorder before the gallery
-		// could be checked against the series count.
-		SeriesSwapped = 0x40000000,
+		// The series collection repaints with Bars when its order changes (0x101020). As
+		// ValidateGallery it was taken by the reorder before the gallery could be checked
+		// against the series count.
+		SeriesSwapped = Bars,
 		Ticks = CalcLabels,
 		TicksLabels = CalcLabels,
 		Title = Resize,
