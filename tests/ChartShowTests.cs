@@ -550,6 +550,26 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- tooltips ----
+
+	[Fact]
+	public void TooltipOnAPaintedBarNamesItsValueAndGetTipCanChangeIt()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			Charts.Paint(chart).Dispose();
+			Point marker = chart.MarkerToPixel(1, 3);
+			string shown = null;
+			chart.GetTip += (sender, e) => { shown = e.Text; e.Text = "tip " + e.Text; };
+			string tip = ((IToolTipProvider) chart.DrawWindow).GetToolTip(new Point(marker.X, marker.Y + 10));
+			// Series 1, point 3 holds 29.
+			Assert.Contains("29", shown);
+			Assert.Equal("tip " + shown, tip);
+		}
+	}
+
 	// ---- paint hooks ----
 
 	[Fact]
