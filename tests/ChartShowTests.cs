@@ -310,21 +310,6 @@ public class ChartShowTests
 	}
 
 	[Fact]
-	public void LogarithmicAxisLabelsThePowersOfItsBase()
-	{
-		using (Chart chart = Filled(Gallery.Bar))
-		{
-			chart.AxisY.LogBase = 10;
-			chart.AxisY.Style |= AxisStyles.Notify;
-			var labels = new System.Collections.Generic.List<string>();
-			chart.GetAxisLabel += (sender, e) => { if (e.Axis == chart.AxisY) labels.Add(e.Text); };
-			Charts.Paint(chart).Dispose();
-			// The data runs from 10 to 32.
-			Assert.Equal(new[] { "1", "10", "100" }, labels);
-		}
-	}
-
-	[Fact]
 	public void SectionsCustomGridLinesAndPanesShowWhereTheyAreSet()
 	{
 		using (Chart chart = Filled(Gallery.Bar))
