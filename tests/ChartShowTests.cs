@@ -408,6 +408,8 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- data grid ----
+
 	[Fact]
 	public void DataGridDocksBelowThePlotWithARowPerSeries()
 	{
@@ -646,6 +648,8 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- an error the code checks ----
+
 	[Fact]
 	public void AGalleryNeedingMoreSeriesThanGivenShowsTheCodesMessage()
 	{
@@ -662,8 +666,6 @@ public class ChartShowTests
 			}
 		}
 	}
-
-	// ---- an error the code checks ----
 
 	[Fact]
 	public void ReorderingASeriesOutsideAChartGivesTheCodesError()
