@@ -217,6 +217,53 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void SendingASeriesToTheBackPaintsTheOtherInFront()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Data.Series = 2;
+			chart.Data.Points = 5;
+			for (int p = 0; p < 5; p++)
+			{
+				chart.Data[0, p] = 20;
+				chart.Data[1, p] = 10;
+			}
+			chart.Gallery = Gallery.Area;
+			chart.View3D.Enabled = true;
+			int orangeBehind;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				orangeBehind = CountHue(bitmap, Orange);
+			// The tall blue series in front hides most of the orange one until it goes back.
+			chart.Series[0].SendToBack();
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(CountHue(bitmap, Orange) > orangeBehind * 3, orangeBehind + " " + CountHue(bitmap, Orange));
+		}
+	}
+
+	[Fact]
+	public void ConditionalAttributesColourTheValuesInTheirRange()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Size = new Size(400, 300);
+			chart.Border = null;
+			chart.ConditionalAttributes.Add(new ConditionalAttributes(15, 25, Color.FromArgb(220, 0, 0)));
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				int zero = chart.AxisY.ValueToPixel(0) - 3;
+				// Series 0 holds 10, 13, 16, 19, 22 and series 1 holds 20, 23, 26, 29, 32.
+				for (int s = 0; s < 2; s++)
+					for (int p = 0; p < 5; p++)
+					{
+						double value = (s + 1) * 10 + p * 3;
+						Color expected = value >= 15 && value <= 25 ? Color.FromArgb(220, 0, 0) : (s == 0 ? Blue : Orange);
+						Assert.Equal(expected.ToArgb(), bitmap.GetPixel(chart.MarkerToPixel(s, p).X - 3, zero).ToArgb());
+					}
+			}
+		}
+	}
+
 	// ---- axes ----
 
 	[Fact]
@@ -262,6 +309,39 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void SectionsCustomGridLinesAndPanesShowWhereTheyAreSet()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			var section = new AxisSection();
+			section.From = 1;
+			section.To = 2;
+			section.BackColor = Color.FromArgb(255, 255, 0);
+			chart.AxisX.Sections.Add(section);
+			var line = new CustomGridLine();
+			line.Value = 18;
+			line.Color = Color.FromArgb(255, 0, 0);
+			line.Width = 3;
+			chart.AxisY.CustomGridLines.Add(line);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// The section lies between the first two points and the line crosses the plot at 18.
+				int between = (chart.MarkerToPixel(1, 0).X + chart.MarkerToPixel(0, 1).X) / 2;
+				Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), bitmap.GetPixel(between, chart.AxisY.ValueToPixel(31)).ToArgb());
+				Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), bitmap.GetPixel(chart.MarkerToPixel(0, 2).X + 30, chart.AxisY.ValueToPixel(18)).ToArgb());
+			}
+			// A second pane takes series 1 below the main pane.
+			chart.Panes.Add(new Pane());
+			chart.Series[1].AxisY = chart.Panes[1].Axes[0];
+			Charts.Paint(chart).Dispose();
+			Assert.True(chart.MarkerToPixel(1, 0).Y > chart.MainPane.BoundingRectangle.Bottom);
+			Assert.True(chart.MarkerToPixel(0, 4).Y < chart.Panes[1].BoundingRectangle.Top);
+		}
+	}
+
 	// ---- titles and legend ----
 
 	[Fact]
@@ -303,6 +383,78 @@ public class ChartShowTests
 				if (bitmap.GetPixel(x, row).ToArgb() != Color.White.ToArgb())
 					count++;
 		return count;
+	}
+
+	// ---- paint onto any graphics ----
+
+	[Fact]
+	public void PaintFillsOnlyTheGivenRectangle()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		using (var bitmap = new Bitmap(600, 500))
+		{
+			chart.Border = null;
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				g.Clear(Color.White);
+				chart.Paint(g, new Rectangle(150, 100, 400, 300), (PaintStyles) 0);
+			}
+			using (Bitmap inside = bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat))
+			{
+				Assert.True(Count(inside, Blue) > 200);
+				Assert.True(Count(inside, Orange) > 200);
+			}
+			Assert.Equal(600 * 500 - 400 * 300, Count(bitmap, Color.White) - Count(bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat), Color.White));
+		}
+	}
+
+	// ---- data grid ----
+
+	[Fact]
+	public void DataGridDocksBelowThePlotWithARowPerSeries()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Border = null;
+			chart.Size = new Size(500, 350);
+			chart.DataGrid.Visible = true;
+			using (Bitmap bitmap = Charts.Paint(chart, 500, 350))
+			{
+				int below = chart.AxisY.ValueToPixel(0) + 25;
+				Assert.True(below < 320, below.ToString());
+				// Each series row starts with the series' colour mark.
+				using (Bitmap grid = bitmap.Clone(new Rectangle(0, below, 500, 350 - below), bitmap.PixelFormat))
+				{
+					Assert.True(CountHue(grid, Blue) > 20, "series 0 row");
+					Assert.True(CountHue(grid, Orange) > 20, "series 1 row");
+				}
+			}
+		}
+	}
+
+	// ---- toolbar commands ----
+
+	[Fact]
+	public void ToolbarCommandsToggle3DTheLegendAndTheGalleryAndShowTheirState()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.ToolBar.Visible = true;
+			// A first command would otherwise save the settings for "restore defaults" (saving is
+			// tested with the save jobs).
+			chart.Personalize.EnableRestore = false;
+			Charts.Paint(chart).Dispose();
+			IAmbient ambient = chart;
+			Assert.True(ambient.GetCommand(CommandId.ToolBar).Checked);
+			Assert.False(ambient.GetCommand(CommandId.DataGrid).Checked);
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.Show3D, 0));
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.LegendBox, 0));
+			// The gallery list starts at Lines, so Bar is the next entry.
+			chart.HandleCommand(chart.ToolBar, new CommandsEventArgs((int) CommandId.Line, 1));
+			Assert.True(chart.View3D.Enabled);
+			Assert.False(chart.LegendBox.Visible);
+			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
 	}
 
 	// ---- hit test ----
@@ -385,6 +537,26 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- tooltips ----
+
+	[Fact]
+	public void TooltipOnAPaintedBarNamesItsValueAndGetTipCanChangeIt()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			Charts.Paint(chart).Dispose();
+			Point marker = chart.MarkerToPixel(1, 3);
+			string shown = null;
+			chart.GetTip += (sender, e) => { shown = e.Text; e.Text = "tip " + e.Text; };
+			string tip = ((IToolTipProvider) chart.DrawWindow).GetToolTip(new Point(marker.X, marker.Y + 10));
+			// Series 1, point 3 holds 29.
+			Assert.Contains("29", shown);
+			Assert.Equal("tip " + shown, tip);
+		}
+	}
+
 	// ---- paint hooks ----
 
 	[Fact]
@@ -403,6 +575,53 @@ public class ChartShowTests
 			{
 				Assert.Equal(100, Count(bitmap, Color.Magenta));
 				Assert.Equal(0, Count(bitmap, Blue) - Count(bitmap.Clone(new Rectangle(300, 0, 100, 300), bitmap.PixelFormat), Blue));
+			}
+		}
+	}
+
+	[Fact]
+	public void MarkerAndPointLabelHooksAreRaisedForEachPoint()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			// The marker events are raised with the PaintMarker style, the label event for axes
+			// that ask for it.
+			chart.ExtraStyle |= ChartStyles.PaintMarker;
+			chart.AxisY.Style |= AxisStyles.Notify;
+			chart.AllSeries.PointLabels.Visible = true;
+			var painted = new System.Collections.Generic.List<string>();
+			int before = 0;
+			chart.PrePaintMarker += (sender, e) => before++;
+			chart.PaintMarker += (sender, e) => painted.Add(e.Series + "," + e.Point);
+			var labels = new System.Collections.Generic.List<string>();
+			chart.GetPointLabel += (sender, e) => labels.Add(e.Text);
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(10, before);
+			Assert.Equal(10, painted.Count);
+			Assert.Contains("1,4", painted);
+			// Series 0 holds 10 to 22 and series 1 20 to 32.
+			labels.Sort(string.CompareOrdinal);
+			Assert.Equal(new[] { "10", "13", "16", "19", "20", "22", "23", "26", "29", "32" }, labels);
+		}
+	}
+
+	// ---- highlighting ----
+
+	[Fact]
+	public void HighlightingASeriesDimsTheOthersAndRaisesTheEvent()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			int raised = 0;
+			chart.Highlighting += (sender, e) => raised++;
+			var args = new HighlightingEventArgs(null);
+			args.Resolver = new DravoTec.WinForms.Internal.Highlight.SeriesPointResolver(chart, 1, -1, false);
+			chart.Highlight.HighlightItem(args);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(1, raised);
+				Assert.True(Count(bitmap, Orange) > 200);
+				Assert.Equal(0, Count(bitmap, Blue));
 			}
 		}
 	}
@@ -430,6 +649,23 @@ public class ChartShowTests
 	}
 
 	// ---- an error the code checks ----
+
+	[Fact]
+	public void AGalleryNeedingMoreSeriesThanGivenShowsTheCodesMessage()
+	{
+		using (Chart chart = Filled(Gallery.HighLowClose))
+		{
+			// High-low-close needs three series per figure; two are given.
+			chart.Border = null;
+			chart.Background = null;
+			chart.LegendBox.Visible = false;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(0, CountHue(bitmap, Blue));
+				Assert.InRange(Inked(bitmap, 300), 100, 3000);
+			}
+		}
+	}
 
 	[Fact]
 	public void ReorderingASeriesOutsideAChartGivesTheCodesError()

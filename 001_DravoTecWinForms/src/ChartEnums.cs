@@ -823,7 +823,10 @@ namespace DravoTec.WinForms.Internal
 		ScrollBarsAlways = Zoom,
 		SeriesAxesX = Inverted,
 		SeriesLegendBox = Legend,
-		SeriesSwapped = ValidateGallery,
+		// The series collection repaints with Bars when its order changes (0x101020). As
+		// ValidateGallery it was taken by the reorder before the gallery could be checked
+		// against the series count.
+		SeriesSwapped = Bars,
 		Ticks = CalcLabels,
 		TicksLabels = CalcLabels,
 		Title = Resize,
