@@ -440,9 +440,6 @@ public class ChartShowTests
 		using (Chart chart = Filled(Gallery.Lines))
 		{
 			chart.ToolBar.Visible = true;
-			// A first command would otherwise save the settings for "restore defaults" (saving is
-			// tested with the save jobs).
-			chart.Personalize.EnableRestore = false;
 			Charts.Paint(chart).Dispose();
 			IAmbient ambient = chart;
 			Assert.True(ambient.GetCommand(CommandId.ToolBar).Checked);
