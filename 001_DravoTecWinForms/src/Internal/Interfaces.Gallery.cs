@@ -59,7 +59,7 @@ namespace DravoTec.WinForms.Internal
 		bool NextItem(PaintMarkBase paintMark, bool first, out string key, out string text, out ILegendBoxItem item, out int index);
 	}
 
-	public interface ILegendItem
+	public interface ILegendItem : ILegendBoxItem
 	{
 		PointAttributes Attributes { get; }
 	}

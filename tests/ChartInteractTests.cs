@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using DravoTec.WinForms;
+using DravoTec.WinForms.Internal;
+using Xunit;
+
+/// <summary>
+/// Panes, axis sections and grid lines, date and log axes, conditional colours, highlighting,
+/// tooltips, sample data and label events, through a painted chart.
+/// </summary>
+public class ChartInteractTests
+{
+	static readonly Color Blue = Color.FromArgb(49, 112, 206);
+	static readonly Color Orange = Color.FromArgb(230, 126, 34);
+
+	/// <summary>A 400x300 chart without border, 2 series of 5 points; series 1 is above series 0.</summary>
+	static Chart Filled(Gallery gallery)
+	{
+		Chart chart = Charts.New();
+		chart.Border = null;
+		chart.Size = new Size(400, 300);
+		chart.Data.Series = 2;
+		chart.Data.Points = 5;
+		for (int s = 0; s < 2; s++)
+			for (int p = 0; p < 5; p++)
+				chart.Data[s, p] = (s + 1) * 10 + p * 3;
+		chart.Gallery = gallery;
+		return chart;
+	}
+
+	static bool Is(Bitmap bitmap, int x, int y, Color color)
+	{
+		return bitmap.GetPixel(x, y).ToArgb() == color.ToArgb();
+	}
+
+	static int CountOf(Bitmap bitmap, Color color)
+	{
+		int count = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (Is(bitmap, x, y, color))
+					count++;
+		return count;
+	}
+
+	/// <summary>Pixels that are not white in the rectangle.</summary>
+	static int Inked(Bitmap bitmap, Rectangle r)
+	{
+		int count = 0;
+		for (int x = r.Left; x < r.Right; x++)
+			for (int y = r.Top; y < r.Bottom; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+					count++;
+		return count;
+	}
+
+	/// <summary>Calls a protected mouse handler of the control, as the window's messages would.</summary>
+	static void Raise(Control control, string handler, EventArgs e)
+	{
+		control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+	}
+
+	[Fact]
+	public void ASecondPaneTakesTheLowerHalfOfThePlotWithItsSeries()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Panes.Add(new Pane());
+			chart.Series[1].Pane = chart.Panes[1];
+			Charts.Paint(chart).Dispose();
+			Rectangle top = chart.Panes[0].BoundingRectangle, bottom = chart.Panes[1].BoundingRectangle;
+			Assert.True(top.Bottom < bottom.Top && top.Left == bottom.Left, top + " " + bottom);
+			for (int p = 0; p < 5; p++)
+			{
+				Assert.True(top.Contains(chart.MarkerToPixel(0, p)), "series 0, point " + p);
+				Assert.True(bottom.Contains(chart.MarkerToPixel(1, p)), "series 1, point " + p);
+			}
+			// Each pane scales its own axis: 32, the top of series 1, is near the top of the lower pane.
+			Assert.InRange(chart.MarkerToPixel(1, 4).Y, bottom.Top - 2, bottom.Top + bottom.Height / 5);
+		}
+	}
+
+	[Fact]
+	public void AnAxisSectionAndACustomGridLineArePaintedAtTheirValues()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			Color yellow = Color.FromArgb(255, 255, 0), red = Color.FromArgb(255, 0, 0);
+			chart.AxisY.Sections.Add(new AxisSection(20, 30, yellow));
+			var line = new CustomGridLine(15, "limit");
+			line.Color = red;
+			chart.AxisY.CustomGridLines.Add(line);
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				int x = chart.MarkerToPixel(0, 0).X - 10;
+				int y20 = chart.AxisY.ValueToPixel(20), y30 = chart.AxisY.ValueToPixel(30), y15 = chart.AxisY.ValueToPixel(15);
+				Assert.True(Is(bitmap, x, (y20 + y30) / 2, yellow), "inside the section");
+				Assert.False(Is(bitmap, x, y20 + 5, yellow), "below the section");
+				Assert.False(Is(bitmap, x, y30 - 5, yellow), "above the section");
+				Assert.True(Is(bitmap, x + 100, y15, red), "grid line");
+				Assert.False(Is(bitmap, x + 100, y15 + 3, red), "only at its value");
+			}
+		}
+	}
+
+	[Fact]
+	public void DateXValuesAreLabelledAsDatesAndALogYAxisSpacesPowersEvenly()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			chart.Gallery = Gallery.Scatter;
+			chart.Data.Series = 1;
+			chart.Data.Points = 4;
+			for (int p = 0; p < 4; p++)
+			{
+				chart.Data.X[0, p] = new DateTime(2020, 1, 1).AddDays(p).ToOADate();
+				chart.Data.Y[0, p] = Math.Pow(10, p);
+			}
+			chart.AxisX.LabelsFormat.Format = AxisFormat.Date;
+			chart.AxisX.LabelsFormat.CustomFormat = "dd/MM";
+			chart.AxisY.LogBase = 10;
+			chart.AxisX.Style |= AxisStyles.Notify;
+			chart.AxisY.Style |= AxisStyles.Notify;
+			var labels = new List<string>();
+			chart.GetAxisLabel += (sender, e) => labels.Add(e.Text);
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(new[] { "1", "10", "100", "1000", "01/01", "02/01", "03/01", "04/01" }, labels);
+			int y1 = chart.AxisY.ValueToPixel(1), y10 = chart.AxisY.ValueToPixel(10), y100 = chart.AxisY.ValueToPixel(100);
+			Assert.True(y10 < y1);
+			Assert.InRange(y10 - y100, y1 - y10 - 1, y1 - y10 + 1);
+			Assert.InRange(chart.MarkerToPixel(0, 2).Y, y100 - 1, y100 + 1);
+		}
+	}
+
+	[Fact]
+	public void AConditionColoursOnlyThePointsThatMeetIt()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			Color magenta = Color.FromArgb(200, 0, 200);
+			chart.ConditionalAttributes.Add(new ConditionalAttributes(20, 25, magenta));
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				for (int s = 0; s < 2; s++)
+					for (int p = 0; p < 5; p++)
+					{
+						Point marker = chart.MarkerToPixel(s, p);
+						double value = chart.Data[s, p];
+						Color expected = value >= 20 && value <= 25 ? magenta : s == 0 ? Blue : Orange;
+						Assert.True(Is(bitmap, marker.X, marker.Y + 5, expected), "series " + s + ", point " + p);
+					}
+			}
+		}
+	}
+
+	[Fact]
+	public void HoveringOverABarHighlightsItAndRaisesHighlighting()
+	{
+		using (var form = new Form())
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(chart);
+			form.Show();
+			Application.DoEvents();
+			var hits = new List<SeriesPointIndex>();
+			chart.Highlighting += (sender, e) => hits.Add((SeriesPointIndex)e.HitElement.ContextData);
+			Control surface = chart.DrawWindow;
+			Point marker = chart.MarkerToPixel(1, 3);
+			Point over = new Point(marker.X, marker.Y + 10);
+			// The mouse enters the plot, moves onto the bar and rests there.
+			Cursor.Position = surface.PointToScreen(over);
+			Application.DoEvents();
+			Raise(surface, "OnMouseEnter", EventArgs.Empty);
+			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, over.X, over.Y, 0));
+			Raise(surface, "OnMouseHover", EventArgs.Empty);
+			// With several series sharing the plot, a bar highlights its whole series (point -1).
+			Assert.Single(hits);
+			Assert.Equal(1, hits[0].series);
+			Assert.Equal(-1, hits[0].point);
+			// The other series is painted dimmed.
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.Equal(0, CountOf(bitmap, Blue));
+				Assert.True(CountOf(bitmap, Orange) > 1000);
+			}
+			form.Close();
+		}
+	}
+
+	[Fact]
+	public void TheTipOverAPointIsTheValueAndGetTipCanChangeIt()
+	{
+		using (var form = new Form())
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(chart);
+			form.Show();
+			Application.DoEvents();
+			Control surface = chart.DrawWindow;
+			object host = surface.GetType().GetField("m_tooltip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(surface);
+			var tip = (ToolTip)host.GetType().GetField("tip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
+			Point marker = chart.MarkerToPixel(1, 3);
+			Raise(surface, "OnMouseEnter", EventArgs.Empty);
+			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, marker.X, marker.Y + 10, 0));
+			Assert.Equal("29", tip.GetToolTip(surface));
+			chart.GetTip += (sender, e) => e.Text = "Sales: " + e.Text;
+			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, marker.X, marker.Y + 12, 0));
+			Assert.Equal("Sales: 29", tip.GetToolTip(surface));
+			form.Close();
+		}
+	}
+
+	[Fact]
+	public void AChartWithoutDataShowsSampleDataOfTheSizeAsked()
+	{
+		using (Chart chart = Charts.New())
+		{
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(Inked(bitmap, new Rectangle(40, 40, 200, 200)) > 1000);
+			Assert.Equal(3, chart.Data.Series);
+			Assert.Equal(10, chart.Data.Points);
+			double first = chart.Data[0, 0];
+			chart.RandomData.Points = 6;
+			Charts.Paint(chart).Dispose();
+			Assert.Equal(6, chart.Data.Points);
+			Assert.NotEqual(first, chart.Data[0, 0]);
+		}
+	}
+
+	[Fact]
+	public void LabelEventsChangeThePaintedLabels()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			chart.AllSeries.PointLabels.Visible = true;
+			chart.AxisY.Style |= AxisStyles.Notify;
+			var strip = new Rectangle(0, 0, 30, 280);
+			int axisInk, pointLabels;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				axisInk = Inked(bitmap, strip);
+				pointLabels = Inked(bitmap, new Rectangle(35, 0, 265, 270));
+			}
+			var texts = new List<string>();
+			chart.GetAxisLabel += (sender, e) => { if (e.Axis == chart.AxisY) e.Text = "0000" + e.Text; };
+			chart.GetPointLabel += (sender, e) => { texts.Add(e.Text); e.Text = ""; };
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				Assert.True(Inked(bitmap, strip) > axisInk + 100, "longer axis labels");
+				// Without point labels only the bars are left above them.
+				Assert.True(Inked(bitmap, new Rectangle(35, 0, 265, 270)) < pointLabels - 100, "no point labels");
+			}
+			Assert.Contains("29", texts);
+			Assert.Equal(10, texts.Count);
+		}
+	}
+}
