@@ -194,6 +194,39 @@ public class ChartInteractTests
 	}
 
 	[Fact]
+	public void TheDataGridBelowThePlotListsTheValues()
+	{
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			Charts.Paint(chart).Dispose();
+			int axisBottom = chart.AxisY.ValueToPixel(0);
+			chart.DataGrid.Visible = true;
+			var grid = new Rectangle(0, 240, 400, 60);
+			int right;
+			using (Bitmap bitmap = Charts.Paint(chart))
+			{
+				// A header row and a row per series push the plot up.
+				Assert.True(chart.AxisY.ValueToPixel(0) < axisBottom - 40, "plot above the grid");
+				Assert.True(CountOf(bitmap.Clone(grid, bitmap.PixelFormat), Orange) > 20, "series 2 row marker");
+				right = RightmostInk(bitmap, grid);
+			}
+			// A wider value widens its column.
+			chart.Data[1, 2] = 123456;
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(RightmostInk(bitmap, grid) > right + 20);
+		}
+	}
+
+	static int RightmostInk(Bitmap bitmap, Rectangle r)
+	{
+		for (int x = r.Right - 1; x >= r.Left; x--)
+			for (int y = r.Top; y < r.Bottom; y++)
+				if (!Is(bitmap, x, y, Color.White))
+					return x;
+		return -1;
+	}
+
+	[Fact]
 	public void TheTipOverAPointIsTheValueAndGetTipCanChangeIt()
 	{
 		using (var form = new Form())

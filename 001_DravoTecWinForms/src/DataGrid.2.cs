@@ -126,16 +126,16 @@ namespace DravoTec.WinForms
 						int height = rows * CalcCellHeight(font) + 1;
 						if (!m_useChartSize)
 							height += EmbeddedScrollBar.SizeInPixels;
-						bs.size.Height = Math.Min(height, bs.sizeAvail.Height);
+						bs.size.Height = Math.Min(height, bs.rTotal.Height);
 					}
 					else
 					{
 						// Docked at a side, the grid is as wide as all its columns, at most the
 						// available width.
 						int width = CalcHeaderWidth(bs.gx, font);
-						for (int point = 0; point < m_chart.Data.Points && width < bs.sizeAvail.Width; point++)
+						for (int point = 0; point < m_chart.Data.Points && width < bs.rTotal.Width; point++)
 							width += CalcColumnWidth(bs.gx, font, point);
-						bs.size.Width = Math.Min(width + 1, bs.sizeAvail.Width);
+						bs.size.Width = Math.Min(width + 1, bs.rTotal.Width);
 					}
 					break;
 				}
@@ -314,14 +314,18 @@ namespace DravoTec.WinForms
 		private int CalcHeaderWidth(IGraphicsEx gx, Font font)
 		{
 			int width = 0;
-			for (int series = 0; series < m_chart.Data.Series; series++)
-				width = Math.Max(width, CalcTextWidth(gx, font, GetSeriesText(series)));
+			// Header cells are painted bold (DrawCell), so they are measured bold.
+			using (Font bold = new Font(font, FontStyle.Bold))
+				for (int series = 0; series < m_chart.Data.Series; series++)
+					width = Math.Max(width, CalcTextWidth(gx, bold, GetSeriesText(series)));
 			return width + m_ambient.ScaleInfo.LogicalToPhysical(DEF_MARKERGAP);
 		}
 
 		private int CalcColumnWidth(IGraphicsEx gx, Font font, int point)
 		{
-			int width = CalcTextWidth(gx, font, GetPointText(point));
+			int width;
+			using (Font bold = new Font(font, FontStyle.Bold))
+				width = CalcTextWidth(gx, bold, GetPointText(point));
 			for (int series = 0; series < m_chart.Data.Series; series++)
 				width = Math.Max(width, CalcTextWidth(gx, font, GetValueText(series, point)));
 			return width;
