@@ -227,6 +227,44 @@ public class ChartInteractTests
 	}
 
 	[Fact]
+	public void WithCrosshairsADragOnThePlotShowsTheValuesUnderTheMouse()
+	{
+		using (var form = new Form())
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(chart);
+			form.Show();
+			Application.DoEvents();
+			Control surface = chart.DrawWindow;
+			object host = surface.GetType().GetField("m_tooltip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(surface);
+			var tip = (ToolTip)host.GetType().GetField("tip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
+			var window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tip);
+			// 20 pixels right of point 2 (x = 3) and 30 up from its value 16: about (3.4, 20).
+			Point marker = chart.MarkerToPixel(0, 2);
+			Point at = new Point(marker.X + 20, marker.Y - 30);
+			Cursor.Position = surface.PointToScreen(at);
+			Application.DoEvents();
+			Raise(surface, "OnMouseEnter", EventArgs.Empty);
+			Action drag = () =>
+			{
+				Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+				Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X, at.Y, 0));
+			};
+			drag();
+			Assert.False(window.Visible, "no crosshairs");
+			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+			chart.Crosshairs = true;
+			drag();
+			Assert.True(window.Visible);
+			Assert.Equal("3, 20", window.Text);
+			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+			Assert.False(window.Visible, "released");
+			form.Close();
+		}
+	}
+
+	[Fact]
 	public void TheTipOverAPointIsTheValueAndGetTipCanChangeIt()
 	{
 		using (var form = new Form())
