@@ -89,7 +89,12 @@ public class ChartInteractTests
 		using (Chart chart = Filled(Gallery.Lines))
 		{
 			Color yellow = Color.FromArgb(255, 255, 0), red = Color.FromArgb(255, 0, 0);
-			chart.AxisY.Sections.Add(new AxisSection(20, 30, yellow));
+			Color green = Color.FromArgb(0, 160, 0);
+			var section = new AxisSection(20, 30, yellow);
+			// The section has its own grid, at the axis steps inside it (20 and 30).
+			section.Grids.Major.Visible = true;
+			section.Grids.Major.Color = green;
+			chart.AxisY.Sections.Add(section);
 			var line = new CustomGridLine(15, "limit");
 			line.Color = red;
 			chart.AxisY.CustomGridLines.Add(line);
@@ -102,6 +107,9 @@ public class ChartInteractTests
 				Assert.False(Is(bitmap, x, y30 - 5, yellow), "above the section");
 				Assert.True(Is(bitmap, x + 100, y15, red), "grid line");
 				Assert.False(Is(bitmap, x + 100, y15 + 3, red), "only at its value");
+				int right = chart.MarkerToPixel(0, 4).X + 15;
+				Assert.True(Is(bitmap, right, y20, green) && Is(bitmap, right, y30, green), "section grid");
+				Assert.False(Is(bitmap, right, chart.AxisY.ValueToPixel(10), green), "no grid outside the section");
 			}
 		}
 	}
@@ -143,9 +151,15 @@ public class ChartInteractTests
 		using (Chart chart = Filled(Gallery.Bar))
 		{
 			Color magenta = Color.FromArgb(200, 0, 200);
-			chart.ConditionalAttributes.Add(new ConditionalAttributes(20, 25, magenta));
+			var condition = new ConditionalAttributes(20, 25, magenta);
+			condition.Text = "20 to 25";
+			chart.ConditionalAttributes.Add(condition);
+			chart.ConditionalAttributes.ShowInLegend = true;
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
+				// The legend, right of the plot, has an entry for the condition.
+				int legend = chart.MarkerToPixel(1, 4).X + 30;
+				Assert.True(CountOf(bitmap.Clone(new Rectangle(legend, 0, 400 - legend, 300), bitmap.PixelFormat), magenta) > 20, "legend");
 				for (int s = 0; s < 2; s++)
 					for (int p = 0; p < 5; p++)
 					{
