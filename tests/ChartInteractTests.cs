@@ -231,6 +231,24 @@ public class ChartInteractTests
 		}
 	}
 
+	[Fact]
+	public void OnScreenADataGridDockedAtTheLeftPushesThePlotRight()
+	{
+		using (var form = new Form())
+		using (Chart chart = Filled(Gallery.Bar))
+		{
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(chart);
+			chart.DataGrid.Visible = true;
+			chart.DataGrid.Dock = DockArea.Left;
+			// The screen layout measures the grid without a graphics of its own.
+			form.Show();
+			Application.DoEvents();
+			Assert.InRange(chart.DrawWindow.Left, 100, 200);
+			form.Close();
+		}
+	}
+
 	static int RightmostInk(Bitmap bitmap, Rectangle r)
 	{
 		for (int x = r.Right - 1; x >= r.Left; x--)

@@ -132,10 +132,15 @@ namespace DravoTec.WinForms
 					{
 						// Docked at a side, the grid is as wide as all its columns, at most the
 						// available width.
-						int width = CalcHeaderWidth(bs.gx, font);
+						// The interactive layout passes no graphics; like the legend, the grid then
+						// measures with its own.
+						IGraphicsEx gx = bs.gx ?? CreateGraphics();
+						int width = CalcHeaderWidth(gx, font);
 						for (int point = 0; point < m_chart.Data.Points && width < bs.rTotal.Width; point++)
-							width += CalcColumnWidth(bs.gx, font, point);
+							width += CalcColumnWidth(gx, font, point);
 						bs.size.Width = Math.Min(width + 1, bs.rTotal.Width);
+						if (bs.gx == null)
+							((IDisposable)gx).Dispose();
 					}
 					break;
 				}
