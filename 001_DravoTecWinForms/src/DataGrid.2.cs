@@ -122,8 +122,7 @@ namespace DravoTec.WinForms
 					if (IsHorizontal)
 					{
 						// Docked at the top or bottom, the grid is as high as all its rows, at
-						// most the height left in the frame (sizeAvail holds the bar's current
-						// height, which is 0 before its first layout).
+						// most the available height.
 						int height = rows * CalcCellHeight(font) + 1;
 						if (!m_useChartSize)
 							height += EmbeddedScrollBar.SizeInPixels;
@@ -133,10 +132,15 @@ namespace DravoTec.WinForms
 					{
 						// Docked at a side, the grid is as wide as all its columns, at most the
 						// available width.
-						int width = CalcHeaderWidth(bs.gx, font);
+						// The interactive layout passes no graphics; like the legend, the grid then
+						// measures with its own.
+						IGraphicsEx gx = bs.gx ?? CreateGraphics();
+						int width = CalcHeaderWidth(gx, font);
 						for (int point = 0; point < m_chart.Data.Points && width < bs.rTotal.Width; point++)
-							width += CalcColumnWidth(bs.gx, font, point);
+							width += CalcColumnWidth(gx, font, point);
 						bs.size.Width = Math.Min(width + 1, bs.rTotal.Width);
+						if (bs.gx == null)
+							((IDisposable)gx).Dispose();
 					}
 					break;
 				}
@@ -315,14 +319,18 @@ namespace DravoTec.WinForms
 		private int CalcHeaderWidth(IGraphicsEx gx, Font font)
 		{
 			int width = 0;
-			for (int series = 0; series < m_chart.Data.Series; series++)
-				width = Math.Max(width, CalcTextWidth(gx, font, GetSeriesText(series)));
+			// Header cells are painted bold (DrawCell), so they are measured bold.
+			using (Font bold = new Font(font, FontStyle.Bold))
+				for (int series = 0; series < m_chart.Data.Series; series++)
+					width = Math.Max(width, CalcTextWidth(gx, bold, GetSeriesText(series)));
 			return width + m_ambient.ScaleInfo.LogicalToPhysical(DEF_MARKERGAP);
 		}
 
 		private int CalcColumnWidth(IGraphicsEx gx, Font font, int point)
 		{
-			int width = CalcTextWidth(gx, font, GetPointText(point));
+			int width;
+			using (Font bold = new Font(font, FontStyle.Bold))
+				width = CalcTextWidth(gx, bold, GetPointText(point));
 			for (int series = 0; series < m_chart.Data.Series; series++)
 				width = Math.Max(width, CalcTextWidth(gx, font, GetValueText(series, point)));
 			return width;
