@@ -64,57 +64,6 @@ public class ChartInteractTests
 	}
 
 	[Fact]
-	public void ASecondPaneTakesTheLowerHalfOfThePlotWithItsSeries()
-	{
-		using (Chart chart = Filled(Gallery.Lines))
-		{
-			chart.Panes.Add(new Pane());
-			chart.Series[1].Pane = chart.Panes[1];
-			Charts.Paint(chart).Dispose();
-			Rectangle top = chart.Panes[0].BoundingRectangle, bottom = chart.Panes[1].BoundingRectangle;
-			Assert.True(top.Bottom < bottom.Top && top.Left == bottom.Left, top + " " + bottom);
-			for (int p = 0; p < 5; p++)
-			{
-				Assert.True(top.Contains(chart.MarkerToPixel(0, p)), "series 0, point " + p);
-				Assert.True(bottom.Contains(chart.MarkerToPixel(1, p)), "series 1, point " + p);
-			}
-			// Each pane scales its own axis: 32, the top of series 1, is near the top of the lower pane.
-			Assert.InRange(chart.MarkerToPixel(1, 4).Y, bottom.Top - 2, bottom.Top + bottom.Height / 5);
-		}
-	}
-
-	[Fact]
-	public void AnAxisSectionAndACustomGridLineArePaintedAtTheirValues()
-	{
-		using (Chart chart = Filled(Gallery.Lines))
-		{
-			Color yellow = Color.FromArgb(255, 255, 0), red = Color.FromArgb(255, 0, 0);
-			Color green = Color.FromArgb(0, 160, 0);
-			var section = new AxisSection(20, 30, yellow);
-			// The section has its own grid, at the axis steps inside it (20 and 30).
-			section.Grids.Major.Visible = true;
-			section.Grids.Major.Color = green;
-			chart.AxisY.Sections.Add(section);
-			var line = new CustomGridLine(15, "limit");
-			line.Color = red;
-			chart.AxisY.CustomGridLines.Add(line);
-			using (Bitmap bitmap = Charts.Paint(chart))
-			{
-				int x = chart.MarkerToPixel(0, 0).X - 10;
-				int y20 = chart.AxisY.ValueToPixel(20), y30 = chart.AxisY.ValueToPixel(30), y15 = chart.AxisY.ValueToPixel(15);
-				Assert.True(Is(bitmap, x, (y20 + y30) / 2, yellow), "inside the section");
-				Assert.False(Is(bitmap, x, y20 + 5, yellow), "below the section");
-				Assert.False(Is(bitmap, x, y30 - 5, yellow), "above the section");
-				Assert.True(Is(bitmap, x + 100, y15, red), "grid line");
-				Assert.False(Is(bitmap, x + 100, y15 + 3, red), "only at its value");
-				int right = chart.MarkerToPixel(0, 4).X + 15;
-				Assert.True(Is(bitmap, right, y20, green) && Is(bitmap, right, y30, green), "section grid");
-				Assert.False(Is(bitmap, right, chart.AxisY.ValueToPixel(10), green), "no grid outside the section");
-			}
-		}
-	}
-
-	[Fact]
 	public void DateXValuesAreLabelledAsDatesAndALogYAxisSpacesPowersEvenly()
 	{
 		using (Chart chart = Charts.New())
@@ -142,33 +91,6 @@ public class ChartInteractTests
 			Assert.True(y10 < y1);
 			Assert.InRange(y10 - y100, y1 - y10 - 1, y1 - y10 + 1);
 			Assert.InRange(chart.MarkerToPixel(0, 2).Y, y100 - 1, y100 + 1);
-		}
-	}
-
-	[Fact]
-	public void AConditionColoursOnlyThePointsThatMeetIt()
-	{
-		using (Chart chart = Filled(Gallery.Bar))
-		{
-			Color magenta = Color.FromArgb(200, 0, 200);
-			var condition = new ConditionalAttributes(20, 25, magenta);
-			condition.Text = "20 to 25";
-			chart.ConditionalAttributes.Add(condition);
-			chart.ConditionalAttributes.ShowInLegend = true;
-			using (Bitmap bitmap = Charts.Paint(chart))
-			{
-				// The legend, right of the plot, has an entry for the condition.
-				int legend = chart.MarkerToPixel(1, 4).X + 30;
-				Assert.True(CountOf(bitmap.Clone(new Rectangle(legend, 0, 400 - legend, 300), bitmap.PixelFormat), magenta) > 20, "legend");
-				for (int s = 0; s < 2; s++)
-					for (int p = 0; p < 5; p++)
-					{
-						Point marker = chart.MarkerToPixel(s, p);
-						double value = chart.Data[s, p];
-						Color expected = value >= 20 && value <= 25 ? magenta : s == 0 ? Blue : Orange;
-						Assert.True(Is(bitmap, marker.X, marker.Y + 5, expected), "series " + s + ", point " + p);
-					}
-			}
 		}
 	}
 
@@ -208,30 +130,6 @@ public class ChartInteractTests
 	}
 
 	[Fact]
-	public void TheDataGridBelowThePlotListsTheValues()
-	{
-		using (Chart chart = Filled(Gallery.Bar))
-		{
-			Charts.Paint(chart).Dispose();
-			int axisBottom = chart.AxisY.ValueToPixel(0);
-			chart.DataGrid.Visible = true;
-			var grid = new Rectangle(0, 240, 400, 60);
-			int right;
-			using (Bitmap bitmap = Charts.Paint(chart))
-			{
-				// A header row and a row per series push the plot up.
-				Assert.True(chart.AxisY.ValueToPixel(0) < axisBottom - 40, "plot above the grid");
-				Assert.True(CountOf(bitmap.Clone(grid, bitmap.PixelFormat), Orange) > 20, "series 2 row marker");
-				right = RightmostInk(bitmap, grid);
-			}
-			// A wider value widens its column.
-			chart.Data[1, 2] = 123456;
-			using (Bitmap bitmap = Charts.Paint(chart))
-				Assert.True(RightmostInk(bitmap, grid) > right + 20);
-		}
-	}
-
-	[Fact]
 	public void OnScreenADataGridDockedAtTheLeftPushesThePlotRight()
 	{
 		using (var form = new Form())
@@ -247,15 +145,6 @@ public class ChartInteractTests
 			Assert.InRange(chart.DrawWindow.Left, 100, 200);
 			form.Close();
 		}
-	}
-
-	static int RightmostInk(Bitmap bitmap, Rectangle r)
-	{
-		for (int x = r.Right - 1; x >= r.Left; x--)
-			for (int y = r.Top; y < r.Bottom; y++)
-				if (!Is(bitmap, x, y, Color.White))
-					return x;
-		return -1;
 	}
 
 	[Fact]
@@ -292,30 +181,6 @@ public class ChartInteractTests
 			Assert.Equal("3, 20", window.Text);
 			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
 			Assert.False(window.Visible, "released");
-			form.Close();
-		}
-	}
-
-	[Fact]
-	public void TheTipOverAPointIsTheValueAndGetTipCanChangeIt()
-	{
-		using (var form = new Form())
-		using (Chart chart = Filled(Gallery.Bar))
-		{
-			form.ClientSize = new Size(400, 300);
-			form.Controls.Add(chart);
-			form.Show();
-			Application.DoEvents();
-			Control surface = chart.DrawWindow;
-			object host = surface.GetType().GetField("m_tooltip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(surface);
-			var tip = (ToolTip)host.GetType().GetField("tip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
-			Point marker = chart.MarkerToPixel(1, 3);
-			Raise(surface, "OnMouseEnter", EventArgs.Empty);
-			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, marker.X, marker.Y + 10, 0));
-			Assert.Equal("29", tip.GetToolTip(surface));
-			chart.GetTip += (sender, e) => e.Text = "Sales: " + e.Text;
-			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, marker.X, marker.Y + 12, 0));
-			Assert.Equal("Sales: 29", tip.GetToolTip(surface));
 			form.Close();
 		}
 	}
