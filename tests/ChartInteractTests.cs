@@ -229,4 +229,38 @@ public class ChartInteractTests
 			Assert.Equal(10, texts.Count);
 		}
 	}
+	[Fact]
+	public void WithZoomOnADragZoomsTheXAxisToTheFrameAndTheWheelScrollsIt()
+	{
+		using (var form = new Form())
+		using (Chart chart = Filled(Gallery.Lines))
+		{
+			chart.Data.Points = 10;
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(chart);
+			form.Show();
+			Application.DoEvents();
+			chart.HandleCommand(chart, new CommandsEventArgs((int)CommandId.Zoom, 0));
+			Assert.True(chart.Zoom);
+			Control surface = chart.DrawWindow;
+			// The frame is centred where the mouse went down: pressed on point 4 and dragged a
+			// third of a point past point 6, it takes in points 2 to 6 (x = 3 to 7).
+			Point down = chart.MarkerToPixel(0, 4), to = chart.MarkerToPixel(0, 6);
+			to.X += (to.X - down.X) / 6;
+			Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, down.X, down.Y, 0));
+			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y - 20, 0));
+			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y - 20, 0));
+			// The chart is painted with its new scale.
+			Charts.Paint(chart).Dispose();
+			double min, max;
+			chart.AxisX.GetScrollView(out min, out max);
+			Assert.True(min == 3 && max == 7, min + " " + max);
+			int position = chart.AxisX.ScrollPosition;
+			Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, down.X, down.Y, -120));
+			Assert.Equal(position + 1, chart.AxisX.ScrollPosition);
+			chart.AxisX.GetScrollView(out min, out max);
+			Assert.True(min == 4 && max == 8, min + " " + max);
+			form.Close();
+		}
+	}
 }
