@@ -263,4 +263,40 @@ public class ChartInteractTests
 			form.Close();
 		}
 	}
+	[Fact]
+	public void AntialiasingBlendsTheEdgesOfALine()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Border = null;
+			chart.Size = new Size(400, 300);
+			chart.Gallery = Gallery.Lines;
+			chart.Data.Series = 1;
+			chart.Data.Points = 2;
+			chart.Data[0, 0] = 0;
+			chart.Data[0, 1] = 37;
+			// Pixels of the sloping line between the markers whose colour lies between the
+			// series colour and the white plot: blended edges.
+			Func<int> blended = () =>
+			{
+				int count = 0;
+				using (Bitmap bitmap = Charts.Paint(chart))
+				{
+					Point from = chart.MarkerToPixel(0, 0), to = chart.MarkerToPixel(0, 1);
+					for (int x = from.X + 10; x < to.X - 10; x++)
+						for (int y = to.Y + 10; y < from.Y - 10; y++)
+						{
+							Color c = bitmap.GetPixel(x, y);
+							if (c.ToArgb() != Blue.ToArgb() && c.GetSaturation() > 0.2 && Math.Abs(c.GetHue() - Blue.GetHue()) < 6)
+								count++;
+						}
+				}
+				return count;
+			};
+			chart.Antialiasing = false;
+			Assert.Equal(0, blended());
+			chart.Antialiasing = true;
+			Assert.True(blended() > 100);
+		}
+	}
 }
