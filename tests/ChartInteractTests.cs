@@ -13,37 +13,21 @@ using Xunit;
 /// </summary>
 public class ChartInteractTests
 {
-	static readonly Color Blue = Color.FromArgb(49, 112, 206);
-	static readonly Color Orange = Color.FromArgb(230, 126, 34);
+	static readonly Color Blue = Charts.Blue;
+	static readonly Color Orange = Charts.Orange;
 
 	/// <summary>A 400x300 chart without border, 2 series of 5 points; series 1 is above series 0.</summary>
 	static Chart Filled(Gallery gallery)
 	{
-		Chart chart = Charts.New();
+		Chart chart = Charts.Filled(gallery);
 		chart.Border = null;
 		chart.Size = new Size(400, 300);
-		chart.Data.Series = 2;
-		chart.Data.Points = 5;
-		for (int s = 0; s < 2; s++)
-			for (int p = 0; p < 5; p++)
-				chart.Data[s, p] = (s + 1) * 10 + p * 3;
-		chart.Gallery = gallery;
 		return chart;
 	}
 
 	static bool Is(Bitmap bitmap, int x, int y, Color color)
 	{
 		return bitmap.GetPixel(x, y).ToArgb() == color.ToArgb();
-	}
-
-	static int CountOf(Bitmap bitmap, Color color)
-	{
-		int count = 0;
-		for (int x = 0; x < bitmap.Width; x++)
-			for (int y = 0; y < bitmap.Height; y++)
-				if (Is(bitmap, x, y, color))
-					count++;
-		return count;
 	}
 
 	/// <summary>Pixels that are not white in the rectangle.</summary>
@@ -122,8 +106,8 @@ public class ChartInteractTests
 			// The other series is painted dimmed.
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(0, CountOf(bitmap, Blue));
-				Assert.True(CountOf(bitmap, Orange) > 1000);
+				Assert.Equal(0, Charts.Count(bitmap, Blue));
+				Assert.True(Charts.Count(bitmap, Orange) > 1000);
 			}
 			form.Close();
 		}

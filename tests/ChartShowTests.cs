@@ -10,22 +10,8 @@ using Xunit;
 /// </summary>
 public class ChartShowTests
 {
-	// The default palette's first two series colours.
-	static readonly Color Blue = Color.FromArgb(49, 112, 206);
-	static readonly Color Orange = Color.FromArgb(230, 126, 34);
-
-	/// <summary>A chart with 2 series of 5 points; series 1 is above series 0.</summary>
-	static Chart Filled(Gallery gallery)
-	{
-		Chart chart = Charts.New();
-		chart.Data.Series = 2;
-		chart.Data.Points = 5;
-		for (int s = 0; s < 2; s++)
-			for (int p = 0; p < 5; p++)
-				chart.Data[s, p] = (s + 1) * 10 + p * 3;
-		chart.Gallery = gallery;
-		return chart;
-	}
+	static readonly Color Blue = Charts.Blue;
+	static readonly Color Orange = Charts.Orange;
 
 	/// <summary>Pixels whose hue is near the colour's (3D shading changes the brightness).</summary>
 	static int CountHue(Bitmap bitmap, Color color)
@@ -39,16 +25,6 @@ public class ChartShowTests
 					&& Math.Abs(c.GetHue() - color.GetHue()) < 8)
 					count++;
 			}
-		return count;
-	}
-
-	static int Count(Bitmap bitmap, Color color)
-	{
-		int count = 0;
-		for (int x = 0; x < bitmap.Width; x++)
-			for (int y = 0; y < bitmap.Height; y++)
-				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
-					count++;
 		return count;
 	}
 
@@ -79,7 +55,7 @@ public class ChartShowTests
 	[InlineData(Gallery.Radar, true)]
 	public void EachGalleryPaintsBothSeriesInTheirPaletteColours(Gallery gallery, bool view3D)
 	{
-		using (Chart chart = Filled(gallery))
+		using (Chart chart = Charts.Filled(gallery))
 		{
 			chart.View3D.Enabled = view3D;
 			using (Bitmap bitmap = Charts.Paint(chart))
@@ -96,7 +72,7 @@ public class ChartShowTests
 	[InlineData(Gallery.Pyramid, false)]
 	public void OneSeriesGalleriesColourEachPointAndDrawOneFigurePerSeries(Gallery gallery, bool view3D)
 	{
-		using (Chart chart = Filled(gallery))
+		using (Chart chart = Charts.Filled(gallery))
 		{
 			chart.View3D.Enabled = view3D;
 			chart.LegendBox.Visible = false;
@@ -202,17 +178,17 @@ public class ChartShowTests
 	[Fact]
 	public void SeriesAndPointColoursShowInTheBitmap()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Series[1].Color = Color.FromArgb(0, 200, 0);
 			chart.Points[0, 2].Color = Color.FromArgb(200, 0, 200);
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(0, Count(bitmap, Orange));
-				Assert.True(Count(bitmap, Color.FromArgb(0, 200, 0)) > 200);
-				Assert.True(Count(bitmap, Color.FromArgb(200, 0, 200)) > 50);
+				Assert.Equal(0, Charts.Count(bitmap, Orange));
+				Assert.True(Charts.Count(bitmap, Color.FromArgb(0, 200, 0)) > 200);
+				Assert.True(Charts.Count(bitmap, Color.FromArgb(200, 0, 200)) > 50);
 				// The other points of series 0 keep the palette colour.
-				Assert.True(Count(bitmap, Blue) > 200);
+				Assert.True(Charts.Count(bitmap, Blue) > 200);
 			}
 		}
 	}
@@ -244,7 +220,7 @@ public class ChartShowTests
 	[Fact]
 	public void ConditionalAttributesColourTheValuesInTheirRange()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Size = new Size(400, 300);
 			chart.Border = null;
@@ -269,7 +245,7 @@ public class ChartShowTests
 	[Fact]
 	public void AxisMinMaxAndStepSetTheScaleAndTheLabels()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -292,7 +268,7 @@ public class ChartShowTests
 	[Fact]
 	public void XAxisShowsOneLabelPerPointAndTheLabelsGiven()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.AxisX.Style |= AxisStyles.Notify;
 			var labels = new System.Collections.Generic.List<string>();
@@ -312,7 +288,7 @@ public class ChartShowTests
 	[Fact]
 	public void SectionsCustomGridLinesAndPanesShowWhereTheyAreSet()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -347,7 +323,7 @@ public class ChartShowTests
 	[Fact]
 	public void TitleAndLegendTakeTheirPlace()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -390,7 +366,7 @@ public class ChartShowTests
 	[Fact]
 	public void PaintFillsOnlyTheGivenRectangle()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		using (var bitmap = new Bitmap(600, 500))
 		{
 			chart.Border = null;
@@ -401,10 +377,10 @@ public class ChartShowTests
 			}
 			using (Bitmap inside = bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat))
 			{
-				Assert.True(Count(inside, Blue) > 200);
-				Assert.True(Count(inside, Orange) > 200);
+				Assert.True(Charts.Count(inside, Blue) > 200);
+				Assert.True(Charts.Count(inside, Orange) > 200);
 			}
-			Assert.Equal(600 * 500 - 400 * 300, Count(bitmap, Color.White) - Count(bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat), Color.White));
+			Assert.Equal(600 * 500 - 400 * 300, Charts.Count(bitmap, Color.White) - Charts.Count(bitmap.Clone(new Rectangle(150, 100, 400, 300), bitmap.PixelFormat), Color.White));
 		}
 	}
 
@@ -413,7 +389,7 @@ public class ChartShowTests
 	[Fact]
 	public void DataGridDocksBelowThePlotWithARowPerSeries()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			chart.Border = null;
 			chart.Size = new Size(500, 350);
@@ -437,7 +413,7 @@ public class ChartShowTests
 	[Fact]
 	public void ToolbarCommandsToggle3DTheLegendAndTheGalleryAndShowTheirState()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			chart.ToolBar.Visible = true;
 			Charts.Paint(chart).Dispose();
@@ -459,7 +435,7 @@ public class ChartShowTests
 	[Fact]
 	public void HitTestOnAPaintedBarFindsItsSeriesAndPoint()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -481,7 +457,7 @@ public class ChartShowTests
 	[Fact]
 	public void ZoomingTheXAxisSpreadsItsPointsAndZoomOffRestoresThem()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -539,7 +515,7 @@ public class ChartShowTests
 	[Fact]
 	public void TooltipOnAPaintedBarNamesItsValueAndGetTipCanChangeIt()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Border = null;
 			chart.Size = new Size(400, 300);
@@ -559,19 +535,19 @@ public class ChartShowTests
 	[Fact]
 	public void PostPaintDrawsOverTheChartAndAHandledPrePaintLeavesOutTheSeries()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.PostPaint += (sender, e) => e.Graphics.FillRectangle(Brushes.Magenta, 50, 50, 10, 10);
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(100, Count(bitmap, Color.Magenta));
-				Assert.True(Count(bitmap, Blue) > 200);
+				Assert.Equal(100, Charts.Count(bitmap, Color.Magenta));
+				Assert.True(Charts.Count(bitmap, Blue) > 200);
 			}
 			chart.PrePaint += (sender, e) => e.Handled = true;
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
-				Assert.Equal(100, Count(bitmap, Color.Magenta));
-				Assert.Equal(0, Count(bitmap, Blue) - Count(bitmap.Clone(new Rectangle(300, 0, 100, 300), bitmap.PixelFormat), Blue));
+				Assert.Equal(100, Charts.Count(bitmap, Color.Magenta));
+				Assert.Equal(0, Charts.Count(bitmap, Blue) - Charts.Count(bitmap.Clone(new Rectangle(300, 0, 100, 300), bitmap.PixelFormat), Blue));
 			}
 		}
 	}
@@ -579,7 +555,7 @@ public class ChartShowTests
 	[Fact]
 	public void MarkerAndPointLabelHooksAreRaisedForEachPoint()
 	{
-		using (Chart chart = Filled(Gallery.Lines))
+		using (Chart chart = Charts.Filled(Gallery.Lines))
 		{
 			// The marker events are raised with the PaintMarker style, the label event for axes
 			// that ask for it.
@@ -607,7 +583,7 @@ public class ChartShowTests
 	[Fact]
 	public void HighlightingASeriesDimsTheOthersAndRaisesTheEvent()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			int raised = 0;
 			chart.Highlighting += (sender, e) => raised++;
@@ -617,8 +593,8 @@ public class ChartShowTests
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
 				Assert.Equal(1, raised);
-				Assert.True(Count(bitmap, Orange) > 200);
-				Assert.Equal(0, Count(bitmap, Blue));
+				Assert.True(Charts.Count(bitmap, Orange) > 200);
+				Assert.Equal(0, Charts.Count(bitmap, Blue));
 			}
 		}
 	}
@@ -628,7 +604,7 @@ public class ChartShowTests
 	[Fact]
 	public void AChartWhoseLicenceFailedShowsTheLicenceMessageInsteadOfTheData()
 	{
-		using (Chart chart = Filled(Gallery.Bar))
+		using (Chart chart = Charts.Filled(Gallery.Bar))
 		{
 			chart.Border = null;
 			chart.Background = null;
@@ -650,7 +626,7 @@ public class ChartShowTests
 	[Fact]
 	public void AGalleryNeedingMoreSeriesThanGivenShowsTheCodesMessage()
 	{
-		using (Chart chart = Filled(Gallery.HighLowClose))
+		using (Chart chart = Charts.Filled(Gallery.HighLowClose))
 		{
 			// High-low-close needs three series per figure; two are given.
 			chart.Border = null;

@@ -23,6 +23,34 @@ static class Charts
 		return new Chart();
 	}
 
+	// The default palette's first two series colours.
+	public static readonly Color Blue = Color.FromArgb(49, 112, 206);
+	public static readonly Color Orange = Color.FromArgb(230, 126, 34);
+
+	/// <summary>A chart with 2 series of 5 points; series 1 is above series 0.</summary>
+	public static Chart Filled(Gallery gallery)
+	{
+		Chart chart = New();
+		chart.Data.Series = 2;
+		chart.Data.Points = 5;
+		for (int s = 0; s < 2; s++)
+			for (int p = 0; p < 5; p++)
+				chart.Data[s, p] = (s + 1) * 10 + p * 3;
+		chart.Gallery = gallery;
+		return chart;
+	}
+
+	/// <summary>Pixels of exactly the colour.</summary>
+	public static int Count(Bitmap bitmap, Color color)
+	{
+		int count = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+					count++;
+		return count;
+	}
+
 	public static Bitmap Paint(Chart chart, int width = 400, int height = 300)
 	{
 		var bitmap = new Bitmap(width, height);
