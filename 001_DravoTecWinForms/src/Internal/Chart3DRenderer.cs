@@ -435,18 +435,11 @@ namespace DravoTec.WinForms.Internal
 
 		private void ToScreen(double x, double y, double z, out double sx, out double sy, out double depth)
 		{
-			switch (View)
+			// Flat and oblique views are linear: a point goes as its direction from the origin does.
+			if (View != Mode.Rotated)
 			{
-				case Mode.Flat:
-					sx = x;
-					sy = y;
-					depth = z;
-					return;
-				case Mode.Oblique:
-					sx = x + z * Oblique;
-					sy = y - z * Oblique;
-					depth = -Oblique * x + Oblique * y + z;
-					return;
+				Direction(x, y, z, out sx, out sy, out depth);
+				return;
 			}
 			double u, v, w;
 			Direction(x - m_cx, y - m_cy, z - m_cz, out u, out v, out w);
