@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
+using System.Windows.Forms;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Internal;
 using Xunit;
@@ -59,6 +60,29 @@ static class Charts
 			g.Clear(Color.White);
 			chart.Paint(g, new Rectangle(0, 0, width, height), (PaintStyles) 0);
 		}
+		return bitmap;
+	}
+
+	/// <summary>The chart on a shown form of the given client size, filling it.</summary>
+	public static Form Show(Chart chart, int width = 400, int height = 300)
+	{
+		var form = new Form { ClientSize = new Size(width, height) };
+		chart.Dock = DockStyle.Fill;
+		form.Controls.Add(chart);
+		form.Show();
+		Application.DoEvents();
+		return form;
+	}
+
+	/// <summary>The control as it stands on the screen, child windows included.</summary>
+	public static Bitmap Screen(Control control)
+	{
+		control.Refresh();
+		Application.DoEvents();
+		Rectangle r = control.RectangleToScreen(control.ClientRectangle);
+		var bitmap = new Bitmap(r.Width, r.Height);
+		using (Graphics g = Graphics.FromImage(bitmap))
+			g.CopyFromScreen(r.Location, Point.Empty, r.Size);
 		return bitmap;
 	}
 }
