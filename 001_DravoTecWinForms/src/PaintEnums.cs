@@ -242,7 +242,7 @@ namespace DravoTec.WinForms
 		DockableFrame = 0x800,
 		DockChange = 0x1000,
 		Internal = 0x2000,
-		Invalidate = 0x4000,
+		Invalidate = 0x4000 | Adornment | Background,
 		LowQuality = 0x8000,
 		Metafile = 0x10000,
 		NoFit = 0x20000,
