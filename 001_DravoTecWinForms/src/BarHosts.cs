@@ -77,6 +77,13 @@ namespace DravoTec.WinForms
 			bar.PaintWithGraphics(new GraphicsEx(e.Graphics, false, this), PaintBar.Visual | PaintBar.Background | PaintBar.NormalPart);
 		}
 
+		// The bar lays its contents out again in its new client area.
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			((IDockableBar)bar).BarEvent(BarEvent.ChangeClient, false);
+		}
+
 		private HitTestEventArgs CreateArgs(MouseEventArgs e)
 		{
 			return new HitTestEventArgs(e, this, ((IHitTest)bar).HitTest(e.X, e.Y));
