@@ -291,7 +291,7 @@ namespace DravoTec.WinForms
         {
             IUIObject ui;
             base.OnMouseDown (e);
-            if (m_chart.License.HasRuntimeFlag())
+            if (m_chart.License.IsExpired())
             {
                 ChartBannerAdornment.ShowUpgradePrompt(m_chart);
                 return;

@@ -489,6 +489,15 @@ namespace DravoTec.WinForms.Internal
         }
 
         /// <summary>
+        /// A trial whose days have run out (ILicense.Expired): DecodeLicense leaves a alone in the
+        /// runtime flags for it.
+        /// </summary>
+        internal bool IsExpired()
+        {
+            return (runtimeFlags & LicenseFlags.a) != 0;
+        }
+
+        /// <summary>
         /// While checkDone is false, every call passes. Once it is set, only every fifth call
         /// passes, and that call clears checkDone again. usageCount is static and shared by all
         /// instances.
