@@ -225,6 +225,23 @@ public class AnnotationTests
 	}
 
 	[Fact]
+	public void OnScreenAClickOnAnAnnotationToolbarButtonPicksItsTool()
+	{
+		using (Chart chart = Charts.New())
+		using (Form form = Charts.Show(chart))
+		{
+			Annotations annotations = new Annotations { EnableUI = true, Chart = chart };
+			annotations.ToolBar.Visible = true;
+			var bar = (Control)((IDockableBar)annotations.ToolBar).Control;
+			Application.DoEvents();
+			Rectangle arrow = annotations.ToolBar.Cast<ToolBarItem>().Single(item => item.CommandId == (int)AnnCommandID.FirstCommand + 3).bounds;
+			Charts.Click(bar, new Point(arrow.X + arrow.Width / 2, arrow.Y + arrow.Height / 2));
+			Assert.Equal(typeof(AnnotationArrow), annotations.NewObjectType);
+			form.Close();
+		}
+	}
+
+	[Fact]
 	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
 	{
 		using (Chart chart = Charts.New())
@@ -239,9 +256,10 @@ public class AnnotationTests
 			// Clicked as the chart's menu raises its commands.
 			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
 			Assert.True(annotations.ToolBar.Visible);
-			// The chart makes room for the shown bar above it.
+			// The chart paints the shown bar above it: its colour buttons hold the palette's first colour.
 			using (Bitmap bitmap = Charts.Paint(chart))
-				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(200, 20).ToArgb());
+			using (Bitmap top = bitmap.Clone(new Rectangle(0, 0, 400, 30), bitmap.PixelFormat))
+				Assert.True(Charts.Count(top, Charts.Blue) > 100);
 			commands.OnCommandEvent(new CommandsEventArgs(toggle, 0));
 			Assert.False(annotations.ToolBar.Visible);
 			using (Bitmap bitmap = Charts.Paint(chart))

@@ -41,12 +41,6 @@ public class ChartInteractTests
 		return count;
 	}
 
-	/// <summary>Calls a protected mouse handler of the control, as the window's messages would.</summary>
-	static void Raise(Control control, string handler, EventArgs e)
-	{
-		control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-	}
-
 	[Fact]
 	public void DateXValuesAreLabelledAsDatesAndALogYAxisSpacesPowersEvenly()
 	{
@@ -96,9 +90,9 @@ public class ChartInteractTests
 			// The mouse enters the plot, moves onto the bar and rests there.
 			Cursor.Position = surface.PointToScreen(over);
 			Application.DoEvents();
-			Raise(surface, "OnMouseEnter", EventArgs.Empty);
-			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, over.X, over.Y, 0));
-			Raise(surface, "OnMouseHover", EventArgs.Empty);
+			Charts.Raise(surface, "OnMouseEnter", EventArgs.Empty);
+			Charts.Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, over.X, over.Y, 0));
+			Charts.Raise(surface, "OnMouseHover", EventArgs.Empty);
 			// With several series sharing the plot, a bar highlights its whole series (point -1).
 			Assert.Single(hits);
 			Assert.Equal(1, hits[0].series);
@@ -150,20 +144,20 @@ public class ChartInteractTests
 			Point at = new Point(marker.X + 20, marker.Y - 30);
 			Cursor.Position = surface.PointToScreen(at);
 			Application.DoEvents();
-			Raise(surface, "OnMouseEnter", EventArgs.Empty);
+			Charts.Raise(surface, "OnMouseEnter", EventArgs.Empty);
 			Action drag = () =>
 			{
-				Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
-				Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X, at.Y, 0));
+				Charts.Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+				Charts.Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X, at.Y, 0));
 			};
 			drag();
 			Assert.False(window.Visible, "no crosshairs");
-			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+			Charts.Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
 			chart.Crosshairs = true;
 			drag();
 			Assert.True(window.Visible);
 			Assert.Equal("3, 20", window.Text);
-			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+			Charts.Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
 			Assert.False(window.Visible, "released");
 			form.Close();
 		}
@@ -231,16 +225,16 @@ public class ChartInteractTests
 			// third of a point past point 6, it takes in points 2 to 6 (x = 3 to 7).
 			Point down = chart.MarkerToPixel(0, 4), to = chart.MarkerToPixel(0, 6);
 			to.X += (to.X - down.X) / 6;
-			Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, down.X, down.Y, 0));
-			Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y - 20, 0));
-			Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y - 20, 0));
+			Charts.Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, down.X, down.Y, 0));
+			Charts.Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y - 20, 0));
+			Charts.Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y - 20, 0));
 			// The chart is painted with its new scale.
 			Charts.Paint(chart).Dispose();
 			double min, max;
 			chart.AxisX.GetScrollView(out min, out max);
 			Assert.True(min == 3 && max == 7, min + " " + max);
 			int position = chart.AxisX.ScrollPosition;
-			Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, down.X, down.Y, -120));
+			Charts.Raise(chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, down.X, down.Y, -120));
 			Assert.Equal(position + 1, chart.AxisX.ScrollPosition);
 			chart.AxisX.GetScrollView(out min, out max);
 			Assert.True(min == 4 && max == 8, min + " " + max);

@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using DravoTec.WinForms;
+using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
 using Xunit;
 
@@ -384,6 +387,34 @@ public class ChartShowTests
 		}
 	}
 
+	// ---- on screen ----
+
+	[Fact]
+	public void OnScreenTheChartPaintsItsBackgroundBehindTheLabels()
+	{
+		using (Chart chart = Charts.Filled(Gallery.Bar))
+		using (Form form = Charts.Show(chart))
+		using (Bitmap screen = Charts.Screen(chart))
+		{
+			// Black is the labels' ink on the background, not the whole unpainted background.
+			Assert.InRange(Charts.Count(screen, Color.Black), 1, 400 * 300 / 5);
+			form.Close();
+		}
+	}
+
+	[Fact]
+	public void OnScreenThePlotAreaBackgroundFillsThePlot()
+	{
+		using (Chart chart = Charts.Filled(Gallery.Bar))
+		using (Form form = Charts.Show(chart))
+		{
+			chart.PlotAreaBackground = new GradientBackground { ColorFrom = Color.Cyan, ColorTo = Color.Cyan };
+			using (Bitmap screen = Charts.Screen(chart))
+				Assert.True(Charts.Count(screen, Color.Cyan) > 20000);
+			form.Close();
+		}
+	}
+
 	// ---- data grid ----
 
 	[Fact]
@@ -427,6 +458,23 @@ public class ChartShowTests
 			Assert.True(chart.View3D.Enabled);
 			Assert.False(chart.LegendBox.Visible);
 			Assert.Equal(Gallery.Bar, chart.Gallery);
+		}
+	}
+
+	[Fact]
+	public void OnScreenTheToolbarShowsItsButtonsAndAClickRunsOne()
+	{
+		using (Chart chart = Charts.Filled(Gallery.Bar))
+		using (Form form = Charts.Show(chart))
+		{
+			chart.ToolBar.Visible = true;
+			var bar = (Control)((IDockableBar)chart.ToolBar).Control;
+			using (Bitmap screen = Charts.Screen(bar))
+				Assert.True(CountHue(screen, Blue) > 20, "the 3D button's blue cube");
+			Rectangle show3D = chart.ToolBar.Cast<ToolBarItem>().Single(item => item.CommandId == (int)CommandId.Show3D).bounds;
+			Charts.Click(bar, new Point(show3D.X + show3D.Width / 2, show3D.Y + show3D.Height / 2));
+			Assert.True(chart.View3D.Enabled);
+			form.Close();
 		}
 	}
 
@@ -618,6 +666,34 @@ public class ChartShowTests
 				Assert.Equal(0, CountHue(bitmap, Blue));
 				Assert.InRange(Inked(bitmap, 300), 100, 3000);
 			}
+		}
+	}
+
+	[Fact]
+	public void APressOnTheChartOfAnExpiredTrialOffersTheUpgrade()
+	{
+		using (Chart chart = Charts.Filled(Gallery.Bar))
+		using (Form form = Charts.Show(chart))
+		using (var timer = new Timer { Interval = 200 })
+		{
+			// The licence as DecodeLicense leaves a trial whose days have run out (the test's own state).
+			typeof(ChartLicense).GetField("runtimeFlags", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(chart.License, LicenseFlags.a);
+			bool offered = false;
+			timer.Tick += delegate
+			{
+				foreach (Form dialog in Application.OpenForms)
+					if (dialog is DravoTec.WinForms.Internal.UI.DevStudioPromptDialog)
+					{
+						offered = true;
+						timer.Stop();
+						dialog.Close();
+						break;
+					}
+			};
+			timer.Start();
+			Charts.Raise(chart.DrawWindow, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+			Assert.True(offered);
+			form.Close();
 		}
 	}
 

@@ -85,4 +85,17 @@ static class Charts
 			g.CopyFromScreen(r.Location, Point.Empty, r.Size);
 		return bitmap;
 	}
+
+	/// <summary>Calls a protected mouse handler of the control, as the window's messages would.</summary>
+	public static void Raise(Control control, string handler, EventArgs e)
+	{
+		control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+	}
+
+	/// <summary>A left click at the point: the mouse comes over it, presses and releases.</summary>
+	public static void Click(Control control, Point at)
+	{
+		foreach (string handler in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+			Raise(control, handler, new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+	}
 }
