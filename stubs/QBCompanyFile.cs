@@ -119,7 +119,7 @@ namespace Stubs
 				ret.AppendChild(m_doc.ImportNode(e, true));
 				if (e.Name == "Name")
 					Child(ret, "FullName", name);
-				if (e.Name == "OpeningBalance")
+				if (e.Name == "OpenBalance")
 				{
 					Child(ret, "Balance", e.InnerText);
 					Child(ret, "TotalBalance", e.InnerText);

@@ -64,6 +64,15 @@ public class CustomerTests
 	}
 
 	[Fact]
+	public void Get_ReadsTheOpenBalanceQuickBooksWasGiven_AsTheBalance()
+	{
+		QuickBooks.Send(file, "<CustomerAddRq><CustomerAdd><Name>Claude Shannon</Name><OpenBalance>412.60</OpenBalance></CustomerAdd></CustomerAddRq>");
+		var customer = NewCustomer();
+		customer.GetByName("Claude Shannon");
+		Assert.Equal(412, customer.Balance);
+	}
+
+	[Fact]
 	public void Delete_RemovesTheCustomerFromQuickBooks()
 	{
 		var customer = Added("Alan Turing");

@@ -25,7 +25,7 @@ public class ObjsearchTests
 
 	void AddCustomer(string name, int openingBalance)
 	{
-		QuickBooks.Send(file, "<CustomerAddRq><CustomerAdd><Name>" + name + "</Name><OpeningBalance>" + openingBalance + "</OpeningBalance></CustomerAdd></CustomerAddRq>");
+		QuickBooks.Send(file, "<CustomerAddRq><CustomerAdd><Name>" + name + "</Name><OpenBalance>" + openingBalance + "</OpenBalance></CustomerAdd></CustomerAddRq>");
 	}
 
 	static string[] Names(Objsearch search)
