@@ -130,25 +130,12 @@ namespace Stubs
 		}
 
 		/// <summary>
-		/// Adds a transaction: its lines get ids and amounts (quantity, 1 unless given, times rate, unless
-		/// an amount is given), and it gets its Subtotal, its SalesTaxTotal (the lines whose sales tax code
-		/// is Tax, taxed at the rate of its sales tax item) and its TotalAmount. A group line is kept as
-		/// it is sent, its group's items not added.
+		/// Adds a transaction: its lines get ids, and it gets its amounts as Total computes them. A group
+		/// line is kept as it is sent, its group's items not added.
 		/// </summary>
 		private void AddTransaction(string entity, XmlElement rq, XmlElement answer)
 		{
-			XmlElement add = rq[entity + "Add"], taxRef = add["ItemSalesTaxRef"];
-			decimal rate = 0, subtotal = 0, taxable = 0;
-			if (taxRef != null)
-			{
-				XmlElement tax = Records("ItemSalesTax").FirstOrDefault(r => Text(r, "ListID") == Text(taxRef, "ListID") || string.Equals(Text(r, "FullName"), Text(taxRef, "FullName"), StringComparison.OrdinalIgnoreCase));
-				if (tax == null)
-				{
-					Status(answer, 3140, "Error", "There is an invalid reference to QuickBooks ItemSalesTax \"" + taxRef.InnerText + "\" in the " + entity + ".");
-					return;
-				}
-				rate = Amount(tax["TaxRate"], 0);
-			}
+			XmlElement add = rq[entity + "Add"];
 			XmlElement ret = m_doc.CreateElement(entity + "Ret");
 			Child(ret, "TxnID", (++m_lastId).ToString("X") + "-" + m_lastId.ToString(CultureInfo.InvariantCulture));
 			Child(ret, "TimeCreated", Now());
@@ -166,6 +153,35 @@ namespace Stubs
 				Child(line, "TxnLineID", (++m_lastId).ToString("X") + "-" + m_lastId.ToString(CultureInfo.InvariantCulture));
 				foreach (XmlNode n in e.ChildNodes)
 					line.AppendChild(m_doc.ImportNode(n, true));
+			}
+			if (!Total(entity, ret, answer))
+				return;
+			List(entity).Add(ret);
+			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
+		}
+
+		/// <summary>
+		/// Gives a transaction's item lines their amounts (quantity, 1 unless given, times rate, unless an
+		/// amount is given), and it its Subtotal, its SalesTaxTotal (the lines whose sales tax code is Tax,
+		/// taxed at the rate of its sales tax item) and its TotalAmount; false, with the answer's error, when
+		/// its sales tax item is not in the company file.
+		/// </summary>
+		private bool Total(string entity, XmlElement ret, XmlElement answer)
+		{
+			XmlElement taxRef = ret["ItemSalesTaxRef"];
+			decimal rate = 0, subtotal = 0, taxable = 0;
+			if (taxRef != null)
+			{
+				XmlElement tax = Records("ItemSalesTax").FirstOrDefault(r => Text(r, "ListID") == Text(taxRef, "ListID") || string.Equals(Text(r, "FullName"), Text(taxRef, "FullName"), StringComparison.OrdinalIgnoreCase));
+				if (tax == null)
+				{
+					Status(answer, 3140, "Error", "There is an invalid reference to QuickBooks ItemSalesTax \"" + taxRef.InnerText + "\" in the " + entity + ".");
+					return false;
+				}
+				rate = Amount(tax["TaxRate"], 0);
+			}
+			foreach (XmlElement line in ret.ChildNodes.OfType<XmlElement>().Where(e => e.Name.EndsWith("LineRet")))
+			{
 				if (line["ItemRef"] == null)
 					continue;
 				if (line["Amount"] == null)
@@ -175,11 +191,10 @@ namespace Stubs
 					taxable += Amount(line["Amount"], 0);
 			}
 			decimal salesTax = Math.Round(taxable * rate / 100, 2);
-			Child(ret, "Subtotal", Money(subtotal));
-			Child(ret, "SalesTaxTotal", Money(salesTax));
-			Child(ret, "TotalAmount", Money(subtotal + salesTax));
-			List(entity).Add(ret);
-			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
+			(ret["Subtotal"] ?? Child(ret, "Subtotal", null)).InnerText = Money(subtotal);
+			(ret["SalesTaxTotal"] ?? Child(ret, "SalesTaxTotal", null)).InnerText = Money(salesTax);
+			(ret["TotalAmount"] ?? Child(ret, "TotalAmount", null)).InnerText = Money(subtotal + salesTax);
+			return true;
 		}
 
 		/// <summary>Voids a transaction: QuickBooks keeps it, its amounts zero and its memo marked VOID.</summary>
@@ -202,34 +217,61 @@ namespace Stubs
 			Child(answer, "TxnID", id);
 		}
 
-		/// <summary>Replaces the elements the Mod names (all of a repeated one) and leaves the others.</summary>
+		/// <summary>Changes the record of a ListID or TxnID as Replace does; a transaction's amounts are then computed again (Total).</summary>
 		private void Mod(string entity, XmlElement rq, XmlElement answer)
 		{
 			XmlElement mod = rq[entity + "Mod"];
-			XmlElement ret = Find(entity, Text(mod, "ListID"));
-			if (ret == null)
+			string key = mod["TxnID"] == null ? "ListID" : "TxnID";
+			XmlElement found = Find(entity, Text(mod, key));
+			if (found == null)
 			{
-				Status(answer, 3000, "Error", "The given object ID \"" + Text(mod, "ListID") + "\" in the field \"list id\" is invalid.");
+				Status(answer, 3000, "Error", "The given object ID \"" + Text(mod, key) + "\" in the field \"" + (key == "TxnID" ? "transaction id" : "list id") + "\" is invalid.");
 				return;
 			}
-			if (Text(mod, "EditSequence") != Text(ret, "EditSequence"))
+			if (Text(mod, "EditSequence") != Text(found, "EditSequence"))
 			{
 				Status(answer, 3200, "Error", "The provided edit sequence \"" + Text(mod, "EditSequence") + "\" is out-of-date.");
 				return;
 			}
-			foreach (string name in mod.ChildNodes.OfType<XmlElement>().Select(e => e.Name).Where(n => n != "ListID" && n != "EditSequence").Distinct().ToList())
+			XmlElement ret = (XmlElement)found.CloneNode(true);
+			Replace(ret, mod);
+			if (ret["Name"] != null)
+				ret["FullName"].InnerText = ret["Name"].InnerText;
+			if (key == "TxnID" && !Total(entity, ret, answer))
+				return;
+			ret["TimeModified"].InnerText = Now();
+			ret["EditSequence"].InnerText = (++m_lastEdit).ToString(CultureInfo.InvariantCulture);
+			List(entity)[List(entity).IndexOf(found)] = ret;
+			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
+		}
+
+		/// <summary>
+		/// Replaces the elements a Mod names (all of a repeated one) and leaves the others and the ids. A
+		/// line Mod (e.g. SalesReceiptLineMod) changes the line of its TxnLineID so, or is a new line when
+		/// no line has that id (-1).
+		/// </summary>
+		private void Replace(XmlElement ret, XmlElement mod)
+		{
+			foreach (string name in mod.ChildNodes.OfType<XmlElement>().Select(e => e.Name).Where(n => n != "ListID" && n != "TxnID" && n != "TxnLineID" && n != "EditSequence").Distinct().ToList())
 			{
-				List<XmlElement> olds = ret.ChildNodes.OfType<XmlElement>().Where(e => e.Name == name).ToList();
+				string retName = name.EndsWith("Mod") ? name.Substring(0, name.Length - 3) + "Ret" : name;
+				List<XmlElement> olds = ret.ChildNodes.OfType<XmlElement>().Where(e => e.Name == retName).ToList();
 				foreach (XmlElement e in mod.ChildNodes.OfType<XmlElement>().Where(e => e.Name == name))
-					ret.InsertBefore(m_doc.ImportNode(e, true), olds.FirstOrDefault());
+				{
+					if (retName == name)
+					{
+						ret.InsertBefore(m_doc.ImportNode(e, true), olds.FirstOrDefault());
+						continue;
+					}
+					XmlElement line = (XmlElement)(olds.FirstOrDefault(o => Text(o, "TxnLineID") == Text(e, "TxnLineID")) ?? m_doc.CreateElement(retName)).CloneNode(true);
+					if (line["TxnLineID"] == null)
+						Child(line, "TxnLineID", (++m_lastId).ToString("X") + "-" + m_lastId.ToString(CultureInfo.InvariantCulture));
+					Replace(line, e);
+					ret.InsertBefore(line, olds.FirstOrDefault());
+				}
 				foreach (XmlElement e in olds)
 					ret.RemoveChild(e);
 			}
-			if (ret["Name"] != null)
-				ret["FullName"].InnerText = ret["Name"].InnerText;
-			ret["TimeModified"].InnerText = Now();
-			ret["EditSequence"].InnerText = (++m_lastEdit).ToString(CultureInfo.InvariantCulture);
-			answer.AppendChild(answer.OwnerDocument.ImportNode(ret, true));
 		}
 
 		/// <summary>

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using nsoftware.IBizQB;
 using Xunit;
 
@@ -57,6 +59,27 @@ public class SalesreceiptTests
 		Assert.Equal(2, other.ItemQuantity[0]);
 		Assert.Equal("Consulting", other.ItemName[1]);
 		Assert.Equal(84, other.TotalAmount);
+	}
+
+	[Fact]
+	public void WebExport_OfAReceiptGot_UpdatesItsLine_AndQuickBooksComputesTheTotalsAgain()
+	{
+		var receipt = Added();
+		var other = NewReceipt();
+		other.Get(receipt.RefId);
+		other.ItemQuantity[0] = 3;
+		other.ItemAmount[0] = 75;
+		other.WebExport();
+		Assert.Contains("statusCode=\"0\"", other.CheckRequestStatus(other.QBRequestId));
+
+		other.Get(receipt.RefId);
+		var lineIds = new Regex("<TxnLineID>[^<]*");
+		Assert.Equal(lineIds.Matches(receipt.QBResponseAggregate).Cast<Match>().Select(m => m.Value), lineIds.Matches(other.QBResponseAggregate).Cast<Match>().Select(m => m.Value));
+		Assert.Equal(3, other.ItemQuantity[0]);
+		Assert.Equal("Widget", other.ItemName[0]);
+		Assert.Equal(105, other.Subtotal);
+		Assert.Equal(6, other.SalesTaxTotal);
+		Assert.Equal(111, other.TotalAmount);
 	}
 
 	[Fact]
