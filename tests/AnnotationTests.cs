@@ -224,6 +224,34 @@ public class AnnotationTests
 		}
 	}
 
+	// A press at from, a drag to to and a release, through the chart's own mouse handlers.
+	private static void Drag(Chart chart, Point from, Point to)
+	{
+		var args = new[] { new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0), new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0), new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0), new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0) };
+		var handlers = new[] { "OnMouseMove", "OnMouseDown", "OnMouseMove", "OnMouseUp" };
+		for (int i = 0; i < 4; i++)
+			chart.DrawWindow.GetType().GetMethod(handlers[i], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null).Invoke(chart.DrawWindow, new object[] { args[i] });
+	}
+
+	[Fact]
+	public void APressAndDragMovesAnUnselectedShape()
+	{
+		using (Chart chart = Charts.New())
+		using (Form form = Charts.Show(chart))
+		{
+			Annotations annotations = new Annotations { Chart = chart, EnableUI = true };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			annotations.List.Add(new AnnotationCircle { Left = 150, Top = 40, Width = 40, Height = 40, Color = Color.Blue });
+			Drag(chart, new Point(170, 60), new Point(200, 160));
+			using (Bitmap screen = Charts.Screen(chart))
+			{
+				Assert.Equal(Color.Blue.ToArgb(), screen.GetPixel(200, 160).ToArgb());
+				Assert.NotEqual(Color.Blue.ToArgb(), screen.GetPixel(170, 60).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), screen.GetPixel(70, 60).ToArgb());
+			}
+		}
+	}
+
 	[Fact]
 	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
 	{

@@ -101,7 +101,6 @@ namespace DravoTec.WinForms.Annotation
 		CursorSizeNS = 0x3,
 		CursorSizeNWSE = 0x4,
 		CursorSizeNESW = 0x5,
-		Inside = 0x10,
 		Select = 0x20,
 		Handle = 0x40,
 		Move = 0x80,
@@ -115,6 +114,8 @@ namespace DravoTec.WinForms.Annotation
 		Activate = 0x8000,
 		SurfaceRight = 0x10000,
 		SurfaceBottom = 0x20000,
+		// A press on a shape selects it.
+		Inside = Select,
 		Width = SizeLeft | SizeRight,
 		Height = SizeUp | SizeDown,
 		// What a drag from the bottom-right corner changes: a new object is sized this way.
