@@ -253,6 +253,26 @@ public class AnnotationTests
 	}
 
 	[Fact]
+	public void ATextMovesByItsFrameAndAClickInItsTextOpensItsEditor()
+	{
+		using (Chart chart = Charts.New())
+		using (Form form = Charts.Show(chart))
+		{
+			Annotations annotations = new Annotations { Chart = chart, EnableUI = true };
+			AnnotationText text = new AnnotationText("Note") { Left = 40, Top = 40, Width = 80, Height = 30, Color = Color.Orange };
+			annotations.List.Add(text);
+			// A press just outside its edge grabs the frame.
+			Drag(chart, new Point(38, 55), new Point(138, 155));
+			Assert.Equal(new Rectangle(140, 140, 80, 30), text.ObjectBounds);
+			Drag(chart, new Point(180, 155), new Point(180, 155));
+			TextBox editor = chart.DrawWindow.Controls.OfType<TextBox>().Single();
+			Assert.True(editor.Visible);
+			Assert.Equal("Note", editor.Text);
+			Assert.True(editor.Bounds.Contains(180, 155), editor.Bounds.ToString());
+		}
+	}
+
+	[Fact]
 	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
 	{
 		using (Chart chart = Charts.New())

@@ -65,9 +65,11 @@ namespace DravoTec.WinForms.Annotation
 	{
 		Move = 0x1,
 		Modify = 0x2,
-		Contents = 0x4,
-		Frame = 0x8,
 		OnlyFocused = 0x10,
+		// A text moves by its frame when it can move, and is edited in its text when it can be
+		// modified.
+		Frame = Move,
+		Contents = Modify,
 		Movable = Move,
 		Editable = Modify,
 		AllowModify = Modify,
@@ -109,9 +111,11 @@ namespace DravoTec.WinForms.Annotation
 		SizeRight = 0x400,
 		SizeDown = 0x800,
 		Multi = 0x1000,
-		Modify = 0x2000,
+		// (HitFlag)8231, a click in a text, is Select | Activate with the I-beam: it opens the
+		// editor.
+		Activate = 0x2000,
 		Capture = 0x4000,
-		Activate = 0x8000,
+		Modify = 0x8000,
 		SurfaceRight = 0x10000,
 		SurfaceBottom = 0x20000,
 		// A press on a shape selects it.
