@@ -106,9 +106,11 @@ namespace DravoTec.WinForms.Annotation
 		Select = 0x20,
 		Handle = 0x40,
 		Move = 0x80,
+		// (HitFlag)2630, a polygon's vertex, is BottomRight | Handle with the cross: the vertex
+		// follows the drag both ways.
 		SizeLeft = 0x100,
-		SizeUp = 0x200,
-		SizeRight = 0x400,
+		SizeRight = 0x200,
+		SizeUp = 0x400,
 		SizeDown = 0x800,
 		Multi = 0x1000,
 		// (HitFlag)8231, a click in a text, is Select | Activate with the I-beam: it opens the
