@@ -131,6 +131,33 @@ public class AdornmentTests
 		}
 	}
 
+	[Fact]
+	public void EveryGradientTypeAndImageModePaintsTheChartBackground()
+	{
+		using (Chart chart = Charts.New())
+		using (Bitmap image = new Bitmap(400, 300))
+		{
+			using (Graphics g = Graphics.FromImage(image))
+				g.Clear(Color.Red);
+			foreach (GradientType type in Enum.GetValues(typeof(GradientType)))
+			{
+				chart.Background = new GradientBackground(type) { ColorFrom = Color.Blue, ColorTo = Color.Blue };
+				using (Bitmap bitmap = Charts.Paint(chart))
+					Assert.True(Charts.Count(bitmap, Color.Blue) > 1000, type.ToString());
+			}
+			foreach (ImageMode mode in Enum.GetValues(typeof(ImageMode)))
+			{
+				chart.Background = new ImageBackground(image) { Mode = mode };
+				using (Bitmap bitmap = Charts.Paint(chart))
+				{
+					// red, or faded red for a watermark
+					Color c = bitmap.GetPixel(200, 10);
+					Assert.True(c.R == 255 && c.G < 200 && c.G == c.B, mode + " " + c);
+				}
+			}
+		}
+	}
+
 	[Theory]
 	[InlineData(FileFormat.Xml)]
 	[InlineData(FileFormat.Binary)]

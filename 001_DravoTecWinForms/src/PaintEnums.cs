@@ -152,17 +152,18 @@ namespace DravoTec.WinForms
 	}
 
 	/// <summary>
-	/// Horizontal (1) is the default.
+	/// Horizontal (1) is the chart's default background, named Image where the chart saves it only
+	/// when its colours changed.
 	/// </summary>
 	public enum GradientType
 	{
-		Image = 0,
 		Horizontal = 1,
 		Vertical = 2,
 		ForwardDiagonal = 3,
 		BackwardDiagonal = 4,
 		Angled = 5,
 		Radial = 6,
+		Image = Horizontal,
 	}
 
 	/// <summary>
@@ -198,11 +199,8 @@ namespace DravoTec.WinForms
 	{
 		Center = 0,
 		Clipped = 1,
-		Grayscale = 2,
-		Normal = 3,
 		Stretch = 4,
 		Tile = 5,
-		Translucent = 6,
 		Watermark = 7,
 	}
 
