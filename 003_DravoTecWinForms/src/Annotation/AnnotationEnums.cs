@@ -65,9 +65,11 @@ namespace DravoTec.WinForms.Annotation
 	{
 		Move = 0x1,
 		Modify = 0x2,
-		Contents = 0x4,
-		Frame = 0x8,
 		OnlyFocused = 0x10,
+		// A text moves by its frame when it can move, and is edited in its text when it can be
+		// modified.
+		Frame = Move,
+		Contents = Modify,
 		Movable = Move,
 		Editable = Modify,
 		AllowModify = Modify,
@@ -101,20 +103,25 @@ namespace DravoTec.WinForms.Annotation
 		CursorSizeNS = 0x3,
 		CursorSizeNWSE = 0x4,
 		CursorSizeNESW = 0x5,
-		Inside = 0x10,
 		Select = 0x20,
 		Handle = 0x40,
 		Move = 0x80,
+		// (HitFlag)2630, a polygon's vertex, is BottomRight | Handle with the cross: the vertex
+		// follows the drag both ways.
 		SizeLeft = 0x100,
-		SizeUp = 0x200,
-		SizeRight = 0x400,
+		SizeRight = 0x200,
+		SizeUp = 0x400,
 		SizeDown = 0x800,
 		Multi = 0x1000,
-		Modify = 0x2000,
+		// (HitFlag)8231, a click in a text, is Select | Activate with the I-beam: it opens the
+		// editor.
+		Activate = 0x2000,
 		Capture = 0x4000,
-		Activate = 0x8000,
+		Modify = 0x8000,
 		SurfaceRight = 0x10000,
 		SurfaceBottom = 0x20000,
+		// A press on a shape selects it.
+		Inside = Select,
 		Width = SizeLeft | SizeRight,
 		Height = SizeUp | SizeDown,
 		// What a drag from the bottom-right corner changes: a new object is sized this way.
