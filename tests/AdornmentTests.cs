@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
@@ -135,6 +136,7 @@ public class AdornmentTests
 	public void EveryGradientTypeAndImageModePaintsTheChartBackground()
 	{
 		using (Chart chart = Charts.New())
+		using (Form form = Charts.Show(chart))
 		using (Bitmap image = new Bitmap(400, 300))
 		{
 			using (Graphics g = Graphics.FromImage(image))
@@ -142,13 +144,13 @@ public class AdornmentTests
 			foreach (GradientType type in Enum.GetValues(typeof(GradientType)))
 			{
 				chart.Background = new GradientBackground(type) { ColorFrom = Color.Blue, ColorTo = Color.Blue };
-				using (Bitmap bitmap = Charts.Paint(chart))
+				using (Bitmap bitmap = Charts.Screen(chart))
 					Assert.True(Charts.Count(bitmap, Color.Blue) > 1000, type.ToString());
 			}
 			foreach (ImageMode mode in Enum.GetValues(typeof(ImageMode)))
 			{
 				chart.Background = new ImageBackground(image) { Mode = mode };
-				using (Bitmap bitmap = Charts.Paint(chart))
+				using (Bitmap bitmap = Charts.Screen(chart))
 				{
 					// red, or faded red for a watermark
 					Color c = bitmap.GetPixel(200, 10);

@@ -230,7 +230,7 @@ public class AnnotationTests
 		var args = new[] { new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0), new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0), new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0), new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0) };
 		var handlers = new[] { "OnMouseMove", "OnMouseDown", "OnMouseMove", "OnMouseUp" };
 		for (int i = 0; i < 4; i++)
-			chart.DrawWindow.GetType().GetMethod(handlers[i], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null).Invoke(chart.DrawWindow, new object[] { args[i] });
+			Charts.Raise(chart.DrawWindow, handlers[i], args[i]);
 	}
 
 	[Fact]
