@@ -37,6 +37,7 @@ public class ChartFileTests
 		using (Chart loaded = Charts.New())
 		{
 			chart.Gallery = Gallery.Bar;
+			chart.Series[1].Color = Color.Purple;
 			chart.AxisY.Max = 123;
 			chart.AxisX.Labels[1] = "Two";
 			chart.Titles.Add(new TitleDockable { Text = "Sales" });
@@ -47,6 +48,7 @@ public class ChartFileTests
 			Assert.Equal(123, loaded.AxisY.Max);
 			Assert.Equal("Two", loaded.AxisX.Labels[1]);
 			Assert.Equal("Sales", loaded.Titles[0].Text);
+			Assert.Equal(Color.Purple.ToArgb(), loaded.Series[1].Color.ToArgb());
 		}
 	}
 

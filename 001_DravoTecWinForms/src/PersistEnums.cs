@@ -144,7 +144,8 @@ namespace DravoTec.WinForms.Internal
 		FullAssemblyName = 0x200,
 		WriteTypes = 0x400,
 		CreateTemplateObjects = 0x800,
-		DefinedName = 0x1000,
+		// Point attributes are saved by name in XML, the store that sets Xml.
+		DefinedName = Xml,
 		Structure = 0x2000,
 		ExtensionsContents = 0x4000,
 		Negotiate = 0x8000,
