@@ -225,6 +225,27 @@ public class AnnotationTests
 	}
 
 	[Fact]
+	public void CopiedObjectsArePastedBesideTheirOriginals()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Annotations annotations = new Annotations { Chart = chart, EnableUI = true };
+			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			IMouseX mouse = annotations;
+			mouse.MouseMove(new MouseEventArgs(MouseButtons.None, 0, 60, 60, 0));
+			mouse.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
+			mouse.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
+
+			IKeyboardX keyboard = annotations;
+			keyboard.KeyDown(new KeyEventArgs(Keys.Control | Keys.C));
+			keyboard.KeyDown(new KeyEventArgs(Keys.Control | Keys.V));
+
+			Assert.Equal(2, annotations.List.Count);
+			Assert.Equal(new Rectangle(50, 50, 60, 40), annotations.List[1].ObjectBounds);
+		}
+	}
+
+	[Fact]
 	public void TheChartsToolbarToggleShowsAndHidesTheAnnotationToolbar()
 	{
 		using (Chart chart = Charts.New())
@@ -249,20 +270,22 @@ public class AnnotationTests
 		}
 	}
 
-	[Fact]
-	public void AnnotationsAreExportedAndImportedWithTheChart()
+	[Theory]
+	[InlineData(FileFormat.Xml)]
+	[InlineData(FileFormat.Binary)]
+	public void AnnotationsAreExportedAndImportedWithTheChart(FileFormat format)
 	{
 		MemoryStream stream = new MemoryStream();
 		using (Chart chart = Charts.New())
 		{
 			Annotations annotations = new Annotations { Chart = chart };
 			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
-			chart.Export(FileFormat.Binary, stream);
+			chart.Export(format, stream);
 		}
 		using (Chart chart = Charts.New())
 		{
 			Annotations annotations = new Annotations { Chart = chart };
-			chart.Import(FileFormat.Binary, new MemoryStream(stream.ToArray()));
+			chart.Import(format, new MemoryStream(stream.ToArray()));
 			Annotations loaded = (Annotations)chart.Extensions.Find(typeof(Annotations));
 			Assert.Equal(1, loaded.List.Count);
 			Assert.Same(chart, loaded.Chart);

@@ -64,7 +64,7 @@ namespace DravoTec.WinForms.Internal
 {
 	/// <summary>
 	/// How IPersistBase.Serialize treats an object; 4 collection, 32 array (of polymorphic items too), 64 polymorphic,
-	/// 128 named type.
+	/// 128 named type, 512 items of any type (the annotation list, 580).
 	/// </summary>
 	[Flags]
 	public enum ObjFlags
@@ -75,11 +75,11 @@ namespace DravoTec.WinForms.Internal
 		Collection = 0x4,
 		Array = 0x20,
 		DblArray = 0x10,
-		PolymorphicItems = 0x8,
+		PolymorphicItems = 0x200,
 		Polymorphic = 0x40,
 		TypeName = 0x80,
 		CloneIt = 0x100,
-		ClassMerge = 0x200,
+		ClassMerge = 0x8,
 		Container = 0x400,
 		CreateObject = 0x800,
 		Custom = 0x1000,
@@ -103,7 +103,8 @@ namespace DravoTec.WinForms.Internal
 		Default = None,
 		NONE = None,
 		SERIALIZE = None,
-		Standard = None,
+		// The annotation selection copied to and pasted from the clipboard, with its items.
+		Standard = Collection | PolymorphicItems,
 		ATTR_ID = Collection | Indexed,
 		Custom_Loader = Custom,
 		DISPOSE_OLD_ON_LOAD = NewInstance,

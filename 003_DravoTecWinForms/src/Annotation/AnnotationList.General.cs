@@ -635,8 +635,9 @@ public class AnnotationList : AnnotationListBase, IPersistable
         try
         {
             // Passing false means the data is not kept on the clipboard after the application
-            // exits. Clipboard failures are ignored so a copy never throws.
-            Clipboard.SetDataObject(new StreamRewinder(stream), false);
+            // exits. Clipboard failures are ignored so a copy never throws. The object goes in a
+            // DataObject, as Windows Forms wraps it itself; Mono keeps a bare object nowhere.
+            Clipboard.SetDataObject(new DataObject(new StreamRewinder(stream)), false);
         }
         catch
         {
