@@ -315,19 +315,28 @@ public class ChartFileTests
 	}
 
 	[Fact]
-	public void BoundListIsReadThroughItsBindingManagerWhenItChanges()
+	public void BoundListIsShownAndItsChangesAtTheNextPaint()
 	{
+		// Each bar in its own palette colour: blue, orange, then green.
+		Color green = Color.FromArgb(46, 160, 67);
 		using (Chart chart = Charts.New())
 		{
-			var months = new BindingList<Month> { new Month { Name = "Jan", Sales = 1 } };
-			chart.BindingContext = new BindingContext();
+			var months = new BindingList<Month> { new Month { Name = "Jan", Sales = 3 }, new Month { Name = "Feb", Sales = 6 } };
+			chart.Gallery = Gallery.Bar;
+			chart.AllSeries.MultipleColors = true;
 			chart.DataSource = months;
-			months.Add(new Month { Name = "Feb", Sales = 2 });
-			Charts.Paint(chart).Dispose();
-
-			Assert.Equal(1, chart.Data.Series);
-			Assert.Equal(2, chart.Data[0, 1]);
-			Assert.Equal("Feb", chart.AxisX.Labels[1]);
+			using (Form form = Charts.Show(chart))
+			{
+				// The list's two bars, not sample data.
+				using (Bitmap screen = Charts.Screen(chart))
+				{
+					Assert.True(Charts.Count(screen, Charts.Blue) > 1000);
+					Assert.Equal(0, Charts.Count(screen, green));
+				}
+				months.Add(new Month { Name = "Mar", Sales = 9.5 });
+				using (Bitmap screen = Charts.Screen(chart, false))
+					Assert.True(Charts.Count(screen, green) > 1000);
+			}
 		}
 	}
 

@@ -74,10 +74,12 @@ static class Charts
 		return form;
 	}
 
-	/// <summary>The control as it stands on the screen, child windows included.</summary>
-	public static Bitmap Screen(Control control)
+	/// <summary>The control as it stands on the screen, child windows included; unless told not to, it is
+	/// refreshed first, else it is left to paint what it has asked for.</summary>
+	public static Bitmap Screen(Control control, bool refresh = true)
 	{
-		control.Refresh();
+		if (refresh)
+			control.Refresh();
 		Application.DoEvents();
 		Rectangle r = control.RectangleToScreen(control.ClientRectangle);
 		var bitmap = new Bitmap(r.Width, r.Height);

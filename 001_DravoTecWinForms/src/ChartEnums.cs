@@ -813,7 +813,9 @@ namespace DravoTec.WinForms.Internal
 		RepaintLegend = Legend,
 		RepaintOffscreen = Repaint,
 		RepaintWindow = Repaint,
-		RescaleAxes = Scale,
+		// With a data source's change (with Calculate): the axis scale (Scale, as AllAxes) and the
+		// layout that RescaleAndReDisplay brings (0x200000 pulls in 0x1000), where the data is read.
+		RescaleAxes = Scale | RescaleAndReDisplay,
 		ScaleLabels = Scale,
 		ScaleMarks = Scale,
 		ScreenResize = Resize,

@@ -100,6 +100,10 @@ namespace DravoTec.WinForms
             UnhookDataChanged();
             this.dp = DetectDataProvider(this.oSrc, this.chtRoot);
             HookDataChanged();
+            // A provider that delays its read to the binding is read at the next layout, as a
+            // change it reports is.
+            if (this.dp != null && (this.dp.Flags & DataProviderFlags.DelayReadToBind) != 0)
+                data_Changed(this.dp, null);
         }
         internal IDataProvider GetProviderFor(Object dataSource)
         {
