@@ -510,6 +510,39 @@ public class ChartShowTests
 		}
 	}
 
+	[Fact]
+	public void RealTimeAddsOfSeveralPointsLandInOrderAndKeepTheBufferedPoints()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Border = null;
+			chart.AxisY.Min = 0;
+			chart.AxisY.Max = 100;
+			chart.RealTime.BufferSize = 6;
+			chart.Data.Series = 1;
+			using (Charts.Show(chart))
+			{
+				// 10 to 90 in adds of 4, 3 (overflowing the buffer) and 2, index 0 the newest of each.
+				int next = 10;
+				foreach (int count in new[] { 4, 3, 2 })
+				{
+					chart.RealTime.BeginAddData(count, RealTimeAction.First);
+					for (int i = 0; i < count; i++)
+						chart.Data[0, i] = next + (count - 1 - i) * 10;
+					next += count * 10;
+					chart.RealTime.EndAddData(false, false);
+				}
+				using (Bitmap screen = Charts.Screen(chart))
+					for (int p = 0; p < 6; p++)
+					{
+						Assert.Equal(40 + p * 10, chart.Data[0, p]);
+						Point at = new Point(chart.MarkerToPixel(0, p).X, chart.AxisY.ValueToPixel(40 + p * 10));
+						Assert.True(CountHue(screen.Clone(new Rectangle(at.X - 4, at.Y - 4, 8, 8), screen.PixelFormat), Blue) > 10, "point " + p);
+					}
+			}
+		}
+	}
+
 	// ---- tooltips ----
 
 	[Fact]

@@ -60,6 +60,10 @@ namespace DravoTec.WinForms
 
         internal void ResetBuffer()
         {
+            // Data growing during an add that fills the buffer keeps the head and full flag set
+            // by BeginAddData.
+            if (AddingValues && IsBufferFull)
+                return;
             bufferHead = 0;
             labelOffset = dataOffset = 0;
             // Data is shifted only while a scroll-style add is under way and the buffer has not
@@ -91,7 +95,7 @@ namespace DravoTec.WinForms
             if ((flags & RealTimeFlags.AddingPoints) != 0)
             {
                 if (bufferFull)
-                    result = index;
+                    result = addedPoints - index - 1;
                 else
                     result = dataValues.Points - index - 1;
             }
@@ -257,6 +261,10 @@ namespace DravoTec.WinForms
             // flag.
             if (bufferSize != 0 && points > bufferSize)
             {
+                // Points added at the end go on after those the buffer holds, e.g. 4 held plus 3
+                // added with size 6 start at slot 4 and leave the head at 1.
+                if (action == RealTimeAction.First)
+                    bufferHead = (bufferHead + dataValues.Points) % bufferSize;
                 flags |= RealTimeFlags.BufferFull;
                 points = bufferSize;
             }
