@@ -60,6 +60,29 @@ public class DataProviderTests
 	}
 
 	[Fact]
+	public void CrosstabFromValuesReachTheChartsYFrom()
+	{
+		var table = new DataTable();
+		table.Columns.Add("Region", typeof(string));
+		table.Columns.Add("Month", typeof(string));
+		table.Columns.Add("High", typeof(double));
+		table.Columns.Add("Low", typeof(double));
+		table.Rows.Add("North", "Jan", 10.0, 2.0);
+		table.Rows.Add("North", "Feb", 30.0, 7.0);
+		using (Chart chart = Charts.New())
+		{
+			chart.DataSourceSettings.Fields.Add(new FieldMap("Region", FieldUsage.RowHeading));
+			chart.DataSourceSettings.Fields.Add(new FieldMap("Month", FieldUsage.ColumnHeading));
+			chart.DataSourceSettings.Fields.Add(new FieldMap("High", FieldUsage.Value));
+			chart.DataSourceSettings.Fields.Add(new FieldMap("Low", FieldUsage.FromValue));
+			chart.DataSourceSettings.DataSource = new CrosstabDataProvider(table);
+
+			Assert.Equal(new[] { new[] { 10.0 }, new[] { 30.0 } }, Values(chart));
+			Assert.Equal(new[] { 2.0, 7.0 }, new[] { chart.Data.YFrom[0, 0], chart.Data.YFrom[1, 0] });
+		}
+	}
+
+	[Fact]
 	public void XmlRowsAreReadFromAttributesOrChildElementsByColumnType()
 	{
 		using (Chart chart = Charts.New())

@@ -344,9 +344,6 @@ namespace DravoTec.WinForms.DataProviders {
 						rows = new Hashtable();
 						hasNullValues = false;
 						hasNullXValues = false;
-						// hasFromValue is cleared here and set again only by ValidateFieldMap,
-						// which runs from TransformFieldMap.
-						hasFromValue = false;
 					}
 				}
 			}
@@ -566,8 +563,8 @@ namespace DravoTec.WinForms.DataProviders {
 		}
 
 		/// <summary>
-		/// Requires at least one row heading, one column heading and one value field; when a
-		/// FromValue field is present it also turns on hasFromValue.
+		/// Requires at least one row heading, one column heading and one value field; it also sets
+		/// hasFromValue to whether a FromValue field is present.
 		/// </summary>
 		void ValidateFieldMap()
 		{
@@ -577,6 +574,7 @@ namespace DravoTec.WinForms.DataProviders {
 			rowHeading = false;
 			columnHeading = false;
 			value = false;
+			hasFromValue = false;
 			foreach (FieldMap localMap in this.fieldMap)
 			{
 				if (localMap.Usage == FieldUsage.RowHeading)
