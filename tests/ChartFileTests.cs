@@ -464,4 +464,32 @@ public class ChartFileTests
 				Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
 		}
 	}
+
+	[Fact]
+	public void AMapAddedToTheExtensionsInstallsItsGalleryAndRemovedTakesItAway()
+	{
+		using (Chart chart = Charts.New())
+		{
+			chart.Data.Series = 2;
+			chart.Data.Points = 1;
+			chart.AxisX.Labels[0] = "West";
+			chart.Data[0, 0] = 5;
+			chart.Data[1, 0] = 1;
+			Map map = new Map();
+			chart.Extensions.Add(map);
+			map.MapSource = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample.svg");
+			// Painted into a bitmap: a map on a shown form keeps repainting under Mono.
+			using (Bitmap bitmap = Charts.Paint(chart, 600, 400))
+			{
+				Point west = map.ConvertPointToScale(new Point(30, 40));
+				Assert.Equal(chart.Series[0].Color.ToArgb(), bitmap.GetPixel(west.X, west.Y).ToArgb());
+			}
+
+			chart.Extensions.Remove(map);
+			Assert.Null(chart.Extensions.Find(typeof(MapGallery)));
+			chart.Gallery = Gallery.Bar;
+			using (Bitmap bitmap = Charts.Paint(chart, 600, 400))
+				Assert.True(Charts.Count(bitmap, chart.Series[0].Color) > 100);
+		}
+	}
 }

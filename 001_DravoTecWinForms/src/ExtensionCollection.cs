@@ -256,9 +256,12 @@ namespace DravoTec.WinForms
 
 				if (cont != null)
 				{
+					// Commands the chart creates while the extension attaches have registered
+					// it already.
+					bool hadCommands = chart.ShouldSerializeCommands();
 					extension.Attach(cont);
 					InitExtension(extension);
-					if (chart.ShouldSerializeCommands())
+					if (hadCommands)
 					{
 						ICommandCollection cc = chart.Commands;
 						// Saves and restores IgnoreDirty so that commands created by the extension

@@ -221,6 +221,31 @@ namespace DravoTec.WinForms.Maps {
             }
         }
 
+        // Wires the chart this Map was just added to: its gallery is not among the chart's
+        // extensions yet (after a save or load it still is, and nothing is done).
+        void WireChart() {
+            if (chart == null || chart.Extensions.IndexOf(mapGallery) >= 0) {
+                return;
+            }
+            // Refreshes the cached font from the new chart.
+            this.font = chart.Font;
+            chart.RandomData.Style |= RandomDataStyles.SetSeriesStyle;
+            chart.Extensions.Add(mapGallery);
+            if (pendingSettings.IsPending()) {
+                // The gallery choice must be settled before AttachChartEvents, because
+                // that call reads it to decide whether to install the map gallery.
+                currentGallery = pendingSettings.GetCurrentGallery();
+            } else {
+                currentGallery = true;
+            }
+            AttachChartEvents();
+            // The setters store each buffered value, and the final step of ApplyTo clears
+            // pending.
+            if (pendingSettings.IsPending()) {
+                pendingSettings.ApplyTo(this);
+            }
+        }
+
         internal void DetachChartEvents() {
 			chart.AttributesChanged -= new EventHandler(OnAttributesChanged);
 			((IHighlightManager)chart.Highlight).Highlighted -= new HighlightEventHandler(OnHighlighted);
@@ -253,7 +278,7 @@ namespace DravoTec.WinForms.Maps {
         /// </summary>
         internal Font Font { 
             get {
-				// Caches the first chart font it sees. The Chart setter overwrites the cache
+				// Caches the first chart font it sees. Attaching to a chart overwrites the cache
 				// whenever a new chart is attached.
 				if (font == null) {
 					if (this.Chart != null) {
@@ -827,6 +852,15 @@ namespace DravoTec.WinForms.Maps {
         bool IExtensionX.Attach(IContainerX clientSource) {
             // A null container detaches the gallery and clears the chart, and reports false.
             if (clientSource == null) {
+                // Taken off the chart's extensions (not detached for a save or load), the map
+                // unwires the chart in reverse order of wiring: handlers first, then the gallery.
+                if (chart != null && chart.Extensions.IndexOf(this) < 0) {
+                    DetachChartEvents();
+                    chart.Extensions.Remove(mapGallery);
+                    // Clears only the SetSeriesStyle bit and keeps the chart's other sample-data
+                    // styles.
+                    chart.RandomData.Style &= ~RandomDataStyles.SetSeriesStyle;
+                }
                 this.mapGallery.AttachToMap(null);
                 chart = null;
                 return false;
@@ -840,6 +874,11 @@ namespace DravoTec.WinForms.Maps {
             // attached to this Map.
             this.chart = clientSource as Chart;
             mapGallery.AttachToMap(this);
+            // On a chart with commands the map's are registered after this, and InitializeCommands
+            // wires the chart; on one without, installing the gallery creates them.
+            if (chart != null && !chart.ShouldSerializeCommands()) {
+                WireChart();
+            }
             this.RequestRepaint(RepaintFlags.AffectCtlLayout);
 
             return true;
@@ -867,6 +906,7 @@ namespace DravoTec.WinForms.Maps {
         /// <returns></returns>
         bool IExtensionX.InitializeCommands(CommandCollection cc) {
             mapGallery.ProcessCommands(cc);
+            WireChart();
             // Returning false after the gallery registers its commands leaves command handling to
             // the caller's normal path.
             return false;
@@ -917,8 +957,8 @@ namespace DravoTec.WinForms.Maps {
         #region IDisposable implementation
 
         void IDisposable.Dispose() {
-            // Only drops the chart reference. Chart handlers and extensions registered in the
-            // Chart setter stay where they are.
+            // Only drops the chart reference. Chart handlers and extensions registered on
+            // attach stay where they are.
             this.chart = null;
         }
 
@@ -944,39 +984,14 @@ namespace DravoTec.WinForms.Maps {
                 if (chart == newChart) {
                     return;
                 }
-                // Unwire current Chart.
+                // Removing this Map from the current chart's extensions and adding it to the new
+                // one's leads to Attach, which unwires and wires the chart.
                 if (chart != null) {
-                    // Unwiring runs in reverse order of wiring: handlers first, then the gallery
-                    // extension, then this Map.
-                    DetachChartEvents();
-                    chart.Extensions.Remove(mapGallery);
-                    // Clears only the SetSeriesStyle bit and keeps the chart's other sample-data
-                    // styles.
-                    chart.RandomData.Style &= ~RandomDataStyles.SetSeriesStyle;
                     chart.Extensions.Remove(this);
                 }				
 
                 if (newChart != null) {
-                    // Refreshes the cached font from the new chart.
-                    this.font = newChart.Font;
-                    newChart.RandomData.Style |= RandomDataStyles.SetSeriesStyle;
-                    // This Map is registered before its gallery, in the reverse of the removal
-                    // order above.
                     newChart.Extensions.Add(this);
-                    newChart.Extensions.Add(mapGallery);
-                    if (pendingSettings.IsPending()) {
-                        // The gallery choice must be settled before AttachChartEvents, because
-                        // that call reads it to decide whether to install the map gallery.
-                        currentGallery = pendingSettings.GetCurrentGallery();
-                    } else {
-                        currentGallery = true;
-                    }
-                    AttachChartEvents();
-                }
-                // Runs even when the chart is cleared to null. The setters then store each value
-                // back into the buffer, and the final step of ApplyTo clears pending.
-                if (pendingSettings.IsPending()) {
-                    pendingSettings.ApplyTo(this);
                 }
 				// redraw stuff
                 RequestRepaint(RepaintFlags.Refresh);
