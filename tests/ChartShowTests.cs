@@ -118,6 +118,51 @@ public class ChartShowTests
 		}
 	}
 
+	/// <summary>A chart of the high-low gallery, its series in order low, (open,) close, high.</summary>
+	static Chart HighLow(Gallery gallery, params double[] values)
+	{
+		Chart chart = Charts.New();
+		chart.Data.Series = values.Length;
+		chart.Data.Points = 3;
+		for (int s = 0; s < values.Length; s++)
+			for (int p = 0; p < 3; p++)
+				chart.Data[s, p] = values[s];
+		chart.Gallery = gallery;
+		return chart;
+	}
+
+	[Theory]
+	[InlineData(Gallery.HighLowClose)]
+	[InlineData(Gallery.Candlestick)]
+	public void HighLowGalleriesReachFromTheLowToTheHighSeries(Gallery gallery)
+	{
+		bool candle = gallery == Gallery.Candlestick;
+		using (Chart chart = candle ? HighLow(gallery, 10, 15, 30, 40) : HighLow(gallery, 10, 20, 40))
+		using (var form = Charts.Show(chart))
+		using (Bitmap screen = Charts.Screen(chart.DrawWindow))
+		{
+			AxisY y = chart.AxisY;
+			// The middle of the first figure, found on its low line.
+			int left = 0, right;
+			while (screen.GetPixel(left, y.ValueToPixel(12)).ToArgb() != Blue.ToArgb())
+				left++;
+			for (right = left; screen.GetPixel(right + 1, y.ValueToPixel(12)).ToArgb() == Blue.ToArgb(); right++) ;
+			int x = (left + right) / 2;
+			Assert.Equal(Blue.ToArgb(), screen.GetPixel(x, y.ValueToPixel(38)).ToArgb());
+			Assert.NotEqual(Blue.ToArgb(), screen.GetPixel(x, y.ValueToPixel(42)).ToArgb());
+			Assert.NotEqual(Blue.ToArgb(), screen.GetPixel(x, y.ValueToPixel(8)).ToArgb());
+			if (candle)
+			{
+				// The rising body from open to close is wide, in the open series' colour.
+				Assert.Equal(Orange.ToArgb(), screen.GetPixel(x + right - left, y.ValueToPixel(22)).ToArgb());
+				Assert.NotEqual(Blue.ToArgb(), screen.GetPixel(x + right - left, y.ValueToPixel(38)).ToArgb());
+			}
+			else
+				// The close splits the line: its edge crosses the figure there.
+				Assert.NotEqual(Blue.ToArgb(), screen.GetPixel(x, y.ValueToPixel(20)).ToArgb());
+		}
+	}
+
 	[Fact]
 	public void BarsStandUprightAndGrowWithTheirValues()
 	{

@@ -304,10 +304,10 @@ namespace DravoTec.WinForms
 
 	public enum OpenHighLowClose
 	{
-		Close = 0,
-		High = 1,
-		Low = 2,
-		Open = 3,
+		Low = 0,
+		Open = 1,
+		Close = 2,
+		High = 3,
 	}
 
 	public enum PageOrientation

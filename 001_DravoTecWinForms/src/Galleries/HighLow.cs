@@ -166,7 +166,7 @@ namespace DravoTec.WinForms.Galleries
 				int iIdx2 = 2 + iSerBase;
 				int iIdx3;
 				// With 3 series there is no open. Close moves to index 2 and the third slot is
-				// reused, and iSer 2 is remapped to 3 so that the switch treats it as Close.
+				// reused, and iSer 2 is remapped to 3 so that the switch treats it as High.
 				if (pmb.m_attributesThis.gallery == Gallery.HighLowClose && !highLowClose4Series)
 				{
 					iIdx3 = iIdx2;
