@@ -164,6 +164,21 @@ public class ChartShowTests
 	}
 
 	[Fact]
+	public void MarkerToPixelOfTheLowSeriesIsTheBottomMiddleOfItsHighLowFigure()
+	{
+		using (Chart chart = HighLow(Gallery.HighLowClose, 10, 20, 40))
+		using (var form = Charts.Show(chart))
+		using (Bitmap screen = Charts.Screen(chart.DrawWindow))
+			for (int p = 0; p < 3; p++)
+			{
+				Point marker = chart.MarkerToPixel(0, p);
+				foreach (int dx in new[] { -4, 0, 4 })
+					Assert.Equal(Blue.ToArgb(), screen.GetPixel(marker.X + dx, marker.Y - 2).ToArgb());
+				Assert.NotEqual(Blue.ToArgb(), screen.GetPixel(marker.X, marker.Y + 2).ToArgb());
+			}
+	}
+
+	[Fact]
 	public void BarsStandUprightAndGrowWithTheirValues()
 	{
 		using (Chart chart = Charts.New())

@@ -59,7 +59,8 @@ namespace DravoTec.WinForms.Galleries
 					// A new group starts on the first series after a reset or on the first pass.
 					// iHighest is the series seen first, and iLowest is the other end of the group
 					// in the walk direction. For example, with 4 series, a backward walk from 7
-					// gives iLowest 4 and iSerBase 4.
+					// gives iLowest 4 and iSerBase 4. MarkerToPixel starts the walk at the series it
+					// asks for, so the base is kept from going below series 0.
 					if (bFirstSeriesHigh || pmb.m_bFirst)
 					{
 						iHighest = pmb.m_currentSeries;
@@ -68,7 +69,7 @@ namespace DravoTec.WinForms.Galleries
 						else
 							iLowest = iHighest + (iMax-1);
 						bFirstSeriesHigh = false;
-						iSerBase = Math.Min(iHighest,iLowest);
+						iSerBase = Math.Max(Math.Min(iHighest,iLowest), 0);
 						bMirror = true;
 						bSkipGroup = false;
 					}
