@@ -64,6 +64,29 @@ public class MapTests
 	}
 
 	[Fact]
+	public void AMapPaintsOnlyItsRegionsWithoutAxesOrTheirLabels()
+	{
+		using (Chart chart = Charts.New())
+		{
+			Map map = NewMap(chart, "Central", "East", "West");
+			chart.Border = null;
+			chart.LegendBox.Visible = false;
+			// Painted into a bitmap: a map on a shown form keeps repainting itself.
+			using (Bitmap bitmap = Charts.Paint(chart, 600, 400))
+			{
+				Assert.True(Charts.Count(bitmap, chart.Series[0].Color) > 1000);
+				// Axis labels are the only near-black ink a chart paints.
+				int ink = 0;
+				for (int x = 0; x < 600; x++)
+					for (int y = 0; y < 400; y++)
+						if (bitmap.GetPixel(x, y).GetBrightness() < 0.25)
+							ink++;
+				Assert.Equal(0, ink);
+			}
+		}
+	}
+
+	[Fact]
 	public void DrillingDownShowsTheNextLevelAndCancellingGoesBack()
 	{
 		using (Chart chart = Charts.New())

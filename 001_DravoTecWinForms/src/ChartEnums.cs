@@ -589,8 +589,8 @@ namespace DravoTec.WinForms.Internal
 	}
 
 	/// <summary>
-	/// Properties of a gallery type; callers test 16 (stacked), 0x1000 (one series) and 0x10000000 (no
-	/// axes) by value.
+	/// Properties of a gallery type; callers test 16 (stacked), 0x1000 (axes) and 0x10000000 (no axes)
+	/// by value.
 	/// </summary>
 	[Flags]
 	public enum GalleryProp : long
@@ -598,7 +598,7 @@ namespace DravoTec.WinForms.Internal
 		AcumScale = 0x1,
 		AcumSeries = 0x2,
 		AlwaysHorz = 0x4,
-		Axis = 0x8,
+		Axis = 0x1000,
 		Stacked = 0x10,
 		Centered = 0x20,
 		Circular = 0x40,
@@ -606,19 +606,19 @@ namespace DravoTec.WinForms.Internal
 		Connected = 0x200,
 		CustomLegend = 0x400,
 		Cylinder = 0x800,
-		OneSeries = 0x1000,
+		OneSeries = 0x1000000,
 		ForcePointLabel = 0x2000,
-		ForcesZoom = 0x4000,
+		ForcesZoom = 0x80000,
 		InfoString = 0x8000,
 		Marker = 0x10000,
 		MultiArray = 0x20000,
 		MustCluster = 0x40000,
-		NeedPen = 0x80000,
+		NeedPen = 0x4000,
 		No3D = 0x100000,
 		NoClip = 0x200000,
 		NoCluster = 0x400000,
 		NoDetect = 0x800000,
-		NoMulti = 0x1000000,
+		NoMulti = 0x8,
 		NoTransparency = 0x2000000,
 		Percentage = 0x4000000,
 		SideBySide = 0x8000000,
