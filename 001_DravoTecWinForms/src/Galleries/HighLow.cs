@@ -59,7 +59,8 @@ namespace DravoTec.WinForms.Galleries
 					// A new group starts on the first series after a reset or on the first pass.
 					// iHighest is the series seen first, and iLowest is the other end of the group
 					// in the walk direction. For example, with 4 series, a backward walk from 7
-					// gives iLowest 4 and iSerBase 4.
+					// gives iLowest 4 and iSerBase 4. MarkerToPixel starts the walk at the series it
+					// asks for, so the base is kept from going below series 0.
 					if (bFirstSeriesHigh || pmb.m_bFirst)
 					{
 						iHighest = pmb.m_currentSeries;
@@ -68,7 +69,7 @@ namespace DravoTec.WinForms.Galleries
 						else
 							iLowest = iHighest + (iMax-1);
 						bFirstSeriesHigh = false;
-						iSerBase = Math.Min(iHighest,iLowest);
+						iSerBase = Math.Max(Math.Min(iHighest,iLowest), 0);
 						bMirror = true;
 						bSkipGroup = false;
 					}
@@ -166,7 +167,7 @@ namespace DravoTec.WinForms.Galleries
 				int iIdx2 = 2 + iSerBase;
 				int iIdx3;
 				// With 3 series there is no open. Close moves to index 2 and the third slot is
-				// reused, and iSer 2 is remapped to 3 so that the switch treats it as Close.
+				// reused, and iSer 2 is remapped to 3 so that the switch treats it as High.
 				if (pmb.m_attributesThis.gallery == Gallery.HighLowClose && !highLowClose4Series)
 				{
 					iIdx3 = iIdx2;
