@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using DravoTec.WinForms;
 using DravoTec.WinForms.Maps;
 using Xunit;
@@ -71,8 +72,8 @@ public class MapTests
 			Map map = NewMap(chart, "Central", "East", "West");
 			chart.Border = null;
 			chart.LegendBox.Visible = false;
-			// Painted into a bitmap: a map on a shown form keeps repainting itself.
-			using (Bitmap bitmap = Charts.Paint(chart, 600, 400))
+			using (Form form = Charts.Show(chart, 600, 400))
+			using (Bitmap bitmap = Charts.Screen(chart))
 			{
 				Assert.True(Charts.Count(bitmap, chart.Series[0].Color) > 1000);
 				// Axis labels are the only near-black ink a chart paints.

@@ -51,6 +51,8 @@ namespace DravoTec.WinForms
 
 		void IContainerX.Invalidate(Rectangle area)
 		{
+			if ((scaleInfo.m_flags & ScaleFlags.IgnoreInvalDraw) != 0)
+				return;
 			if (area.IsEmpty)
 				hostSurface.Invalidate();
 			else

@@ -187,7 +187,16 @@ namespace DravoTec.WinForms
             // flag afterwards marks the cache as current.
             PaintBar bars = m_chart.Frame.PaintInClient(g, ref rc, PaintBar.Invalidate);
             m_ambient.UpdateScaleInfo(g, false, rc);
-            m_chart.BeginPaintBar(bars, g, ref rc);
+            // What the chart's parts invalidate while they paint is painted by this same pass.
+            m_scaleInfo.m_flags |= ScaleFlags.IgnoreInvalDraw;
+            try
+            {
+                m_chart.BeginPaintBar(bars, g, ref rc);
+            }
+            finally
+            {
+                m_scaleInfo.m_flags &= ~ScaleFlags.IgnoreInvalDraw;
+            }
 
             if (cache)
                 e.Graphics.DrawImage(m_backBuffer, rc.Location);
