@@ -336,27 +336,61 @@ public class AnnotationTests
 		}
 	}
 
+	// A chart with a rectangle, a text, a triangle, a group of two circles and a circle attached to
+	// the value 40 of the third point.
+	private static Chart Annotated()
+	{
+		Chart chart = Charts.New();
+		chart.Data.Series = 1;
+		chart.Data.Points = 3;
+		for (int point = 0; point < 3; point++)
+			chart.Data[0, point] = 10;
+		chart.AxisY.Min = 0;
+		chart.AxisY.Max = 100;
+		Annotations annotations = new Annotations { Chart = chart };
+		annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+		annotations.List.Add(new AnnotationText("Text") { Left = 120, Top = 40, Width = 60, Height = 30, Color = Color.Orange });
+		annotations.List.Add(new AnnotationPolygon(new[] { new Point(200, 20), new Point(260, 20), new Point(230, 70) }) { Color = Color.Lime });
+		annotations.List.Add(new AnnotationGroup(new AnnotationObject[]
+		{
+			new AnnotationCircle { Left = 40, Top = 120, Width = 40, Height = 40, Color = Color.Cyan },
+			new AnnotationCircle { Left = 100, Top = 120, Width = 40, Height = 40, Color = Color.Magenta },
+		}));
+		AnnotationCircle attached = new AnnotationCircle { Width = 20, Height = 20, Color = Color.Blue };
+		annotations.List.Add(attached);
+		attached.Attach(2, 40);
+		return chart;
+	}
+
 	[Theory]
 	[InlineData(FileFormat.Xml)]
 	[InlineData(FileFormat.Binary)]
 	public void AnnotationsAreExportedAndImportedWithTheChart(FileFormat format)
 	{
 		MemoryStream stream = new MemoryStream();
-		using (Chart chart = Charts.New())
+		var colours = new[] { Color.Red, Color.Orange, Color.Lime, Color.Cyan, Color.Magenta, Color.Blue };
+		Point[] saved;
+		using (Chart chart = Annotated())
+		using (Form form = Charts.Show(chart))
+		using (Bitmap screen = Charts.Screen(chart))
 		{
-			Annotations annotations = new Annotations { Chart = chart };
-			annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
+			saved = colours.Select(c => Centre(screen, c)).ToArray();
 			chart.Export(format, stream);
 		}
-		using (Chart chart = Charts.New())
+		// The same data and scale (XML keeps the settings, not the data), with the objects taken away.
+		using (Chart chart = Annotated())
 		{
-			Annotations annotations = new Annotations { Chart = chart };
+			((Annotations)chart.Extensions.Find(typeof(Annotations))).List.Clear();
 			chart.Import(format, new MemoryStream(stream.ToArray()));
 			Annotations loaded = (Annotations)chart.Extensions.Find(typeof(Annotations));
-			Assert.Equal(1, loaded.List.Count);
 			Assert.Same(chart, loaded.Chart);
-			using (Bitmap bitmap = Charts.Paint(chart))
-				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 60).ToArgb());
+			Assert.Equal(5, loaded.List.Count);
+			Assert.Equal(3, ((AnnotationPolygon)loaded.List[2]).Vertices.Count);
+			Assert.Equal(2, ((AnnotationGroup)loaded.List[3]).List.Count);
+			using (Form form = Charts.Show(chart))
+			using (Bitmap screen = Charts.Screen(chart))
+				Assert.Equal(saved, colours.Select(c => Centre(screen, c)).ToArray());
+			Assert.DoesNotContain(Point.Empty, saved);
 		}
 	}
 }

@@ -63,8 +63,9 @@ namespace DravoTec.WinForms
 namespace DravoTec.WinForms.Internal
 {
 	/// <summary>
-	/// How IPersistBase.Serialize treats an object; 4 collection, 32 array (of polymorphic items too), 64 polymorphic,
-	/// 128 named type, 512 items of any type (the annotation list, 580).
+	/// How IPersistBase.Serialize treats an object; 4 collection, 32 array (its items are written with their index,
+	/// which the XML reader places them by), 64 polymorphic, 128 named type, 512 items of any type (the annotation
+	/// list, 580).
 	/// </summary>
 	[Flags]
 	public enum ObjFlags
@@ -85,7 +86,7 @@ namespace DravoTec.WinForms.Internal
 		Custom = 0x1000,
 		Dynamic = Collection,
 		Expanded = Polymorphic,
-		Indexed = 0x8000,
+		Indexed = Array,
 		Inline = 0x10000,
 		InvokeOwnOnSerialized = 0x20000,
 		KeepObject = 0x40000,
@@ -105,7 +106,7 @@ namespace DravoTec.WinForms.Internal
 		SERIALIZE = None,
 		// The annotation selection copied to and pasted from the clipboard, with its items.
 		Standard = Collection | PolymorphicItems,
-		ATTR_ID = Collection | Indexed,
+		ATTR_ID = Collection,
 		Custom_Loader = Custom,
 		DISPOSE_OLD_ON_LOAD = NewInstance,
 		IndexArray = Array | Indexed,
@@ -121,7 +122,7 @@ namespace DravoTec.WinForms.Internal
 		PersistItems = Collection,
 		ReferenceType = Reference,
 		SafeDynamic = Dynamic,
-		UsePersistCollection = Collection,
+		UsePersistCollection = Standard,
 		UserType = KnownType,
 	}
 
