@@ -84,6 +84,18 @@ public class AnnotationTests
 		return n == 0 ? Point.Empty : new Point(sx / n, sy / n);
 	}
 
+	// Gives the chart one series of three points at 10 on a 0 to 100 axis, and annotations.
+	private static Annotations Annotate(Chart chart)
+	{
+		chart.Data.Series = 1;
+		chart.Data.Points = 3;
+		for (int point = 0; point < 3; point++)
+			chart.Data[0, point] = 10;
+		chart.AxisY.Min = 0;
+		chart.AxisY.Max = 100;
+		return new Annotations { Chart = chart };
+	}
+
 	// How far apart objects attached to values 0 and 50 of the second point are painted, on a
 	// chart of the size given.
 	private static int AttachedDistance(Size size)
@@ -91,13 +103,7 @@ public class AnnotationTests
 		using (Chart chart = Charts.New())
 		{
 			chart.Size = size;
-			chart.Data.Series = 1;
-			chart.Data.Points = 3;
-			for (int point = 0; point < 3; point++)
-				chart.Data[0, point] = 10;
-			chart.AxisY.Min = 0;
-			chart.AxisY.Max = 100;
-			Annotations annotations = new Annotations { Chart = chart };
+			Annotations annotations = Annotate(chart);
 			AnnotationRectangle zero = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Red };
 			AnnotationRectangle fifty = new AnnotationRectangle { Width = 10, Height = 10, Color = Color.Blue };
 			annotations.List.Add(zero);
@@ -341,13 +347,7 @@ public class AnnotationTests
 	private static Chart Annotated()
 	{
 		Chart chart = Charts.New();
-		chart.Data.Series = 1;
-		chart.Data.Points = 3;
-		for (int point = 0; point < 3; point++)
-			chart.Data[0, point] = 10;
-		chart.AxisY.Min = 0;
-		chart.AxisY.Max = 100;
-		Annotations annotations = new Annotations { Chart = chart };
+		Annotations annotations = Annotate(chart);
 		annotations.List.Add(new AnnotationRectangle { Left = 40, Top = 40, Width = 60, Height = 40, Color = Color.Red });
 		annotations.List.Add(new AnnotationText("Text") { Left = 120, Top = 40, Width = 60, Height = 30, Color = Color.Orange });
 		annotations.List.Add(new AnnotationPolygon(new[] { new Point(200, 20), new Point(260, 20), new Point(230, 70) }) { Color = Color.Lime });
