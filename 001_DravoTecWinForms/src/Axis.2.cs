@@ -38,7 +38,7 @@ namespace DravoTec.WinForms
                     int count = Ambient.ScaleInfo.m_nNumMark;
                     // Labels are read relative to the scroll position, so the count reflects the
                     // scrolled-in window.
-                    for (int i = 0; i <= Ambient.ScaleInfo.m_nNumMark; i++) {
+                    for (int i = 0; i < Ambient.ScaleInfo.m_nNumMark; i++) {
                         if (labelCollection[this.minTickCount + i].Length == 0)
                             count--;
                     }
@@ -81,11 +81,11 @@ namespace DravoTec.WinForms
         void ILegendItemCollection.BeforeLoop(PaintMarkBase paintMark, bool reverse, bool visibleOnly, ref bool done) {
             int num;
 
-            // Visible-only walks start at the scroll position and stop at m_nNumMark - 1. Full
+            // Visible-only walks start at the scroll position and stop m_nNumMark - 1 points later. Full
             // walks cover every point from 0 to m_pointCount - 1.
             if (visibleOnly) {
                 paintMark.m_firstPoint = Ambient.ScaleInfo.m_nScrollPos;
-                paintMark.m_lastPoint = Ambient.ScaleInfo.m_nNumMark - 1;
+                paintMark.m_lastPoint = Ambient.ScaleInfo.m_nScrollPos + Ambient.ScaleInfo.m_nNumMark - 1;
             } else {
                 paintMark.m_firstPoint = 0;
                 paintMark.m_lastPoint = paintMark.m_scaleInfo.m_pointCount - 1;
