@@ -253,7 +253,7 @@ namespace DravoTec.WinForms {
 			if(isYAxis)
 				value = (xyPixel - scaleInfo.m_minYPix - scaleInfo.m_ySign * this.bottomPadding) / (pixelScale * scaleInfo.m_ySign) + pixelMin;
 			else
-				value = (xyPixel - scaleInfo.m_minXPix + scaleInfo.m_ySign * this.bottomPadding) / (pixelScale * scaleInfo.m_xSign) + pixelMin;
+				value = (xyPixel - scaleInfo.m_minXPix - scaleInfo.m_xSign * this.bottomPadding) / (pixelScale * scaleInfo.m_xSign) + pixelMin;
 			return UntransformValue(value);
 		}
 		internal double UntransformValue(double value) {
