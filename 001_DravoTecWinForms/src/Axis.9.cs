@@ -172,7 +172,7 @@ namespace DravoTec.WinForms
 			axisTitle.Flags &= ~TitleFlags.e;
 			if (IsFlipped(scaleInfo))
 			{
-				axisTitle.Dock = IsHorizontal(scaleInfo) ? DockArea.Top : DockArea.Left;
+				axisTitle.Dock = IsHorizontal(scaleInfo) ? DockArea.Top : DockArea.Right;
 			}
 			else
 			{
