@@ -151,15 +151,12 @@ namespace DravoTec.WinForms
             }
             else
             {
-                if (this._current != null)
-                    this._current.GetHighlightStates(chart, out stS, out stT);
-
                 while (p > _currentTo)
                 {
                     if (this._x < count - 1)
                     {
                         this._x++;
-                        this._current = this[this._x];
+                        this._current = this[_bInverted ? count - 1 - this._x : this._x];
                         this._currentFrom = _bInverted ? -this._current.To : this._current.From;
                         double to = _bInverted ? -this._current.From : this._current.To;
                         // Sections entirely below p are skipped; when p falls in a gap before the
@@ -194,6 +191,7 @@ namespace DravoTec.WinForms
                 return null;
             }
 
+            this._current.GetHighlightStates(chart, out stS, out stT);
             chart.m_gx.CurrentObject = this._current;
             this._userAttr = new SectionAttributes();
             if (major)
