@@ -277,7 +277,7 @@ namespace DravoTec.WinForms
 				MemoryStream stream = new MemoryStream();
 				Export(FileFormat.BinaryTemplate, stream);
 				stream.Flush();
-				byte[] buffer = stream.GetBuffer();
+				byte[] buffer = stream.ToArray();
 				string template = Convert.ToBase64String(buffer);
 				stream.Close();
 				return template;
