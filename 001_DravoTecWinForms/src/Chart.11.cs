@@ -436,6 +436,7 @@ namespace DravoTec.WinForms
 
 		protected override void OnFontChanged(EventArgs e)
 		{
+			base.OnFontChanged(e);
 			ProcessRepaint(RepaintFlags.ReCalcLayout);
 		}
 
