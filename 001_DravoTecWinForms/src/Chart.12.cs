@@ -358,6 +358,7 @@ namespace DravoTec.WinForms
         public ConditionalAttributes(double from, double to, Color color) : this()
         {
             condition = new Condition(from, to);
+            condition.repaintTarget = this;
             Color = color;
         }
 
