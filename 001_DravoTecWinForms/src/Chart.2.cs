@@ -143,9 +143,10 @@ namespace DravoTec.WinForms
 
 			PersistChild(Store, DBase);
 			// Layout is suspended while sections are read or written. The matching decrement sits
-			// near the end of the method, so an exception from any section leaves the counter
-			// raised.
+			// in the finally block at the end of the method.
 			frame.IgnoreLayout += 1;
+			try
+			{
 			// Sets Loading, deactivates the current gallery and detaches extensions before any
 			// section is touched. AttachExtensions clears bit 0x800000 and reattaches them
 			// afterwards.
@@ -329,10 +330,19 @@ namespace DravoTec.WinForms
 			if ((contents & FileContents.Internet) != 0)
 				PersistComponent(DBase, Store);
 
-			// DBase is disposed here and must not be used after this method returns. Extensions
-			// are reattached only after a store; on a load OnDeserialization reattaches them.
-			frame.IgnoreLayout -= 1;
-			((IDisposable)DBase).Dispose();
+			}
+			catch
+			{
+				AttachExtensions();
+				throw;
+			}
+			finally
+			{
+				// DBase is disposed here and must not be used after this method returns. Extensions
+				// are reattached only after a store or a failure; on a load OnDeserialization reattaches them.
+				frame.IgnoreLayout -= 1;
+				((IDisposable)DBase).Dispose();
+			}
 
 			if (Store)
 				AttachExtensions();
