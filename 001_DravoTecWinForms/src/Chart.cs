@@ -568,7 +568,7 @@ namespace DravoTec.WinForms
 			SeriesAttributes attr = globalAttributes;
 			if (seriesAttributes != null)
 			{
-				attr = seriesAttributes.GetAtOrNull(series);
+				attr = seriesAttributes.GetAtOrNull(series) ?? globalAttributes;
 			}
 			count = attr.GetPaintSeriesCount();
 			// Rounds the series down to the start of its group, so with a paint count of 3 series
