@@ -199,7 +199,7 @@ namespace DravoTec.WinForms
             }
 
             if (cache)
-                e.Graphics.DrawImage(m_backBuffer, rc.Location);
+                e.Graphics.DrawImage(m_backBuffer, ClientRectangle.Location);
             m_scaleInfo.m_pendingUpdates &= ~RepaintFlags.Buffer;
             DrawOverlay(e.Graphics);
             ((IDisposable)g).Dispose();
@@ -846,6 +846,7 @@ namespace DravoTec.WinForms
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
             m_tooltip.OnHandleDestroyed(e);
             if (null != m_axesMarker)
             {
