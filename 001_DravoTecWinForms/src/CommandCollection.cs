@@ -383,7 +383,7 @@ namespace DravoTec.WinForms
 							// cleared.
 							int subID = (int)currentID;
 							int index = GetCommandIndex(subID);
-							ICommand command = mCommands[index];
+							ICommand command = GetCommand(index);
 							if ((command.State & CommandStates.Selected) != 0)
 							{
 								stackN = index;
@@ -717,7 +717,7 @@ namespace DravoTec.WinForms
 		/// </summary>
 		public void CopyTo(Command[] items, int index)
 		{
-			mCommands.CopyTo(items, index);
+			System.Array.Copy(mCommands, 0, items, index, mCount);
 		}
 
 		/// <summary>
@@ -736,7 +736,7 @@ namespace DravoTec.WinForms
 
 		void System.Collections.ICollection.CopyTo(System.Array array, int index)
 		{
-			mCommands.CopyTo(array, index);
+			System.Array.Copy(mCommands, 0, array, index, mCount);
 		}
 
 		bool System.Collections.ICollection.IsSynchronized
