@@ -108,7 +108,7 @@ namespace DravoTec.WinForms
 				// row-major, so with 3 rows and 2 columns position 1 (row 1, column 0) reads index
 				// 2.
 				int index = transposed ? row * columns + column : position;
-				int id = index <= count ? subCommands[index] : -1;
+				int id = index < count ? subCommands[index] : -1;
 				Command command = null;
 				int itemId = id;
 				if (id != -1 && (entry.Style & CommandStyles.VirtualList) == 0)
