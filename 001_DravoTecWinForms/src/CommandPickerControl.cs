@@ -62,6 +62,7 @@ namespace DravoTec.WinForms
 		private void OnCommandSelected(object sender, CommandsEventArgs e)
 		{
 			this.selectedId = e.nID;
+			this.isDroppedDown = false;
 			base.Refresh();
 			this.RaiseSelectionChanged(EventArgs.Empty);
 		}
