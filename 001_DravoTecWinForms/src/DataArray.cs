@@ -247,7 +247,7 @@ namespace DravoTec.WinForms {
 				if (array != null) {
 					// Changing sharing on an existing array resizes to one row, padding with the
 					// hidden marker; when sharing is off the row count is left unchanged.
-					SetSize(1, pointCount, true);
+					SetSize(seriesCount, pointCount, true);
 				}
 			}
 		}
