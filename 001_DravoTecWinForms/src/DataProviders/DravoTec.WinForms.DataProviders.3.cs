@@ -190,9 +190,11 @@ namespace DravoTec.WinForms.DataProviders
 			if (this.dateFormat==null)
 				this.dateFormat=this.culture.DateTimeFormat.ShortDatePattern;
 
-			// Reads the first line; an empty file or empty first line would fail here.
+			// Reads the first line; an empty file yields no columns.
 			this.nextLine=this.reader.ReadLine();
-			char first=this.nextLine[0];
+			if (this.nextLine==null)
+				return this.properties=new PropertyDescriptorCollection(new PropertyDescriptor[0]);
+			char first=this.nextLine.Length!=0 ? this.nextLine[0] : '\0';
 			foreach (char separator in this.separators) 
 			{
 				// a header starting with a separator has a legend column
@@ -239,7 +241,7 @@ namespace DravoTec.WinForms.DataProviders
 			{
 				// the first line holds the names, the types come from the next one
 				this.nextLine=this.reader.ReadLine();
-				length=this.nextLine.Length;
+				length=this.nextLine!=null ? this.nextLine.Length : 0;
 				position=0;
 				i=0;
 				if (hasLegend) 
@@ -247,7 +249,7 @@ namespace DravoTec.WinForms.DataProviders
 					this.ReadToken(this.nextLine,length,ref position,true);
 					i++;
 				}
-				while (i<this.columnCount) 
+				while (this.nextLine!=null && i<this.columnCount) 
 				{
 					TokenFlags flags=this.ReadToken(this.nextLine,length,ref position,true);
 					Type type=this.GetColumnType(flags);
