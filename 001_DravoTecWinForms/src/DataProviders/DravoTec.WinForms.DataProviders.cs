@@ -67,7 +67,7 @@ namespace DravoTec.WinForms.DataProviders
 			if (properties.Count>0) return properties;
 			// A list of plain values has no properties, so the item itself is exposed as one
 			// column named "this" typed from the current item; this needs a current item to exist.
-			return new PropertyDescriptorCollection(new PropertyDescriptor[]{new TypedDescriptor("this",bindingManager.Current.GetType())});
+			return new PropertyDescriptorCollection(new PropertyDescriptor[]{new TypedDescriptor("this",bindingManager.Count>0 ? bindingManager.Current.GetType() : typeof(object))});
         }
 
         object IDataProvider.Current
@@ -103,9 +103,10 @@ namespace DravoTec.WinForms.DataProviders
         {
 			if (beforeFirst) 
 			{
-				// Leaving the before-first state does not move the manager, which is already at 0;
+				// Leaving the before-first state places the manager at 0;
 				// an empty list stays before first.
 				beforeFirst=(bindingManager.Count==0);
+				if (!beforeFirst) bindingManager.Position=0;
 				return !beforeFirst;
 			}
 			// At the last record, or when the manager reports -1 on an empty list, the move fails.
