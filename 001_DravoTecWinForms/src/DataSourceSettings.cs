@@ -279,12 +279,17 @@ namespace DravoTec.WinForms
         internal void UpdateChart()
         {
             this.chtRoot.BeginUpdate();
-            // The Updating flag is cleared only when ReadData returns normally; EndUpdate is
-            // likewise skipped if reading throws.
+            // The Updating flag is cleared and EndUpdate is called even if reading throws.
             this.duFlags |= UpdateFlags.Updating;
-            ReadData();
-            this.duFlags &= ~UpdateFlags.Updating;
-            this.chtRoot.EndUpdate();
+            try
+            {
+                ReadData();
+            }
+            finally
+            {
+                this.duFlags &= ~UpdateFlags.Updating;
+                this.chtRoot.EndUpdate();
+            }
         }
 		private void ReadData()
 		{
@@ -405,8 +410,7 @@ namespace DravoTec.WinForms
 			if ((this.dtsFlags & DataSourceStyles.KeepLabels) == 0)
 			{
 				// Labels and legends are cleared before d.Clear() and before the rows are read;
-				// with KeepLabels set, both stay null and the label branches below must not be
-				// reached.
+				// with KeepLabels set, both stay null and no labels are written.
 				lcLabels = bTranspose ? d.GetSeriesAttributes() : d.GetValuesLegend(false);
 				lcLabels.Clear();
 				lcLegend = bTranspose ? d.GetSeriesAttributes() : d.GetValuesLegend(true);
@@ -499,7 +503,7 @@ namespace DravoTec.WinForms
 					switch (fm.Usage)
 					{
 						case FieldUsage.Label:
-							if (bNull)
+							if (bNull || lcLabels == null)
 							{
 								break;
 							}
@@ -521,7 +525,7 @@ namespace DravoTec.WinForms
 							}
 							break;
 						case FieldUsage.KeyLabel:
-							if (bNull)
+							if (bNull || lcLegend == null)
 							{
 								break;
 							}
@@ -594,12 +598,12 @@ namespace DravoTec.WinForms
 
 				// The joined label is stored even when every part was null, giving an empty label;
 				// the builder is reset for the next row.
-				if (iLabels > 1 || (iLabels == 1 && bTranspose))
+				if (lcLabels != null && (iLabels > 1 || (iLabels == 1 && bTranspose)))
 				{
 					lcLabels[label] = sbLabel.ToString();
 					sbLabel.Length = 0;
 				}
-				if (iKeyLabels > 1 || (iKeyLabels == 1 && bTranspose))
+				if (lcLegend != null && (iKeyLabels > 1 || (iKeyLabels == 1 && bTranspose)))
 				{
 					lcLegend[label] = sbLegend.ToString();
 					sbLegend.Length = 0;
