@@ -284,7 +284,7 @@ return;
 }
 int iOldPoints=roData.Points;
 Axis roAxisX=roObject.GlobalAttributes.axisX;
-double dLeft=roSeriesX.HasData?roSeriesX[0,0]:roAxisX.Min;
+double dLeft=roData.roSeriesX.HasData?roData.roSeriesX[0,0]:roAxisX.Min;
 // If the axis minimum is still unset (MaxValue), counting starts from zero.
 if(dLeft==double.MaxValue)
 dLeft=0d;
