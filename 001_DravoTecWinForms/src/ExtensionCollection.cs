@@ -110,7 +110,7 @@ namespace DravoTec.WinForms
 		private void RemoveGallery(object obj)
 		{
 			IGalleryType galleryType = obj as IGalleryType;
-			if (galleryType != null)
+			if (galleryType != null && gallSeries != null)
 			{
 				int attr;
 				int id = FindIndexOfGallery(galleryType, out attr);
