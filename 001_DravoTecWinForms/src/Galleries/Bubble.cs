@@ -101,8 +101,8 @@ namespace DravoTec.WinForms.Galleries
             // The size is scaled linearly between the axis minimum and maximum, up to
             // maxBubbleSize percent of half the pane's smaller side. For example, with a pane side
             // of 400 and a size of 20, the top value gives 40 pixels. When max equals min, the
-            // division gives no usable size.
-            int num5 = (int) (((y2 - min) / (max - min)) * ((this.maxBubbleSize * val) / 200.0));
+            // default diameter is used.
+            int num5 = (max == min) ? DefaultBubbleDiameter : (int) (((y2 - min) / (max - min)) * ((this.maxBubbleSize * val) / 200.0));
             if (pmb.m_bPaint && (pmb.m_clippedFlags == 0))
             {
                 Point3D pd = new Point3D {
