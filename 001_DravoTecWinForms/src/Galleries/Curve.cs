@@ -703,7 +703,10 @@ namespace DravoTec.WinForms.Galleries
             }
 
             if (x1 > x2)
+            {
                 PaintUtils.SwapInts(ref x1, ref x2);
+                PaintUtils.SwapInts(ref y1, ref y2);
+            }
 
             x1 = Math.Max(pm.m_minXPix, x1);
             x2 = Math.Min(pm.m_maxXPix, x2);
