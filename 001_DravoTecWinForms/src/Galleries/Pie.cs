@@ -868,8 +868,8 @@ namespace DravoTec.WinForms.Galleries
 
 					if (gallery == (int) Gallery.Doughnut)
 					{
-						nInnerX += nEllipseWidth * m_doughnutThickness / 100;
-						nInnerY += nEllipseHeight * m_doughnutThickness / 100;
+						nInnerX += nEllipseWidth * (100 - m_doughnutThickness) / 100;
+						nInnerY += nEllipseHeight * (100 - m_doughnutThickness) / 100;
 					}
 
 					if (nInnerX != 0 || nInnerY != 0)
@@ -887,7 +887,7 @@ namespace DravoTec.WinForms.Galleries
 
 					// Outside the slice face, only the 3D side wall can be hit, which is measured
 					// against the label distance.
-					if (!m.IsFlag(AttributesFlags.Show3D) || !(dAngle >= Math.PI))
+					if (!m.IsFlag(AttributesFlags.Show3D) || !(dAngle >= 180))
 						return false;
 
 					m.m_currentPoint = nPoint;
