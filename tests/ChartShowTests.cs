@@ -79,6 +79,8 @@ public class ChartShowTests
 		{
 			chart.View3D.Enabled = view3D;
 			chart.LegendBox.Visible = false;
+			// A zero value gets no slice and the points after it still do.
+			chart.Data[0, 1] = chart.Data[1, 1] = 0;
 			using (Bitmap bitmap = Charts.Paint(chart))
 			{
 				// The slices take the point colours, so the third point's green shows.

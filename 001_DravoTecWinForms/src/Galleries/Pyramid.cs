@@ -182,6 +182,7 @@ namespace DravoTec.WinForms.Galleries
 				// the separation.
 				if ((m.m_dMarkerValue == 0) || DataValues.IsHiddenValue(m.m_dMarkerValue))
 				{
+					m.EndLoop(0, 1);
 					continue;
 				}
 
