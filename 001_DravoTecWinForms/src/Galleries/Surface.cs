@@ -175,7 +175,7 @@ namespace DravoTec.WinForms.Galleries
 			int zFront = paintObj.m_p3DMarker.z + PaintUtils.MultiplyDivide(paintObj.m_zDist, paintObj.m_currentSeries, paintObj.m_scaleInfo.m_seriesCount);
 			// The back edge lies one series depth behind the front edge, in the drawing direction;
 			// the extra +1 closes the seam between neighbouring rows.
-			int zBack = zFront - index * (paintObj.m_zDist + paintObj.m_zDist / paintObj.m_scaleInfo.m_seriesCount + 1);
+			int zBack = zFront - index * (paintObj.m_zDist / paintObj.m_scaleInfo.m_seriesCount + 1);
 
 			polyOutline[0].x = x2;
 			polyOutline[0].y = ytAxis2;
