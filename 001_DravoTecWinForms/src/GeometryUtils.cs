@@ -324,9 +324,10 @@ namespace DravoTec.WinForms
 		 public static double DistanceToSegment( Point p, Point a, Point b )
 		 { 
 		 	double magnitude = Distance(a, b);
-		 	// Projection parameter along A-B: 0 at A and 1 at B; it is not clamped, so the
-		 	// projection may fall beyond the ends. Identical A and B give a zero divisor.
+		 	// Projection parameter along A-B: 0 at A and 1 at B; it is clamped to [0;1], so the
+		 	// projection stays on the segment. Identical A and B give a zero divisor.
 		 	double dblU = ((p.X - a.X) * (b.X - a.X) + (p.Y - a.Y) * (b.Y - a.Y)) / ( magnitude * magnitude );
+		 	dblU = Math.Max( 0.0, Math.Min( 1.0, dblU ) );
 		 	// The projected point is truncated to whole pixels, so the distance is approximate.
 		 	Point projection = new Point((int)(a.X + dblU * (b.X - a.X)), (int)(a.Y + dblU * (b.Y - a.Y)));
 		 	return Distance(p, projection);
