@@ -155,8 +155,9 @@ namespace DravoTec.WinForms
                     ActivateGalleryType(gallery, (int)gallery, galleryType, galleryType as IGalleryTypeEx, true);
                     AmbientUtils.SetAmbient(_attributes.galleryType, Ambient);
                     _setting--;
-                    // Stored types get the ambient too. The loop assumes _galleryArray was loaded
-                    // and is not null.
+                    // Stored types get the ambient too. The loop is skipped when no _galleryArray
+                    // was loaded.
+                    if (_galleryArray != null)
                     foreach(IGalleryType t in _galleryArray)
                     {
                         if (t != _attributes.galleryType)
