@@ -581,7 +581,7 @@ namespace DravoTec.WinForms.Internal
                     if (nPos == 0)
                         break;
 
-                    IDockableBar barTemp = (IDockableBar)iper.Serialize("_DockableBar", null, null, ObjFlags.CreateObject | ObjFlags.NoReference);
+                    IDockableBar barTemp = (IDockableBar)iper.Serialize("_Contents", null, null, ObjFlags.CreateObject | ObjFlags.NoReference);
                     // Loaded bars go through Add, so they get the ambient, z-order position and
                     // AddToFrame like bars added at run time.
                     Add(barTemp, false);
