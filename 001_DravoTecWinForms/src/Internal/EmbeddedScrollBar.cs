@@ -482,9 +482,9 @@ namespace DravoTec.WinForms.Internal
 				int to_move = m_rBox.Height - 18 - 2;
 				int interval = start + (to_move - _thumbSize)*_thumbPos / _scrollSize;
 				int	offset = m_rBox.Top + interval;
-				// When Top2Bottom is set, position 0 sits at the bottom, so the offset is measured
+				// Unless Top2Bottom is set, position 0 sits at the bottom, so the offset is measured
 				// up from Bottom.
-				if (top2Bottom)
+				if (!top2Bottom)
 					offset = m_rBox.Bottom - _thumbSize - interval;
 				m_rThumb = new Rectangle(m_rBox.X+2, offset, 5, _thumbSize);
 			}
