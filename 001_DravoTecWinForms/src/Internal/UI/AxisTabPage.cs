@@ -306,9 +306,8 @@ namespace DravoTec.WinForms.Internal.UI
 			{
 				this.axis.Min = min;
 			}
-			// Max starts at MinValue, not MaxValue, so an Auto max box still passes this test and
-			// writes MinValue to the axis.
-			if (max != double.MaxValue)
+			// Max starts at MinValue, so that value marks an Auto max box, which is not written.
+			if (max != double.MinValue)
 			{
 				this.axis.Max = max;
 			}
@@ -405,12 +404,12 @@ namespace DravoTec.WinForms.Internal.UI
 			}
 			else if (!this.editFormat.IsTime)
 			{
-				this.textStep.Text = ((int)step).ToString(this.chart.Culture);
+				this.textStep.Text = ((int)(step / this.axis.ScaleUnit)).ToString(this.chart.Culture);
 			}
 			else
 			{
 				// Step is in days; days × 24 × 3600 × 10^7 gives ticks, so 0.5 becomes 12:00:00.
-				this.textStep.Text = new TimeSpan((long)(step * 24.0 * 3600.0 * 10000000.0)).ToString();
+				this.textStep.Text = new TimeSpan((long)(step / this.axis.ScaleUnit * 24.0 * 3600.0 * 10000000.0)).ToString();
 			}
 			this.textMin.Text = this.FormatScaleValue(min, min == double.MaxValue, this.editFormat);
 			this.textMax.Text = this.FormatScaleValue(max, max == double.MinValue, this.editFormat);
