@@ -253,6 +253,15 @@ namespace DravoTec.WinForms {
 			// about to go.
 			this.UpdateText(index, String.Empty);
 			base.RemoveAt(index);
+			if (index == this.widestIndex || index == this.tallestIndex) {
+				this.extentValid = false;
+			}
+			if (index < this.widestIndex) {
+				this.widestIndex--;
+			}
+			if (index < this.tallestIndex) {
+				this.tallestIndex--;
+			}
 		}
 
 		public override void Clear() {
