@@ -72,10 +72,9 @@ namespace DravoTec.WinForms {
 			// If rounding min up to d skips more than a tenth of the range, a ten-times finer unit
 			// is tried. The finer unit is used only while it stays above the smallest step the
 			// label decimals can show.
-			if (first - min > 0.1 * range) {
+			if (first - min > 0.1 * range && d / 10.0 > System.Math.Pow(10.0, -decimals)) {
 				d /= 10.0;
-				if (d > System.Math.Pow(10.0, -decimals))
-					first = GeometryUtils.CeilingWithTolerance(min / d) * d;
+				first = GeometryUtils.CeilingWithTolerance(min / d) * d;
 			}
 			if ((axis.Style & AxisStyles.AutoMinorStep) == 0) {
 				dif = 0.0;
