@@ -355,9 +355,8 @@ namespace DravoTec.WinForms
                 {
                     Size cs = image.Size;
 
-                    // Centers relative to the bounds size only; bounds.X and Y are not added, so
-                    // the result lands near the origin when bounds is offset.
-                    gx.DrawImage(image, (bounds.Width - cs.Width) / 2, (bounds.Height - cs.Height) / 2);
+                    // Centers within bounds, offset by bounds.X and Y.
+                    gx.DrawImage(image, bounds.X + (bounds.Width - cs.Width) / 2, bounds.Y + (bounds.Height - cs.Height) / 2);
 
                     break;
                 }
@@ -872,9 +871,9 @@ namespace DravoTec.WinForms
                 comboBox.Items.Add(i);
             }
 
-            // Every value in the range is shown without scrolling. An empty range, where to <
-            // from, yields 0 or less, which the ComboBox rejects.
-            comboBox.MaxDropDownItems = 1 + to - from;
+            // Up to 100 values, the ComboBox maximum, are shown without scrolling. An empty range,
+            // where to < from, yields 0 or less, which the ComboBox rejects.
+            comboBox.MaxDropDownItems = Math.Min(1 + to - from, 100);
         }
 
         internal static void FillFormattedItems(System.Windows.Forms.ComboBox comboBox, IAmbient ambient, string format, int count)
