@@ -436,7 +436,7 @@ namespace DravoTec.WinForms
 		{
 		}
 
-		public PersistentMargins(System.Drawing.Printing.Margins margins) : base (margins.Left, margins.Top, margins.Right, margins.Bottom)
+		public PersistentMargins(System.Drawing.Printing.Margins margins) : base (margins.Left, margins.Right, margins.Top, margins.Bottom)
 		{
 		}
 
