@@ -16,7 +16,7 @@ PersistBase:IPersistBase
 	private Assembly MainAsmPointer;
 	private Assembly __Assembly;
 	private string __AssemblyPrefix;
-	private Stack AssemblyStack;
+	private Stack AssemblyStack=new Stack();
 	private PersFlags _Flags;
 	private int _FileContents;
 	private int _FileVersion;
@@ -240,7 +240,7 @@ PersistBase:IPersistBase
 		if(value!=null)
 			value.Dispose();
 		value=Image.FromFile(path);
-		return false;
+		return true;
 	}
 
 	bool
