@@ -116,8 +116,8 @@ namespace DravoTec.WinForms
 					name = parentName + "." + name;
 			}
 
-			// Throws on an empty Name, since the first character is read unchecked.
-			if (name[0] == '/')
+			// A leading slash is dropped; an empty Name is used as is.
+			if (name.Length > 0 && name[0] == '/')
 				name = name.Substring(1);
 			
 			name = name.Replace("/", ".");
