@@ -456,11 +456,10 @@ namespace DravoTec.WinForms
 			/// </summary>
 			public PointLabel Clone()
 			{
-				// The clone keeps this label's state; the reset after it changes the label being
-				// cloned, not the copy.
+				// The clone keeps this label's placement; only the copy's tried sides are reset,
+				// so the label being cloned keeps its progress.
 				PointLabel rm = (PointLabel) MemberwiseClone();
-				protectedDirs = dirFlags;
-				dir = 0;
+				rm.protectedDirs = rm.dirFlags;
 
 				return rm;
 			}
@@ -718,10 +717,10 @@ namespace DravoTec.WinForms
 			{
 				// invalidate cache
 				arranged = null;
-
-				// store origin
-				originals.Add(label);
 			}
+
+			// store origin
+			originals.Add(label);
 
 			executedCollisions++;
 		}
@@ -769,7 +768,9 @@ namespace DravoTec.WinForms
 
 		void Arrange(bool followLine, bool weighArea, bool trySlots)
 		{
-			arranged = new ArrayList(originals);
+			arranged = new ArrayList();
+			foreach (PointLabel original in originals)
+				arranged.Add(original.Clone());
 			int now = Environment.TickCount;
 			ArrayList ls = arranged;
 
@@ -973,11 +974,6 @@ namespace DravoTec.WinForms
 					break;
 			}
 			while (improved);
-
-			// If the loop stopped without improving, the last clones are used without the share
-			// check or the hiding.
-			if (!improved)
-				return;
 
 			// Too many collisions left: the labels fall back to their first places.
 			if (collisions > arranged.Count * maxCollisions)
