@@ -239,7 +239,7 @@ namespace DravoTec.WinForms
 					m_oldScroll[n++] = AXIS.ScrollPosition;
 			}
 			if(m_bCompress)
-				m_chart.ExtraStyle &= ~ChartStyles.CompressScaleLabels;
+				m_chart.ExtraStyle |= ChartStyles.CompressScaleLabels;
 			if(!m_document.PrinterSettings.SupportsColor && !m_bForceColors)
 				m_chart.ExtraStyle |= ChartStyles.Monochrome;
 			ScaleInfoBase pInfo = m_pAmb.ScaleInfo;
@@ -293,7 +293,7 @@ namespace DravoTec.WinForms
 			}
 			IGraphicsEx graphics = new GraphicsEx(ev.Graphics);
 			PaintBar paintBar = PaintBar.PaintAll | PaintBar.AlreadyPaintedBackground;
-			if(m_bDrawBackground)
+			if(!m_bDrawBackground)
 				paintBar |= PaintBar.NoPaintBackground;
 			// The layout is computed once per print job, on the first page; later pages reuse
 			// m_layout. OnPrintStart sets this flag again for each job.
