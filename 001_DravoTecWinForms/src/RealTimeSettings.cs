@@ -298,7 +298,7 @@ namespace DravoTec.WinForms
                 if (addingPoints)
                     bufferHead = (startPoint + addedPoints) % bufferSize;
                 else
-                    bufferHead = (startPoint + bufferSize - addedPoints) % bufferSize;
+                    bufferHead = ((startPoint - addedPoints) % bufferSize + bufferSize) % bufferSize;
             }
 
             bool repaint = true;
