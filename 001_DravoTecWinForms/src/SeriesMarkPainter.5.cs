@@ -343,7 +343,7 @@ namespace DravoTec.WinForms
 			szx = Size.Empty;
 			if ( labelinfo.m_nLabelCount != 0 )	 // slow
 			{
-				labelinfo.m_pLabel.GetTextExtent(m_gx,m_labelFont,false,out donedummy);
+				szx = labelinfo.m_pLabel.GetTextExtent(m_gx,m_labelFont,false,out donedummy);
 			}
 			else
 			if ( this.m_scaleInfo.m_data.X.HasData && this.m_scaleInfo.m_data.X.Shared )
