@@ -521,7 +521,7 @@ namespace DravoTec.WinForms
                 if ((this.flags & ToolBarFlags.c) != 0)
                 {
                     this.items = A_1.Serialize("Items", this.items, null, ObjFlags.UserType) as ToolBarItem[];
-                    if (!A_0)
+                    if (!A_0 && (this.items != null))
                     {
                         foreach (ToolBarItem item in this.items)
                         {
@@ -717,9 +717,9 @@ namespace DravoTec.WinForms
             Color backColor = this.BackColor;
             PaintUtils.GetDarkerShades(backColor, out color2, out color3);
             A_0.painterBack = this;
-            A_0.brushBack = new SolidBrush(Color.Red);
-            A_0.penSeparatorDark = null;
-            A_0.penSeparatorLight = null;
+            A_0.brushBack = new SolidBrush(backColor);
+            A_0.penSeparatorDark = new Pen(color2);
+            A_0.penSeparatorLight = new Pen(color3);
             A_0.fontText = this.Font;
             // The text gap is half the width of a space measured during layout. Before the first
             // layout it is 0.
