@@ -92,7 +92,7 @@ namespace DravoTec.WinForms
 					this.m_ToolBar = value;
 					// Re-resolves the stored id against the new toolbar's command collection, so
 					// an item created before attachment gets its command here.
-					this.CommandId = this.m_commandIndex;
+					this.CommandId = ( this.m_command != null ? this.m_command.ID : this.m_commandIndex );
 				}
 			}
 		}
@@ -126,7 +126,7 @@ namespace DravoTec.WinForms
 						ICommandCollection commands = ((IToolBar)this.m_ToolBar).Commands;
 
 						// After attachment, m_commandIndex holds a collection index, not the id;
-						// setting ToolBar again passes that index back in as an id.
+						// setting ToolBar again passes the resolved command's id back in.
 						this.m_commandIndex = commands.GetCommandIndexFromID( value );
 						this.m_command  = commands.GetCommandFromIndex( this.m_commandIndex );
 
