@@ -60,8 +60,9 @@ namespace DravoTec.WinForms
             {
                 // Before loading, the old custom format and separator are cleared so that a
                 // missing entry falls back to the standard format. The HasCustomFormat flag is
-                // only ever set on this path and is never cleared here.
+                // cleared as well and set again only when a custom format is loaded.
                 customFormat = null;
+                flags &= (~ValueFormatFlags.HasCustomFormat);
                 customSeparatorPosition = -1;
                 px.Serialize("CustomFormat", ref customFormat);
 
@@ -267,6 +268,7 @@ namespace DravoTec.WinForms
             string oldValue = customFormat;
             int oldSeparator  = this.customSeparatorPosition;
             customFormat = FormatString;
+            this.customSeparatorPosition = -1;
             string s = FormatNumber(value);
             customFormat = oldValue;
             this.customSeparatorPosition = oldSeparator;
@@ -294,6 +296,7 @@ namespace DravoTec.WinForms
             {
                 // When the value is null or empty, the flag is cleared, and InvalidateFormat then
                 // replaces customFormat with the standard format string.
+                char oldFirstChar = FirstFormatChar();
                 customFormat = value;
                 if (string.IsNullOrEmpty(customFormat))
                 {
@@ -304,6 +307,13 @@ namespace DravoTec.WinForms
                 {
                     flags |= ValueFormatFlags.HasCustomFormat;
                     customSeparatorPosition = customFormat.IndexOf(';');
+                    if (ambient != null)
+                    {
+                        RepaintFlags flagsToRepaint = repaint | RepaintFlags.design | RepaintFlags.legendReinit;
+                        if (FirstFormatChar() != oldFirstChar)
+                            flagsToRepaint |= RepaintFlags.formatChanged;
+                        ambient.Repaint(flagsToRepaint);
+                    }
                 }
                 InvalidateFormat(true);
             }
