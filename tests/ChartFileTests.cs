@@ -36,16 +36,18 @@ public class ChartFileTests
 		using (Chart chart = Charts.New())
 		using (Chart loaded = Charts.New())
 		{
+			// Values are written and read in the chart's culture, with its decimal comma.
+			chart.Culture = loaded.Culture = new CultureInfo("de-DE");
 			chart.Gallery = Gallery.Bar;
 			chart.Series[1].Color = Color.Purple;
-			chart.AxisY.Max = 123;
+			chart.AxisY.Max = 123.5;
 			chart.AxisX.Labels[1] = "Two";
 			chart.Titles.Add(new TitleDockable { Text = "Sales" });
 
 			loaded.Import(format, Exported(chart, format));
 
 			Assert.Equal(Gallery.Bar, loaded.Gallery);
-			Assert.Equal(123, loaded.AxisY.Max);
+			Assert.Equal(123.5, loaded.AxisY.Max);
 			Assert.Equal("Two", loaded.AxisX.Labels[1]);
 			Assert.Equal("Sales", loaded.Titles[0].Text);
 			Assert.Equal(Color.Purple.ToArgb(), loaded.Series[1].Color.ToArgb());

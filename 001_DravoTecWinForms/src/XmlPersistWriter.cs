@@ -88,7 +88,7 @@ namespace DravoTec.WinForms
 			{
 				// The name is upper-cased and prefixed by the inline prefix. For example, prefix
 				// "AXIS" and name "Min" give <AXISMIN>value</AXISMIN>.
-				this.WriteIndented("{0}", String.Format(this.culture, "<{2}{0}>{1}</{2}{0}>", name.ToUpper(this.culture), SecurityElement.Escape(value.ToString()), this.prefix));
+				this.WriteIndented("{0}", String.Format(this.culture, "<{2}{0}>{1}</{2}{0}>", name.ToUpper(this.culture), SecurityElement.Escape(Convert.ToString(value, this.culture)), this.prefix));
 			}
 			else
 			{
