@@ -196,7 +196,7 @@ namespace DravoTec.WinForms.Adornments
         {
             var hit = this[part];
 
-            if (hit.Image == null)
+            if (hit.Image == null || hit.Bounds.IsEmpty)
             {
                 return true;
             }
