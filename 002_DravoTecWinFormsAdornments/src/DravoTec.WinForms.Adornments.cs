@@ -72,10 +72,9 @@ namespace DravoTec.WinForms.Adornments
 
 			p = str.Split(new char[] { ',' });
 
-			// With three parts alpha stays 0, so "10,20,30" yields a fully transparent colour, not
-			// an opaque one.
+			// With three parts alpha is 255, so "10,20,30" yields a fully opaque colour.
 			if (p.Length == 3) {
-				a = 0;
+				a = 255;
 				first = 0;
 			}
 			else if (p.Length == 4) {
