@@ -190,7 +190,7 @@ namespace DravoTec.WinForms.Internal
 			}
 
 			// Fills the area left inside the drawn lines, so the fill never covers them.
-			if ((wFlags & BorderCoreFlag.Middle) != 0) {
+			if (gx != null && (wFlags & BorderCoreFlag.Middle) != 0) {
 				Brush brush = new SolidBrush(clr);
 				gx.FillRectangle(brush, r);
 				brush.Dispose();
