@@ -55,11 +55,15 @@ namespace DravoTec.WinForms.Adornments {
 		void IPersistable.Serialize(bool versionLoaded, IPersistBase ser) {
 			// Each key is read or written in one pass. On load, the returned values replace the
 			// fields. When no stored entry exists, the collections may come back as null, which
-			// makes Draw use its defaults.
+			// makes Draw use its defaults; a missing color collection is replaced by an empty one.
 			m_type					= (GradientType)ser.Serialize("Type",			m_type,				GradientType.Vertical);
 			ser.Serialize("Angle",			ref m_angle,			c_defAngle);
 			ser.Serialize("EffectArea",		ref m_iEffectArea,		c_defEffefctArea);
 			m_colorsCollection		= (ColorCollection)ser.Serialize("Colors",		m_colorsCollection,	null, ObjFlags.Dynamic|ObjFlags.SafeDynamic);
+			if (m_colorsCollection == null) {
+				m_colorsCollection = new ColorCollection();
+				m_colorsCollection.host = m_host;
+			}
 			m_positionCollection	= (FloatCollection)ser.Serialize("Position",	m_positionCollection,null, ObjFlags.Dynamic|ObjFlags.SafeDynamic);
 			m_factorCollection	    = (FloatCollection)ser.Serialize("Factor",		m_factorCollection,	null, ObjFlags.Dynamic|ObjFlags.SafeDynamic);
 		}
