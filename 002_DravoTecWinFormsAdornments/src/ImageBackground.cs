@@ -243,7 +243,7 @@ namespace DravoTec.WinForms.Adornments {
                         colorMatrix.Matrix33 = 0.4f;
                         attr.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                         gx.DrawImage(image, new Rectangle(x, y, r2.Width, r2.Height),
-                            0, 0, r2.Width, r2.Height, GraphicsUnit.Pixel, attr);
+                            r2.X, r2.Y, r2.Width, r2.Height, GraphicsUnit.Pixel, attr);
                     }
                     break;
             }
