@@ -69,9 +69,9 @@ namespace DravoTec.WinForms.Annotation {
 			Rectangle bounds = annotationObject.Bounds;
 			Rectangle r = this.CurrentBounds;
 			if (bounds.X < r.X)
-				r.X = bounds.X;
+				{ r.Width += r.X - bounds.X; r.X = bounds.X; }
 			if (bounds.Y < r.Y)
-				r.Y = bounds.Y;
+				{ r.Height += r.Y - bounds.Y; r.Y = bounds.Y; }
 			if (bounds.Right > r.Right)
 				r.Width = bounds.Right - r.Left;
 			if (bounds.Bottom > r.Bottom)
@@ -292,10 +292,12 @@ namespace DravoTec.WinForms.Annotation {
 				childBounds = annotationObj.Rectangle;
 				// Each child keeps its relative place. The divisor is the old size, so a zero old
 				// width or height throws DivideByZeroException.
+				int right = newSize.Width * (childBounds.Right - oldPosition.X) / oldSize.Width + newOrigin.X;
+				int bottom = newSize.Height * (childBounds.Bottom - oldPosition.Y) / oldSize.Height + newOrigin.Y;
 				childBounds.X = newSize.Width * (childBounds.Left - oldPosition.X) / oldSize.Width + newOrigin.X;
-				childBounds.Width = newSize.Width * (childBounds.Right - oldPosition.X) / oldSize.Width + newOrigin.X;
+				childBounds.Width = right - childBounds.X;
 				childBounds.Y = newSize.Height * (childBounds.Top - oldPosition.Y) / oldSize.Height + newOrigin.Y;
-				childBounds.Height = newSize.Height * (childBounds.Bottom - oldPosition.Y) / oldSize.Height + newOrigin.Y;
+				childBounds.Height = bottom - childBounds.Y;
 				annotationObj.SetBoundsRaw(childBounds, commit);
 			}
 		}
