@@ -473,7 +473,9 @@ public class AnnotationList : AnnotationListBase, IPersistable
 
         AnnotationObject UniqueObject = Selection[0];
 
-        AnnotationGroup group = (AnnotationGroup)UniqueObject;
+        AnnotationGroup group = UniqueObject as AnnotationGroup;
+        if(group == null)
+            return;
         ClearActive();
 
         IEnumerator enumerator = group.Selection.GetEnumerator();
