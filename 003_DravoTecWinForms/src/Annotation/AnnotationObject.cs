@@ -902,7 +902,7 @@ namespace DravoTec.WinForms.Annotation {
 			// is true.
 			CurrentBounds = SnapBounds;
 			CurrentBounds.Offset(left, top);
-			if (reAttach) CommitBounds(doInvalidate);
+			if (reAttach) CommitBounds(reAttach);
 		}
 
 		internal void ResizeBy(int left, int top, bool reAttach, HitFlag mode) {
@@ -923,7 +923,7 @@ namespace DravoTec.WinForms.Annotation {
 				CurrentBounds.Height -= top;
 			}
 			if ((mode & HitFlag.SizeDown) == HitFlag.SizeDown) CurrentBounds.Height += top;
-			if (reAttach) CommitBounds(doInvalidate);
+			if (reAttach) CommitBounds(reAttach);
 		}
 
 		internal virtual void RotateAround(bool clockWise, Point center) {
