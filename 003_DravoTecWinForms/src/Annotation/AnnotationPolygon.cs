@@ -177,23 +177,23 @@ namespace DravoTec.WinForms.Annotation
 
 			Point p = System.Drawing.Point.Empty;
 
-			if (center >= 0) // if center was specified, mirror around it
+			if (center >= 0) // if center was specified, mirror around it (it is the sum of both edges)
 				p.X = p.Y = center;
 			else
 			{
 				Rectangle r = CurrentBounds;
-				// Without an explicit center, the mirror axis sits at half the width or height,
-				// measured from zero rather than from the bounds' left or top.
-				p.X = r.Width / 2;
-				p.Y = r.Height / 2;
+				// Without an explicit center, the mirror axis sits at the midline of the bounds,
+				// kept as the sum of both edges like a given center.
+				p.X = r.Left + r.Right;
+				p.Y = r.Top + r.Bottom;
 			}
 
 			for (int i = 0; i < numv; ++i)
 			{
 				if (vertical == false)
-					vertices[i].X = p.X - (vertices[i].X - p.X);
+					vertices[i].X = p.X - vertices[i].X;
 				else
-					vertices[i].Y = p.Y - (vertices[i].Y - p.Y);
+					vertices[i].Y = p.Y - vertices[i].Y;
 			}
 		}
 
@@ -212,10 +212,12 @@ namespace DravoTec.WinForms.Annotation
 
 			if (closed && numv > 2)
 			{
-				// FillPolygon and DrawPolygon take the whole array, so spare allocated slots
-				// beyond numv are drawn as well.
-				gx.FillPolygon(FillBrush, vertices);
-				gx.DrawPolygon(BorderPen, vertices);
+				// FillPolygon and DrawPolygon take the whole array, so only the used vertices
+				// are passed.
+				Point[] used = new Point[numv];
+				Array.Copy(vertices, 0, used, 0, numv);
+				gx.FillPolygon(FillBrush, used);
+				gx.DrawPolygon(BorderPen, used);
 				return;
 			}
 
