@@ -19,6 +19,7 @@ namespace DravoTec.WinForms.Annotation
 		internal StringAlignment AlignMode = StringAlignment.Near;
 		internal StringAlignment LineAlignMode = StringAlignment.Near;
     internal bool SizePending;
+    private bool fontScaled;
 
     private DravoTec.WinForms.Internal.DrawTextStyles wordWrap = DravoTec.WinForms.Internal.DrawTextStyles.wordWrap;
 
@@ -281,15 +282,17 @@ namespace DravoTec.WinForms.Annotation
 				// it was null the default font is used again on restore.
 				BaseFont = CustomFont;
 				CustomFont = f1;
+				fontScaled = true;
 			}
 			return res;
 		}
 
 	  internal override void RestoreBounds() {
 	    base.RestoreBounds();
-		  if (BaseFont != null) {
+		  if (fontScaled) {
 			  CustomFont = BaseFont;
 			  BaseFont = null;
+			  fontScaled = false;
 		  }
 	  }
 
