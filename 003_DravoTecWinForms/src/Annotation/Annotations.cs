@@ -69,6 +69,7 @@ namespace DravoTec.WinForms.Annotation
         }
         chart = null;
       }
+      base.Dispose(disposing);
     }
 
     #region IExtensionX Members
