@@ -187,11 +187,12 @@ namespace DravoTec.WinForms.Internal
 				}
 			}
 
-			// Types are resolved through the project's resolution service so the instances come
-			// from the assemblies the project references.
-			Type type = service.GetType (typeof (Chart).FullName);
+			// Types are resolved through the project's resolution service, when one is available,
+			// so the instances come from the assemblies the project references.
+			Type type = service != null ? service.GetType (typeof (Chart).FullName) : typeof (Chart);
 			chart = (IComponent) type.GetConstructor (Type.EmptyTypes).Invoke (null);
-			extensionType = service.GetType (extensionType.FullName);
+			if (service != null)
+				extensionType = service.GetType (extensionType.FullName);
 			extension = (IComponent) extensionType.GetConstructor (Type.EmptyTypes).Invoke (null);
 
 			try {
