@@ -171,7 +171,7 @@ namespace DravoTec.WinForms.DataProviders
 						// An inner list must hold at least one item, since list[0] is read even
 						// when every item is null. Its type stands unless a later non-null,
 						// non-DBNull item gives another.
-						System.Type type = list[0].GetType();
+						System.Type type = list[0] != null ? list[0].GetType() : typeof(object);
 						foreach (object obj in list)
 						{
 							if (obj != null && obj != System.DBNull.Value)
@@ -606,9 +606,9 @@ namespace DravoTec.WinForms.DataProviders
 					array = new System.ComponentModel.PropertyDescriptor[xPathNodeIterator.Count];
 					foreach (System.Xml.XPath.XPathNavigator xPathNavigator2 in xPathNodeIterator)
 					{
-						string attribute = xPathNavigator2.GetAttribute("NAME", xPathNavigator2.NamespaceURI);
-						string attribute2 = xPathNavigator2.GetAttribute("TYPE", xPathNavigator2.NamespaceURI);
-						string attribute3 = xPathNavigator2.GetAttribute("DESCRIPTION", xPathNavigator2.NamespaceURI);
+						string attribute = xPathNavigator2.GetAttribute("NAME", string.Empty);
+						string attribute2 = xPathNavigator2.GetAttribute("TYPE", string.Empty);
+						string attribute3 = xPathNavigator2.GetAttribute("DESCRIPTION", string.Empty);
 						if (string.IsNullOrEmpty(attribute) || string.IsNullOrEmpty(attribute2))
 						{
 							throw new System.Exception(ResourceStrings.GetString("InvalidColumnAttrs"));
