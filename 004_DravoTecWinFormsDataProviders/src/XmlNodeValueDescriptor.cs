@@ -79,8 +79,8 @@ namespace DravoTec.WinForms.DataProviders
 			}
 			else
 			{
-				// The attribute is looked up in the row node's own namespace.
-				value = cn.GetAttribute(this.name, cn.NamespaceURI);
+				// The attribute is looked up without a namespace, as unprefixed attributes have none.
+				value = cn.GetAttribute(this.name, string.Empty);
 				if (string.IsNullOrEmpty(value))
 				{
 					return null;
