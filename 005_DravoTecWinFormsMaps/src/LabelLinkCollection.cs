@@ -100,7 +100,7 @@ namespace DravoTec.WinForms.Maps
 			set
 			{
 				this.EnsureSize(i);
-				this.List.Add(value);
+				this.List[i] = value;
 				value.owner = this;
 				if(m_diffDisplayText == false) 
 				{
