@@ -27,9 +27,8 @@ namespace DravoTec.WinForms.Maps {
     {        
         /// <summary>
         /// Buffers the map settings assigned while no chart is attached, so they can be replayed
-        /// onto the Map once one is. Every setter except SetLabelLinkFile also marks the buffer
-        /// pending. A label link file set on its own is therefore replayed only if some other
-        /// setting made the buffer pending.
+        /// onto the Map once one is. Every setter also marks the buffer
+        /// pending, so a label link file set on its own is replayed as well.
         /// </summary>
         internal class PendingMapSettings
         {
@@ -83,6 +82,7 @@ namespace DravoTec.WinForms.Maps {
             }
             public void SetLabelLinkFile(string value) {
                 labelLinkFile = value;
+                SetPending(true);
             }
             public bool GetCurrentGallery() {
                 return current;
