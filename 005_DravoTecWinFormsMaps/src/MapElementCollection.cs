@@ -32,10 +32,14 @@ namespace DravoTec.WinForms.Maps
 				// reaches List and throws.
 				return (i < List.Count ? ((MapElement) List[i]) : null);
 			} 
-			// The setter ignores i and appends the value. It also bypasses the m_bSorted reset
-			// done by Add, AddRange and IList.Add.
+			// The setter replaces the value at i, or appends it when i is past the end. Like
+			// Add, AddRange and IList.Add, it resets m_bSorted.
 			set {
-				List.Add(value);
+				if (i < List.Count)
+					List[i] = value;
+				else
+					List.Add(value);
+				m_bSorted = false;
 			} 
 		}	
 		
