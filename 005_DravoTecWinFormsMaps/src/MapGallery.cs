@@ -331,9 +331,8 @@ namespace DravoTec.WinForms.Maps
 			SvgMapLoader loader = new SvgMapLoader(this);
 			string fullFilename = loader.ResolveFilePath(baseMap);
 			MapElementCollection mapElements = loader.Load(fullFilename);
-			// This tests the existing collection, not the one just loaded, so a null result from
-			// the loader still replaces the elements.
-			if (elements == null)
+			// A null result from the loader leaves the existing elements in place.
+			if (mapElements == null)
 				return;
 
 			elements = mapElements;
