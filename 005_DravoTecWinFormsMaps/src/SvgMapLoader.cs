@@ -335,9 +335,14 @@ namespace DravoTec.WinForms.Maps
 					throw new FileNotFoundException("The file name you are trying to load " + (string)source + " was not found.");
 				}
 			}
-			catch (XmlException)
+			catch (XmlException ex)
 			{
 				HandleInvalidDocument(memoryStream);
+
+				if (!designMode)
+				{
+					throw new MapSourceException("The file you are trying to load " + (string)source + " is not a valid map file. " + ex.Message);
+				}
 			}
 			catch (ArgumentException)
 			{
@@ -510,7 +515,7 @@ namespace DravoTec.WinForms.Maps
 
 				bool nested = false;
 
-				string name = node.Name.ToUpper(gallery.Culture);
+				string name = node.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
 
 				if (name == "POLYLINE" || name == "POLYGON")
 				{
@@ -577,7 +582,7 @@ namespace DravoTec.WinForms.Maps
 						continue;
 					}
 
-					string childName = child.Name.ToUpper(gallery.Culture);
+					string childName = child.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
 
 					if (childName == "LINE" || childName == "POLYLINE" || childName == "POLYGON" || childName == "PATH" || childName == "RECT")
 					{
@@ -694,7 +699,7 @@ namespace DravoTec.WinForms.Maps
 									continue;
 								}
 
-								string itemName = item.Name.ToUpper(gallery.Culture);
+								string itemName = item.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
 
 								if (itemName == "LINE")
 								{
@@ -775,9 +780,13 @@ namespace DravoTec.WinForms.Maps
 
 					textGroup = null;
 
+					shapeGroup = null;
+
 					textObject = null;
 
 					shapeObject = null;
+
+					text = null;
 				}
 				else
 				{
