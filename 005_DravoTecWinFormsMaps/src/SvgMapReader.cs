@@ -38,7 +38,7 @@ namespace DravoTec.WinForms.Maps
         }
         internal bool IsNameEqual(string name, string upperName)
         {
-            return IsEqualIgnoreCase(name, upperName, this.gallery.Culture);
+            return IsEqualIgnoreCase(name, upperName, CultureInfo.InvariantCulture);
         }
         internal XmlNode FindSvgElement(XmlDocument document)
         {
@@ -526,10 +526,10 @@ namespace DravoTec.WinForms.Maps
                 length = style.Length - start;
             }
             string s = style.Substring(start, length);
-            // The size is parsed with the gallery culture, not the invariant one. A unit suffix
+            // The size is parsed with the invariant culture. A unit suffix
             // such as "px" makes double.Parse throw.
             fontSize =
-                (float)double.Parse(s, gallery.Culture);
+                (float)double.Parse(s, culture);
         }
         internal string SplitFirstToken(string text, out string token)
         {
@@ -807,6 +807,7 @@ namespace DravoTec.WinForms.Maps
         internal string ParseNumber(string text, out double value)
         {
             int index = 0;
+            text = text.TrimStart();
             int length = text.Length;
             char c = default(char);
             StringBuilder stringBuilder = new StringBuilder();
