@@ -175,13 +175,13 @@ namespace DravoTec.WinForms.Internal.UI
 			{
 				this.axis.Grids.Major.Color = this.gridColor;
 			}
-			int num = this.pickerInterlacedColor.GetSelectedId();
+			int paletteId = this.pickerInterlacedColor.GetSelectedId();
 			Color color;
 			// A palette pick keeps the current alpha of the interlaced color and takes only the
 			// RGB from the palette; a negative id means a custom ARGB held by the picker.
-			if (num >= 0)
+			if (paletteId >= 0)
 			{
-				color = Color.FromArgb((int)this.axis.Grids.InterlacedColor.A, this.ambient.GetPaletteColor(num));
+				color = Color.FromArgb((int)this.axis.Grids.InterlacedColor.A, this.ambient.GetPaletteColor(paletteId));
 			}
 			else
 			{
@@ -209,12 +209,10 @@ namespace DravoTec.WinForms.Internal.UI
 			{
 				this.axis.LogBase = ((this.checkLog.CheckState == CheckState.Checked) ? 10.0 : 0.0);
 			}
-			int selectedIndex = this.comboLabelAngle.SelectedIndex;
-			Axis axis = this.axis;
 			short labelAngle;
 			// Index 2 covers every angle other than 0 and 90, so saving it sets 45 degrees even if
 			// the axis had another angle.
-			switch (selectedIndex)
+			switch (this.comboLabelAngle.SelectedIndex)
 			{
 			case 0:
 				labelAngle = 0;
@@ -226,7 +224,7 @@ namespace DravoTec.WinForms.Internal.UI
 				labelAngle = 45;
 				break;
 			}
-			axis.LabelAngle = labelAngle;
+			this.axis.LabelAngle = labelAngle;
 			this.chart.ProcessRepaint(RepaintFlags.InvalidateLayout);
 		}
 
@@ -282,9 +280,9 @@ namespace DravoTec.WinForms.Internal.UI
 				break;
 			}
 			this.textStep.Enabled = this.chart.IsChangeAllowed(AllowChanges.AxisStep);
-			bool flag = this.chart.IsChangeAllowed(AllowChanges.AxisScale);
-			this.textMin.Enabled = flag;
-			this.textMax.Enabled = flag;
+			bool scaleAllowed = this.chart.IsChangeAllowed(AllowChanges.AxisScale);
+			this.textMin.Enabled = scaleAllowed;
+			this.textMax.Enabled = scaleAllowed;
 			this.UpdateInterlacedState();
 		}
 
@@ -320,34 +318,32 @@ namespace DravoTec.WinForms.Internal.UI
 		/// </summary>
 		private void ParseScale(ref double min, ref double max, ref double step)
 		{
-			string stringFromTable = this.ambient.GetStringFromTable("Auto");
+			string autoText = this.ambient.GetStringFromTable("Auto");
 			double scaleUnit = this.axis.ScaleUnit;
 			try
 			{
-				string text3 = this.textStep.Text;
-				if (text3.Length != 0 && string.Compare(text3, stringFromTable, true, this.editFormat.Culture) != 0)
+				string stepText = this.textStep.Text;
+				if (stepText.Length != 0 && string.Compare(stepText, autoText, true, this.editFormat.Culture) != 0)
 				{
 					if (this.editFormat.IsDateTime)
 					{
-						TimeSpan timeSpan;
-						double num2;
+						double stepUnits;
 						// Time steps are typed as a TimeSpan and stored in days; date steps are
 						// whole units. Both are scaled by ScaleUnit, so "12:00" with unit 1 gives
 						// 0.5.
 						if (this.editFormat.IsTime)
 						{
-							timeSpan = TimeSpan.Parse(text3);
-							num2 = timeSpan.TotalDays;
+							stepUnits = TimeSpan.Parse(stepText).TotalDays;
 						}
 						else
 						{
-							num2 = (double)int.Parse(text3, this.editFormat.Culture);
+							stepUnits = (double)int.Parse(stepText, this.editFormat.Culture);
 						}
-						step = num2 * scaleUnit;
+						step = stepUnits * scaleUnit;
 					}
 					else
 					{
-						step = this.editFormat.Parse(text3) * scaleUnit;
+						step = this.editFormat.Parse(stepText) * scaleUnit;
 					}
 				}
 				else
@@ -360,10 +356,10 @@ namespace DravoTec.WinForms.Internal.UI
 			}
 			try
 			{
-				string text2 = this.textMin.Text;
-				if (text2.Length != 0 && string.Compare(text2, stringFromTable, true, this.editFormat.Culture) != 0)
+				string minText = this.textMin.Text;
+				if (minText.Length != 0 && string.Compare(minText, autoText, true, this.editFormat.Culture) != 0)
 				{
-					min = this.editFormat.Parse(text2) * scaleUnit;
+					min = this.editFormat.Parse(minText) * scaleUnit;
 				}
 			}
 			catch (FormatException)
@@ -371,10 +367,10 @@ namespace DravoTec.WinForms.Internal.UI
 			}
 			try
 			{
-				string text = this.textMax.Text;
-				if (text.Length != 0 && string.Compare(text, stringFromTable, true, this.editFormat.Culture) != 0)
+				string maxText = this.textMax.Text;
+				if (maxText.Length != 0 && string.Compare(maxText, autoText, true, this.editFormat.Culture) != 0)
 				{
-					max = this.editFormat.Parse(text) * scaleUnit;
+					max = this.editFormat.Parse(maxText) * scaleUnit;
 				}
 			}
 			catch (FormatException)
@@ -421,12 +417,12 @@ namespace DravoTec.WinForms.Internal.UI
 		/// </summary>
 		private void ChangeFormat(AxisFormat format)
 		{
-			double num = double.MaxValue;
-			double num2 = double.MinValue;
-			double num3 = 0.0;
-			this.ParseScale(ref num, ref num2, ref num3);
+			double min = double.MaxValue;
+			double max = double.MinValue;
+			double step = 0.0;
+			this.ParseScale(ref min, ref max, ref step);
 			this.editFormat.Format = format;
-			this.SetScaleText(num, num2, num3);
+			this.SetScaleText(min, max, step);
 		}
 
 		private void UpdateInterlacedState()
@@ -488,10 +484,10 @@ namespace DravoTec.WinForms.Internal.UI
 
 		private void OnGridColorChanged(object sender, EventArgs e)
 		{
-			int num = this.pickerGridColor.GetSelectedId();
+			int paletteId = this.pickerGridColor.GetSelectedId();
 			// A palette pick keeps the current alpha; the weight and style previews are redrawn
 			// because they draw in this color.
-			this.gridColor = ((num >= 0) ? Color.FromArgb((int)this.gridColor.A, this.ambient.GetPaletteColor(num)) : Color.FromArgb(this.pickerGridColor.GetControlId()));
+			this.gridColor = ((paletteId >= 0) ? Color.FromArgb((int)this.gridColor.A, this.ambient.GetPaletteColor(paletteId)) : Color.FromArgb(this.pickerGridColor.GetControlId()));
 			this.comboGridWeight.Invalidate();
 			this.comboGridStyle.Invalidate();
 		}
