@@ -27,16 +27,16 @@ namespace DravoTec.WinForms {
 			}
 		}
 
-		void IRequiresAmbient.SetAmbient(IAmbient A_0) {
-			base.SetAmbient(A_0);
-			if (A_0.ScaleInfo.IsStyle(ChartStyles.FastLegends)) {
+		void IRequiresAmbient.SetAmbient(IAmbient ambient) {
+			base.SetAmbient(ambient);
+			if (ambient.ScaleInfo.IsStyle(ChartStyles.FastLegends)) {
 				this.Invalidate();
 			}
-			A_0.ReloadLegendBox();
+			ambient.ReloadLegendBox();
 		}
 
-		void IPersistable.Serialize(bool A_0, IPersistBase A_1) {
-			this.Serialize(A_0, A_1);
+		void IPersistable.Serialize(bool saving, IPersistBase persistence) {
+			this.Serialize(saving, persistence);
 		}
 
 		protected void Serialize(bool saving, IPersistBase persistence) {
@@ -65,42 +65,40 @@ namespace DravoTec.WinForms {
 			this.ClearCount();
 		}
 
-		Size ILabelCollection.GetTextExtent(IGraphicsEx A_0, Font A_1, bool A_2, out bool A_3) {
+		Size ILabelCollection.GetTextExtent(IGraphicsEx gx, Font font, bool keepInCache, out bool measured) {
 			// With a cached extent but a different font object, or while printing, only the two
 			// remembered widest and tallest labels are re-measured instead of all of them.
-			if (this.extentValid && ((object)A_1 != (object)this.extentFont || this.Ambient.ScaleInfo.IsPrinting) && A_0 != null) {
-				ILabelCollection bc = this;
-				string text = bc[this.widestIndex];
-				SizeF size1 = A_0.MeasureString(text, A_1);
-				int width = (int)size1.Width;
-				text = bc[this.tallestIndex];
-				SizeF size2 = A_0.MeasureString(text, A_1);
-				int height = (int)size2.Height;
-				A_3 = true;
+			if (this.extentValid && ((object)font != (object)this.extentFont || this.Ambient.ScaleInfo.IsPrinting) && gx != null) {
+				ILabelCollection labels = this;
+				string text = labels[this.widestIndex];
+				int width = (int)gx.MeasureString(text, font).Width;
+				text = labels[this.tallestIndex];
+				int height = (int)gx.MeasureString(text, font).Height;
+				measured = true;
 				return new Size(width, height);
 			}
-			A_3 = false;
+			measured = false;
 			if (!this.extentValid) {
-				this.MeasureExtent(A_0, A_1);
-				A_3 = true;
+				this.MeasureExtent(gx, font);
+				measured = true;
 				// The full measurement is cached only when the caller asks for it, so a one-off
 				// measure with another font does not replace the cache.
-				if (A_2) {
+				if (keepInCache) {
 					this.extentValid = true;
-					this.extentFont = A_1;
+					this.extentFont = font;
 				}
 			}
 			return this.extent;
 		}
 
-		string ILabelCollection.this[int A_0] {
+		string ILabelCollection.this[int index] {
 			get {
-				IAttributesOwner owner = this[A_0] as IAttributesOwner;
+				IAttributesOwner owner = this[index] as IAttributesOwner;
 				return owner.Text;
 			}
 
 			set {
-				IAttributesOwner owner = this[A_0] as IAttributesOwner;
+				IAttributesOwner owner = this[index] as IAttributesOwner;
 				owner.Text = value;
 			}
 		}
@@ -111,13 +109,12 @@ namespace DravoTec.WinForms {
 			this.countValid = false;
 		}
 
-		private void MeasureExtent(IGraphicsEx A_0, Font A_1) {
+		private void MeasureExtent(IGraphicsEx gx, Font font) {
 			this.extent = new Size(0, 0);
-			ILabelCollection bc = this;
+			ILabelCollection labels = this;
 			int count = Count;
 			for (int i = 0; i < count; ++i) {
-				SizeF sizeF = A_0.MeasureString(bc[i], A_1);
-				Size size = sizeF.ToSize();
+				Size size = gx.MeasureString(labels[i], font).ToSize();
 				if (size.Width > this.extent.Width) {
 					this.extent.Width = size.Width;
 					this.widestIndex = i;
@@ -135,10 +132,10 @@ namespace DravoTec.WinForms {
 		private void UpdateCountNotEmpty() {
 			this.countValid = true;
 			this.countNotEmpty = 0;
-			ILabelCollection bc = this;
+			ILabelCollection labels = this;
 
 			for (int i = 0; i < Count; ++i) {
-				string text = bc[i];
+				string text = labels[i];
 				if (!String.IsNullOrEmpty(text)) {
 					this.countNotEmpty++;
 				}
@@ -192,11 +189,9 @@ namespace DravoTec.WinForms {
 				Size size = Size.Empty, sizeOld = Size.Empty;
 				GraphicsEx gex = GraphicsEx.FromScreen();
 				try {
-					SizeF s2 = gex.MeasureString(textOld, this.extentFont);
-					sizeOld = s2.ToSize();
+					sizeOld = gex.MeasureString(textOld, this.extentFont).ToSize();
 
-					SizeF s1 = gex.MeasureString(text, this.extentFont);
-					size = s1.ToSize();
+					size = gex.MeasureString(text, this.extentFont).ToSize();
 				} catch {
 					this.extentValid = false;
 				}
@@ -237,8 +232,8 @@ namespace DravoTec.WinForms {
 			}
 		}
 
-		void AttributeCollection.UpdateText(int A_0, string A_1) {
-			this.UpdateText(A_0, A_1);
+		void AttributeCollection.UpdateText(int index, string text) {
+			this.UpdateText(index, text);
 		}
 
 		protected override void PrepareItemBeforeAdding(object item, int index) {
