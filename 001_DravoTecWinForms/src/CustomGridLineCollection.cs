@@ -25,8 +25,8 @@ namespace DravoTec.WinForms {
 		// Internal
 		//
 
-		internal CustomGridLineCollection(IAmbient ambient, Axis verticalAxis__1) : base(ambient, true, RepaintFlags.RepaintBaseMask | RepaintFlags.FullLayout) {
-			verticalAxis = verticalAxis__1;
+		internal CustomGridLineCollection(IAmbient ambient, Axis axis) : base(ambient, true, RepaintFlags.RepaintBaseMask | RepaintFlags.FullLayout) {
+			verticalAxis = axis;
 		}
 
 		protected override object	NewItem() {
@@ -37,9 +37,9 @@ namespace DravoTec.WinForms {
 			base.SetAmbient(ambient);
 		}
 
-		internal void	ApplyToItems(SeriesMarkPainter painter, Axis axis, bool flag) {
-			foreach (CustomGridLine obj in this) {
-				obj.Draw(painter, axis, flag);
+		internal void	ApplyToItems(SeriesMarkPainter painter, Axis axis, bool outsideInner) {
+			foreach (CustomGridLine gridLine in this) {
+				gridLine.Draw(painter, axis, outsideInner);
 			}
 		}
 
@@ -55,29 +55,28 @@ namespace DravoTec.WinForms {
 		internal void GetLabelBounds(ScaleInfoBase scaleInfo, Axis axis, RepaintFlags repaintFlags, ref Rectangle rect, IGraphicsEx g) {
 			// Null entries are skipped because the collection may hold slots that were never
 			// filled.
-			foreach (CustomGridLine strip in this) {
-				if (strip == null) {
+			foreach (CustomGridLine gridLine in this) {
+				if (gridLine == null) {
 					continue;
 				}
-				RepaintFlags lineFlags = strip.GetRepaintFlags(scaleInfo, axis);
+				RepaintFlags lineFlags = gridLine.GetRepaintFlags(scaleInfo, axis);
 				// Only lines whose own flags overlap the requested flags contribute, so each axis
 				// side is measured separately.
 				if ((lineFlags & repaintFlags) != 0) {
-					Rectangle texRect = new Rectangle();
+					Rectangle labelRect = new Rectangle();
 					
-					SizeF textextent = g.MeasureString(strip.BuildLabel(axis), strip.Font);
-					Size size = textextent.ToSize();
+					Size size = g.MeasureString(gridLine.BuildLabel(axis), gridLine.Font).ToSize();
 					
 					// The measured width plus four pixels of padding is pushed out on the edge the
 					// line's flags name, starting from an empty rectangle.
-					PaintUtils.OffsetRectangleEdge(ref texRect, lineFlags, size.Width + 4);
+					PaintUtils.OffsetRectangleEdge(ref labelRect, lineFlags, size.Width + 4);
 					
 					// Each field grows independently to the larger value, so the result covers the
 					// widest label on every edge but is not a true union of rectangles.
-					rect.X = Math.Max(rect.X, texRect.X);
-					rect.Y = Math.Max(rect.Y, texRect.Y);
-					rect.Width = Math.Max(rect.Width, texRect.Width);
-					rect.Height = Math.Max(rect.Height, texRect.Height);
+					rect.X = Math.Max(rect.X, labelRect.X);
+					rect.Y = Math.Max(rect.Y, labelRect.Y);
+					rect.Width = Math.Max(rect.Width, labelRect.Width);
+					rect.Height = Math.Max(rect.Height, labelRect.Height);
 				}
 			}
 		} // measure
@@ -86,14 +85,14 @@ namespace DravoTec.WinForms {
 		// Local methods
 		//
 		
-		internal IUIObject	GetCheckedItem(SeriesMarkPainter painter, Axis axis, bool flag) {
+		internal IUIObject	GetCheckedItem(SeriesMarkPainter painter, Axis axis, bool outsideInner) {
 			// Each line is drawn in turn and the painter is asked after every draw, so the first
 			// line in collection order that reports a check wins.
 			for (int i = 0; i < Count; i++) {
-				CustomGridLine	obj = this[i];
-				obj.Draw(painter, axis, flag);
+				CustomGridLine	gridLine = this[i];
+				gridLine.Draw(painter, axis, outsideInner);
 				if (painter.DetectCheck()) {
-					return obj;
+					return gridLine;
 				}
 			}
 			// No line reported a check, so nothing is hit.
@@ -231,7 +230,7 @@ namespace DravoTec.WinForms {
 			return true;
 		}
 
-		void ILegendItemCollection.BeforeLoop(PaintMarkBase paintmark, bool reverse, bool inverse, ref bool mirror) {
+		void ILegendItemCollection.BeforeLoop(PaintMarkBase paintmark, bool reverse, bool visibleOnly, ref bool done) {
 			// The legend walks indices from first to last; in reverse the ends swap and the step
 			// becomes -1.
 			paintmark.m_firstSeries = 0;
@@ -248,9 +247,9 @@ namespace DravoTec.WinForms {
 		void ILegendItemCollection.AfterLoop(PaintMarkBase paintmark) {
 		}
 
-		bool ILegendItemCollection.NextItem(PaintMarkBase paintmark, bool inverse, out string text, out string text2, out ILegendBoxItem item, out int index) {
+		bool ILegendItemCollection.NextItem(PaintMarkBase paintmark, bool first, out string key, out string text, out ILegendBoxItem item, out int index) {
+			key = null;
 			text = null;
-			text2 = null;
 			item = null;
 			index = -1;
 			// Stop once the cursor has reached the last index; with an empty collection the cursor
@@ -260,35 +259,35 @@ namespace DravoTec.WinForms {
 			}
 			paintmark.m_currentSeries += paintmark.m_seriesSign;
 			index = paintmark.m_currentSeries;
-			CustomGridLine item2 = this[paintmark.m_currentSeries];
+			CustomGridLine gridLine = this[paintmark.m_currentSeries];
 			
 			// GDI Handles
 			paintmark.m_attributesThis.markerShape = MarkerShape.None;
-			paintmark.m_attributesThis.color = item2.Color;
+			paintmark.m_attributesThis.color = gridLine.Color;
 			// Width is narrowed to short to fit the pen attribute, so values outside the short
 			// range would wrap.
-			paintmark.m_attributesThis.line.width = (short)item2.Width;
-			paintmark.m_attributesThis.line.dashStyle = item2.Style;
+			paintmark.m_attributesThis.line.width = (short)gridLine.Width;
+			paintmark.m_attributesThis.line.dashStyle = gridLine.Style;
 			paintmark.m_dwTypeProp |= GalleryProp.NeedPen | GalleryProp.Marker;
 			
 			// highlight
 			if (paintmark.m_modeHighlight != HighlightModes.None) {
-				ConditionalHighlightAttributes attri = item2.Highlight;
-				paintmark.DimOrHighlight(attri.Series, attri.Point, false);
+				ConditionalHighlightAttributes highlightAttributes = gridLine.Highlight;
+				paintmark.DimOrHighlight(highlightAttributes.Series, highlightAttributes.Point, false);
 			}
 			
 			// GDI objects are built after all attributes are set so the pen reflects this line's
 			// color, width and style.
 			paintmark.CreateGDIObjects(false);
-			text2 = item2.Text;
-			item = item2;
+			text = gridLine.Text;
+			item = gridLine;
 			return true;
 		}
 
-		Size ILegendItemCollection.GetTextExtent(IGraphicsEx g, Font f, out bool newLine, out Size s) {
+		Size ILegendItemCollection.GetTextExtent(IGraphicsEx gx, Font font, out bool multiLine, out Size keySize) {
 			// The second size is not used by this collection and is always empty.
-			s = Size.Empty;
-			return ((ILabelCollection) this).GetTextExtent(g, f, false, out newLine);
+			keySize = Size.Empty;
+			return ((ILabelCollection) this).GetTextExtent(gx, font, false, out multiLine);
 		}
 
 		bool ILegendItemCollection.GetHighlightArgs(Chart chart, int index, DravoTec.WinForms.Internal.Highlight.HighlightEventArgs ea) {
