@@ -641,38 +641,38 @@ namespace DravoTec.WinForms
 
 		private void UpdateSeriesOrder()
 		{
-			int[] numArray;
+			int[] oldSeriesNumbers;
 			int index;
-			int num3;
+			int oldNumber;
 
 			if ((m_pendingUpdates & RepaintFlags.SeriesSwapped) != 0)
 			{
 				m_pendingUpdates &= ~RepaintFlags.SeriesSwapped;
-				numArray = new int[m_seriesCount];
+				oldSeriesNumbers = new int[m_seriesCount];
 				index = 0;
-				bool id = true;
-				// Each series is renumbered to its position, and numArray records the old numbers
+				bool unchanged = true;
+				// Each series is renumbered to its position, and oldSeriesNumbers records the old numbers
 				// so the data can be reordered to match. Example: old numbers 2,0,1 are renumbered
 				// 0,1,2 and the data is reordered with [2,0,1].
-				foreach (SeriesAttributes attributes2 in m_chart.Series)
+				foreach (SeriesAttributes seriesAttributes in m_chart.Series)
 				{
-					num3 = attributes2.Series;
-					if (num3 != index)
+					oldNumber = seriesAttributes.Series;
+					if (oldNumber != index)
 					{
-						id = false;
-						attributes2.Series = index;
+						unchanged = false;
+						seriesAttributes.Series = index;
 					}
-					numArray[index++] = num3;
+					oldSeriesNumbers[index++] = oldNumber;
 				}
 				// If no series moved, the order flag is cleared and the data is left untouched.
-				if (id)
+				if (unchanged)
 				{
 					m_chart.AllSeries.Attributes.multiMask &= ~MultiFlag.SeriesOrder;
 				}
 				else
 				{
 					m_chart.AllSeries.Attributes.multiMask |= MultiFlag.SeriesOrder;
-					(m_data as IDataEx).ReorderSeries(numArray);
+					(m_data as IDataEx).ReorderSeries(oldSeriesNumbers);
 				}
 			}
 		}
