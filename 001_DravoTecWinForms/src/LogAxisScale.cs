@@ -62,7 +62,7 @@ namespace DravoTec.WinForms {
 			int order;
 			double d;
 			AxisFormat axisFormat = axis.LabelsFormat.Format;
-			int decimals = _DecimalsAdjust(axisFormat, axis.LabelsFormat.Decimals);
+			int decimals = AdjustDecimals(axisFormat, axis.LabelsFormat.Decimals);
 			// Subtracting 0.5 drops the order once the range is under about 3.16 times a power of
 			// ten. A range of 250 gives order 1 (d = 10), not 2.
 			order = (int)GeometryUtils.FloorWithTolerance(System.Math.Log10(range) - 0.5);
@@ -120,8 +120,8 @@ namespace DravoTec.WinForms {
 				unitScale *= System.Math.Pow(axis.LogBase, a - b);
 				return 0;
 			}
-			double value2 = System.Math.Ceiling(a / unitScale) * unitScale;
-			return AdvanceValue(true, value2 - a, ref value2);
+			double firstLabel = System.Math.Ceiling(a / unitScale) * unitScale;
+			return AdvanceValue(true, firstLabel - a, ref firstLabel);
 		}
 
 		public virtual double GetLabelValue(double value, double step, out bool first, out bool usetaily, ref double fix) {
@@ -152,7 +152,7 @@ namespace DravoTec.WinForms {
 		#endregion
 
 		#region Implementation
-		int _DecimalsAdjust(AxisFormat axisFormat, int decimals) {
+		int AdjustDecimals(AxisFormat axisFormat, int decimals) {
 			switch (axisFormat) {
 			case AxisFormat.Scientific:
 				{
