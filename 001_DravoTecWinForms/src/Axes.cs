@@ -199,7 +199,7 @@ namespace DravoTec.WinForms
 	{
 		#region fields
 
-		Pane qx;
+		Pane pane;
 
 		#endregion fields
 
@@ -228,7 +228,7 @@ namespace DravoTec.WinForms
 
         internal override Pane GetPane()
         {
-            return this.qx;
+            return this.pane;
         }
 
         /// <summary>Overridden.</summary>
@@ -261,13 +261,13 @@ namespace DravoTec.WinForms
 		{
 			get
 			{
-				return this.qx;
+				return this.pane;
 			}
 		}
 
 		internal void SetPane( Pane pane )
 		{
-			this.qx = pane;
+			this.pane = pane;
 		}
 
 		#endregion Pane
@@ -281,14 +281,14 @@ namespace DravoTec.WinForms
 
     public abstract class AxisCollection : RequiresAmbientCollection, IListPersist
     {
-        private bool qy;
+        private bool isYAxis;
 
         internal AxisCollection(IAmbient ambient, bool isYAxis)
 			: base(ambient, true, RepaintFlags.NeedWork | RepaintFlags.AllScroll)
 		{
 			// Always starts with a main axis at index 0. RemoveAt, Remove, Clear and Insert depend
 			// on that slot existing.
-			this.qy = isYAxis;
+			this.isYAxis = isYAxis;
 
 			// Add default main axis
             this.Add( this.NewMainAxis() );
@@ -512,12 +512,10 @@ namespace DravoTec.WinForms
         /// <param name="items">The new axis to be added to this collection.</param>
         public void AddRange(AxisX[] items)
         {
-            AxisX	axis;
             for (int i = 0; i < items.Length; ++i)
             {
-                axis = items[i];
                 // Each item goes through Add, so an item with index 0 replaces the main axis.
-                this.Add(axis);
+                this.Add(items[i]);
             }
         }
 
@@ -573,18 +571,18 @@ namespace DravoTec.WinForms
 	/// <summary>Represents a collection of y-axes in a plot area.</summary>
     public sealed class AxisYCollection : AxisCollection, IRequiresAmbient
 	{
-        Pane qz;
+        Pane pane;
 
         #region ctor
 
         /// <summary>
-        /// The base constructor has already added the main axis before qz is set, so that axis
+        /// The base constructor has already added the main axis before pane is set, so that axis
         /// starts without a pane; the loop below assigns it.
         /// </summary>
         internal AxisYCollection( IAmbient ambient, Pane pane )
 			: base(ambient, true)
 		{
-			this.qz = pane;
+			this.pane = pane;
 
 			// Set axis Pane for eventually existing default axis;
 			foreach ( AxisY axisY in (IEnumerable)this )
@@ -597,7 +595,7 @@ namespace DravoTec.WinForms
 
         protected override void PrepareItemBeforeAdding(object item, int index)
         {
-            ((AxisY)item).SetPane(this.qz);
+            ((AxisY)item).SetPane(this.pane);
             base.PrepareItemBeforeAdding(item, index);
         }
 
@@ -609,7 +607,7 @@ namespace DravoTec.WinForms
             base.SetAmbient(ambient);
             foreach (AxisY axis in this)
             {
-                axis.SetPane(this.qz);
+                axis.SetPane(this.pane);
             }
             
         }
@@ -653,12 +651,10 @@ namespace DravoTec.WinForms
 		/// <param name="items">The new axis to be added to this collection.</param>
 		public void AddRange( AxisY[] items )
 		{
-            AxisY axis;
 			for ( int i = 0; i < items.Length; ++i )
 			{
-				axis = items[i];
 				// Each item goes through Add, so an item with index 0 replaces the main axis.
-				this.Add( axis );
+				this.Add( items[i] );
 			}
 		}
 
