@@ -249,21 +249,21 @@ namespace DravoTec.WinForms
         /// Both states come back Normal and the result is false when the chart has no active
         /// highlight; the text state is separate so labels and the band can highlight differently.
         /// </summary>
-        internal bool GetHighlightStates(SeriesMarkPainter chart, out HighlightState st, out HighlightState stTex)
+        internal bool GetHighlightStates(SeriesMarkPainter chart, out HighlightState sectionState, out HighlightState textState)
         {
             if (chart.IsHighlighted())
             {
                 AxisSectionTest test = new AxisSectionTest(_axis, this);
-                st = chart.m_highlightManager.GetState(HighlightType.AxisSection, test);
-                stTex = chart.m_highlightManager.GetState(HighlightType.AxisSectionText, test);
+                sectionState = chart.m_highlightManager.GetState(HighlightType.AxisSection, test);
+                textState = chart.m_highlightManager.GetState(HighlightType.AxisSectionText, test);
                 return true;
             }
-            st = HighlightState.Normal;
-            stTex = HighlightState.Normal;
+            sectionState = HighlightState.Normal;
+            textState = HighlightState.Normal;
             return false;
         }
 
-        internal void PaintSection(SeriesMarkPainter chart, Axis axis, HighlightState st)
+        internal void PaintSection(SeriesMarkPainter chart, Axis axis, HighlightState state)
         {
             Color color = this.BackColor;
             // Hidden or transparent sections draw nothing and leave CurrentObject and the fallback
@@ -271,7 +271,6 @@ namespace DravoTec.WinForms
             if (!_visible || color == Color.Transparent)
                 return;
 
-            object co = null;
             // CurrentObject is set to this section so the fill is attributed to it, then cleared
             // back to null afterwards rather than to its earlier value.
             chart.m_gx.CurrentObject = this;
@@ -279,13 +278,13 @@ namespace DravoTec.WinForms
             _fallBackUIObject = axis;
             if (chart.IsStyle(ChartStyles.Monochrome))
                 color = Color.LightGray;
-            color = chart.ApplyHighlightColor(color, st);
-            Brush br = new SolidBrush(color);
-            chart.FillAxisRange(br, color, _from, _to, axis);
+            color = chart.ApplyHighlightColor(color, state);
+            Brush brush = new SolidBrush(color);
+            chart.FillAxisRange(brush, color, _from, _to, axis);
             // The brush is disposed right after the fill; an exception inside FillAxisRange would
             // skip both the dispose and the CurrentObject reset.
-            br.Dispose();
-            chart.m_gx.CurrentObject = co;
+            brush.Dispose();
+            chart.m_gx.CurrentObject = null;
         }
 
         /// <summary>
