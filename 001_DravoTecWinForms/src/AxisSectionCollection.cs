@@ -35,7 +35,7 @@ namespace DravoTec.WinForms
         /// Index of the section now being tested while labels are drawn; -1 before the first
         /// section is reached.
         /// </summary>
-        private int _x;
+        private int _currentIndex;
         private double _currentFrom;
         private double _currentTo;
         /// <summary>
@@ -107,7 +107,7 @@ namespace DravoTec.WinForms
         /// </summary>
         internal void Reset(bool bInverted)
         {
-            _x = -1;
+            _currentIndex = -1;
             _currentTo = _currentFrom = double.NegativeInfinity;
             _current = null;
             _bInverted = bInverted;
@@ -115,16 +115,16 @@ namespace DravoTec.WinForms
         }
 
         /// <summary>
-        /// Returns the section containing axis value p, or null. Values must come in ascending
+        /// Returns the section containing the axis value, or null. Values must come in ascending
         /// order (descending when inverted) between Reset calls. attr is always first reset to the
         /// defaults, then changed for the found section.
         /// </summary>
-        internal AxisSection PaintNextSection(SeriesMarkPainter chart, AxisPaint axis, Axis axisY, bool major, double p, ref SectionAttributes attr)
+        internal AxisSection PaintNextSection(SeriesMarkPainter chart, AxisPaint axis, Axis axisY, bool major, double value, ref SectionAttributes attr)
         {
             int count = Count;
             bool found = true;
-            HighlightState stS = HighlightState.Normal,
-                            stT = HighlightState.Normal;
+            HighlightState sectionState = HighlightState.Normal,
+                            textState = HighlightState.Normal;
 
             // Only the first call's attributes are kept as defaults; later calls get attr values
             // already changed for a section.
@@ -135,15 +135,15 @@ namespace DravoTec.WinForms
             }
 
             if (_bInverted)
-                p = -p;
+                value = -value;
 
             // A value below the current section's start falls in a gap, so no section applies and
             // the cursor stays where it is.
-            if (p < _currentFrom)
+            if (value < _currentFrom)
             {
                 found = false;
             }
-            else if (p <= _currentTo)
+            else if (value <= _currentTo)
             {
                 // Still inside the current section: attr is returned unchanged, so the section's
                 // font and grid settings stay in place.
@@ -151,20 +151,20 @@ namespace DravoTec.WinForms
             }
             else
             {
-                while (p > _currentTo)
+                while (value > _currentTo)
                 {
-                    if (this._x < count - 1)
+                    if (this._currentIndex < count - 1)
                     {
-                        this._x++;
-                        this._current = this[_bInverted ? count - 1 - this._x : this._x];
+                        this._currentIndex++;
+                        this._current = this[_bInverted ? count - 1 - this._currentIndex : this._currentIndex];
                         this._currentFrom = _bInverted ? -this._current.To : this._current.From;
                         double to = _bInverted ? -this._current.From : this._current.To;
-                        // Sections entirely below p are skipped; when p falls in a gap before the
+                        // Sections entirely below the value are skipped; when it falls in a gap before the
                         // next section the index steps back so that section is tried again, and
                         // _currentFrom stays at its start so later values below it leave quickly.
-                        if (p < _currentFrom)
+                        if (value < _currentFrom)
                         {
-                            this._x--;
+                            this._currentIndex--;
                             found = false;
                             break;
                         }
@@ -191,7 +191,7 @@ namespace DravoTec.WinForms
                 return null;
             }
 
-            this._current.GetHighlightStates(chart, out stS, out stT);
+            this._current.GetHighlightStates(chart, out sectionState, out textState);
             chart.m_gx.CurrentObject = this._current;
             this._userAttr = new SectionAttributes();
             if (major)
@@ -203,20 +203,20 @@ namespace DravoTec.WinForms
                     this._userAttr.font = attr.font = new Font(attr.font.Name, attr.font.Size, fontStyle);
                 Color color = this._current.TextColor;
                 if (!color.IsEmpty)
-                    this._userAttr.udt = attr.udt = new DrawText(attr.udt, chart.ApplyHighlightColor(color, stT));
+                    this._userAttr.udt = attr.udt = new DrawText(attr.udt, chart.ApplyHighlightColor(color, textState));
             }
 
-            GridLine gl = major ? this._current.Grids.Major : this._current.Grids.Minor;
-            attr.showGrid = gl.Visible;
+            GridLine gridLine = major ? this._current.Grids.Major : this._current.Grids.Minor;
+            attr.showGrid = gridLine.Visible;
             if (attr.showGrid)
-                this._userAttr.penGrid = attr.penGrid = gl.CreatePen(Color.Empty);
-            TickMark tickMark = gl.TickMark;
+                this._userAttr.penGrid = attr.penGrid = gridLine.CreatePen(Color.Empty);
+            TickMark tickMark = gridLine.TickMark;
             if (tickMark != TickMark.None)
                 attr.tickMark = tickMark;
             // Interlacing is overridden only when the section sets its own interlace color.
             if (this._current.Grids.ShouldSerializeInterlacedColor())
             {
-                attr.colorInterlaced = chart.ApplyHighlightColor(this._current.Grids.InterlacedColor, stS);
+                attr.colorInterlaced = chart.ApplyHighlightColor(this._current.Grids.InterlacedColor, sectionState);
                 attr.interlaced = this._current.Grids.Interlaced;
             }
             this._current.FallBackUIObject = axisY;
