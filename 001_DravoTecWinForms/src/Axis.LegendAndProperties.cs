@@ -79,7 +79,7 @@ namespace DravoTec.WinForms
         }
 
         void ILegendItemCollection.BeforeLoop(PaintMarkBase paintMark, bool reverse, bool visibleOnly, ref bool done) {
-            int num;
+            int pointSign;
 
             // Visible-only walks start at the scroll position and stop m_nNumMark - 1 points later. Full
             // walks cover every point from 0 to m_pointCount - 1.
@@ -92,11 +92,11 @@ namespace DravoTec.WinForms
             }
             if (reverse) {
                 PaintUtils.SwapInts(ref paintMark.m_firstPoint, ref paintMark.m_lastPoint);
-                num = -1;
+                pointSign = -1;
             } else {
-                num = 1;
+                pointSign = 1;
             }
-            paintMark.m_pointSign = num;
+            paintMark.m_pointSign = pointSign;
             // The cursor starts one step before the first point so that the first NextItem call,
             // which advances before reading, lands exactly on m_firstPoint. With reverse set and
             // first 0, last 9, the sign is -1, the points are swapped to 9 and 0, and the cursor

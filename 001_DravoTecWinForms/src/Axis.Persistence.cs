@@ -267,14 +267,14 @@ namespace DravoTec.WinForms
         #region implementation of IPersistable
         void IPersistable.Serialize(bool bStore, IPersistBase pb)
         {
-            FileContents f = (FileContents)pb.FileContents;
+            FileContents contents = (FileContents)pb.FileContents;
             // Snapshot of the styles before loading, used to restore the Hide bit when the Scale
             // section is absent.
-            AxisStyles p = styles;
+            AxisStyles stylesBeforeLoad = styles;
 
             pb.Serialize("Index", ref index, index);
 
-            if ((f & FileContents.General) != 0)
+            if ((contents & FileContents.General) != 0)
             {
                 styles = (AxisStyles)pb.Serialize("Style", (Enum)styles, (Enum)AxisStyles.Default);
 
@@ -310,7 +310,7 @@ namespace DravoTec.WinForms
                 pb.Serialize("LineSpacing", ref heightScale, 1.5);
             }
 
-            if ((f & FileContents.Text) != 0)
+            if ((contents & FileContents.Text) != 0)
             {
                 labelCollection = (ILabelCollection)pb.Serialize("Labels", labelCollection, "LabelCollection", ObjFlags.Dynamic);
                 keyLabelCollection = (ILabelCollection)pb.Serialize("KeyLabels", keyLabelCollection, "LabelCollection", ObjFlags.Dynamic);
@@ -326,12 +326,12 @@ namespace DravoTec.WinForms
                 }
             }
 
-            if ((f & FileContents.Fonts) != 0)
+            if ((contents & FileContents.Fonts) != 0)
             {
                 ambientFont.Serialize("Font", bStore, pb);
             }
 
-            if ((f & FileContents.Scale) != 0)
+            if ((contents & FileContents.Scale) != 0)
             {
                 if ((styles & AxisStyles.AutoScale) != 0)
                 {
@@ -370,24 +370,24 @@ namespace DravoTec.WinForms
             {
                 // Scale settings were not loaded here, so the Hide bit from before the load is
                 // kept. This stops the loaded style from hiding or showing the axis.
-                int iTmp = (int)p & (int)AxisStyles.Hide;
+                int hideBit = (int)stylesBeforeLoad & (int)AxisStyles.Hide;
                 styles &= (AxisStyles)(~((int)AxisStyles.Hide));
-                styles |= (AxisStyles)iTmp;
+                styles |= (AxisStyles)hideBit;
             }
 
-            if ((f & FileContents.ScrollZoomInfo) != 0)
+            if ((contents & FileContents.ScrollZoomInfo) != 0)
             {
                 pb.Serialize("ScrollPosition", ref minTickCount, 0);
                 pb.Serialize("Zoomed", ref hasChanged, false);
                 pb.Serialize("PixelsPerUnitBeforeZoom", ref lastValue, 0.0);
             }
 
-            if ((f & FileContents.Titles) != 0)
+            if ((contents & FileContents.Titles) != 0)
             {
                 axisTitle = (Title)pb.Serialize("Title", axisTitle, "Title", ObjFlags.None);
             }
 
-            if ((f & FileContents.AxisSections) != 0)
+            if ((contents & FileContents.AxisSections) != 0)
             {
                 sections = (AxisSectionCollection)pb.Serialize("Sections", sections, "AxisSectionCollection", ObjFlags.Dynamic);
                 // Loaded collections are attached back to this axis, because the loader creates
@@ -452,9 +452,9 @@ namespace DravoTec.WinForms
             return (styles & s) != 0;
         }
 
-        private void SetStyle(AxisStyles s, bool b)
+        private void SetStyle(AxisStyles s, bool enable)
         {
-            if (b)
+            if (enable)
             {
                 styles |= s;
             }

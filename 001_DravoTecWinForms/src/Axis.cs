@@ -146,13 +146,13 @@ namespace DravoTec.WinForms
 				rcScroll=bFlipped ? new Rectangle(rcPaint.X, xyAxis+1, rcPaint.Width, 8) : new Rectangle(rcPaint.X, xyAxis-8-1, rcPaint.Width, 8);
 			else
 				rcScroll=bFlipped ? new Rectangle(xyAxis-8-1, rcPaint.Y, 8, rcPaint.Height) : new Rectangle(xyAxis+1, rcPaint.Y, 8, rcPaint.Height);
-			Color c1=((IAmbientDisplay)Ambient).GetElementColor(ElementColor.LineBack);
+			Color backColor=((IAmbientDisplay)Ambient).GetElementColor(ElementColor.LineBack);
 			// A fully transparent line background falls back to the axis background so the bar box
 			// stays visible.
-			if (c1.A==0)
-				c1=((IAmbientDisplay)Ambient).GetElementColor(ElementColor.AxisBack);
-			Color c=axisLine!=null ? axisLine.Color : ((IAmbientDisplay)Ambient).GetElementColor(ElementColor.AxisRef);
-			embeddedScrollBar.Paint(painter.m_gx, c1, c, ref rcScroll);
+			if (backColor.A==0)
+				backColor=((IAmbientDisplay)Ambient).GetElementColor(ElementColor.AxisBack);
+			Color lineColor=axisLine!=null ? axisLine.Color : ((IAmbientDisplay)Ambient).GetElementColor(ElementColor.AxisRef);
+			embeddedScrollBar.Paint(painter.m_gx, backColor, lineColor, ref rcScroll);
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace DravoTec.WinForms
 				bDayNames=true;
 				// Six further days after the start date cover all seven weekdays, and the widest
 				// one is kept for the month pass.
-				for (int tag=0; tag<6; tag++) {
+				for (int i=0; i<6; i++) {
 					dt=dt.AddDays(1);
 					Size n=this.MeasureValue(g, font, PaintUtils.ToOADateValue(dt), 0d, format);
 					if (n.Width>max.Width)
@@ -199,7 +199,7 @@ namespace DravoTec.WinForms
 					dt=new DateTime(1970, dtWidestMonth.Month, 12);
 					// At most seven steps are needed to reach the matching weekday, so the date
 					// stays within that month.
-					for (int tag=0; tag<7 && dt.DayOfWeek!=dtWidestDay.DayOfWeek; tag++)
+					for (int i=0; i<7 && dt.DayOfWeek!=dtWidestDay.DayOfWeek; i++)
 						dt=dt.AddDays(1);
 					Size n=this.MeasureValue(g, font, PaintUtils.ToOADateValue(dt), 0d, format);
 					max=new Size(Math.Max(n.Width,max.Width),Math.Max(n.Height, max.Height));
@@ -262,7 +262,7 @@ namespace DravoTec.WinForms
 			// is saved and restored so this edit does not mark the command set as changed.
 			int i=cmd.SubCommands.IndexOf((int)CommandId.ContextMenu);
 			bool bDate=IsPrimaryX() ? valueFormat.IsDate : false;
-			bool v=cmd.Commands.IgnoreDirty;
+			bool ignoreDirty=cmd.Commands.IgnoreDirty;
 			cmd.Commands.IgnoreDirty=true;
 			if (i>=0) {
 				if (!bDate)
@@ -270,7 +270,7 @@ namespace DravoTec.WinForms
 			}
 			else if (bDate)
 				cmd.SubCommands.Insert(cmd.SubCommands.Count-2, (int)CommandId.ContextMenu);
-			cmd.Commands.IgnoreDirty=v;
+			cmd.Commands.IgnoreDirty=ignoreDirty;
 
 			return (int)CommandId.ContextMenuAxis;
 		}
