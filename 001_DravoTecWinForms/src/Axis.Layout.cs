@@ -88,14 +88,14 @@ namespace DravoTec.WinForms {
 		}
 		void ArrangeLabels(ScaleInfoBase sci, double range, int pixelSize, Size labelSize, bool hasLabels) {
 			bool horizontal = IsHorizontal(sci);
-			int fSize = sci.LogicalToPhysical((int)Font.Size);
+			int fontSize = sci.LogicalToPhysical((int)Font.Size);
 			// Two levels stagger the labels, so each row gets twice the pixels and half the font
 			// padding. A rotated horizontal 3D view is excluded.
 			if((styles & AxisStyles.Show2Levels) != 0 && !(sci.m_rotatedView && horizontal)) {
 				pixelSize *= 2;
-				fSize /= 2;
+				fontSize /= 2;
 			}
-			labelSize.Width += fSize;
+			labelSize.Width += fontSize;
 			labelSize.Height = (int)(labelSize.Height * heightScale);
 			if(labelAngleValue != 0)
 				ApplyRotation(horizontal, ref labelSize, labelAngleValue);
@@ -305,8 +305,8 @@ namespace DravoTec.WinForms {
 		internal int MeasureSize(ScaleInfoBase sci, IGraphicsEx g) {
 			if(!IsVisible())
 				return 0;
-			Rectangle[] pa = sci.GetMarginsArray();
-			AxisPaintInfo info = BuildPaintInfo(sci, g, sci.IsFlag(AttributesFlags.Show3D), pa);
+			Rectangle[] margins = sci.GetMarginsArray();
+			AxisPaintInfo info = BuildPaintInfo(sci, g, sci.IsFlag(AttributesFlags.Show3D), margins);
 			return GetAdjustedSize(info.labelPixels, ref info, true);
 		}
 		protected internal virtual int GetAdjustedSize(int labelSize, ref AxisPaintInfo info, bool includeScroll) {

@@ -16,9 +16,9 @@ namespace DravoTec.WinForms
 		{
 			SeriesMarkPainter painter = paint as SeriesMarkPainter;
 			IGraphicsEx gx = painter.m_gx;
-			ScaleInfoBase axis = painter.m_scaleInfo;
+			ScaleInfoBase scaleInfo = painter.m_scaleInfo;
 			bool b3D = painter.IsFlag(AttributesFlags.Show3D);
-			SmoothFlags sf = gx.Smooth;
+			SmoothFlags savedSmooth = gx.Smooth;
 
 			bool bPaintFirst = (painter.m_axesStyle == AxesStyle.None) || (b3D && (painter.m_axesStyle == AxesStyle.Math));
 			int xAxis = 0;
@@ -36,7 +36,7 @@ namespace DravoTec.WinForms
 
 				yAxis = apInfo.xyAxis;
 				apInfo.yGap = apInfo.nGap;
-				if (b3D && (apInfo.zAxis != axis.m_zWall) && apInfo.bFirstInGroup && (apInfo.nWall != 0))
+				if (b3D && (apInfo.zAxis != scaleInfo.m_zWall) && apInfo.bFirstInGroup && (apInfo.nWall != 0))
 					apInfo.yGap += apInfo.nWall;
 				else
 					apInfo.yGap += apInfo.nTick;
@@ -53,14 +53,14 @@ namespace DravoTec.WinForms
 
 				xAxis = apInfo.xyAxis;
 				apInfo.xGap = apInfo.nGap;
-				if (b3D && (apInfo.zAxis != axis.m_zWall) && apInfo.bFirstInGroup && (apInfo.nWall != 0))
-					apInfo.xGap -= axis.m_x3DSig * apInfo.nWall;
+				if (b3D && (apInfo.zAxis != scaleInfo.m_zWall) && apInfo.bFirstInGroup && (apInfo.nWall != 0))
+					apInfo.xGap -= scaleInfo.m_x3DSig * apInfo.nWall;
 				else
 					apInfo.xGap += apInfo.nTick;
 			}
 
 			bool bPaintLast = bPaintFirst || (painter.m_axesStyle == AxesStyle.Math);
-			bool bXAxisData = ShouldMeasure(axis.m_bUseXData);
+			bool bXAxisData = ShouldMeasure(scaleInfo.m_bUseXData);
 			double dHalf = 0;
 			if (bXAxisData)
 			{
@@ -123,8 +123,8 @@ namespace DravoTec.WinForms
 				if (bXAxisData)
 				{
 					dRealTimeHalf = dHalf;
-					nRealTimeOffset = axis.m_data.RealTimeDataOffset;
-					apInfo.labelOffset = axis.m_data.RealTimeLabelOffset;
+					nRealTimeOffset = scaleInfo.m_data.RealTimeDataOffset;
+					apInfo.labelOffset = scaleInfo.m_data.RealTimeLabelOffset;
 				}
 
 				bool bBreak = HasPositiveBreak();
@@ -285,7 +285,7 @@ namespace DravoTec.WinForms
 					// The current object is cleared while ticks and grid are drawn, and restored
 					// before labels, so only labels are tied to it in detection.
 					gx.CurrentObject = null;
-					xyPixel = ValueToPixel(axis, dValue + apInfo.gridOffset);
+					xyPixel = ValueToPixel(scaleInfo, dValue + apInfo.gridOffset);
 
 					// Smoothing is turned off for dashed lines and restored right after, so dashes
 					// stay crisp.
@@ -312,7 +312,7 @@ namespace DravoTec.WinForms
 					}
 
 					if (axisAttributes.dashLine)
-						gx.Smooth = sf;
+						gx.Smooth = savedSmooth;
 
 					if (bCentered)
 					{

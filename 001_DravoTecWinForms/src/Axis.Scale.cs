@@ -26,8 +26,7 @@ namespace DravoTec.WinForms
 			// Scales by formatScale / scaleUnitValue so the text measured is the same as the text
 			// drawn.
 			string text = format.FormatNumber(nMin * formatScale / scaleUnitValue);
-			SizeF sizeF = gx.MeasureString(text, font);
-			return sizeF.ToSize();
+			return gx.MeasureString(text, font).ToSize();
 		}
 
 		internal Size MeasureLabels(IGraphicsEx gx, Font font, bool removeCrossAxis)
