@@ -26,9 +26,9 @@ namespace DravoTec.WinForms {
 			autoStepEnabled = false;
 			DravoTec.WinForms.Internal.ScaleInfoBase scaleInfo = painter.m_scaleInfo;
 			DravoTec.WinForms.Internal.IGraphicsEx g = painter.m_gx;
-			bool graphicsActive = painter.IsFlag(AttributesFlags.Show3D);
+			bool is3D = painter.IsFlag(AttributesFlags.Show3D);
 
-			AxisPaintInfo paintInfo = this.BuildPaintInfo(scaleInfo, g, graphicsActive, rects);
+			AxisPaintInfo paintInfo = this.BuildPaintInfo(scaleInfo, g, is3D, rects);
 
 			if (paintInfo.scrollBarVisible) {
 				// A hit on the embedded scroll bar wins over every other axis part and stops
@@ -73,17 +73,17 @@ namespace DravoTec.WinForms {
 			// HitTest result stands.
 			if (!areaDetected && (paint & (AxisPaint.Grid | AxisPaint.Labels)) != 0) {
 				if (paintInfo.bHorz) {
-					// Only flag bits 2 and 8 are tested for horizontal axes and bits 1 and 4 for
-					// vertical ones; the bit picked depends on whether this is the secondary axis.
-					paintInfo.bFirstInGroup = ((ulong)flags & 2) == 0 && paintInfo.bAxis2 || ((ulong)flags & 8) == 0 && !paintInfo.bAxis2;
+					// Only the Top and Bottom flags are tested for horizontal axes and Left and Right for
+					// vertical ones; the side picked depends on whether this is the secondary axis.
+					paintInfo.bFirstInGroup = (flags & RepaintFlags.Top) == 0 && paintInfo.bAxis2 || (flags & RepaintFlags.Bottom) == 0 && !paintInfo.bAxis2;
 				} else {
-					paintInfo.bFirstInGroup = ((ulong)flags & 4) == 0 && paintInfo.bAxis2 || ((ulong)flags & 1) == 0 && !paintInfo.bAxis2;
+					paintInfo.bFirstInGroup = (flags & RepaintFlags.Right) == 0 && paintInfo.bAxis2 || (flags & RepaintFlags.Left) == 0 && !paintInfo.bAxis2;
 				}
 				if(!paintInfo.scrollBarVisible || paintInfo.bFirstInGroup) {
 					this.PaintAxisLine(painter, rects, ref paintInfo);
 				}
 				System.Drawing.Color axisTextColor = painter.IsStyle(ChartStyles.Monochrome) ? System.Drawing.Color.Black : TextColor;
-				System.Drawing.Color axisTextColor1 = axisTextColor;
+				System.Drawing.Color tooltipTextColor = axisTextColor;
 				System.Drawing.Color axisInterlacedColor = Grids.InterlacedColor;
 				axisTextHighlighState = GetHighlightState(painter, ref axisTextColor, ref axisInterlacedColor);
 				paintInfo.highlightGridState = axisTextHighlighState;
@@ -118,17 +118,17 @@ namespace DravoTec.WinForms {
 						paintInfo.axisPaintRet |= AxisPaint.Grid | AxisPaint.After;
 					}
 				}
-				this.GetValueRange(out double fault, out double leveled, true);
+				this.GetValueRange(out double min, out double max, true);
 				SectionAttributes attributes = new SectionAttributes {
 					udt = new DrawText(axisTextColor, paintInfo.alignment, paintInfo.lineAlignment, textStyles, labelOutLine, labelOutLine),
 					font = ambientFont.Get(Ambient),
 					colorInterlaced = axisInterlacedColor,
 					interlaced = Grids.Interlaced
 				};
-				this.PaintAxis(painter, rects, flags, paint, ref attributes, ref paintInfo, fault, leveled);
+				this.PaintAxis(painter, rects, flags, paint, ref attributes, ref paintInfo, min, max);
 				section = paintInfo.axisSection;
 				// The tooltip uses the text color from before the highlight changed it.
-				attributes.udt.Color = axisTextColor1;
+				attributes.udt.Color = tooltipTextColor;
 				this.PaintValueTooltip(painter, ref paintInfo, ref attributes, paintInfo.xAct, paintInfo.yAct);
 				attributes.udt.Dispose();
 			}
