@@ -670,7 +670,7 @@ namespace DravoTec.WinForms.Internal
 	/// <summary>
 	/// What a change invalidates. Bits 0x1-0x8 are the four edges (1 shifted left by the DockArea),
 	/// 0x10 the bars layout, 0x20 the plot surface, 0xF00 the docked bars, 0x1000 the control, 0x100000
-	/// all bars; the chart also uses these raw bits (Chart.10.cs).
+	/// all bars; the chart also uses these raw bits (Chart.Repaint.cs).
 	/// </summary>
 	[Flags]
 	public enum RepaintFlags
