@@ -17,8 +17,8 @@ namespace DravoTec.WinForms
         {
             // Handlers run only while AllowEvents is true. Otherwise the event is dropped and is
             // not queued.
-            if (AllowEvents && hitTestHandler != null)
-                hitTestHandler(this, args);
+            if (AllowEvents && mouseUpHandler != null)
+                mouseUpHandler(this, args);
         }
 
         /// <summary>

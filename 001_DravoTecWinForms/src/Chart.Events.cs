@@ -124,17 +124,17 @@ namespace DravoTec.WinForms
         public event CustomPaintEventHandler PrePaint
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { customPaintHandler += value; }
+            add { prePaintHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { customPaintHandler -= value; }
+            remove { prePaintHandler -= value; }
         }
 
         public event CustomPaintEventHandler PostPaint
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { customPaintAfterHandler += value; }
+            add { postPaintHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { customPaintAfterHandler -= value; }
+            remove { postPaintHandler -= value; }
         }
 
         public event AxisLabelEventHandler GetAxisLabel
@@ -156,17 +156,17 @@ namespace DravoTec.WinForms
         public event PaintMarkerEventHandler PrePaintMarker
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { paintMarkerHandler += value; }
+            add { prePaintMarkerHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { paintMarkerHandler -= value; }
+            remove { prePaintMarkerHandler -= value; }
         }
 
         public event PaintMarkerEventHandler PaintMarker
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { paintMarkerAfterHandler += value; }
+            add { paintMarkerHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { paintMarkerAfterHandler -= value; }
+            remove { paintMarkerHandler -= value; }
         }
 
         public event ConditionalAttributesEventHandler ConditionalAttributesCallback
@@ -180,17 +180,17 @@ namespace DravoTec.WinForms
         public event CommandUIEventHandler InternalCommand
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { commandUiHandler += value; }
+            add { internalCommandHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { commandUiHandler -= value; }
+            remove { internalCommandHandler -= value; }
         }
 
         public event CommandUIEventHandler UserCommand
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { commandUiAfterHandler += value; }
+            add { userCommandHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { commandUiAfterHandler -= value; }
+            remove { userCommandHandler -= value; }
         }
 
         public event ChangedByUserEventHandler ChangedByUser
@@ -204,17 +204,17 @@ namespace DravoTec.WinForms
         public event AxisEventHandler UserScroll
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { axisHandler += value; }
+            add { userScrollHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { axisHandler -= value; }
+            remove { userScrollHandler -= value; }
         }
 
         public event System.EventHandler UserZoom
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { layoutHandler += value; }
+            add { userZoomHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { layoutHandler -= value; }
+            remove { userZoomHandler -= value; }
         }
 
         public event UserZoomingEventHandler UserZooming
@@ -243,14 +243,14 @@ namespace DravoTec.WinForms
         /// </summary>
         protected internal void OnPrePaint(CustomPaintEventArgs e)
         {
-            if (customPaintHandler != null && AllowEvents)
-                customPaintHandler(this, e);
+            if (prePaintHandler != null && AllowEvents)
+                prePaintHandler(this, e);
         }
 
         protected internal void OnPostPaint(CustomPaintEventArgs e)
         {
-            if (customPaintAfterHandler != null && AllowEvents)
-                customPaintAfterHandler(this, e);
+            if (postPaintHandler != null && AllowEvents)
+                postPaintHandler(this, e);
         }
 
         protected internal void OnGetAxisLabel(AxisLabelEventArgs e)
@@ -267,26 +267,26 @@ namespace DravoTec.WinForms
 
         protected internal void OnPrePaintMarker(PaintMarkerEventArgs e)
         {
-            if (paintMarkerHandler != null && AllowEvents)
-                paintMarkerHandler(this, e);
+            if (prePaintMarkerHandler != null && AllowEvents)
+                prePaintMarkerHandler(this, e);
         }
 
         protected internal void OnPaintMarker(PaintMarkerEventArgs e)
         {
-            if (paintMarkerAfterHandler != null && AllowEvents)
-                paintMarkerAfterHandler(this, e);
+            if (paintMarkerHandler != null && AllowEvents)
+                paintMarkerHandler(this, e);
         }
 
         protected internal void OnUserScroll(AxisEventArgs e)
         {
-            if (axisHandler != null && AllowEvents)
-                axisHandler(this, e);
+            if (userScrollHandler != null && AllowEvents)
+                userScrollHandler(this, e);
         }
 
         protected internal void OnUserZoom(System.EventArgs e)
         {
-            if (layoutHandler != null && AllowEvents)
-                layoutHandler(this, e);
+            if (userZoomHandler != null && AllowEvents)
+                userZoomHandler(this, e);
         }
 
         protected internal void OnUserZooming(UserZoomingEventArgs e)
@@ -297,14 +297,14 @@ namespace DravoTec.WinForms
 
         protected internal void OnInternalCommand(CommandUIEventArgs e)
         {
-            if (commandUiHandler != null && AllowEvents)
-                commandUiHandler(this, e);
+            if (internalCommandHandler != null && AllowEvents)
+                internalCommandHandler(this, e);
         }
 
         protected internal void OnUserCommand(CommandUIEventArgs e)
         {
-            if (commandUiAfterHandler != null && AllowEvents)
-                commandUiAfterHandler(this, e);
+            if (userCommandHandler != null && AllowEvents)
+                userCommandHandler(this, e);
         }
 
         protected internal void OnChangedByUser(ChangedByUserEventArgs e)

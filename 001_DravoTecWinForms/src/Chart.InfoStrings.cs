@@ -371,9 +371,9 @@ namespace DravoTec.WinForms
 					return value;
 			}
 
-			if (resourceSet2 == null)
+			if (stringResourceSet == null)
 				EnsureStringResources();
-			return resourceSet2.GetString(key);
+			return stringResourceSet.GetString(key);
 		}
 		#endregion Private / Protected
 	}

@@ -272,16 +272,16 @@ namespace DravoTec.WinForms
 			{
 				if (Parent != null)
 				{
-					if (mouseHandler == null)
-						mouseHandler = new EventHandler(OnParentBackColorChanged);
-					Parent.BackColorChanged += mouseHandler;
-					hostControl = Parent;
+					if (parentBackColorHandler == null)
+						parentBackColorHandler = new EventHandler(OnParentBackColorChanged);
+					Parent.BackColorChanged += parentBackColorHandler;
+					trackedParent = Parent;
 				}
 				else
-				if (hostControl != null)
+				if (trackedParent != null)
 				{
-					hostControl.BackColorChanged -= mouseHandler;
-					hostControl = null;
+					trackedParent.BackColorChanged -= parentBackColorHandler;
+					trackedParent = null;
 				}
 
 				Invalidate();
@@ -426,10 +426,10 @@ namespace DravoTec.WinForms
 				DisposeResources();
 			// Unhooking the parent event runs even when finalizing, so the parent does not keep a
 			// reference to this chart.
-			if (hostControl != null)
+			if (trackedParent != null)
 			{
-				hostControl.BackColorChanged -= mouseHandler;
-				hostControl = null;
+				trackedParent.BackColorChanged -= parentBackColorHandler;
+				trackedParent = null;
 			}
 			base.Dispose(disposing);
 		}
@@ -481,12 +481,12 @@ namespace DravoTec.WinForms
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				hitTestHandler2 += value;
+				mouseClickHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				hitTestHandler2 -= value;
+				mouseClickHandler -= value;
 			}
 		}
 
@@ -495,12 +495,12 @@ namespace DravoTec.WinForms
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				hitTestAfterHandler += value;
+				mouseDoubleClickHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				hitTestAfterHandler -= value;
+				mouseDoubleClickHandler -= value;
 			}
 		}
 
@@ -509,12 +509,12 @@ namespace DravoTec.WinForms
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				hitTestLabelHandler += value;
+				mouseDownHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				hitTestLabelHandler -= value;
+				mouseDownHandler -= value;
 			}
 		}
 
@@ -523,12 +523,12 @@ namespace DravoTec.WinForms
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				hitTestHandler += value;
+				mouseUpHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				hitTestHandler -= value;
+				mouseUpHandler -= value;
 			}
 		}
 
@@ -589,25 +589,25 @@ namespace DravoTec.WinForms
 
 		protected internal void OnMouseClick(HitTestEventArgs args)
 		{
-			if (AllowEvents && hitTestHandler2 != null)
+			if (AllowEvents && mouseClickHandler != null)
 			{
-				hitTestHandler2.Invoke(this, args);
+				mouseClickHandler.Invoke(this, args);
 			}
 		}
 
 		protected internal void OnMouseDoubleClick(HitTestEventArgs args)
 		{
-			if (AllowEvents && hitTestAfterHandler != null)
+			if (AllowEvents && mouseDoubleClickHandler != null)
 			{
-				hitTestAfterHandler.Invoke(this, args);
+				mouseDoubleClickHandler.Invoke(this, args);
 			}
 		}
 
 		protected internal void OnMouseDown(HitTestEventArgs args)
 		{
-			if (AllowEvents && hitTestLabelHandler != null)
+			if (AllowEvents && mouseDownHandler != null)
 			{
-				hitTestLabelHandler.Invoke(this, args);
+				mouseDownHandler.Invoke(this, args);
 			}
 		}
 	}

@@ -482,9 +482,9 @@ namespace DravoTec.WinForms
     set {
      cultureAmbient.Set(value);
      // Dispose of the cached resource set so that strings are loaded again for the new culture.
-     if (resourceSet2 != null) {
-      resourceSet2.Dispose();
-      resourceSet2 = null;
+     if (stringResourceSet != null) {
+      stringResourceSet.Dispose();
+      stringResourceSet = null;
      }
      // Commands that already exist are re-initialised from the newly loaded resources. If the
      // commands have not been created yet, nothing is done here, because they will pick up the

@@ -76,7 +76,7 @@ namespace DravoTec.WinForms
 		// resources
 		static ResourceManager resourceManager;
 		static ResourceSet resourceSet;
-		ResourceSet resourceSet2;
+		ResourceSet stringResourceSet;
 		ChartScaleInfo scaleInfo;
 		SeriesMarkPainter markPainter;
 		IAdornment adornment;
@@ -112,35 +112,35 @@ namespace DravoTec.WinForms
 
 		// events of this chart
 		//
-		CustomPaintEventHandler customPaintHandler;
-		CustomPaintEventHandler customPaintAfterHandler;
+		CustomPaintEventHandler prePaintHandler;
+		CustomPaintEventHandler postPaintHandler;
 		AxisLabelEventHandler axisLabelHandler;
 		PointLabelEventHandler pointLabelHandler;
+		PaintMarkerEventHandler prePaintMarkerHandler;
 		PaintMarkerEventHandler paintMarkerHandler;
-		PaintMarkerEventHandler paintMarkerAfterHandler;
 		ConditionalAttributesEventHandler conditionalAttributesHandler;
-		CommandUIEventHandler commandUiHandler;
-		CommandUIEventHandler commandUiAfterHandler;
+		CommandUIEventHandler internalCommandHandler;
+		CommandUIEventHandler userCommandHandler;
 		ChangedByUserEventHandler changedByUserHandler;
-		AxisEventHandler axisHandler;
-		EventHandler layoutHandler;
+		AxisEventHandler userScrollHandler;
+		EventHandler userZoomHandler;
 		UserZoomingEventHandler userZoomingHandler;
 		EventHandler attributesChangedHandler;
 		int initCount;
 		ChartSurface hostSurface;
 		Size exportImageSize;
 		bool highlightActive;
-		Control hostControl;
-		EventHandler mouseHandler;
+		Control trackedParent;
+		EventHandler parentBackColorHandler;
 		internal static PointAttributes DefaultBarPoint;
 		internal static PointAttributes DefaultLinePoint;
 		internal static PointAttributes AreaPointAttributes;
 		internal static PointAttributes BorderPointAttributes;
 		ProcessUrlEventHandler processUrlHandler;
-		HitTestEventHandler hitTestHandler2;
-		HitTestEventHandler hitTestAfterHandler;
-		HitTestEventHandler hitTestLabelHandler;
-		HitTestEventHandler hitTestHandler;
+		HitTestEventHandler mouseClickHandler;
+		HitTestEventHandler mouseDoubleClickHandler;
+		HitTestEventHandler mouseDownHandler;
+		HitTestEventHandler mouseUpHandler;
 		HitTestEventHandler mouseMoveHandler;
 		GetTipEventHandler getTipHandler;
 		PointLabelEventHandler dataChangedByUserHandler;
@@ -209,10 +209,10 @@ namespace DravoTec.WinForms
 			// skips PostAdd.
 			stateFlags |= ChartStateFlags.LayoutPending | ChartStateFlags.VisibilityTracked;
 
-			if (resourceSet2 != null)
+			if (stringResourceSet != null)
 			{
-				resourceSet2.Dispose();
-				resourceSet2 = null;
+				stringResourceSet.Dispose();
+				stringResourceSet = null;
 			}
 			// The font is released only when the flag shows it was not supplied through
 			// SetChartFont.
@@ -617,9 +617,9 @@ namespace DravoTec.WinForms
 		}
 		internal void EnsureStringResources()
 		{
-			if (resourceSet2 == null)
+			if (stringResourceSet == null)
 			{
-				resourceSet2 = LoadResourceSet("CfxStrings", null);
+				stringResourceSet = LoadResourceSet("CfxStrings", null);
 			}
 		}
 		#endregion Resouces and local resource string access
