@@ -274,15 +274,15 @@ namespace DravoTec.WinForms
             // The lower limit includes From unless FromOpen is set, and the upper limit includes
             // To unless ToOpen is set. With From = 10, To = 20 and ToOpen set, 10 matches and 20
             // does not.
-            bool flag2 = (fromOpen) ? (value > from) : (value >= from);
-            bool flag3 = (toOpen) ? (value < to) : (value <= to);
+            bool aboveFrom = (fromOpen) ? (value > from) : (value >= from);
+            bool belowTo = (toOpen) ? (value < to) : (value <= to);
             // Inverse negates the whole range test, not each limit. With the range above, 5 and 20
             // match, and 15 does not.
             if (inverse)
             {
-                return !(flag2 && flag3);
+                return !(aboveFrom && belowTo);
             }
-            return flag2 && flag3;
+            return aboveFrom && belowTo;
         }
 
         void NotifyChanged()

@@ -219,11 +219,11 @@ namespace DravoTec.WinForms
 					return;
 				default:
 					CultureInfo currentCulture = Culture;
-					const string format1 = "Invalid format value ({0})";
+					const string messageFormat = "Invalid format value ({0})";
 
 					object[] args = new object[1];
 					args[0] = format.ToString();
-					throw new InvalidEnumArgumentException(string.Format(currentCulture, format1, args));
+					throw new InvalidEnumArgumentException(string.Format(currentCulture, messageFormat, args));
 			}
 			Import(pers);
 		}
@@ -328,8 +328,8 @@ namespace DravoTec.WinForms
 			frame.PaintToGraphics(gx, ref r, paint);
 			// Both logical resolutions are cleared after painting, so only a print call runs with
 			// the printer's DPI and later screen paints fall back to the default scale.
-			short nLogX = (scaleInfo.m_nLogY = 0);
-			scaleInfo.m_nLogX = nLogX;
+			scaleInfo.m_nLogY = 0;
+			scaleInfo.m_nLogX = 0;
 		}
 
 		public void ZoomToPercentage(int percentage)
@@ -342,8 +342,8 @@ namespace DravoTec.WinForms
 			// The factor grows or shrinks each side by half the change in size. At 200 percent it
 			// is (0.5 - 1) / 2 = -0.25, so a 400-pixel-wide chart loses 100 pixels per side and
 			// 200 remain; at 50 percent it is 0.5 and the width doubles.
-			double num2 = (100.0 / percentage - 1.0) / 2.0;
-			r.Inflate((int)(r.Width * num2), (int)(r.Height * num2));
+			double factor = (100.0 / percentage - 1.0) / 2.0;
+			r.Inflate((int)(r.Width * factor), (int)(r.Height * factor));
 			Zoom = true;
 
 			ZoomToRectangle(r.X, r.Y, r.Right, r.Bottom);

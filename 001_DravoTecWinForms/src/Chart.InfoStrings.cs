@@ -344,21 +344,21 @@ namespace DravoTec.WinForms
 			return "LicError";
 		}
 
-		internal static S GetResourceString(S A_0)
+		internal static S GetResourceString(S name)
 		{
-			ResourceManager v4 = CreateResourceManager("CfxStrings", null);
-			ResourceSet v12 = v4.GetResourceSet(Thread.CurrentThread.CurrentUICulture, true, true);
-			S A_ = v12.GetString(A_0);
+			ResourceManager manager = CreateResourceManager("CfxStrings", null);
+			ResourceSet resources = manager.GetResourceSet(Thread.CurrentThread.CurrentUICulture, true, true);
+			S value = resources.GetString(name);
 			// The string is read before the set is closed.
-			v12.Close();
-			return A_;
+			resources.Close();
+			return value;
 		}
 
-		internal static S GetFormattedResource(string A_0, params object[] A_1)
+		internal static S GetFormattedResource(string name, params object[] args)
 		{
-			S qr = GetResourceString(A_0);
+			S format = GetResourceString(name);
 			// Formats with the current culture, while the text comes from the UI culture.
-			return string.Format(Thread.CurrentThread.CurrentCulture, qr, A_1);
+			return string.Format(Thread.CurrentThread.CurrentCulture, format, args);
 		}
 
 		private S LookupString(string key)

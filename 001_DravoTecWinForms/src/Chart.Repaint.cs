@@ -74,7 +74,7 @@ namespace DravoTec.WinForms
 
 		protected override Size DefaultSize
 		{
-			get { return new Size(375, 250); }
+			get { return new Size(DefaultWidth, DefaultHeight); }
 		}
 
 		/// <summary>
@@ -109,8 +109,8 @@ namespace DravoTec.WinForms
 		{
 			// The property is read first so the settings object exists before the provider is
 			// refreshed.
-			DataSourceSettings m_dummy1 = this.DataSourceSettings;
-			this.DataSourceSettings.RefreshDataProvider();
+			DataSourceSettings settings = this.DataSourceSettings;
+			settings.RefreshDataProvider();
 			base.OnBindingContextChanged(e);
 		}
 		#endregion Chart
@@ -127,13 +127,13 @@ namespace DravoTec.WinForms
 				// with an explicit No stops it, and Yes selects right-aligned RTL reading.
 				while (c != null)
 				{
-					RightToLeft l = c.RightToLeft;
-					if (l == RightToLeft.Yes)
+					RightToLeft rightToLeft = c.RightToLeft;
+					if (rightToLeft == RightToLeft.Yes)
 					{
 						System.Windows.Forms.MessageBoxOptions options = MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading;
 						return options;
 					}
-					else if (l != RightToLeft.Inherit)
+					else if (rightToLeft != RightToLeft.Inherit)
 						break;
 					c = c.Parent;
 				}
@@ -166,8 +166,8 @@ namespace DravoTec.WinForms
 			// demanding again; a denied demand clears it.
 			try
 			{
-				SecurityPermission per = new System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode);
-				per.Demand();
+				SecurityPermission permission = new System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode);
+				permission.Demand();
 				stateFlags |= ChartStateFlags.UnmanagedCodeAllowed;
 				return true;
 			}
@@ -533,10 +533,10 @@ namespace DravoTec.WinForms
 		{
 			// Right-button highlight plus Lock(1) keeps the element highlighted, and commands are
 			// suspended while it is locked.
-			DravoTec.WinForms.Internal.Highlight.IHighlightManager li = highlightAttributes;
-			li.ShowHighlightedObject(uiElement, System.Windows.Forms.MouseButtons.Right);
+			DravoTec.WinForms.Internal.Highlight.IHighlightManager manager = highlightAttributes;
+			manager.ShowHighlightedObject(uiElement, System.Windows.Forms.MouseButtons.Right);
 			highlightActive = true;
-			li.Lock(1);
+			manager.Lock(1);
 			commandHandler.commandsSuspended = true;
 		}
 
@@ -613,15 +613,15 @@ namespace DravoTec.WinForms
 
 		System.ComponentModel.PropertyDescriptorCollection DravoTec.WinForms.Internal.IDataAmbient.GetCurrentDataSourceColumns()
 		{ 
-			DravoTec.WinForms.Internal.IDataProvider res;
+			DravoTec.WinForms.Internal.IDataProvider provider;
 			// Null means no data source; an empty collection means a source with no resolvable
 			// provider.
 			if (DataSource == null)
 				return null;
-			res = this.DataSourceSettings.ResolveDataProvider();
-			if (res == null)
+			provider = this.DataSourceSettings.ResolveDataProvider();
+			if (provider == null)
 				return new System.ComponentModel.PropertyDescriptorCollection(new PropertyDescriptor[]{});
-			return res.GetItemProperties();
+			return provider.GetItemProperties();
 		}
 		#endregion IDataAmbient Members
 	}
