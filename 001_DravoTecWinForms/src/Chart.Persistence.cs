@@ -59,7 +59,7 @@ namespace DravoTec.WinForms
 			if (element != (AdornmentElement)0)
 				return null;
 
-			DockArea area = (DockArea)1;
+			DockArea area = DockArea.Top;
 			return titles.Find(area, TitleFlags.Embedded);
 		}
 		#endregion //internal methods (a->c)
@@ -138,7 +138,7 @@ namespace DravoTec.WinForms
 			// Template stores skip the build header, the license, the string table and the data
 			// section. Style flags are stored as named flags instead of raw values.
 			bool isTemplate = ((int)DBase.Flags & 2) != 0;
-			if (!DBase.Start(scaleInfo, "CFX7", (PersFlags)0))
+			if (!DBase.Start(scaleInfo, "CFX7", PersFlags.None))
 				throw new FormatException(this.LookupString("InvalidFile"));
 
 			PersistChild(Store, DBase);
@@ -201,7 +201,7 @@ namespace DravoTec.WinForms
 			{
 				smoothFlags = (SmoothFlags)DBase.Serialize("Antialiasing", smoothFlags, (SmoothFlags)11);
 				templateFileContents = (FileContents)DBase.Serialize("TemplateMask", templateFileContents, FileContents.Template);
-				margins = (Margins)DBase.Serialize("Margins", margins, "Margins", (ObjFlags)128);
+				margins = (Margins)DBase.Serialize("Margins", margins, "Margins", ObjFlags.TypeName);
 				attributes3D = (Attributes3D)DBase.Serialize("View3D", attributes3D, "Attributes3D", ObjFlags.None);
 				axesStyle = (AxesStyle)DBase.Serialize("AxesStyle", axesStyle, AxesStyle.FlatFrame);
 				SerializeStyleFlags(Store, DBase, isTemplate);
@@ -221,7 +221,7 @@ namespace DravoTec.WinForms
 				plotAreaColorAmbient.Serialize("PlotAreaColor", Store, DBase);
 				foreColorAmbient.Serialize("ForeColor", Store, DBase);
 				DBase.Serialize("PageColor", ref pageColor);
-				adornment = (IAdornment)DBase.Serialize("InsideBackObject", adornment, (string)null, (ObjFlags)64);
+				adornment = (IAdornment)DBase.Serialize("InsideBackObject", adornment, (string)null, ObjFlags.Expanded);
 			}
 
 			if ((contents & FileContents.Fonts) != 0)
@@ -395,7 +395,7 @@ namespace DravoTec.WinForms
 				// Serialize them flags
 				tempAllowChanges = PaintUtils.SerializeFlags(DBase, "AllowDrag",
 									  tempAllowChanges,
-									  1u,
+									  (uint)AllowChanges.AllowDrag,
 									  false/* overrideTable */,
 									  true);
 				
@@ -408,7 +408,7 @@ namespace DravoTec.WinForms
 				// Serialize them flags
 				tempStyleFlags = PaintUtils.SerializeFlags(DBase, "CrossHairs",
 									   tempStyleFlags,
-									   65536u,
+									   (uint)ChartStyles.Crosshairs,
 									   false/* overrideTable */,
 									   true);
 				
@@ -420,13 +420,13 @@ namespace DravoTec.WinForms
 
 				tempStyleFlags = PaintUtils.SerializeFlags(DBase, "ToolTips",
 									   tempStyleFlags,
-									   131072u,
+									   (uint)ChartStyles.ToolTips,
 									   true/* overrideTable */,
 									   true);
 
 				tempStyleFlags = PaintUtils.SerializeFlags(DBase, "Monochrome",
 									   tempStyleFlags,
-									   512u,
+									   (uint)ChartStyles.Monochrome,
 									   false/* overrideTable */,
 									   true);
 

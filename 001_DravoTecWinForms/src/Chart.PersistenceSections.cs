@@ -61,7 +61,7 @@ namespace DravoTec.WinForms {
 				archive.CreateObjectDelegate = new EventHandler(extensions.OnCreateObject);
 			}
 			else
-				ApplyUpdateFlags( UpdateFlags.l );
+				ApplyUpdateFlags( UpdateFlags.Extensions );
 
 			// The archive resolves the collection's objects through the delegate installed above;
 			// the earlier delegate is put back once the collection has been read.

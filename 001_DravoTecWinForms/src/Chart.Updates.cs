@@ -329,12 +329,12 @@ namespace DravoTec.WinForms
 
 		private void ApplyDefaultBackground()
 		{
-			this.SetBackground(new GradientBackground((GradientType)1), true);
+			this.SetBackground(new GradientBackground(GradientType.Horizontal), true);
 		}
 
 		private void ApplyDefaultBorder()
 		{
-			this.SetBorder(new ImageBorder((ImageBorderType)18), true);
+			this.SetBorder(new ImageBorder(ImageBorderType.RoundedShadow), true);
 		}
 
 		private void ComputeRepaintFlags(ref RepaintFlags repaintFlag)
@@ -483,7 +483,7 @@ namespace DravoTec.WinForms
 				this.globalAttributes.WarnOfGalleryChange = false;
 				this.globalAttributes.ActivateGalleryType((Gallery)gallery, galleryIndex, galleryType, value as IGalleryTypeEx, false);
 				this.globalAttributes.WarnOfGalleryChange = true;
-				this.RepaintChart((RepaintFlags)0xF0000);
+				this.RepaintChart(ChartPartsRepaint);
 				this.ProcessRepaint((RepaintFlags)0x1F003F);
 				if (this.IsDesignMode)
 				{
@@ -501,19 +501,15 @@ namespace DravoTec.WinForms
 			}
 			set
 			{
-				RepaintFlags repaintFlag = (RepaintFlags)0x30;
-				ChartStyles chartStyle = this.chartStyles;
+				ChartStyles oldStyles = this.chartStyles;
 				this.SetChartStyles(value);
-				// Double buffering is reapplied only when style bit 2 or bit 1024 actually
-				// changed.
-				if ((this.chartStyles & (ChartStyles)2) != (chartStyle & (ChartStyles)2) || (this.chartStyles & (ChartStyles)1024) != (chartStyle & (ChartStyles)1024))
+				// Double buffering is reapplied only when the DoubleBuffer or CacheImage style
+				// actually changed.
+				if ((this.chartStyles & ChartStyles.DoubleBuffer) != (oldStyles & ChartStyles.DoubleBuffer) || (this.chartStyles & ChartStyles.CacheImage) != (oldStyles & ChartStyles.CacheImage))
 				{
 					this.ApplyDoubleBuffering();
 				}
-				if (repaintFlag != 0)
-				{
-					this.ProcessRepaint(repaintFlag);
-				}
+				this.ProcessRepaint((RepaintFlags)0x30);
 			}
 		}
 	}

@@ -449,9 +449,9 @@ namespace DravoTec.WinForms
 		}
 		void PaintChartRegion(IGraphicsEx gx, bool modifyTest, ref Rectangle rectTested)
 		{
-			// Bit 4096 of the pending updates forces a layout recalculation before painting; bit
-			// 16 must be set or nothing is painted.
-			if (((int)scaleInfo.m_pendingUpdates & 4096) != 0)
+			// A pending ControlRepaint forces a layout recalculation before painting; bit 16 must
+			// be set or nothing is painted.
+			if ((scaleInfo.m_pendingUpdates & ControlRepaint) != 0)
 			{
 				RecalcLayout(false);
 			}
