@@ -35,9 +35,9 @@ namespace DravoTec.WinForms
             base.AutoSize = true;
         }
 
-        internal ToolBar(IFrameAmbient A_0) : this()
+        internal ToolBar(IFrameAmbient ambient) : this()
         {
-            ((IRequiresFrameAmbient) this).SetAmbient(A_0);
+            ((IRequiresFrameAmbient) this).SetAmbient(ambient);
         }
 
         private void ApplyHiddenState()
@@ -104,10 +104,10 @@ namespace DravoTec.WinForms
             }
         }
 
-        private void SetItems(ToolBarItem[] A_0)
+        private void SetItems(ToolBarItem[] newItems)
         {
             this.flags |= ToolBarFlags.c;
-            this.items = A_0;
+            this.items = newItems;
             this.RecalcLayout();
             this.Repaint();
         }
@@ -116,9 +116,9 @@ namespace DravoTec.WinForms
         /// The invalidated rectangle is grown by one pixel on each side to cover the hot or pushed
         /// frame drawn at the item's edge.
         /// </summary>
-        private void InvalidateItem(int A_0)
+        private void InvalidateItem(int index)
         {
-            ToolBarItem item = this.items[A_0];
+            ToolBarItem item = this.items[index];
             Rectangle r = item.bounds;
             r.Inflate(1, 1);
             this.Repaint(r);
@@ -144,9 +144,9 @@ namespace DravoTec.WinForms
             }
         }
 
-        void IPainter.Paint(IGraphicsEx A_0, Rectangle A_1)
+        void IPainter.Paint(IGraphicsEx gx, Rectangle rect)
         {
-            this.PaintBackground(A_0, A_1);
+            this.PaintBackground(gx, rect);
         }
 
         protected override bool PaintClient(PaintBar paint, ref PaintInfo paintInfo)
@@ -356,14 +356,14 @@ namespace DravoTec.WinForms
             return -1;
         }
 
-        bool IDockableBarMouse.OnMouseDown(MouseEventArgs A_0)
+        bool IDockableBarMouse.OnMouseDown(MouseEventArgs e)
         {
-            if (A_0.Button != MouseButtons.Left)
+            if (e.Button != MouseButtons.Left)
             {
                 return false;
             }
             Rectangle displayRectangle = this.DisplayRectangle;
-            if (!displayRectangle.Contains(A_0.X, A_0.Y))
+            if (!displayRectangle.Contains(e.X, e.Y))
             {
                 return false;
             }
@@ -407,13 +407,13 @@ namespace DravoTec.WinForms
         /// button is pushed, movement outside keeps being tracked, so the pushed look can follow
         /// the pointer back in.
         /// </summary>
-        bool IDockableBarMouse.OnMouseMove(MouseEventArgs A_0)
+        bool IDockableBarMouse.OnMouseMove(MouseEventArgs e)
         {
-            bool flag;
-            int x = A_0.X;
-            int num3 = A_0.Y;
+            bool insideItems;
+            int x = e.X;
+            int y = e.Y;
             Rectangle displayRectangle = this.DisplayRectangle;
-            if ((this.pushedIndex == -1) && !displayRectangle.Contains(x, num3))
+            if ((this.pushedIndex == -1) && !displayRectangle.Contains(x, y))
             {
                 return false;
             }
@@ -421,27 +421,27 @@ namespace DravoTec.WinForms
             {
                 return false;
             }
-            // flag is true when the pointer lies inside the item strip across its thickness;
+            // insideItems is true when the pointer lies inside the item strip across its thickness;
             // outside that band no new item becomes hot.
             if ((this.flags & ToolBarFlags.d) != 0)
             {
-                flag = (x >= this.itemsRect.Left) && (x < this.itemsRect.Right);
+                insideItems = (x >= this.itemsRect.Left) && (x < this.itemsRect.Right);
             }
             else
             {
-                flag = (num3 >= this.itemsRect.Top) && (num3 < this.itemsRect.Bottom);
+                insideItems = (y >= this.itemsRect.Top) && (y < this.itemsRect.Bottom);
             }
             int previousIndex = this.hotIndex;
             HiliteFlags previousHilite = this.hilite;
             this.hilite = HiliteFlags.On;
-            if (!flag)
+            if (!insideItems)
             {
                 this.hotIndex = this.pushedIndex;
             }
             else if (this.pushedIndex != -1)
             {
                 ToolBarItem item = this.items[this.pushedIndex];
-                if (item.bounds.Contains(x, num3))
+                if (item.bounds.Contains(x, y))
                 {
                     this.hilite |= HiliteFlags.Pushed;
                 }
@@ -449,7 +449,7 @@ namespace DravoTec.WinForms
             }
             else
             {
-                this.hotIndex = this.HitTestItem(x, num3);
+                this.hotIndex = this.HitTestItem(x, y);
             }
             this.toolTipIndex = this.hotIndex;
             // A disabled command never becomes hot, except for the pushed item. The tooltip index
@@ -471,7 +471,7 @@ namespace DravoTec.WinForms
         /// ToolBarFlags.f is set around PushCommand, which suppresses mouse-up and mouse-leave
         /// handling while the command runs.
         /// </summary>
-        bool IDockableBarMouse.OnMouseUp(MouseEventArgs A_0)
+        bool IDockableBarMouse.OnMouseUp(MouseEventArgs e)
         {
             if ((this.flags & ToolBarFlags.f) != 0)
             {
@@ -511,17 +511,17 @@ namespace DravoTec.WinForms
         /// come from Init. On load, owners are reattached, the in-command flag is cleared and the
         /// change handler is subscribed.
         /// </summary>
-        void IPersistable.Serialize(bool A_0, IPersistBase A_1)
+        void IPersistable.Serialize(bool saving, IPersistBase persist)
         {
-            base.Serialize(A_0, A_1);
-            if ((A_1.Flags & PersFlags.Structure) == PersFlags.None)
+            base.Serialize(saving, persist);
+            if ((persist.Flags & PersFlags.Structure) == PersFlags.None)
             {
-                this.flags = (ToolBarFlags) A_1.Serialize("Flags", (Enum) this.flags, (Enum) default(ToolBarFlags));
-                this.commands = A_1.Serialize("Commands", this.commands, null, ObjFlags.None) as ICommandCollection;
+                this.flags = (ToolBarFlags) persist.Serialize("Flags", (Enum) this.flags, (Enum) default(ToolBarFlags));
+                this.commands = persist.Serialize("Commands", this.commands, null, ObjFlags.None) as ICommandCollection;
                 if ((this.flags & ToolBarFlags.c) != 0)
                 {
-                    this.items = A_1.Serialize("Items", this.items, null, ObjFlags.UserType) as ToolBarItem[];
-                    if (!A_0 && (this.items != null))
+                    this.items = persist.Serialize("Items", this.items, null, ObjFlags.UserType) as ToolBarItem[];
+                    if (!saving && (this.items != null))
                     {
                         foreach (ToolBarItem item in this.items)
                         {
@@ -529,7 +529,7 @@ namespace DravoTec.WinForms
                         }
                     }
                 }
-                if (!A_0)
+                if (!saving)
                 {
                     this.flags &= ~ToolBarFlags.f;
                     this.commands.CommandChange += new CommandEventHandler(this.OnCommandChange);
@@ -538,7 +538,7 @@ namespace DravoTec.WinForms
             }
         }
 
-        IHitTestElement IHitTest.HitTest(int A_0, int A_1)
+        IHitTestElement IHitTest.HitTest(int x, int y)
         {
             return null;
         }
@@ -557,7 +557,7 @@ namespace DravoTec.WinForms
         /// skipped. The item index is still advanced, so it keeps matching hotIndex and
         /// pushedIndex.
         /// </summary>
-        private void PaintItems(IGraphicsEx A_0, Rectangle A_1)
+        private void PaintItems(IGraphicsEx gx, Rectangle rect)
         {
             int index;
             Rectangle r;
@@ -583,8 +583,8 @@ namespace DravoTec.WinForms
                         {
                             on |= HiliteFlags.Pushed;
                         }
-                        r.Offset(A_1.Location);
-                        painter.Paint(this.commands, A_0, ref r, paintFlags, item.Command, on, ref data, item.CommandIndex, 0);
+                        r.Offset(rect.Location);
+                        painter.Paint(this.commands, gx, ref r, paintFlags, item.Command, on, ref data, item.CommandIndex, 0);
                     }
                     index++;
                 }
@@ -709,28 +709,28 @@ namespace DravoTec.WinForms
             }
         }
 
-        private CommandPaintFlags InitCommandPaint(out CommandPaint A_0)
+        private CommandPaintFlags InitCommandPaint(out CommandPaint paint)
         {
-            Color color2;
-            Color color3;
+            Color darkColor;
+            Color lightColor;
             CommandPaintFlags paintFlags;
             Color backColor = this.BackColor;
-            PaintUtils.GetDarkerShades(backColor, out color2, out color3);
-            A_0.painterBack = this;
-            A_0.brushBack = new SolidBrush(backColor);
-            A_0.penSeparatorDark = new Pen(color2);
-            A_0.penSeparatorLight = new Pen(color3);
-            A_0.fontText = this.Font;
+            PaintUtils.GetDarkerShades(backColor, out darkColor, out lightColor);
+            paint.painterBack = this;
+            paint.brushBack = new SolidBrush(backColor);
+            paint.penSeparatorDark = new Pen(darkColor);
+            paint.penSeparatorLight = new Pen(lightColor);
+            paint.fontText = this.Font;
             // The text gap is half the width of a space measured during layout. Before the first
             // layout it is 0.
-            A_0.xGapText = this.spaceSize.Width / 2;
-            A_0.brushText = SystemBrushes.ControlText;
-            A_0.brushTextDisabled = new SolidBrush(SystemColors.GrayText);
-            A_0.cmdStyle = CommandStyles.None;
-            A_0.imageGap = 0;
+            paint.xGapText = this.spaceSize.Width / 2;
+            paint.brushText = SystemBrushes.ControlText;
+            paint.brushTextDisabled = new SolidBrush(SystemColors.GrayText);
+            paint.cmdStyle = CommandStyles.None;
+            paint.imageGap = 0;
             if ((this.flags & ToolBarFlags.b) != 0)
             {
-                A_0.cmdStyle |= CommandStyles.ShowTextOnly;
+                paint.cmdStyle |= CommandStyles.ShowTextOnly;
             }
             paintFlags = CommandPaintFlags.ComboEdit | CommandPaintFlags.Toolbar;
             if ((this.flags & ToolBarFlags.d) == 0)
@@ -745,41 +745,41 @@ namespace DravoTec.WinForms
         /// the layout axis. For example, a height of 28 with a SizeFull height of 22 gives a 3
         /// pixel top offset.
         /// </summary>
-        private void PositionItemsRect(ref Rectangle A_0)
+        private void PositionItemsRect(ref Rectangle rect)
         {
             Size sizeFull = this.commands.Painter.SizeFull;
             Size sizeGap = this.commands.Painter.SizeGap;
             if ((this.flags & ToolBarFlags.d) != 0)
             {
-                int num = (A_0.Width - sizeFull.Width) / 2;
-                A_0.X += num;
-                A_0.Y += sizeGap.Height;
+                int xOffset = (rect.Width - sizeFull.Width) / 2;
+                rect.X += xOffset;
+                rect.Y += sizeGap.Height;
             }
             else
             {
-                int num2 = (A_0.Height - sizeFull.Height) / 2;
-                A_0.X += sizeGap.Width;
-                A_0.Y += num2;
+                int yOffset = (rect.Height - sizeFull.Height) / 2;
+                rect.X += sizeGap.Width;
+                rect.Y += yOffset;
             }
-            A_0.Size = sizeFull;
+            rect.Size = sizeFull;
         }
 
-        private void FillEmptyItems(ToolBarItem[] A_0, int A_1, int A_2)
+        private void FillEmptyItems(ToolBarItem[] target, int start, int count)
         {
-            for (int i = 0; i < A_2; i++)
+            for (int i = 0; i < count; i++)
             {
-                A_0[A_1] = new ToolBarItem(this, -1);
-                A_1++;
+                target[start] = new ToolBarItem(this, -1);
+                start++;
             }
         }
 
-        void IToolBar.Init(int[] A_0)
+        void IToolBar.Init(int[] commandIds)
         {
-            int length = A_0.Length;
+            int length = commandIds.Length;
             this.items = new ToolBarItem[length];
             for (int i = 0; i < length; i++)
             {
-                this.items[i] = new ToolBarItem(this, A_0[i]);
+                this.items[i] = new ToolBarItem(this, commandIds[i]);
             }
             this.RecalcLayout();
         }
@@ -914,19 +914,19 @@ namespace DravoTec.WinForms
             {
                 return;
             }
-            int num2;
+            int end;
             if ((position + count) > length)
             {
-                num2 = length;
+                end = length;
             }
             else
             {
-                num2 = position + count;
+                end = position + count;
             }
-            count = num2 - position;
+            count = end - position;
             ToolBarItem[] itemArray = new ToolBarItem[length - count];
             Array.Copy(this.items, 0, itemArray, 0, position);
-            Array.Copy(this.items, num2, itemArray, position, length - num2);
+            Array.Copy(this.items, end, itemArray, position, length - end);
             this.SetItems(itemArray);
         }
 
