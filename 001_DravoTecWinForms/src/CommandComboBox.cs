@@ -23,14 +23,12 @@ namespace DravoTec.WinForms
 		{
 			ObjectCollection items = this.Items;
 			ISubCommandList subCommandList = null;
-			bool flag = parentIndex != -1;
-			if (flag)
+			if (parentIndex != -1)
 			{
 				Command parent = this.commands.GetCommandFromIndex(parentIndex);
-				// A selector parent whose state has bit 32 set limits the list to the commands
+				// A selector parent whose state has ListItem set limits the list to the commands
 				// named in its sub-command list.
-				bool flag2 = (parent.Style & CommandStyles.Selector) != 0 && ((int)parent.State & 32) != 0;
-				if (flag2)
+				if ((parent.Style & CommandStyles.Selector) != 0 && (parent.State & CommandStates.ListItem) != 0)
 				{
 					subCommandList = parent.SubCommands;
 				}
@@ -109,8 +107,7 @@ namespace DravoTec.WinForms
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			int index = e.Index;
-			bool flag = index != -1;
-			if (flag)
+			if (index != -1)
 			{
 				int nCommandID = (int)this.Items[index];
 				Command commandFromIndex = this.commands.GetCommandFromIndex(nCommandID);
@@ -126,19 +123,18 @@ namespace DravoTec.WinForms
 		protected override void OnMeasureItem(MeasureItemEventArgs e)
 		{
 			int index = e.Index;
-			bool flag = index != -1;
-			if (flag)
+			if (index != -1)
 			{
-				int num = (int)this.Items[index];
-				Command commandFromIndex = this.commands.GetCommandFromIndex(num);
-				this.commands.Painter.OnMeasureItem(this.commands, PaintUtils.CreateMeasureItemArgs(e, null, num, e.Index), CommandPaintFlags.List | CommandPaintFlags.NoSelector | CommandPaintFlags.NoCheck | CommandPaintFlags.Text, commandFromIndex, num);
+				int commandIndex = (int)this.Items[index];
+				Command commandFromIndex = this.commands.GetCommandFromIndex(commandIndex);
+				this.commands.Painter.OnMeasureItem(this.commands, PaintUtils.CreateMeasureItemArgs(e, null, commandIndex, e.Index), CommandPaintFlags.List | CommandPaintFlags.NoSelector | CommandPaintFlags.NoCheck | CommandPaintFlags.Text, commandFromIndex, commandIndex);
 			}
 		}
 		public void PushSelectedCommand()
 		{
-			int num = (int)this.SelectedItem;
-			Command commandFromIndex = this.commands.GetCommandFromIndex(num);
-			this.commands.PushCommand(this, num, commandFromIndex, true, null);
+			int commandIndex = (int)this.SelectedItem;
+			Command commandFromIndex = this.commands.GetCommandFromIndex(commandIndex);
+			this.commands.PushCommand(this, commandIndex, commandFromIndex, true, null);
 		}
 	}
 }
