@@ -725,7 +725,7 @@ namespace DravoTec.WinForms.Internal
         /// </summary>
         protected void RecalcGaps()
         {
-            int h;
+            int gap;
             IDockableBar frintBar;
             DockArea dockArea;
             // Gaps are rebuilt from zero each time; when several visible bars share a side the
@@ -737,23 +737,23 @@ namespace DravoTec.WinForms.Internal
                 if (frintBar != null && frintBar.Visible)
                 {
                     dockArea = frintBar.Dock;
-                    h = frintBar.ExternalGap;
+                    gap = frintBar.ExternalGap;
                 }
                 else
                     continue;
                 switch (dockArea)
                 {
                     case DockArea.Left:
-                        this.m_gaps.left = h;
+                        this.m_gaps.left = gap;
                         break;
                     case DockArea.Top:
-                        m_gaps.top = h;
+                        m_gaps.top = gap;
                         break;
                     case DockArea.Right:
-                        m_gaps.right = h;
+                        m_gaps.right = gap;
                         break;
                     case DockArea.Bottom:
-                        m_gaps.bottom = h;
+                        m_gaps.bottom = gap;
                         break;
                 }
             }
@@ -781,7 +781,7 @@ namespace DravoTec.WinForms.Internal
             int zOrder = barNew.ZOrder;
             if (zOrder == 0)
                 return -1;
-            int num = 0;
+            int position = 0;
             foreach (IDockableBar frintBar in this.m_aBars)
             {
                 // A null entry ends the search, so the new bar goes in at that point.
@@ -789,13 +789,12 @@ namespace DravoTec.WinForms.Internal
                     break;
                 if (frintBar.ZOrder <= zOrder)
                 {
-                    num++;
+                    position++;
                     continue;
                 }
-                int num2 = num;
-                return num2;
+                return position;
             }
-            return num;
+            return position;
         }
         #endregion
 
@@ -804,11 +803,11 @@ namespace DravoTec.WinForms.Internal
         {
             // Drawing offscreen must not be held back by the no-size rule in LayoutBars.
             this.HasSize = true;
-            LayoutFlag flag; LayoutFlag flag2;
+            LayoutFlag layoutPaint; LayoutFlag layoutReset;
 
-            this.BeginPaint(gx, ref r, paintBar, out flag, out flag2);
-            this.DoPaint(gx, ref r, paintBar, flag);
-            this.EndPaint(gx, flag2);
+            this.BeginPaint(gx, ref r, paintBar, out layoutPaint, out layoutReset);
+            this.DoPaint(gx, ref r, paintBar, layoutPaint);
+            this.EndPaint(gx, layoutReset);
         }
         public Bitmap PaintToBitmap(Size size, PaintBar paintBar)
         {
