@@ -305,9 +305,9 @@ namespace DravoTec.WinForms.Internal.UI
 			SeriesAttributes sa = chart.AllSeries;
 			while (code <= last) 
 			{
-				Object obj1 = sa.GetAttribute (code, false);
-				Object obj2 = attributes.GetAttribute (code, false);
-				if (!(obj1 == null || obj2 == null) && obj1.Equals (obj2))
+				Object globalValue = sa.GetAttribute (code, false);
+				Object seriesValue = attributes.GetAttribute (code, false);
+				if (!(globalValue == null || seriesValue == null) && globalValue.Equals (seriesValue))
 					attributes.RemoveAttribute (code);
 				code++;
 			}
@@ -465,17 +465,17 @@ namespace DravoTec.WinForms.Internal.UI
 
 		private void UpdateBorderState() 
 		{
-			bool m = checkBorder.Checked;
-			bool y = (_galleryProp & GalleryProp.NeedPen) != 0;
-			// yy is true when the combos are editing the line pen rather than the border. Effect
+			bool borderOn = checkBorder.Checked;
+			bool needsPen = (_galleryProp & GalleryProp.NeedPen) != 0;
+			// editingLinePen is true when the combos are editing the line pen rather than the border. Effect
 			// and border colour then do not apply.
-			bool yy = y && !checkUseBorderForLines.Checked;
-			comboBorderEffect.Enabled = m && !yy;
+			bool editingLinePen = needsPen && !checkUseBorderForLines.Checked;
+			comboBorderEffect.Enabled = borderOn && !editingLinePen;
 			// An effect other than None derives the border colour, so the explicit colour picker
 			// is enabled only with no effect.
-			pickerBorderColor.Enabled = m && !yy && borderEffect == BorderEffect.None;
-			comboBorderWeight.Enabled = m;
-			comboBorderStyle.Enabled = m;
+			pickerBorderColor.Enabled = borderOn && !editingLinePen && borderEffect == BorderEffect.None;
+			comboBorderWeight.Enabled = borderOn;
+			comboBorderStyle.Enabled = borderOn;
 		}
 		
 		private void DrawItemBackground(Object sender, DrawItemEventArgs e)
@@ -531,8 +531,8 @@ namespace DravoTec.WinForms.Internal.UI
 		{
 			DrawItemBackground (sender, e);
 			Pen p = CreateBorderPen (2, (DashStyle) e.Index);
-			int yy = (e.Bounds.Y + e.Bounds.Bottom)/2;
-			e.Graphics.DrawLine(p, e.Bounds.X+2, yy, e.Bounds.Right-2, yy);
+			int middleY = (e.Bounds.Y + e.Bounds.Bottom)/2;
+			e.Graphics.DrawLine(p, e.Bounds.X+2, middleY, e.Bounds.Right-2, middleY);
 			p.Dispose();
 		}
 
@@ -540,8 +540,8 @@ namespace DravoTec.WinForms.Internal.UI
 		{
 			DrawItemBackground (sender, e);
 			Pen p = CreateBorderPen (e.Index + 1, DashStyle.Solid);
-			int yy = (e.Bounds.Y + e.Bounds.Bottom)/2;
-			e.Graphics.DrawLine(p, e.Bounds.X + 2, yy, e.Bounds.Right - 2, yy);
+			int middleY = (e.Bounds.Y + e.Bounds.Bottom)/2;
+			e.Graphics.DrawLine(p, e.Bounds.X + 2, middleY, e.Bounds.Right - 2, middleY);
 			p.Dispose();
 		}
 
