@@ -11,17 +11,17 @@ namespace DravoTec.WinForms {
 		public void PaintAdornment(PaintBar paintBar, IAdornment adornmentThis, bool SameAdornment, Point adornmentPt) {
 			// The margins can be painted as four bands only when this is the same adornment, axes
 			// are present, the plot rectangle is not empty and no adornment object is given.
-			bool flag = SameAdornment && !this.IsStyle(ChartStyles.OnlyChart) &&
+			bool useBands = SameAdornment && !this.IsStyle(ChartStyles.OnlyChart) &&
 				(m_dwTypeProp & GalleryProp.Axis) != 0 &&
 				!m_scaleInfo.m_rcChart.IsEmpty() && adornmentThis == null;
 			Color color = this.BackColor;
 			if (color != Color.Transparent) {
 				Rectangle rectangle = (Rectangle)m_scaleInfo.m_rcControl;
-				Color color2 = this.InsideColor;
+				Color insideColor = this.InsideColor;
 				// The bands are used only in 2D with an opaque inside color that differs from the
 				// background; otherwise the whole control rectangle goes through the adornment
 				// painter.
-				if (flag && !IsFlag(AttributesFlags.Show3D) && color2.A == 255 && color != color2) {
+				if (useBands && !IsFlag(AttributesFlags.Show3D) && insideColor.A == 255 && color != insideColor) {
 					SolidBrush brush = new SolidBrush(color);
 					// Top and left bands take one extra pixel so they meet the plot edge; the
 					// right band spans the full control height and covers the corners.
@@ -72,17 +72,17 @@ namespace DravoTec.WinForms {
 			ILabelCollection labels = GetLabelCollection();
 			if (labels == null)
 				return;
-			int num = m_scaleInfo.LogicalToPhysical(m_scaleInfo.m_wallWidth);
+			int wallOffset = m_scaleInfo.LogicalToPhysical(m_scaleInfo.m_wallWidth);
 			Point3D point3D = new Point3D();
 			// The labels go just outside the side wall, on the right or the left depending on the
 			// sign of the 3D X offset.
-			point3D.x = (m_scaleInfo.m_x3DSig < 0)? m_scaleInfo.m_rcChart.right + num: m_scaleInfo.m_rcChart.left - num;
+			point3D.x = (m_scaleInfo.m_x3DSig < 0)? m_scaleInfo.m_rcChart.right + wallOffset: m_scaleInfo.m_rcChart.left - wallOffset;
 			point3D.y = m_scaleInfo.m_rcChart.bottom;
 			point3D.z = 0;
 			bool connected = (m_dwTypeProp & GalleryProp.ConnectedZAxis) != 0;
 			// Depth of one series slot; assumes m_nDepth is above 1, which GetLabelCollection
 			// already required.
-			int num2 = m_scaleInfo.m_zMax / m_scaleInfo.m_nDepth;
+			int slotDepth = m_scaleInfo.m_zMax / m_scaleInfo.m_nDepth;
 			using (StringFormat format = new StringFormat()) {
 				format.Alignment = (m_rotatedView && m_scaleInfo.m_zSig == m_scaleInfo.m_x3DSig)? StringAlignment.Far: StringAlignment.Near;
 				format.LineAlignment = (connected && m_engine3D.AngleX == 90)? StringAlignment.Center: StringAlignment.Near;
@@ -91,17 +91,17 @@ namespace DravoTec.WinForms {
 					int data_idx = 0, count = m_scaleInfo.m_data.Series;
 					while (data_idx < count) {
 						if (m_chart.GetSeriesAttributes(data_idx).Visible) {
-							string x = labels[data_idx];
+							string label = labels[data_idx];
 							// Connected Z axes spread the labels over the full depth, adding a
-							// share of num2 that grows with the series index, e.g. num2 = 40,
+							// share of slotDepth that grows with the series index, e.g. slotDepth = 40,
 							// count = 4, index 2 gives 80 + 20 = 100; otherwise labels sit
 							// mid-slot at 40 * 2 + 20 = 100.
 							if (connected)
-								point3D.z = (num2 * data_idx) + PaintUtils.MultiplyDivide(num2, data_idx, count);
+								point3D.z = (slotDepth * data_idx) + PaintUtils.MultiplyDivide(slotDepth, data_idx, count);
 							else
-								point3D.z = (num2 * data_idx) + num2 / 2;
+								point3D.z = (slotDepth * data_idx) + slotDepth / 2;
 							Point point = m_engine3D.Project(ref point3D);
-							m_gx.DrawString(x, font, brush, point.X, point.Y, format);
+							m_gx.DrawString(label, font, brush, point.X, point.Y, format);
 						}
 						data_idx ++;
 					}
@@ -207,10 +207,10 @@ namespace DravoTec.WinForms {
 					rect.Offset(point.X, point.Y);
 					// 0.35355 is half of the square root of one half, widening the gradient area
 					// by the projected depth of the bar.
-					int num = (int)(m_zWidth * 0.35355);
-					rect.Width += num;
-					rect.Y -= num;
-					rect.Height += num;
+					int depthOffset = (int)(m_zWidth * 0.35355);
+					rect.Width += depthOffset;
+					rect.Y -= depthOffset;
+					rect.Height += depthOffset;
 				}
 			}
 			// The end color always comes from the alternate color of the series, replacing the
@@ -267,17 +267,17 @@ namespace DravoTec.WinForms {
 			int seriesCount = m_scaleInfo.m_seriesCount;
 			if (m_scaleInfo.m_visibleSeriesCount > 1 &&
 				((m_scaleInfo.m_dwTypeProp & GalleryProp.OneSeries) != 0 || IsMulti(MultiFlag.Gallery))) {
-				int num2 = m_scaleInfo.m_visibleSeriesCount - m_scaleInfo.m_nDepth + 1;
-				int num3 = this.CalculateColumnCount();
-				// Ceiling division: rows needed for num2 panes across num3 columns, e.g. 7 panes
+				int paneCount = m_scaleInfo.m_visibleSeriesCount - m_scaleInfo.m_nDepth + 1;
+				int columnCount = this.CalculateColumnCount();
+				// Ceiling division: rows needed for paneCount panes across columnCount columns, e.g. 7 panes
 				// in 3 columns gives 3 rows.
-				int num4 = (num2 + num3 - 1) / num3;
-				int num5 = (m_scaleInfo.m_rcChart.right - m_scaleInfo.m_rcChart.left) / num3;
-				int num6 = (m_scaleInfo.m_rcChart.bottom - m_scaleInfo.m_rcChart.top) / num4;
-				int num7 = (x - m_scaleInfo.m_rcChart.left) / num5;
-				int num8 = (y - m_scaleInfo.m_rcChart.top) / num6;
+				int rowCount = (paneCount + columnCount - 1) / columnCount;
+				int paneWidth = (m_scaleInfo.m_rcChart.right - m_scaleInfo.m_rcChart.left) / columnCount;
+				int paneHeight = (m_scaleInfo.m_rcChart.bottom - m_scaleInfo.m_rcChart.top) / rowCount;
+				int column = (x - m_scaleInfo.m_rcChart.left) / paneWidth;
+				int row = (y - m_scaleInfo.m_rcChart.top) / paneHeight;
 				// Panes are numbered row by row, so row 1, column 2 in a 3-column grid is pane 5.
-				int pane = num8 * num3 + num7;
+				int pane = row * columnCount + column;
 				if (!IsMulti(MultiFlag.Gallery) && m_scaleInfo.m_visibleSeriesCount == seriesCount) {
 					// When every series is visible and no multi-gallery is set, each pane holds
 					// GetReqSeries() consecutive series, so the pane number maps straight to a
@@ -286,24 +286,24 @@ namespace DravoTec.WinForms {
 				}
 				else {
 					// Otherwise walk the visible series, stepping by RequiredSeries, until the
-					// pane-th visible one is reached; if the loop runs off the end, num10 is at
+					// pane-th visible one is reached; if the loop runs off the end, series is at
 					// least seriesCount and the null return below applies.
-					int num10 = 0, num9 = 0;
-					while (num10 < seriesCount) {
-						SeriesAttributes attributes = m_chart.GetSeriesAttributes(num10);
+					int series = 0, visibleIndex = 0;
+					while (series < seriesCount) {
+						SeriesAttributes attributes = m_chart.GetSeriesAttributes(series);
 						if (attributes.Visible) {
-							if (num9 >= pane)
+							if (visibleIndex >= pane)
 								break;
-							num9 ++;
+							visibleIndex ++;
 						}
-						num10 += attributes.RequiredSeries;
+						series += attributes.RequiredSeries;
 					}
-					m_currentSeries = num10;
+					m_currentSeries = series;
 				}
 				this.m_firstSeries = (this.m_lastSeries = m_currentSeries);
 				if (m_currentSeries >= seriesCount)
 					return null;
-				this.LayoutPane(num3, pane, (int)m_defaultAttributes.volume);
+				this.LayoutPane(columnCount, pane, (int)m_defaultAttributes.volume);
 			}
 			else {
 				this.m_firstSeries = (this.m_currentSeries = m_scaleInfo.m_firstSeries);
@@ -312,13 +312,13 @@ namespace DravoTec.WinForms {
 			}
 			this.LoadSeriesAttributes(m_currentSeries);
 			this.UpdatePointLabels(true);
-			int num = m_defaultAttributes.galleryIndex;
+			int galleryIndex = m_defaultAttributes.galleryIndex;
 			IGalleryType galleryType = m_defaultAttributes.galleryType;
 			bool hit = false;
 			IGalleryTypeHitTest galleryHitTest = galleryType as IGalleryTypeHitTest;
-			IUIObject iUIObject2 = null;
+			IUIObject hitObject = null;
 			if (galleryHitTest != null) {
-				if (galleryHitTest.HitTest(num, this, x, y, out iUIObject2))
+				if (galleryHitTest.HitTest(galleryIndex, this, x, y, out hitObject))
 					hit = true;
 			}
 			else {
@@ -327,14 +327,14 @@ namespace DravoTec.WinForms {
 				this.Disable3DEngine();
 				// Galleries without their own hit test are painted with 3D disabled into the
 				// detect bitmap; zero first and last results count as a hit.
-				galleryType.Paint(num, this, out firstResult, out lastResult);
+				galleryType.Paint(galleryIndex, this, out firstResult, out lastResult);
 				this.RestoreEngine3D();
 				if (firstResult == 0 && lastResult == 0)
 					hit = true;
 			}
-			if (hit && iUIObject2 == null)
-				iUIObject2 = new PointTrackElement(m_chart, m_currentSeries, m_currentPoint, (m_flags & PaintMarkFlags.InBetween) == 0, m_hitContext);
-			return iUIObject2;
+			if (hit && hitObject == null)
+				hitObject = new PointTrackElement(m_chart, m_currentSeries, m_currentPoint, (m_flags & PaintMarkFlags.InBetween) == 0, m_hitContext);
+			return hitObject;
 		}
 	}
 }
