@@ -84,7 +84,7 @@ namespace DravoTec.WinForms
 			return nXPosition;
 		}
 
-		public void DrawHorizontalWallLines(Pen pen, int y3, bool isAfter)
+		public void DrawHorizontalWallLines(Pen pen, int y, bool isAfter)
 		{
 			PaneEnumerator panes = new PaneEnumerator(m_scaleInfo.m_bHorizontal ? m_panes : null, m_scaleInfo);
 			foreach (Rectangle rc in panes)
@@ -100,18 +100,18 @@ namespace DravoTec.WinForms
 						z = 0;
 					else
 						z = m_scaleInfo.m_zMax;
-					m_engine3D.DrawLine(m_gx, pen, rc.Left, y3, z, rc.Right - 1, y3, z);
+					m_engine3D.DrawLine(m_gx, pen, rc.Left, y, z, rc.Right - 1, y, z);
 
 					// A negative m_x3DSig swaps which side wall gets the depth line.
 					bool bRight = isAfter;
 					if (m_scaleInfo.m_x3DSig < 0)
 						bRight = !isAfter;
 					int x = bRight ? (rc.Right - 1) : rc.Left;
-					m_engine3D.DrawLine(m_gx, pen, x, y3, 0, x, y3, m_scaleInfo.m_zMax);
+					m_engine3D.DrawLine(m_gx, pen, x, y, 0, x, y, m_scaleInfo.m_zMax);
 				}
 				else
 				{
-					m_gx.DrawLine(pen, rc.Left, y3, rc.Right, y3);
+					m_gx.DrawLine(pen, rc.Left, y, rc.Right, y);
 				}
 			}
 		}
@@ -179,13 +179,13 @@ namespace DravoTec.WinForms
 		void DrawSideWall(Brush bkBrush, int nFrom, int nTo)
 		{
 			Point3D[] arrPoints = new Point3D[4];
-			Point3D[] arrPoints2 = new Point3D[4];
+			Point3D[] sideWallPoints = new Point3D[4];
 			arrPoints[3].z = arrPoints[2].z = arrPoints[1].z = arrPoints[0].z = m_scaleInfo.m_zWall;
-			arrPoints2[3].x = arrPoints2[2].x = arrPoints2[1].x = arrPoints2[0].x = m_scaleInfo.m_xWall;
-			arrPoints2[1].z = arrPoints2[2].z = 0;
-			arrPoints2[0].z = arrPoints2[3].z = m_scaleInfo.m_zMax;
-			arrPoints2[0].y = arrPoints2[1].y = arrPoints[0].y = arrPoints[1].y = nFrom;
-			arrPoints2[2].y = arrPoints2[3].y = arrPoints[2].y = arrPoints[3].y = nTo;
+			sideWallPoints[3].x = sideWallPoints[2].x = sideWallPoints[1].x = sideWallPoints[0].x = m_scaleInfo.m_xWall;
+			sideWallPoints[1].z = sideWallPoints[2].z = 0;
+			sideWallPoints[0].z = sideWallPoints[3].z = m_scaleInfo.m_zMax;
+			sideWallPoints[0].y = sideWallPoints[1].y = arrPoints[0].y = arrPoints[1].y = nFrom;
+			sideWallPoints[2].y = sideWallPoints[3].y = arrPoints[2].y = arrPoints[3].y = nTo;
 
 			Pen pen = new Pen(bkBrush);
 			try
@@ -207,7 +207,7 @@ namespace DravoTec.WinForms
 			// The side-wall plane is drawn once, after every pane, and spans depth 0 to m_zMax at
 			// x = m_xWall.
 			if (IsFlag(AF.Show3D))
-				m_engine3D.Plane(m_gx, arrPoints2, 4, bkBrush, null);
+				m_engine3D.Plane(m_gx, sideWallPoints, 4, bkBrush, null);
 		}
 
 		/// <summary>
@@ -216,13 +216,13 @@ namespace DravoTec.WinForms
 		void DrawFloorPanel(Brush bkBrush, int nFrom, int nTo)
 		{
 			Point3D[] arrPoints = new Point3D[4];
-			Point3D[] arrPoints2 = new Point3D[4];
+			Point3D[] floorPoints = new Point3D[4];
 			arrPoints[3].z = arrPoints[2].z = arrPoints[1].z = arrPoints[0].z = m_scaleInfo.m_zWall;
-			arrPoints2[3].y = arrPoints2[2].y = arrPoints2[1].y = arrPoints2[0].y = m_rcChart.Bottom;
-			arrPoints2[0].z = arrPoints2[1].z = 0;
-			arrPoints2[2].z = arrPoints2[3].z = m_scaleInfo.m_zMax;
-			arrPoints2[0].x = arrPoints2[3].x = arrPoints[0].x = arrPoints[3].x = nFrom;
-			arrPoints2[1].x = arrPoints2[2].x = arrPoints[1].x = arrPoints[2].x = nTo;
+			floorPoints[3].y = floorPoints[2].y = floorPoints[1].y = floorPoints[0].y = m_rcChart.Bottom;
+			floorPoints[0].z = floorPoints[1].z = 0;
+			floorPoints[2].z = floorPoints[3].z = m_scaleInfo.m_zMax;
+			floorPoints[0].x = floorPoints[3].x = arrPoints[0].x = arrPoints[3].x = nFrom;
+			floorPoints[1].x = floorPoints[2].x = arrPoints[1].x = arrPoints[2].x = nTo;
 
 			Pen pen = new Pen(bkBrush);
 			try
@@ -246,7 +246,7 @@ namespace DravoTec.WinForms
 			// The floor plane is drawn only in 3D when the scale reports a floor; otherwise only
 			// the back-wall bands appear.
 			if (IsFlag(AF.Show3D) && m_scaleInfo.HasFloor)
-				m_engine3D.Plane(m_gx, arrPoints2, 4, bkBrush, null);
+				m_engine3D.Plane(m_gx, floorPoints, 4, bkBrush, null);
 		}
 
 		/// <summary>Returns the required series of points.</summary>

@@ -54,23 +54,23 @@ namespace DravoTec.WinForms
 			{	// This means that labels must be inverted
 				if	(m_udtLabelsInvert==null)
 				{
-					StringAlignment lAlign1,lAlign2;
-					lAlign1=m_labelsAlignment;
-					lAlign2=m_labelsLineAlignment;
+					StringAlignment alignment,lineAlignment;
+					alignment=m_labelsAlignment;
+					lineAlignment=m_labelsLineAlignment;
 
 					// Flip the alignment that runs along the value direction: the horizontal one
 					// when horizontal and unrotated (or vertical and rotated), otherwise the line
 					// alignment.
 					if (m_scaleInfo.m_bHorizontal==(angle==0))
 					{
-						lAlign1=this.FlipAlignment(lAlign1);
+						alignment=this.FlipAlignment(alignment);
 					}
 					else
 					{
-						lAlign2=this.FlipAlignment(lAlign2);
+						lineAlignment=this.FlipAlignment(lineAlignment);
 					}
 
-					m_udtLabelsInvert=new DrawText(m_attributesThis.pointLabels.textColor,lAlign1,lAlign2,ds,angle,angle);
+					m_udtLabelsInvert=new DrawText(m_attributesThis.pointLabels.textColor,alignment,lineAlignment,ds,angle,angle);
 				}
 				udt=m_udtLabelsInvert;
 				ptlOff.X=-ptlOff.X;

@@ -104,28 +104,28 @@ namespace DravoTec.WinForms {
 			SeriesAttributes yv=m_chart.GetSeriesAttributes(m_currentSeries);
 			Gallery gallery=yv.Gallery;
 			GalleryProp prop=yv.TypeProp;
-			bool flag;
+			bool newGroup;
 			// A new group begins when stacking breaks between the two series; the check reads
 			// whichever series comes first in the current direction of travel.
 			if(!m_scaleInfo.m_multiStacked) {
-				flag=m_attributesThis.stacked==Stacked.No;
+				newGroup=m_attributesThis.stacked==Stacked.No;
 			} else if(m_seriesSign>=0) {
 				bool stacked=yv.Stacked && (prop & GalleryProp.Stacked)!=0;
-				flag=!stacked
+				newGroup=!stacked
 					|| (prevProp & GalleryProp.Stacked)==0
 					|| prevGallery!=gallery;
 			} else {
 				bool prevStacked=prevAtts.Stacked && (prevProp & GalleryProp.Stacked)!=0;
-				flag=!prevStacked
+				newGroup=!prevStacked
 					|| (prop & GalleryProp.Stacked)==0
 					|| prevGallery!=gallery;
 			}
-			if(flag) {
+			if(newGroup) {
 				// The stacking accumulators start again from zero for each new group.
 				m_dAcumMax=m_dAcumMin=0.0;
 			}
 			m_nThisCluster=yv.RequiredSeries;
-			if(!flag) {
+			if(!newGroup) {
 				return;
 			}
 			if(IsFlag(AttributesFlags.Cluster)) {
@@ -170,10 +170,10 @@ namespace DravoTec.WinForms {
 			m_bDetecting=false;
 			m_regionFull=m_gx.Clip;
 			this.SetClipRegion(new Rectangle(m_rcChart.X,m_rcChart.Y,m_rcChart.Width,m_rcChart.Height));
-			bool flag=(m_modeHighlight==Highlight.HighlightModes.None);
+			bool noHighlight=(m_modeHighlight==Highlight.HighlightModes.None);
 			while(m_nValues!=0) {
 				BeginLoop();
-				CreateGDIObjects(flag);
+				CreateGDIObjects(noHighlight);
 				PaintPoints(out seriesStep,out pointStep);
 				EndLoop(seriesStep,pointStep);
 			}

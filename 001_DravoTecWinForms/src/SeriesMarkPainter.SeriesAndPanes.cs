@@ -8,8 +8,8 @@ namespace DravoTec.WinForms
 {
 	internal sealed partial class SeriesMarkPainter : PaintMarkBase
 	{
-		private const ElementColor SeriesTitleColor = (ElementColor)11;
-		private const HitType PointLabelHitType = (HitType)4;
+		private const ElementColor SeriesTitleColor = ElementColor.Title;
+		private const HitType PointLabelHitType = HitType.PointLabel;
 
 		//-------------------Private Methods---------------------
 
@@ -97,11 +97,11 @@ namespace DravoTec.WinForms
 
 		public override void SelectSeriesUIObject(int series)
 		{
-			object obj=null;
+			object seriesObject=null;
 			if( m_chart.HasMultiFlag() )
-				obj = m_chart.Series.GetAtOrNull(series);
-			if( obj!=null )
-				m_gx.CurrentObject = obj;
+				seriesObject = m_chart.Series.GetAtOrNull(series);
+			if( seriesObject!=null )
+				m_gx.CurrentObject = seriesObject;
 			else
 				SelectSeriesPointUIObject(series,-1);
 		}
@@ -110,12 +110,12 @@ namespace DravoTec.WinForms
 
 		public override void SelectPointUIObject(int point)
 		{
-			object obj=null;
+			object pointObject=null;
 			point = m_scaleInfo.m_data.GetPointIndex(point);
 			if( m_chart.ShouldSerializePoint() )
-				obj = m_chart.Points.GetAtOrNull( -1, point );
-			if( obj!=null )
-				m_gx.CurrentObject = obj;
+				pointObject = m_chart.Points.GetAtOrNull( -1, point );
+			if( pointObject!=null )
+				m_gx.CurrentObject = pointObject;
 			else
 				SelectSeriesPointUIObject(-1,point);
 		}
@@ -405,8 +405,8 @@ namespace DravoTec.WinForms
 
 		public void DrawSeriesLabels()
 		{
-			int num11;
-			int num12;
+			int seriesStep;
+			int pointStep;
 			string str;
 			ILabelCollection seriesLabels;
 			if( m_scaleInfo.m_visibleSeriesCount == 0 )
@@ -429,7 +429,7 @@ namespace DravoTec.WinForms
 			{
 				int series_per_pane = CalculateColumnCount();
 				//---
-				int num8 = 0;
+				int paneIndex = 0;
 				m_currentSeries = m_scaleInfo.m_firstSeries;
 				for (; m_currentSeries<=m_scaleInfo.m_lastSeries; m_currentSeries+=m_attributesThis.GetReqSeries())
 				{
@@ -437,14 +437,14 @@ namespace DravoTec.WinForms
 					m_lastSeries =
 					m_firstSeries = m_currentSeries;
 					SelectSeries(m_currentSeries);
-					// Hidden series take no grid cell, because num8 is not advanced for them.
+					// Hidden series take no grid cell, because paneIndex is not advanced for them.
 					if( this.IsFlag(AttributesFlags.HideSeries) )
 						continue;
 					//---
 					// 2D gallery
-					nSeriesHeight = LayoutPane(series_per_pane, num8, m_attributesThis.volume);
+					nSeriesHeight = LayoutPane(series_per_pane, paneIndex, m_attributesThis.volume);
 					this.Disable3DEngine();
-					this.PaintGallery(out num11, out num12);
+					this.PaintGallery(out seriesStep, out pointStep);
 					this.RestoreEngine3D();
 					//---
 					if ( seriesLabels != null && seriesLabels.Count != 0 )
@@ -455,7 +455,7 @@ namespace DravoTec.WinForms
 							this.m_rcChart.Width,nSeriesHeight);
 						dt.DrawString( this.m_gx,this.m_labelFont,str,ref rc);
 					}
-					num8++;
+					paneIndex++;
 				}
 				//-----------------------------
 			}
@@ -468,7 +468,7 @@ namespace DravoTec.WinForms
 				this.LayoutPane(1, -1, 100);
 				SelectSeries(m_currentSeries);
 				this.Disable3DEngine();
-				this.PaintGallery(out num11, out num12);
+				this.PaintGallery(out seriesStep, out pointStep);
 				this.RestoreEngine3D();
 			}
 			//-----
