@@ -14,8 +14,8 @@ namespace DravoTec.WinForms.Galleries
 	[DesignerSerializer("DravoTec.Designer.GalleryObjSerializer,DravoTec.Designer, Version=7.0.1500.0", typeof(CodeDomSerializer))]
 	public sealed class Curve : IGalleryType, IPersistable, IRequiresAmbient
 	{
-		private const GraphicsExCaps CapsCurve = (GraphicsExCaps)1;
-		private const GraphicsExCaps CapsPath = (GraphicsExCaps)2;
+		private const GraphicsExCaps CapsCurve = GraphicsExCaps.Curve;
+		private const GraphicsExCaps CapsPath = GraphicsExCaps.Path;
 		private const Face FaceEndCap = (Face)0x40000;
 		private const Face FaceStartCap = (Face)0x80000;
 		private const RepaintFlags RepaintSettings = (RepaintFlags)0x1000020;
