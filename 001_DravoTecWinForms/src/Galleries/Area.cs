@@ -5,7 +5,7 @@ namespace DravoTec.WinForms.Galleries
     
     public sealed class Area : IGalleryType
     {
-        private Cell[] gl = null;
+        private Cell[] cells = null;
 
         void IGalleryType.Reset()
         {
@@ -23,8 +23,7 @@ namespace DravoTec.WinForms.Galleries
 
         object IGalleryType.GetAttr(int numSeries, GalleryAttribute attr, object value, PaintMarkBase pmi)
         {
-            GalleryAttribute attribute = attr;
-            if (attribute != GalleryAttribute.Highlight)
+            if (attr != GalleryAttribute.Highlight)
             {
                 return null;
             }
@@ -33,18 +32,18 @@ namespace DravoTec.WinForms.Galleries
 
         private void SetMaxSeries(int MaxSeries)
         {
-            this.gl = new Cell[MaxSeries];
+            this.cells = new Cell[MaxSeries];
             for (int i = 0; i < MaxSeries; i++)
             {
-                this.gl[i] = new Cell();
+                this.cells[i] = new Cell();
             }
         }
 
         void IGalleryType.Paint(int numSeries, PaintMarkBase pmi, out int marksPainted, out int seriesPainted)
         {
             Cell cell;
-            Face face5;
-            Face face6;
+            Face startFace;
+            Face endFace;
             Stacked stacked = pmi.m_attributesThis.stacked;
             Face borderEffect = (Face) pmi.m_attributesThis.borderEffect;
             // Stacked or multi-stacked charts keep one Cell per series, because each series'
@@ -54,34 +53,34 @@ namespace DravoTec.WinForms.Galleries
             {
                 // The Cell array is rebuilt whenever the series count changes, which also discards
                 // any stored state.
-                if ((this.gl == null) || (this.gl.Length != pmi.m_scaleInfo.m_seriesCount))
+                if ((this.cells == null) || (this.cells.Length != pmi.m_scaleInfo.m_seriesCount))
                 {
                     this.SetMaxSeries(pmi.m_scaleInfo.m_seriesCount);
                 }
-                cell = this.gl[pmi.m_currentSeries];
+                cell = this.cells[pmi.m_currentSeries];
             }
             else
             {
-                if ((this.gl == null) || (this.gl.Length != 1))
+                if ((this.cells == null) || (this.cells.Length != 1))
                 {
                     this.SetMaxSeries(1);
                 }
-                cell = this.gl[0];
+                cell = this.cells[0];
             }
-            int num = pmi.m_p3DMarker.x;
-            int num2 = pmi.m_p3DMarker.y;
-            int num3 = pmi.m_xyZero;
+            int x = pmi.m_p3DMarker.x;
+            int y = pmi.m_p3DMarker.y;
+            int xyZero = pmi.m_xyZero;
             // The point order decides which side is the start edge and which is the end edge.
-            // face5 closes the first segment and face6 closes the last.
+            // startFace closes the first segment and endFace closes the last.
             if (pmi.m_pointSign > 0)
             {
-                face5 = Face.Left | Face.LeftBorder;
-                face6 = Face.Right | Face.RightBorder;
+                startFace = Face.Left | Face.LeftBorder;
+                endFace = Face.Right | Face.RightBorder;
             }
             else
             {
-                face5 = Face.Right | Face.RightBorder;
-                face6 = Face.Left | Face.LeftBorder;
+                startFace = Face.Right | Face.RightBorder;
+                endFace = Face.Left | Face.LeftBorder;
             }
             // The first point resets the series state and draws nothing yet, because a segment
             // needs a previous point.
@@ -93,8 +92,8 @@ namespace DravoTec.WinForms.Galleries
                 cell.Hidden = false;
                 cell.WasHidden = false;
             }
-            bool flag4 = pmi.m_scaleInfo.m_data.InterpolateHidden;
-            if (cell.Hidden && !flag4)
+            bool interpolateHidden = pmi.m_scaleInfo.m_data.InterpolateHidden;
+            if (cell.Hidden && !interpolateHidden)
             {
                 pmi.m_bPaint = false;
             }
@@ -102,14 +101,14 @@ namespace DravoTec.WinForms.Galleries
             // a closing end face drawn at the last stored position.
             if (cell.Filled && (cell.Marked || (pmi.m_hidden && (pmi.m_currentPoint == pmi.m_lastPoint))))
             {
-                if ((!pmi.m_hidden && !flag4) || (pmi.m_currentPoint == pmi.m_lastPoint))
+                if ((!pmi.m_hidden && !interpolateHidden) || (pmi.m_currentPoint == pmi.m_lastPoint))
                 {
-                    this.DrawMountain(pmi, cell.X, cell.Y, cell.X, cell.Y, cell.XyZero, cell.XyZero, face6 | borderEffect);
+                    this.DrawMountain(pmi, cell.X, cell.Y, cell.X, cell.Y, cell.XyZero, cell.XyZero, endFace | borderEffect);
                 }
             }
             // A segment is drawn only when the position moved, or when in 3D, so zero-width flat
             // segments are skipped in 2D.
-            if ((cell.Filled && pmi.m_bPaint) && (((num != cell.X) || (num2 != cell.Y)) || pmi.IsFlag(AttributesFlags.Show3D)))
+            if ((cell.Filled && pmi.m_bPaint) && (((x != cell.X) || (y != cell.Y)) || pmi.IsFlag(AttributesFlags.Show3D)))
             {
                 if (pmi.m_currentPoint == pmi.m_firstPoint)
                 {
@@ -117,7 +116,7 @@ namespace DravoTec.WinForms.Galleries
                     // faces.
                     if (pmi.m_firstPoint == pmi.m_lastPoint)
                     {
-                        this.DrawMountain(pmi, num, num2, num + 1, num2, num3, num3, Face.All);
+                        this.DrawMountain(pmi, x, y, x + 1, y, xyZero, xyZero, Face.All);
                     }
                 }
                 else
@@ -134,7 +133,7 @@ namespace DravoTec.WinForms.Galleries
                         else if (cell.Value == double.MaxValue)
                         {
                             top |= Face.NoSideBorders;
-                            face5 &= ~(Face.LeftBorder | Face.RightBorder);
+                            startFace &= ~(Face.LeftBorder | Face.RightBorder);
                         }
                     }
                     else
@@ -143,13 +142,13 @@ namespace DravoTec.WinForms.Galleries
                     }
                     // The start face is added on the second point, or after a hidden point when
                     // hidden points are not interpolated.
-                    if ((pmi.m_currentPoint == (pmi.m_firstPoint + pmi.m_pointSign)) || (cell.WasHidden && !flag4))
+                    if ((pmi.m_currentPoint == (pmi.m_firstPoint + pmi.m_pointSign)) || (cell.WasHidden && !interpolateHidden))
                     {
-                        top |= face5;
+                        top |= startFace;
                     }
                     if (pmi.m_currentPoint == pmi.m_lastPoint)
                     {
-                        top |= face6;
+                        top |= endFace;
                     }
                     if (stacked == Stacked.No)
                     {
@@ -170,7 +169,7 @@ namespace DravoTec.WinForms.Galleries
                             top |= Face.Bottom;
                         }
                     }
-                    this.DrawMountain(pmi, cell.X, cell.Y, num, num2, cell.XyZero, num3, top);
+                    this.DrawMountain(pmi, cell.X, cell.Y, x, y, cell.XyZero, xyZero, top);
                 }
             }
             // Missing values leave the stored point unchanged, so the next segment joins the last
@@ -184,9 +183,9 @@ namespace DravoTec.WinForms.Galleries
                 }
                 else
                 {
-                    cell.X = num;
-                    cell.Y = num2;
-                    cell.XyZero = num3;
+                    cell.X = x;
+                    cell.Y = y;
+                    cell.XyZero = xyZero;
                     cell.Value = pmi.m_dValue;
                     cell.Filled = true;
                     cell.Marked = false;
@@ -210,29 +209,29 @@ namespace DravoTec.WinForms.Galleries
         private void DrawMountain(PaintMarkBase pmi, int x0, int y0, int x1, int y1, int zeroL, int zeroR, Face borderStyle)
         {
             Point3D marker = new Point3D();
-            Point3D point2 = new Point3D();
+            Point3D endPoint = new Point3D();
             Brush brushClipped;
-            int num;
-            int num2;
-            double num3;
-            double num4;
+            int crossX;
+            int zeroPixel;
+            double slope;
+            double offset;
             // Both ends and their baselines are swapped together so that x0 is never greater than
             // x1. This keeps the slope and trapezoid orientation the same when points run right to
             // left.
             if (x0 > x1)
             {
-                int num6 = x0;
+                int swapX = x0;
                 x0 = x1;
-                x1 = num6;
-                int num7 = y0;
+                x1 = swapX;
+                int swapY = y0;
                 y0 = y1;
-                y1 = num7;
-                int num8 = zeroL;
+                y1 = swapY;
+                int swapZero = zeroL;
                 zeroL = zeroR;
-                zeroR = num8;
+                zeroR = swapZero;
             }
             marker.z = pmi.m_p3DMarker.z;
-            point2.z = pmi.m_p3DMarker.z + pmi.m_zWidth;
+            endPoint.z = pmi.m_p3DMarker.z + pmi.m_zWidth;
             if (pmi.m_clippedFlags == Outside.None)
             {
                 brushClipped = null;
@@ -241,55 +240,55 @@ namespace DravoTec.WinForms.Galleries
             {
                 brushClipped = pmi.m_brushClipped;
             }
-            num2 = pmi.m_axisY.ValueToPixel(pmi.m_scaleInfo, pmi.m_fZero);
+            zeroPixel = pmi.m_axisY.ValueToPixel(pmi.m_scaleInfo, pmi.m_fZero);
             // Split at the zero line only when the axis breaks at zero, zero lies within the Y
             // range, the segment has width, no YFrom data is present, and the two ends lie on
             // opposite sides of the zero pixel.
-            if ((((pmi.m_axisY.Style & AxisStyles.BreakZero) != 0) && (pmi.m_minY <= 0.0)) && (((pmi.m_maxY >= 0.0) && (x0 != x1)) && !pmi.m_scaleInfo.m_data.YFrom.HasData) && (((y0 > num2) && (y1 < num2)) || ((y0 < num2) && (y1 > num2))))
+            if ((((pmi.m_axisY.Style & AxisStyles.BreakZero) != 0) && (pmi.m_minY <= 0.0)) && (((pmi.m_maxY >= 0.0) && (x0 != x1)) && !pmi.m_scaleInfo.m_data.YFrom.HasData) && (((y0 > zeroPixel) && (y1 < zeroPixel)) || ((y0 < zeroPixel) && (y1 > zeroPixel))))
             {
                 // When the baseline itself crosses the zero pixel, the crossing point is taken
                 // from the baseline; otherwise it is taken from the value line.
-                if (((zeroL > num2) && (zeroR < num2)) || ((zeroL < num2) && (zeroR > num2)))
+                if (((zeroL > zeroPixel) && (zeroR < zeroPixel)) || ((zeroL < zeroPixel) && (zeroR > zeroPixel)))
                 {
-                    num3 = ((double) (zeroR - zeroL)) / ((double) (x1 - x0));
-                    num4 = ((double) zeroL) - (num3 * x0);
+                    slope = ((double) (zeroR - zeroL)) / ((double) (x1 - x0));
+                    offset = ((double) zeroL) - (slope * x0);
                 }
                 else
                 {
-                    num3 = ((double) (y1 - y0)) / ((double) (x1 - x0));
-                    num4 = ((double) y0) - (num3 * x0);
+                    slope = ((double) (y1 - y0)) / ((double) (x1 - x0));
+                    offset = ((double) y0) - (slope * x0);
                 }
                 // X of the crossing, solved from y = slope*x + offset. For example, from (10,50)
                 // to (30,150) with zero at 100, the slope is 5, the offset is 0, and the crossing
                 // is at x = 20.
-                num = (int) ((num2 - num4) / num3);
+                crossX = (int) ((zeroPixel - offset) / slope);
                 marker.x = x0;
                 marker.y = y0;
-                point2.x = num;
-                point2.y = num2;
-                if (y0 >= num2)
+                endPoint.x = crossX;
+                endPoint.y = zeroPixel;
+                if (y0 >= zeroPixel)
                 {
                     // The first half runs from the left end to the crossing. The baseline height
                     // is clamped to 0 when the left baseline is not below the zero pixel.
-                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, point2, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, (zeroL > num2) ? (zeroL - num2) : 0, num2 - y0);
+                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, endPoint, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, (zeroL > zeroPixel) ? (zeroL - zeroPixel) : 0, zeroPixel - y0);
                 }
                 else
                 {
-                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, point2, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, zeroL - num2, num2 - y0);
+                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, endPoint, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, zeroL - zeroPixel, zeroPixel - y0);
                 }
-                marker.x = num;
-                marker.y = num2;
-                point2.x = x1;
-                point2.y = y1;
+                marker.x = crossX;
+                marker.y = zeroPixel;
+                endPoint.x = x1;
+                endPoint.y = y1;
                 // The second half runs from the crossing to the right end, with the right baseline
                 // clamped the same way.
-                if (y1 <= num2)
+                if (y1 <= zeroPixel)
                 {
-                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, point2, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, num2 - y1, zeroR - num2);
+                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, endPoint, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, zeroPixel - y1, zeroR - zeroPixel);
                 }
                 else
                 {
-                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, point2, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, num2 - y1, (zeroR > num2) ? (zeroR - num2) : 0);
+                    pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, endPoint, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.None, zeroPixel - y1, (zeroR > zeroPixel) ? (zeroR - zeroPixel) : 0);
                 }
             }
             else
@@ -299,9 +298,9 @@ namespace DravoTec.WinForms.Galleries
                 // the two ends.
                 marker.x = x0;
                 marker.y = y0;
-                point2.x = x1;
-                point2.y = zeroR;
-                pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, point2, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.CubeExactBorder, zeroL - zeroR, y1 - y0);
+                endPoint.x = x1;
+                endPoint.y = zeroR;
+                pmi.m_engine3D.Trapezoid(pmi.m_gx, marker, endPoint, pmi.m_brushFill, pmi.m_penBorder, brushClipped, borderStyle, Flag3D.CubeExactBorder, zeroL - zeroR, y1 - y0);
             }
             Line.PaintPointMarker(pmi, x0, y0, x1, y1, false);
         }
