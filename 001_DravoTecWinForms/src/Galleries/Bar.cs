@@ -38,21 +38,21 @@ namespace DravoTec.WinForms.Galleries
             return 1;
         }
 
-        GalleryProp IGalleryType.GetProperties(int series)
+        GalleryProp IGalleryType.GetProperties(int galleryIndex)
         {
             GalleryProp prop = 0;
 
-            switch (series)
+            switch (galleryIndex)
             {
-                case 2:
+                case (int)Gallery.Bar:
                     prop = GalleryProp.Stacked | GalleryProp.Horz | GalleryProp.Cylinder | GalleryProp.Axis | GalleryProp.UseIniValues;
                     break;
 
-                case 12:
+                case (int)Gallery.Cube:
                     prop = GalleryProp.Horz | GalleryProp.Cylinder | GalleryProp.Axis;
                     break;
 
-                case 20:
+                case (int)Gallery.Gantt:
                     prop = GalleryProp.Stacked | GalleryProp.Horz | GalleryProp.Cylinder | GalleryProp.Axis | GalleryProp.UseIniValues | GalleryProp.AlwaysHorz;
                     break;
 
@@ -90,8 +90,8 @@ namespace DravoTec.WinForms.Galleries
             // Half the leftover space between the category spacing and the bar width, so the bar
             // group is centred in its slot. For example, a distance of 20 and a width of 11 give
             // (20 - 11 + 1) / 2 = 5.
-            int num2 = (pmb.m_xyDist - pmb.m_xyWidth + 1) / 2;
-            int xyIndex = pmb.m_xyIndex + (pmb.m_scaleInfo.m_xSign * num2);
+            int centringOffset = (pmb.m_xyDist - pmb.m_xyWidth + 1) / 2;
+            int xyIndex = pmb.m_xyIndex + (pmb.m_scaleInfo.m_xSign * centringOffset);
             if (pmb.m_nSideBySide > 1)
             {
                 // The edges of side-by-side bar n fall at n/N and (n+1)/N of the group width.
@@ -179,22 +179,22 @@ namespace DravoTec.WinForms.Galleries
             }
             // Cube bars start from the previous value plus or minus one width, clamped to the
             // plot's pixel range. If that start equals the end, there is nothing to draw.
-            bool flag = pmb.m_attributesThis.gallery == Gallery.Cube;
-            int num5;
+            bool isCube = pmb.m_attributesThis.gallery == Gallery.Cube;
+            int widthStep;
             if (xyZero < xy2)
             {
-                num5 = -xyWidth;
+                widthStep = -xyWidth;
             }
             else
             {
-                num5 = xyWidth;
+                widthStep = xyWidth;
             }
-            int num3 = pmb.m_xyLastValue + num5;
+            int cubeStart = pmb.m_xyLastValue + widthStep;
             if (pmb.m_scaleInfo.m_bHorizontal)
             {
-                if (flag)
+                if (isCube)
                 {
-                    xyZero = Math.Min(num3, pmb.m_minYPix);
+                    xyZero = Math.Min(cubeStart, pmb.m_minYPix);
                     xyZero = Math.Max(xyZero, pmb.m_maxYPix);
                     if (xyZero == xy2)
                     {
@@ -203,16 +203,16 @@ namespace DravoTec.WinForms.Galleries
                 }
                 // In horizontal mode, the value runs along x, so the index and zero are swapped.
                 // The one-pixel decrements keep the far edges inclusive.
-                int num = xyWidth - 1;
+                int lastPixel = xyWidth - 1;
                 xyWidth = xy2 - xyZero;
-                xy2 = xy1 + (pmb.m_scaleInfo.m_xSign * num);
+                xy2 = xy1 + (pmb.m_scaleInfo.m_xSign * lastPixel);
                 PaintUtils.SwapInts(ref xy1, ref xyZero);
                 xy2--;
                 xyZero--;
             }
-            else if (flag)
+            else if (isCube)
             {
-                xyZero = Math.Min(num3, pmb.m_minYPix);
+                xyZero = Math.Min(cubeStart, pmb.m_minYPix);
                 xyZero = Math.Max(xyZero, pmb.m_maxYPix);
                 if (xyZero == xy2)
                 {
@@ -229,43 +229,43 @@ namespace DravoTec.WinForms.Galleries
                 y = xyZero,
                 z = z + zWidth
             };
-            System.Drawing.Brush mBrushClipped = null;
+            System.Drawing.Brush brushClipped = null;
             if (pmb.m_clippedFlags != 0)
             {
-                mBrushClipped = pmb.m_brushClipped;
+                brushClipped = pmb.m_brushClipped;
             }
-            Flag3D none = Flag3D.None;
+            Flag3D flags3D = Flag3D.None;
             if (pmb.m_scaleInfo.m_bHorizontal)
             {
-                none |= Flag3D.Horizontal;
+                flags3D |= Flag3D.Horizontal;
             }
             if (pmb.IsFlag(AttributesFlags.InternalBorder))
             {
-                none |= Flag3D.InternalBorder;
+                flags3D |= Flag3D.InternalBorder;
             }
             switch (pmb.m_attributesThis.barShape)
             {
                 case BarShape.Rectangle:
-                    pmb.m_engine3D.Cuboid(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, mBrushClipped, face, none);
+                    pmb.m_engine3D.Cuboid(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, brushClipped, face, flags3D);
                     return;
 
                 case BarShape.Cylinder:
-                    pmb.m_engine3D.Cylinder(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, mBrushClipped, face, none);
+                    pmb.m_engine3D.Cylinder(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, brushClipped, face, flags3D);
                     return;
 
                 case BarShape.Cone:
                 case BarShape.Pyramid:
                 {
-                    int num7 = 0;
-                    int num6 = 0;
+                    int stackHeight = 0;
+                    int stackOffset = 0;
                     if (pmb.m_attributesThis.stacked != Stacked.None)
                     {
-                        double num4;
+                        double stackTotal;
                         if (pmb.m_attributesThis.stacked == Stacked.Stacked100)
                         {
                             // For a 100% stack, the full height is 1 when the axis labels are
                             // percentages and 100 otherwise.
-                            num4 = pmb.m_axisY.LabelsFormat.IsPercentage ? 1.0 : 100.0;
+                            stackTotal = pmb.m_axisY.LabelsFormat.IsPercentage ? 1.0 : 100.0;
                         }
                         else
                         {
@@ -273,17 +273,17 @@ namespace DravoTec.WinForms.Galleries
                             // total that matches this value's sign. The cone or pyramid tapers
                             // over the full stack, and this segment's offset within it is passed
                             // along as well.
-                            num4 = pmb.m_dValue < 0.0 ? pmb.m_dTotalValueN : pmb.m_dTotalValueP;
+                            stackTotal = pmb.m_dValue < 0.0 ? pmb.m_dTotalValueN : pmb.m_dTotalValueP;
                         }
-                        num7 = pmb.m_axisY.DistanceToPixel(num4);
-                        num6 = pmb.m_axisY.DistanceToPixel(pmb.m_dValue - pmb.m_dMarkerValue);
+                        stackHeight = pmb.m_axisY.DistanceToPixel(stackTotal);
+                        stackOffset = pmb.m_axisY.DistanceToPixel(pmb.m_dValue - pmb.m_dMarkerValue);
                     }
                     if (pmb.m_attributesThis.barShape == BarShape.Cone)
                     {
-                        pmb.m_engine3D.Cone(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, mBrushClipped, face, none, num7, num6);
+                        pmb.m_engine3D.Cone(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, brushClipped, face, flags3D, stackHeight, stackOffset);
                         return;
                     }
-                    pmb.m_engine3D.Pyramid(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, mBrushClipped, face, none, num7, num6, 4);
+                    pmb.m_engine3D.Pyramid(pmb.m_gx, pT1, pT2, pmb.m_brushFill, pmb.m_penBorder, brushClipped, face, flags3D, stackHeight, stackOffset, 4);
                     return;
                 }
             }
