@@ -82,27 +82,27 @@ namespace DravoTec.WinForms.Galleries
             }
             int x = pmb.m_p3DMarker.x;
             int y = pmb.m_p3DMarker.y;
-            AxisX axisx;
-            AxisY ypixel;
+            AxisX sizeAxisX;
+            AxisY sizeAxisY;
             // The bubble size comes from the next series, measured against that series' own Y
             // axis.
-            this.ambient.GetSeriesAxes(pmb.m_currentSeries + 1, out axisx, out ypixel);
-            double y2 = 0.0;
+            this.ambient.GetSeriesAxes(pmb.m_currentSeries + 1, out sizeAxisX, out sizeAxisY);
+            double sizeValue = 0.0;
             // When there is no following series, the size value stays 0 and the bubble takes the
             // minimum diameter for its axis range.
             if ((pmb.m_currentSeries + 1) < pmb.m_scaleInfo.m_seriesCount)
             {
-                y2 = DataValues.ZeroIfHidden(pmb.m_scaleInfo.m_data.Y[pmb.m_currentSeries + 1, pmb.m_currentPoint]);
+                sizeValue = DataValues.ZeroIfHidden(pmb.m_scaleInfo.m_data.Y[pmb.m_currentSeries + 1, pmb.m_currentPoint]);
             }
-            int val = System.Math.Min(pmb.m_rcThisPane.Width, pmb.m_rcThisPane.Height);
+            int paneSide = System.Math.Min(pmb.m_rcThisPane.Width, pmb.m_rcThisPane.Height);
             double min;
             double max;
-            ypixel.GetValueRange(out min, out max, true);
+            sizeAxisY.GetValueRange(out min, out max, true);
             // The size is scaled linearly between the axis minimum and maximum, up to
             // maxBubbleSize percent of half the pane's smaller side. For example, with a pane side
             // of 400 and a size of 20, the top value gives 40 pixels. When max equals min, the
             // default diameter is used.
-            int num5 = (max == min) ? DefaultBubbleDiameter : (int) (((y2 - min) / (max - min)) * ((this.maxBubbleSize * val) / 200.0));
+            int diameter = (max == min) ? DefaultBubbleDiameter : (int) (((sizeValue - min) / (max - min)) * ((this.maxBubbleSize * paneSide) / 200.0));
             if (pmb.m_bPaint && (pmb.m_clippedFlags == 0))
             {
                 Point3D pd = new Point3D {
@@ -116,7 +116,7 @@ namespace DravoTec.WinForms.Galleries
                 {
                     pmb.m_gx.Clip = pmb.m_regionClip;
                 }
-                pmb.DrawMarker(pd.x, pd.y, pd.z, num5);
+                pmb.DrawMarker(pd.x, pd.y, pd.z, diameter);
                 if (pmb.m_regionClip != null)
                 {
                     pmb.m_gx.Clip = pmb.m_regionFull;
@@ -168,8 +168,7 @@ namespace DravoTec.WinForms.Galleries
             // The sample bubble sizes fall between the middle of the range and its span. For
             // example, with a range from 0 to 10 they fall between 5 and 10. Only the second slot,
             // the size series, is written.
-            double num = this.middle + (rand.NextDouble() * (this.range - this.middle));
-            value[1] = num;
+            value[1] = this.middle + (rand.NextDouble() * (this.range - this.middle));
         }
 
         void IGalleryDesign.SetRange(double vMin, double vMax)
