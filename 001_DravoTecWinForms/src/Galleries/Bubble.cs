@@ -163,7 +163,7 @@ namespace DravoTec.WinForms.Galleries
         {
         }
 
-        void IGalleryDesign.GetRandomData(double[] value, Random rand, int nIndex, int nSeries, int points, int maxSeries)
+        void IGalleryDesign.GetRandomData(double[] value, Random rand, int series, int seriesCount, int point, int pointCount)
         {
             // The sample bubble sizes fall between the middle of the range and its span. For
             // example, with a range from 0 to 10 they fall between 5 and 10. Only the second slot,

@@ -361,7 +361,7 @@ namespace DravoTec.WinForms.Galleries
 		/// range and low in the bottom quarter, with open and close between them and swapped half
 		/// of the time. Types other than the three price charts leave the data unchanged.
 		/// </summary>
-		void IGalleryDesign.GetRandomData(double[] data, Random rnd, int count, int inc10, int x, int ser)
+		void IGalleryDesign.GetRandomData(double[] data, Random rnd, int series, int seriesCount, int point, int pointCount)
 		{
 			Gallery gal = this.GalleryType;
 			
