@@ -97,7 +97,7 @@ namespace DravoTec.WinForms.Galleries
 
 		GalleryProp IGalleryType.GetProperties(int index)
 		{
-			if (index == 6)// Marker
+			if (index == (int)Gallery.Curve)// Marker
 				return GalleryProp.NeedPen | GalleryProp.Connected | GalleryProp.Marker | GalleryProp.XY | GalleryProp.Centered | GalleryProp.Axis | GalleryProp.NoClip;
 			return GalleryProp.Connected | GalleryProp.MustCluster | GalleryProp.XY | GalleryProp.Centered | GalleryProp.Axis | GalleryProp.NoClip;
 		}

@@ -26,14 +26,14 @@ namespace DravoTec.WinForms.Galleries
 			return 1;
 		}
 
-		DravoTec.WinForms.Internal.GalleryProp DravoTec.WinForms.Internal.IGalleryType.GetProperties(int attr)
+		DravoTec.WinForms.Internal.GalleryProp DravoTec.WinForms.Internal.IGalleryType.GetProperties(int galleryIndex)
 		{
-			switch (attr)
+			switch (galleryIndex)
 			{
-				case 8:
+				case (int)Gallery.Step:
 					return GalleryProp.NeedPen | GalleryProp.Connected | GalleryProp.Horz | GalleryProp.Marker | GalleryProp.XY | GalleryProp.Centered | GalleryProp.Axis | GalleryProp.ClipStraight;
 
-				case 1:
+				case (int)Gallery.Lines:
 					return GalleryProp.NeedPen | GalleryProp.Connected | GalleryProp.Horz | GalleryProp.Marker | GalleryProp.XY | GalleryProp.Centered | GalleryProp.Axis;
 
 				default:
