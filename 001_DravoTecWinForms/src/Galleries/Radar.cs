@@ -41,49 +41,49 @@ namespace DravoTec.WinForms.Galleries
 
 		#region IGalleryType
 
-		void IPersistable.Serialize(bool A_0, IPersistBase A_1)
+		void IPersistable.Serialize(bool write, IPersistBase persist)
 		{
-			if ((A_1.Flags & PersFlags.Flat) != 0)
+			if ((persist.Flags & PersFlags.Flat) != 0)
 			{
-				uint e = (uint)options;
-				e = PaintUtils.SerializeFlags(A_1, "ShowLines", e, 1u, true, true);
-				e = PaintUtils.SerializeFlags(A_1, "FillArea", e, 2u, false, true);
-				e = PaintUtils.SerializeFlags(A_1, "Circular", e, 4u, false, true);
-				e = PaintUtils.SerializeFlags(A_1, "Closed", e, 8u, true, true);
-				e = PaintUtils.SerializeFlags(A_1, "Clockwise", e, 32u, true, true);
-				e = PaintUtils.SerializeFlags(A_1, "Shadows", e, 16u, false, true);
-				options = (RadarOptions)e;
+				uint flags = (uint)options;
+				flags = PaintUtils.SerializeFlags(persist, "ShowLines", flags, (uint)RadarOptions.ShowLines, true, true);
+				flags = PaintUtils.SerializeFlags(persist, "FillArea", flags, (uint)RadarOptions.FillArea, false, true);
+				flags = PaintUtils.SerializeFlags(persist, "Circular", flags, (uint)RadarOptions.Circular, false, true);
+				flags = PaintUtils.SerializeFlags(persist, "Closed", flags, (uint)RadarOptions.Closed, true, true);
+				flags = PaintUtils.SerializeFlags(persist, "Clockwise", flags, (uint)RadarOptions.Clockwise, true, true);
+				flags = PaintUtils.SerializeFlags(persist, "Shadows", flags, (uint)RadarOptions.Shadows, false, true);
+				options = (RadarOptions)flags;
 				return;
 			}
-			options = (RadarOptions)A_1.Serialize(null, options, RadarOptions.Default);
+			options = (RadarOptions)persist.Serialize(null, options, RadarOptions.Default);
 		}
 
 		void IGalleryType.Reset()
 		{
 		}
 
-		int IGalleryType.GetNumSeries(int A_0)
+		int IGalleryType.GetNumSeries(int index)
 		{
 			return 1;
 		}
 
-		GalleryProp IGalleryType.GetProperties(int A_0)
+		GalleryProp IGalleryType.GetProperties(int index)
 		{
 			return GalleryProp.NeedPen | GalleryProp.Connected |
 				GalleryProp.Marker | GalleryProp.XY | GalleryProp.No3D | 
 				GalleryProp.NoCluster | GalleryProp.NoCrossTab;
 		}
 
-		object IGalleryType.GetAttr(int A_0, GalleryAttribute A_1, object A_2, PaintMarkBase A_3)
+		object IGalleryType.GetAttr(int index, GalleryAttribute attribute, object value, PaintMarkBase paintMark)
 		{
-			switch (A_1) 
+			switch (attribute) 
 			{
 				case GalleryAttribute.Reset:
 					InitVars();
 					return null;
 
 				case GalleryAttribute.Highlight:
-					return Chart.ResolvePointAttributes(Gallery.Lines, A_2);
+					return Chart.ResolvePointAttributes(Gallery.Lines, value);
 			}
 			return null;
 		}
@@ -93,14 +93,14 @@ namespace DravoTec.WinForms.Galleries
 		/// point; a hit sets both outputs to 0 and leaves the hit series and point in
 		/// m_currentSeries and m_currentPoint.
 		/// </summary>
-		void IGalleryType.Paint(int A_0, PaintMarkBase A_1, out int r_previousPoint, out int r_needStep)
+		void IGalleryType.Paint(int index, PaintMarkBase pmb, out int r_previousPoint, out int r_needStep)
 		{
 			r_previousPoint = 1;
 			r_needStep = 0;
-			IData data = A_1.m_scaleInfo.m_data;
+			IData data = pmb.m_scaleInfo.m_data;
 			int pointTotalCount = data.Points;
-			Rectangle rect = A_1.m_rcChart;
-			Axis axisX = A_1.m_axisX;
+			Rectangle rect = pmb.m_rcChart;
+			Axis axisX = pmb.m_axisX;
 
 			if (axisX.Visible)
 			{
@@ -110,12 +110,12 @@ namespace DravoTec.WinForms.Galleries
 				if (intCount != 0)
 				{
 					bool bComp;
-					sizeMax = objLabels.GetTextExtent(A_1.m_gx, axisX.Font, false, out bComp);
+					sizeMax = objLabels.GetTextExtent(pmb.m_gx, axisX.Font, false, out bComp);
 				}
 				else
 				{
-					string strMax = string.Format(A_1.m_culture, "{0}", pointTotalCount);
-					sizeMax = A_1.m_gx.MeasureString(strMax, axisX.Font).ToSize();
+					string strMax = string.Format(pmb.m_culture, "{0}", pointTotalCount);
+					sizeMax = pmb.m_gx.MeasureString(strMax, axisX.Font).ToSize();
 				}
 				// Shrinks the plot by the widest label on every side so edge labels fit outside
 				// the ring; with no label collection, the point count as text stands in as the
@@ -133,7 +133,7 @@ namespace DravoTec.WinForms.Galleries
 			cW = Math.Max(cW, 1);
 			cH = Math.Max(cH, 1);
 
-			bool bUseXData = ((A_1.m_flags & PaintMarkFlags.UseXData) != 0);
+			bool bUseXData = ((pmb.m_flags & PaintMarkFlags.UseXData) != 0);
 			// The angle step in degrees. With 8 points and auto step it is 360 / 8 = 45, so each
 			// point lies 45 degrees past the previous one. With X data the values give the angles
 			// and 45 only spaces the background.
@@ -149,10 +149,10 @@ namespace DravoTec.WinForms.Galleries
 			if (!Clockwise)
 				dStep = -dStep;
 
-			int cPoints = DrawBackground(A_1, X, Y, cW, cH, rect, dStep);
+			int cPoints = DrawBackground(pmb, X, Y, cW, cH, rect, dStep);
 			// DrawAxisY returns false only when the Y range is empty or inverted; nothing is
 			// plotted then because the scale below would divide by zero or go negative.
-			if (!DrawAxisY(A_1, X, Y, cW, cH, dStep, cPoints))
+			if (!DrawAxisY(pmb, X, Y, cW, cH, dStep, cPoints))
 				return;
 
 			// Category data starts at -90 degrees, the top of the circle; X data starts at 0 and
@@ -163,20 +163,20 @@ namespace DravoTec.WinForms.Galleries
 			int hitSeries = 0;
 			int hitPoint = 0;
 
-			for (int currSeries = A_1.m_firstSeries; currSeries <= A_1.m_lastSeries; currSeries++)
+			for (int currSeries = pmb.m_firstSeries; currSeries <= pmb.m_lastSeries; currSeries++)
 			{
-				A_1.m_currentSeries = currSeries;
-				A_1.SelectSeries(currSeries);
-				if (A_1.IsFlag(AttributesFlags.HideSeries))
+				pmb.m_currentSeries = currSeries;
+				pmb.SelectSeries(currSeries);
+				if (pmb.IsFlag(AttributesFlags.HideSeries))
 					continue;
 
 				bool bFirstHidden = false;
 				int curX = 0, curY = 0;
 				int lastX = 0, lastY = 0;
 				int firstX = 0, firstY = 0;
-				double last1 = 0;
-				double minY = A_1.m_minY;
-				double maxY = A_1.m_maxY;
+				double lastValue = 0;
+				double minY = pmb.m_minY;
+				double maxY = pmb.m_maxY;
 				// Pixels per value unit, so maxY maps to the full radius cW. For example, with
 				// minY 0, maxY 50 and cW 200, a value of 25 lands 100 pixels from the centre.
 				double scale = cW / (maxY - minY);
@@ -184,15 +184,15 @@ namespace DravoTec.WinForms.Galleries
 
 				while (currentPoint < pointTotalCount)
 				{
-					A_1.m_currentPoint = currentPoint;
-					A_1.BeginLoop();
-					A_1.CreateGDIObjects(true);
+					pmb.m_currentPoint = currentPoint;
+					pmb.BeginLoop();
+					pmb.CreateGDIObjects(true);
 					// Once a hit is found, later points only draw until the code decides whether
 					// to stop; without InBetween the loop ends at the first hit.
 					bStop = bFound;
-					double value = A_1.m_dValue;
+					double value = pmb.m_dValue;
 					if (bUseXData)
-						angle = Clockwise ? A_1.m_dXValue : -A_1.m_dXValue;
+						angle = Clockwise ? pmb.m_dXValue : -pmb.m_dXValue;
 					GeometryUtils.NormalizeAngleDouble(ref angle);
 
 					if (DataValues.IsHiddenValue(value))
@@ -206,11 +206,11 @@ namespace DravoTec.WinForms.Galleries
 						}
 						// A hidden point ends the run of lines. The earlier point still gets its
 						// marker and label through DrawLine with bNoSegment set.
-						if (!DataValues.IsHiddenValue(last1) &&
-							!DrawLine(A_1, lastX, lastY, curX, curY, currSeries, currentPoint, currentPoint - 1, true, X, Y, ref hitSeries, ref hitPoint))
+						if (!DataValues.IsHiddenValue(lastValue) &&
+							!DrawLine(pmb, lastX, lastY, curX, curY, currSeries, currentPoint, currentPoint - 1, true, X, Y, ref hitSeries, ref hitPoint))
 						{
 							bFound = true;
-							if ((A_1.m_flags & PaintMarkFlags.InBetween) == 0)
+							if ((pmb.m_flags & PaintMarkFlags.InBetween) == 0)
 								bStop = true;
 							if (bStop)
 								break;
@@ -231,11 +231,11 @@ namespace DravoTec.WinForms.Galleries
 								firstX = curX;
 								firstY = curY;
 							}
-							else if (!DataValues.IsHiddenValue(last1) &&
-								!DrawLine(A_1, lastX, lastY, curX, curY, currSeries, currentPoint, currentPoint - 1, false, X, Y, ref hitSeries, ref hitPoint))
+							else if (!DataValues.IsHiddenValue(lastValue) &&
+								!DrawLine(pmb, lastX, lastY, curX, curY, currSeries, currentPoint, currentPoint - 1, false, X, Y, ref hitSeries, ref hitPoint))
 							{
 								bFound = true;
-								if ((A_1.m_flags & PaintMarkFlags.InBetween) == 0)
+								if ((pmb.m_flags & PaintMarkFlags.InBetween) == 0)
 									bStop = true;
 								if (bStop)
 									break;
@@ -245,15 +245,15 @@ namespace DravoTec.WinForms.Galleries
 						// the last position that was drawn.
 						lastX = curX;
 						lastY = curY;
-						markerShape = A_1.m_attributesThis.markerShape;
-						markerSize = A_1.m_attributesThis.markerSize;
+						markerShape = pmb.m_attributesThis.markerShape;
+						markerSize = pmb.m_attributesThis.markerSize;
 						if (bStop)
 							break;
 					}
 
-					last1 = value;
+					lastValue = value;
 					angle += dStep;
-					A_1.EndLoop(0, 0);
+					pmb.EndLoop(0, 0);
 					currentPoint++;
 				}
 
@@ -261,10 +261,10 @@ namespace DravoTec.WinForms.Galleries
 				{
 					if (bStop)
 						break;
-					if (DataValues.IsHiddenValue(last1))
+					if (DataValues.IsHiddenValue(lastValue))
 						continue;
-					A_1.BeginLoop();
-					A_1.CreateGDIObjects(true);
+					pmb.BeginLoop();
+					pmb.CreateGDIObjects(true);
 					// An open series closes on itself, so the final call draws a zero-length
 					// segment that still paints the last marker and label.
 					if (!Closed)
@@ -276,31 +276,31 @@ namespace DravoTec.WinForms.Galleries
 
 				// Draws the closing segment from the last point back to the first, or only the
 				// last marker when open or when the first point is hidden.
-				if (!DrawLine(A_1, curX, curY, firstX, firstY, currSeries, A_1.m_currentPoint, A_1.m_currentPoint, bFirstHidden, X, Y, ref hitSeries, ref hitPoint))
+				if (!DrawLine(pmb, curX, curY, firstX, firstY, currSeries, pmb.m_currentPoint, pmb.m_currentPoint, bFirstHidden, X, Y, ref hitSeries, ref hitPoint))
 				{
 					bFound = true;
 					break;
 				}
-				A_1.EndLoop(0, 0);
+				pmb.EndLoop(0, 0);
 
 				// A closed series drew its first point with no marker, since the loop never calls
 				// DrawLine for point 0. This paints that marker separately; P2 of -1 skips its
 				// point label.
-				if (bFirstHidden || A_1.m_bDetecting || !Closed)
+				if (bFirstHidden || pmb.m_bDetecting || !Closed)
 					continue;
 
-				A_1.m_currentPoint = 0;
-				A_1.SelectPoint(currSeries, 0, true);
-				A_1.BeginLoop();
-				A_1.CreateGDIObjects(true);
-				DrawLine(A_1, firstX, firstY, firstX, firstY, currSeries, 0, -1, true, X, Y, ref hitSeries, ref hitPoint);
-				A_1.EndLoop(0, 0);
+				pmb.m_currentPoint = 0;
+				pmb.SelectPoint(currSeries, 0, true);
+				pmb.BeginLoop();
+				pmb.CreateGDIObjects(true);
+				DrawLine(pmb, firstX, firstY, firstX, firstY, currSeries, 0, -1, true, X, Y, ref hitSeries, ref hitPoint);
+				pmb.EndLoop(0, 0);
 			}
 
 			if (bFound)
 			{
-				A_1.m_currentSeries = hitSeries;
-				A_1.m_currentPoint = hitPoint;
+				pmb.m_currentSeries = hitSeries;
+				pmb.m_currentPoint = hitPoint;
 				r_needStep = 0;
 				r_previousPoint = 0;
 				return;
@@ -308,15 +308,15 @@ namespace DravoTec.WinForms.Galleries
 
 			// The loop has already used up all the points, so the value counter and current point
 			// are moved on to stop the caller from walking them again.
-			A_1.m_nValues -= pointTotalCount - 1;
-			A_1.m_currentPoint = A_1.m_lastPoint;
+			pmb.m_nValues -= pointTotalCount - 1;
+			pmb.m_currentPoint = pmb.m_lastPoint;
 		}
 
-		private int DrawBackground(PaintMarkBase A_0, int X, int Y, int cW, int cH, Rectangle rect, double angleStep)
+		private int DrawBackground(PaintMarkBase pmb, int X, int Y, int cW, int cH, Rectangle rect, double angleStep)
 		{
-			Axis axisX = A_0.m_axisX;
-			bool bComp = A_0.IsStyle(ChartStyles.Monochrome);
-			int zMax = A_0.m_scaleInfo.m_zMax;
+			Axis axisX = pmb.m_axisX;
+			bool bMonochrome = pmb.IsStyle(ChartStyles.Monochrome);
+			int zMax = pmb.m_scaleInfo.m_zMax;
 
 			Point[] vertexs = new Point[3];
 			vertexs[0].X = X;
@@ -324,60 +324,60 @@ namespace DravoTec.WinForms.Galleries
 			bool bCircular = Circular;
 			bool bShadows = Shadows;
 
-			Color clrPoint = A_0.InsideColor;
+			Color clrPoint = pmb.InsideColor;
 			// The number of background sectors. A step of 45 gives 8, and a step of -45 gives 8 as
 			// well.
 			int cPoints = (int)Math.Abs(360.0 / angleStep);
-			int ior;
-			int iog;
-			int iok;
-			if (bShadows && clrPoint.A != 0 && !bComp)
+			int stepR;
+			int stepG;
+			int stepB;
+			if (bShadows && clrPoint.A != 0 && !bMonochrome)
 			{
 				// The per-sector colour change for shading. Sectors darken by this amount up to
 				// the halfway point and then lighten back, so the colour follows a smooth gradient
 				// round the circle.
-				ior = clrPoint.R / (cPoints + 1);
-				iog = clrPoint.G / (cPoints + 1);
-				iok = clrPoint.B / (cPoints + 1);
+				stepR = clrPoint.R / (cPoints + 1);
+				stepG = clrPoint.G / (cPoints + 1);
+				stepB = clrPoint.B / (cPoints + 1);
 			}
 			else
 			{
 				// Shading is off for monochrome or fully transparent fills, so the plain
 				// background is used instead.
 				bShadows = false;
-				ior = 0;
-				iog = 0;
-				iok = 0;
+				stepR = 0;
+				stepG = 0;
+				stepB = 0;
 			}
 
 			Brush brushBack = new SolidBrush(clrPoint);
-			Pen pen1 = axisX.Line.CreatePen(Color.Empty);
-			Pen pen2 = A_0.m_axisY.Line.CreatePen(Color.Empty);
+			Pen penAxisX = axisX.Line.CreatePen(Color.Empty);
+			Pen penAxisY = pmb.m_axisY.Line.CreatePen(Color.Empty);
 
-			if (bCircular && !A_0.m_bDetecting)
+			if (bCircular && !pmb.m_bDetecting)
 			{
 				if (!bShadows)
-					A_0.m_gx.FillEllipse(brushBack, rect.Left, rect.Top, cW * 2, cH * 2);
-				A_0.m_gx.DrawEllipse(pen1, rect.Left, rect.Top, cW * 2, cH * 2);
+					pmb.m_gx.FillEllipse(brushBack, rect.Left, rect.Top, cW * 2, cH * 2);
+				pmb.m_gx.DrawEllipse(penAxisX, rect.Left, rect.Top, cW * 2, cH * 2);
 			}
 
 			GridLine grid = axisX.Grids.Major;
 			bool bDrawGrid = grid.Visible;
 			Pen penBackLine = null;
 			if (bDrawGrid)
-				penBackLine = A_0.CreatePen(grid, ElementColor.Element);
+				penBackLine = pmb.CreatePen(grid, ElementColor.Element);
 
 			ILabelCollection objLabels = axisX.GetLabelCollection();
 			int intCount = objLabels.Count;
 			int firstLabel = axisX.FirstLabel;
 			Font fontLabel = axisX.Font;
-			Color colorText = bComp ? Color.Black : axisX.TextColor;
-			double angle = ((A_0.m_flags & PaintMarkFlags.UseXData) != 0) ? 0 : 270;
+			Color colorText = bMonochrome ? Color.Black : axisX.TextColor;
+			double angle = ((pmb.m_flags & PaintMarkFlags.UseXData) != 0) ? 0 : 270;
 			int labelStep = axisX.IsAutoStep ? 1 : (int)axisX.Step;
 
 			Color clrFill = clrPoint;
 			Brush brushFill = brushBack;
-			A_0.m_gx.CurrentObject = null;
+			pmb.m_gx.CurrentObject = null;
 			int lastX;
 			int lastY;
 			GeometryUtils.GetRoundedPointOnEllipse(angle, cW, cH, X, Y, out lastX, out lastY);
@@ -386,10 +386,10 @@ namespace DravoTec.WinForms.Galleries
 			{
 				// Shows one label every labelStep spokes, shifted by FirstLabel. With a step of 1,
 				// every spoke is labelled.
-				bool bShowLabel = !A_0.m_bDetecting && axisX.Visible &&
+				bool bShowLabel = !pmb.m_bDetecting && axisX.Visible &&
 					((i + 1 + (labelStep - firstLabel)) % labelStep == 0);
 				if (bShowLabel)
-					DrawAxisLabelX(A_0, cPoints, objLabels, intCount, fontLabel, colorText, lastX, lastY, zMax, angle, i);
+					DrawAxisLabelX(pmb, cPoints, objLabels, intCount, fontLabel, colorText, lastX, lastY, zMax, angle, i);
 
 				angle += angleStep;
 				GeometryUtils.NormalizeAngleDouble(ref angle);
@@ -407,7 +407,7 @@ namespace DravoTec.WinForms.Galleries
 				lastX = x;
 				lastY = y;
 
-				if (!A_0.m_bDetecting)
+				if (!pmb.m_bDetecting)
 				{
 					if (bShadows)
 						brushFill = new SolidBrush(clrFill);
@@ -415,12 +415,12 @@ namespace DravoTec.WinForms.Galleries
 					if (bCircular)
 					{
 						if (bShadows)
-							A_0.m_gx.FillPie(brushFill, rect, angle - angleStep, angleStep);
+							pmb.m_gx.FillPie(brushFill, rect, angle - angleStep, angleStep);
 					}
 					else
 					{
-						A_0.m_gx.FillPolygon(brushFill, vertexs);
-						A_0.m_gx.DrawLine(pen1, vertexs[1].X, vertexs[1].Y, vertexs[2].X, vertexs[2].Y);
+						pmb.m_gx.FillPolygon(brushFill, vertexs);
+						pmb.m_gx.DrawLine(penAxisX, vertexs[1].X, vertexs[1].Y, vertexs[2].X, vertexs[2].Y);
 					}
 
 					if (bShadows)
@@ -429,29 +429,29 @@ namespace DravoTec.WinForms.Galleries
 					// The first spoke always uses the Y axis pen as the value axis. The other
 					// labelled spokes are drawn only when the major grid is visible.
 					if ((i == 0 || bDrawGrid) && bShowLabel)
-						A_0.m_gx.DrawLine((i == 0) ? pen2 : penBackLine, X, Y, lastX, lastY);
+						pmb.m_gx.DrawLine((i == 0) ? penAxisY : penBackLine, X, Y, lastX, lastY);
 				}
 
 				if (bShadows)
 				{
 					if (i < (cPoints + 1) / 2)
-						clrFill = PaintUtils.ColorFromArgb(clrPoint.A, clrFill.R - ior, clrFill.G - iog, clrFill.B - iok);
+						clrFill = PaintUtils.ColorFromArgb(clrPoint.A, clrFill.R - stepR, clrFill.G - stepG, clrFill.B - stepB);
 					else if (i != cPoints)
-						clrFill = PaintUtils.ColorFromArgb(clrPoint.A, clrFill.R + ior, clrFill.G + iog, clrFill.B + iok);
+						clrFill = PaintUtils.ColorFromArgb(clrPoint.A, clrFill.R + stepR, clrFill.G + stepG, clrFill.B + stepB);
 					else
 						clrFill = clrPoint;
 				}
 			}
 
-			pen1.Dispose();
-			pen2.Dispose();
+			penAxisX.Dispose();
+			penAxisY.Dispose();
 			if (penBackLine != null)
 				penBackLine.Dispose();
 			brushBack.Dispose();
 			return cPoints;
 		}
 
-		private static void DrawAxisLabelX(PaintMarkBase A_0, int cPoints, ILabelCollection objLabels, int intCount,
+		private static void DrawAxisLabelX(PaintMarkBase pmb, int cPoints, ILabelCollection objLabels, int intCount,
 			Font fontLabel, Color colorText, int x, int y, int zMax, double angle, int index)
 		{
 			StringAlignment alignment = StringAlignment.Near;
@@ -466,29 +466,29 @@ namespace DravoTec.WinForms.Galleries
 			string label;
 			if (intCount != 0)
 				label = objLabels[index];
-			else if ((A_0.m_flags & PaintMarkFlags.UseXData) != 0)
-				label = string.Format(A_0.m_culture, "{0}°", index * 360 / cPoints);
+			else if ((pmb.m_flags & PaintMarkFlags.UseXData) != 0)
+				label = string.Format(pmb.m_culture, "{0}°", index * 360 / cPoints);
 			else
-				label = string.Format(A_0.m_culture, "{0}", index + 1);
+				label = string.Format(pmb.m_culture, "{0}", index + 1);
 
-			label = A_0.GetAxisLabelFromEvent(A_0.m_axisX, label);
+			label = pmb.GetAxisLabelFromEvent(pmb.m_axisX, label);
 			DrawText txt = new DrawText(colorText, alignment, lineAlignment);
-			txt.DrawString(A_0.m_gx, fontLabel, label, new Point(x, y));
+			txt.DrawString(pmb.m_gx, fontLabel, label, new Point(x, y));
 			txt.Dispose();
 		}
 
-		private bool DrawAxisY(PaintMarkBase A_0, int X, int Y, int cW, int cH, double angleStep, int cPoints)
+		private bool DrawAxisY(PaintMarkBase pmb, int X, int Y, int cW, int cH, double angleStep, int cPoints)
 		{
-			double minVal = A_0.m_minY;
-			double maxVal = A_0.m_maxY;
+			double minVal = pmb.m_minY;
+			double maxVal = pmb.m_maxY;
 			if (minVal >= maxVal)
 				return false;
 
-			Axis axisY = A_0.m_axisY;
+			Axis axisY = pmb.m_axisY;
 			AxisStyles style = axisY.Style;
 			if ((style & AxisStyles.Hide) != 0)
 				return true;
-			if (A_0.m_bDetecting)
+			if (pmb.m_bDetecting)
 				return true;
 
 			double step = axisY.CurrentStep;
@@ -496,7 +496,7 @@ namespace DravoTec.WinForms.Galleries
 			// for this radius before drawing rings.
 			if (step <= 0)
 			{
-				axisY.ComputeLabelLayout(A_0.m_scaleInfo, A_0.m_gx, cH, true);
+				axisY.ComputeLabelLayout(pmb.m_scaleInfo, pmb.m_gx, cH, true);
 				step = axisY.CurrentStep;
 			}
 			if (!(step > 0))
@@ -504,17 +504,17 @@ namespace DravoTec.WinForms.Galleries
 
 			ValueFormat fmtLabels = axisY.LabelsFormat;
 			Font fontLabel = axisY.Font;
-			bool bComp = A_0.IsStyle(ChartStyles.Monochrome);
+			bool bMonochrome = pmb.IsStyle(ChartStyles.Monochrome);
 			ILabelCollection labels = axisY.GetLabelCollection();
 			int intLabelCount = labels.Count;
-			Color colorText = bComp ? Color.Black : axisY.TextColor;
+			Color colorText = bMonochrome ? Color.Black : axisY.TextColor;
 
 			GridLine grid = axisY.Grids.Major;
 			bool bDrawGrid = grid.Visible;
-			Pen penGrid = A_0.CreatePen(grid, ElementColor.Element);
+			Pen penGrid = pmb.CreatePen(grid, ElementColor.Element);
 			DrawText txt = new DrawText(colorText, StringAlignment.Near, StringAlignment.Near);
 			double scale = cW / (maxVal - minVal);
-			int labelHeight = A_0.m_gx.MeasureString(fmtLabels.FormatNumber(A_0.m_maxY), fontLabel).ToSize().Height;
+			int labelHeight = pmb.m_gx.MeasureString(fmtLabels.FormatNumber(pmb.m_maxY), fontLabel).ToSize().Height;
 			int lastX = 0;
 			int lastY = 0;
 
@@ -544,12 +544,12 @@ namespace DravoTec.WinForms.Galleries
 							int arrayIndex = (int)GeometryUtils.FloorWithTolerance((labelValue - minVal) / axisY.LabelValue + 0.1);
 							label = labels[arrayIndex];
 						}
-						label = A_0.GetAxisLabelFromEvent(axisY, label);
-						txt.DrawString(A_0.m_gx, fontLabel, label, new Point(x + 4, y - labelHeight / 2));
-						A_0.m_gx.DrawLine(penGrid, x - 2, y, x + 2, y);
+						label = pmb.GetAxisLabelFromEvent(axisY, label);
+						txt.DrawString(pmb.m_gx, fontLabel, label, new Point(x + 4, y - labelHeight / 2));
+						pmb.m_gx.DrawLine(penGrid, x - 2, y, x + 2, y);
 					}
 					else if (bDrawGrid)
-						A_0.m_gx.DrawLine(penGrid, lastX, lastY, x, y);
+						pmb.m_gx.DrawLine(penGrid, lastX, lastY, x, y);
 					else
 						break;
 
@@ -569,16 +569,16 @@ namespace DravoTec.WinForms.Galleries
 		/// and cH parameters actually receive the centre X and Y. Returns false on a hit while
 		/// detecting.
 		/// </summary>
-		private bool DrawLine(PaintMarkBase A_0, int x, int y, int x1, int y1, int S, int P1, int P2, 
+		private bool DrawLine(PaintMarkBase pmb, int x, int y, int x1, int y1, int S, int P1, int P2, 
 			bool bNoSegment, int cW, int cH, 
 			ref int r_hitSeries, ref int r_hitPoint)
 		{
 			bool bHit = false;
-			bool bDetecting = A_0.m_bDetecting;
+			bool bDetecting = pmb.m_bDetecting;
 
 			if (!bNoSegment)
 			{
-				A_0.SelectSeriesPointUIObject(S, P1);
+				pmb.SelectSeriesPointUIObject(S, P1);
 				if (FillArea)
 				{
 					Point[] vertexs = new Point[3];
@@ -588,17 +588,17 @@ namespace DravoTec.WinForms.Galleries
 					vertexs[1].Y = y1;
 					vertexs[2].X = cW;
 					vertexs[2].Y = cH;
-					A_0.m_gx.FillPolygon(A_0.m_brushFill, vertexs);
+					pmb.m_gx.FillPolygon(pmb.m_brushFill, vertexs);
 				}
 				if (ShowLines)
-					A_0.m_gx.DrawLine(A_0.m_penBorder, x, y, x1, y1);
-				if (bDetecting && A_0.DetectCheck())
+					pmb.m_gx.DrawLine(pmb.m_penBorder, x, y, x1, y1);
+				if (bDetecting && pmb.DetectCheck())
 				{
 					r_hitSeries = S;
 					r_hitPoint = P2;
-					A_0.m_flags |= PaintMarkFlags.InBetween;
+					pmb.m_flags |= PaintMarkFlags.InBetween;
 					bHit = true;
-					A_0.ResetDetect();
+					pmb.ResetDetect();
 				}
 			}
 
@@ -606,25 +606,25 @@ namespace DravoTec.WinForms.Galleries
 			int n;
 			// A negative markerStep shifts the phase, so markers fall on the last point of each
 			// group rather than the first.
-			if (A_0.m_attributesThis.markerStep >= 0)
-				n = Math.Max(A_0.m_attributesThis.markerStep, (short)1);
+			if (pmb.m_attributesThis.markerStep >= 0)
+				n = Math.Max(pmb.m_attributesThis.markerStep, (short)1);
 			else
 			{
-				n = -A_0.m_attributesThis.markerStep;
+				n = -pmb.m_attributesThis.markerStep;
 				P += n - 1;
 			}
 
-			if (A_0.m_attributesThis.markerShape != MarkerShape.None && (P % n) == 0)
+			if (pmb.m_attributesThis.markerShape != MarkerShape.None && (P % n) == 0)
 			{
-				if ((A_0.m_flags & (PaintMarkFlags.HighlightPoint | PaintMarkFlags.HighlightMarker)) != 0 &&
-					A_0.SelectPoint(A_0.m_currentSeries, P2, false))
-					A_0.CreateGDIObjects(true);
+				if ((pmb.m_flags & (PaintMarkFlags.HighlightPoint | PaintMarkFlags.HighlightMarker)) != 0 &&
+					pmb.SelectPoint(pmb.m_currentSeries, P2, false))
+					pmb.CreateGDIObjects(true);
 
-				A_0.SelectSeriesPointUIObject(S, P2);
-				A_0.DrawMarker(x, y, 0);
-				if (bDetecting && A_0.DetectCheck())
+				pmb.SelectSeriesPointUIObject(S, P2);
+				pmb.DrawMarker(x, y, 0);
+				if (bDetecting && pmb.DetectCheck())
 				{
-					A_0.m_flags &= ~PaintMarkFlags.InBetween;
+					pmb.m_flags &= ~PaintMarkFlags.InBetween;
 					r_hitSeries = S;
 					r_hitPoint = P2;
 					return false;
@@ -636,9 +636,9 @@ namespace DravoTec.WinForms.Galleries
 			if (bDetecting)
 				return !bHit;
 
-			A_0.m_gx.CurrentObject = null;
-			if (A_0.m_attributesThis.pointLabels.visible && P2 != -1)
-				A_0.PaintCurrentPointLabel(new Point(x, y), !(P2 == P1));
+			pmb.m_gx.CurrentObject = null;
+			if (pmb.m_attributesThis.pointLabels.visible && P2 != -1)
+				pmb.PaintCurrentPointLabel(new Point(x, y), !(P2 == P1));
 			return true;
 		}
 
@@ -646,9 +646,9 @@ namespace DravoTec.WinForms.Galleries
 
 		#region IRequiresAmbient Members
 
-		void IRequiresAmbient.SetAmbient(IAmbient A_0)
+		void IRequiresAmbient.SetAmbient(IAmbient ambient)
 		{
-			ambient = A_0;
+			this.ambient = ambient;
 		}
 
 		#endregion
@@ -657,12 +657,12 @@ namespace DravoTec.WinForms.Galleries
 		/// Every option setter comes here, so any change sets or clears one flag and requests a
 		/// gallery repaint.
 		/// </summary>
-		private void SetFlag(RadarOptions A_0, bool A_1)
+		private void SetFlag(RadarOptions flag, bool value)
 		{
-			if (A_1)
-				options |= A_0;
+			if (value)
+				options |= flag;
 			else
-				options &= ~A_0;
+				options &= ~flag;
 			Repaint();
 		}
 
