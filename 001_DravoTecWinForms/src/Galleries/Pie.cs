@@ -46,9 +46,9 @@ namespace DravoTec.WinForms.Galleries
 		/// </summary>
 		public Pie()
 		{
-			ctor();
+			SetDefaults();
 		}
-		void ctor()
+		void SetDefaults()
 		{
 			maximunLabelMargin = 70;
 			m_flags = PieOptions.Default;
@@ -69,11 +69,11 @@ namespace DravoTec.WinForms.Galleries
 			if ((pb.Flags & PersFlags.IfNotSet) != 0)
 			{
 				uFlags = (uint) m_flags;
-				uFlags = PaintUtils.SerializeFlags(pb, @"Square",				uFlags,	1,			true, true);
-				uFlags = PaintUtils.SerializeFlags(pb, @"Shadows",				uFlags,	2,			false, true);
-				uFlags = PaintUtils.SerializeFlags(pb, @"LabelsInside",			uFlags,	4,			true, true);
-				uFlags = PaintUtils.SerializeFlags(pb, @"ShowLines",				uFlags,	8,			true, true);
-				uFlags = PaintUtils.SerializeFlags(pb, @"Stacked",				uFlags,	16,			false, true);
+				uFlags = PaintUtils.SerializeFlags(pb, @"Square",				uFlags,	(uint)PieOptions.Square2,			true, true);
+				uFlags = PaintUtils.SerializeFlags(pb, @"Shadows",				uFlags,	(uint)PieOptions.Shadows2,			false, true);
+				uFlags = PaintUtils.SerializeFlags(pb, @"LabelsInside",			uFlags,	(uint)PieOptions.LabelsInside2,			true, true);
+				uFlags = PaintUtils.SerializeFlags(pb, @"ShowLines",				uFlags,	(uint)PieOptions.ShowLines2,			true, true);
+				uFlags = PaintUtils.SerializeFlags(pb, @"Stacked",				uFlags,	(uint)PieOptions.Stacked2,			false, true);
 				m_flags = (PieOptions) uFlags;
 			}	
 			else
@@ -114,7 +114,7 @@ namespace DravoTec.WinForms.Galleries
 					break;
 				case GalleryAttribute.Reset:
 					// Resets all settings to the constructor defaults.
-					ctor();
+					SetDefaults();
 					break;
 				case GalleryAttribute.Highlight:
 					return	Chart.ResolvePointAttributes(Gallery.Pie, p);
