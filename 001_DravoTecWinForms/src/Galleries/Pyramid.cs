@@ -90,7 +90,7 @@ namespace DravoTec.WinForms.Galleries
 			IData data;
 			int nSeries;
 			Rectangle area;
-			int iWidth2, iHeight;
+			int iAreaWidth, iHeight;
 			double w, IRel;
 			Face sFace;
 			double v;
@@ -108,15 +108,15 @@ namespace DravoTec.WinForms.Galleries
 			area.Y += m.m_scaleInfo.m_zDesp;
 			area.Height -= m.m_scaleInfo.m_zDesp;
 			iHeight = area.Height;
-			iWidth2 = area.Width;
+			iAreaWidth = area.Width;
 			// w is half the area available to slices (height minus the gaps between them, times
 			// width); a slice's top edge sits where the triangle area above it equals its
 			// accumulated share of w. Example: height 200, width 100, 3 points, separation 5 gives
 			// w = (200 - 10) * 100 / 2 = 9500.
 			w = ((double) iHeight - (double) (this.separation * (nSeries - 1))) * area.Width / 2;
-			IRel = (double) iHeight / (double) iWidth2;
+			IRel = (double) iHeight / (double) iAreaWidth;
             
-			sFace = (Face)((int) Face.WholeExternal | (int) m.m_attributesThis.borderEffect);
+			sFace = Face.WholeExternal | (Face) m.m_attributesThis.borderEffect;
 
 			if (!m.IsFlag(AttributesFlags.Show3D))
 			{
@@ -261,7 +261,7 @@ namespace DravoTec.WinForms.Galleries
 				}
 				else if (m.m_attributesThis.pointLabels.visible)
 				{
-					this.PaintLabel(m, ref info, iWidth2, iHeight, ref A1, ref B1, x, Bottom, v);
+					this.PaintLabel(m, ref info, iAreaWidth, iHeight, ref A1, ref B1, x, Bottom, v);
 				}
 
 				m.EndLoop(0, 1);
@@ -355,7 +355,7 @@ namespace DravoTec.WinForms.Galleries
 			return "Pyramid";
 		}
 
-		private void PaintLabel(PaintMarkBase m, ref PercLabelInfo info, int iWidth2, int iHeight, ref Point3D A1, ref Point3D B1, int x, int y, double v)
+		private void PaintLabel(PaintMarkBase m, ref PercLabelInfo info, int iAreaWidth, int iHeight, ref Point3D A1, ref Point3D B1, int x, int y, double v)
 		{
 			Point3D center = new Point3D();
 			StringAlignment alignment = m.m_attributesThis.pointLabels.alignment;
@@ -389,7 +389,7 @@ namespace DravoTec.WinForms.Galleries
 			{
 				// Horizontal offset follows the slanted side: distance from the apex scaled by
 				// half width over height.
-				int offset = PaintUtils.MultiplyDivide(center.y - y, iWidth2 / 2, iHeight);
+				int offset = PaintUtils.MultiplyDivide(center.y - y, iAreaWidth / 2, iHeight);
 				bool bLeft = this.Inverted ? (alignment == StringAlignment.Near) : (alignment == StringAlignment.Far);
 
 				if (bLeft)
