@@ -139,8 +139,8 @@ namespace DravoTec.WinForms.Galleries
 			{
 				// The neighbouring series is one step back in drawing order, which runs backwards
 				// when the last series index is below the first.
-				int index = (paintObj.m_lastSeries < paintObj.m_firstSeries) ? -1 : +1;
-				PaintSurface(paintObj, x, m_p3AxisMin[paintObj.m_currentSeries].X, y, m_p3AxisMin[paintObj.m_currentSeries].Y, m_ztAxis, m_p3AxisMin[paintObj.m_currentSeries - index].Y);
+				int seriesStep = (paintObj.m_lastSeries < paintObj.m_firstSeries) ? -1 : +1;
+				PaintSurface(paintObj, x, m_p3AxisMin[paintObj.m_currentSeries].X, y, m_p3AxisMin[paintObj.m_currentSeries].Y, m_ztAxis, m_p3AxisMin[paintObj.m_currentSeries - seriesStep].Y);
 			}
 
 			//Store current x and y
@@ -171,11 +171,11 @@ namespace DravoTec.WinForms.Galleries
 			Point3D[] polyOutline = new Point3D[4];  //bounding polygon of the cell
 			Point3D[] pBorder = new Point3D[8]; 	//outline of the cell clipped to the current band
 
-			int index = (paintObj.m_lastSeries < paintObj.m_firstSeries) ? -1 : +1;
+			int seriesStep = (paintObj.m_lastSeries < paintObj.m_firstSeries) ? -1 : +1;
 			int zFront = paintObj.m_p3DMarker.z + PaintUtils.MultiplyDivide(paintObj.m_zDist, paintObj.m_currentSeries, paintObj.m_scaleInfo.m_seriesCount);
 			// The back edge lies one series depth behind the front edge, in the drawing direction;
 			// the extra +1 closes the seam between neighbouring rows.
-			int zBack = zFront - index * (paintObj.m_zDist / paintObj.m_scaleInfo.m_seriesCount + 1);
+			int zBack = zFront - seriesStep * (paintObj.m_zDist / paintObj.m_scaleInfo.m_seriesCount + 1);
 
 			polyOutline[0].x = x2;
 			polyOutline[0].y = ytAxis2;
