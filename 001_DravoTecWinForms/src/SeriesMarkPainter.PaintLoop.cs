@@ -101,16 +101,16 @@ namespace DravoTec.WinForms {
 			SeriesAttributes prevAtts=m_chart.GetSeriesAttributes(prevSeries);
 			Gallery prevGallery=prevAtts.Gallery;
 			GalleryProp prevProp=prevAtts.TypeProp;
-			SeriesAttributes yv=m_chart.GetSeriesAttributes(m_currentSeries);
-			Gallery gallery=yv.Gallery;
-			GalleryProp prop=yv.TypeProp;
+			SeriesAttributes atts=m_chart.GetSeriesAttributes(m_currentSeries);
+			Gallery gallery=atts.Gallery;
+			GalleryProp prop=atts.TypeProp;
 			bool newGroup;
 			// A new group begins when stacking breaks between the two series; the check reads
 			// whichever series comes first in the current direction of travel.
 			if(!m_scaleInfo.m_multiStacked) {
 				newGroup=m_attributesThis.stacked==Stacked.No;
 			} else if(m_seriesSign>=0) {
-				bool stacked=yv.Stacked && (prop & GalleryProp.Stacked)!=0;
+				bool stacked=atts.Stacked && (prop & GalleryProp.Stacked)!=0;
 				newGroup=!stacked
 					|| (prevProp & GalleryProp.Stacked)==0
 					|| prevGallery!=gallery;
@@ -124,7 +124,7 @@ namespace DravoTec.WinForms {
 				// The stacking accumulators start again from zero for each new group.
 				m_dAcumMax=m_dAcumMin=0.0;
 			}
-			m_nThisCluster=yv.RequiredSeries;
+			m_nThisCluster=atts.RequiredSeries;
 			if(!newGroup) {
 				return;
 			}
