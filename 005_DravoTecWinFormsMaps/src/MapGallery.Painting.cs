@@ -138,28 +138,28 @@ namespace DravoTec.WinForms.Maps
         {
             // Normalizes the drag so either corner may be first; for (50,80)-(10,20) this gives
             // X=10, Y=20, Width=40, Height=60.
-            Rectangle ClientRectangle = new Rectangle(Math.Min(e.X1, e.X2), Math.Min(e.Y1, e.Y2), Math.Abs(e.X1 - e.X2), Math.Abs(e.Y1 - e.Y2));
+            Rectangle drag = new Rectangle(Math.Min(e.X1, e.X2), Math.Min(e.Y1, e.Y2), Math.Abs(e.X1 - e.X2), Math.Abs(e.Y1 - e.Y2));
             if (this.baseScale == 1.0)
             {
-                this.zoomRect = ClientRectangle;
+                this.zoomRect = drag;
                 this.zoomRect.Inflate(2, 2);
             }
             else
             {
                 // Ratio of the current scale to the base scale; at primaryScale 3 and baseScale
                 // 1.5 the drag is doubled in size and in its distance from the origin.
-                double num = this.primaryScale/this.baseScale;
-                Size size = new Size((int) (ClientRectangle.Width*num), (int) (ClientRectangle.Height*num));
+                double ratio = this.primaryScale/this.baseScale;
+                Size size = new Size((int) (drag.Width*ratio), (int) (drag.Height*ratio));
                 // The drag's left edge is taken relative to the chart area and the map origin,
                 // scaled, then moved back by the chart left and the current X offset.
-                double num2 = ClientRectangle.X - ScaleInfo.m_rcChart.left - this.originX;
-                double num3 = num2*num;
+                double offset = drag.X - ScaleInfo.m_rcChart.left - this.originX;
+                double scaledOffset = offset*ratio;
                 int left = (int)
-                           (num3 + (ScaleInfo.m_rcChart.left + this.offsetX));
-                num2 = ClientRectangle.Y - ScaleInfo.m_rcChart.top - this.originY;
-                num3 = num2*num;
+                           (scaledOffset + (ScaleInfo.m_rcChart.left + this.offsetX));
+                offset = drag.Y - ScaleInfo.m_rcChart.top - this.originY;
+                scaledOffset = offset*ratio;
                 int top = (int)
-                          (num3 + ScaleInfo.m_rcChart.top + this.offsetY);
+                          (scaledOffset + ScaleInfo.m_rcChart.top + this.offsetY);
                 // A drag that scales to zero width or height leaves the previous zoomRect in
                 // place, but the selection, drill reset and repaint below still run.
                 if ((size.Width > 0) && (size.Height > 0))
@@ -219,8 +219,8 @@ namespace DravoTec.WinForms.Maps
                     // Fallback tip mask when the user has set none.
                     return "%l";
                 case GalleryAttribute.ATTR_EXTENSION_NAMES:
-                    string[] strs = new string[1] {"Map Extension"};
-                    return strs;
+                    string[] extensionNames = new string[1] {"Map Extension"};
+                    return extensionNames;
                 case GalleryAttribute.ATTR_HIGHLIGHT_ATTRIBUTES:
                     return DefaultHighlightAttributes;
             }
@@ -252,10 +252,10 @@ namespace DravoTec.WinForms.Maps
 
                 IDataAmbient dataAmbient = chart;
                 PropertyDescriptorCollection propertyDescriptorCollection = dataAmbient.GetCurrentDataSourceColumns();
-                int num = 0;
-                int num2 = 0;
-                int num3 = 0;
-                bool flag = false;
+                int stringColumns = 0;
+                int dateColumns = 0;
+                int numericColumns = 0;
+                bool hasLabelField = false;
                 if (propertyDescriptorCollection != null && propertyDescriptorCollection.Count > 0)
                 {
                     FieldMapCollection fields = chart.DataSourceSettings.Fields;
@@ -266,11 +266,11 @@ namespace DravoTec.WinForms.Maps
                         foreach (PropertyDescriptor propertyDescriptor in propertyDescriptorCollection)
                         {
                             if (propertyDescriptor.PropertyType.Equals(typeof (string)))
-                                num++;
+                                stringColumns++;
                             else if (propertyDescriptor.PropertyType.Equals(typeof (DateTime)))
-                                num2++;
+                                dateColumns++;
                             else
-                                num3++;
+                                numericColumns++;
                         }
                     }
                     else
@@ -279,18 +279,18 @@ namespace DravoTec.WinForms.Maps
                         {
                             if (fieldMap.Usage == FieldUsage.Label)
                             {
-                                flag = true;
+                                hasLabelField = true;
                             }
                             foreach (PropertyDescriptor propertyDescriptor in propertyDescriptorCollection)
                             {
                                 if (propertyDescriptor.Name != fieldMap.Name)
                                     continue;
                                 if (propertyDescriptor.PropertyType.Equals(typeof (string)))
-                                    num++;
+                                    stringColumns++;
                                 else if (propertyDescriptor.PropertyType.Equals(typeof (DateTime)))
-                                    num2++;
+                                    dateColumns++;
                                 else
-                                    num3++;
+                                    numericColumns++;
                                 // Stops at the first matching column so each field is counted at
                                 // most once.
                                 break;
@@ -301,13 +301,13 @@ namespace DravoTec.WinForms.Maps
 
                 // Also reached when no columns are reported, so a data source without columns is
                 // treated as incomplete.
-                if (num3 <= 0)
+                if (numericColumns <= 0)
                 {
                     return false;
                 }
-                if (num == 1 || flag)
+                if (stringColumns == 1 || hasLabelField)
                 {
-                    return num2 == 0;
+                    return dateColumns == 0;
                 }
                 return false;
             }
@@ -382,33 +382,32 @@ namespace DravoTec.WinForms.Maps
 
         private void DrawMessageBox(PaintMarkBase paintMark, string message)
         {
-            SizeF text_size = paintMark.m_gx.MeasureString(message, Ambient.AmbientFont);
-            Rectangle ClientRectangle = (Rectangle)paintMark.m_scaleInfo.m_rcControl;
+            SizeF textSize = paintMark.m_gx.MeasureString(message, Ambient.AmbientFont);
+            Rectangle area = (Rectangle)paintMark.m_scaleInfo.m_rcControl;
             // Shrinks the area by 10 pixels on the left and right but grows it by 10 on the top
             // and bottom; the text is wrapped inside this area.
-            ClientRectangle.Inflate(-10, 10);
+            area.Inflate(-10, 10);
             // Centers a frame 2 pixels wider and taller than the measured text; text 100x20 in an
             // area 400x300 at (0,0) gives a frame at (149,139) sized 102x22.
-            Rectangle rect = new Rectangle(ClientRectangle.Width/2 - ((int) text_size.Width)/2 + ClientRectangle.X - 1,
-                                           ClientRectangle.Height/2 - ((int) text_size.Height)/2 + ClientRectangle.Y - 1,
-                                           (int) text_size.Width + 2, (int) text_size.Height + 2);
-            Pen p = new Pen(Ambient.GetElementColor(ElementColor.Axis));
-            paintMark.m_gx.DrawRectangle(p, rect);
-            Brush s = new SolidBrush(Ambient.GetElementColor(ElementColor.CONTROL));
-            paintMark.m_gx.FillRectangle(s, rect);
-            p.Dispose();
-            s.Dispose();
+            Rectangle rect = new Rectangle(area.Width/2 - ((int) textSize.Width)/2 + area.X - 1,
+                                           area.Height/2 - ((int) textSize.Height)/2 + area.Y - 1,
+                                           (int) textSize.Width + 2, (int) textSize.Height + 2);
+            Pen pen = new Pen(Ambient.GetElementColor(ElementColor.Axis));
+            paintMark.m_gx.DrawRectangle(pen, rect);
+            Brush brush = new SolidBrush(Ambient.GetElementColor(ElementColor.CONTROL));
+            paintMark.m_gx.FillRectangle(brush, rect);
+            pen.Dispose();
+            brush.Dispose();
             DrawText drawText =
                 new DrawText(Ambient.GetElementColor(ElementColor.Text), StringAlignment.Center, StringAlignment.Center,
                              DrawTextStyles.WORDWRAP);
-            drawText.DrawString(paintMark.m_gx, Ambient.AmbientFont, message, ref ClientRectangle);
+            drawText.DrawString(paintMark.m_gx, Ambient.AmbientFont, message, ref area);
             drawText.Dispose();
         }
 
         private void PaintAnnotations(PaintMarkBase paintMark, Rectangle bounds, int logX, int logY)
         {
-            var TEMP = annotations;
-            ((IPaintX) TEMP).PaintAfter(paintMark.m_gx, bounds, ((int) paintMark.m_scaleInfo.m_flags & 64) != 0, logX, logY);
+            ((IPaintX) annotations).PaintAfter(paintMark.m_gx, bounds, (paintMark.m_scaleInfo.m_flags & ScaleFlags.Print) != 0, logX, logY);
         }
 
         #endregion
