@@ -10,10 +10,10 @@ namespace DravoTec.WinForms.Maps
 {
 	public partial class MapGallery : IGalleryTypeEx, IPersistable, IScrollBarContainer, IGalleryTypeHitTest
 	{
-		private const ObjFlags		SerializeObjectFlags = (ObjFlags) 0;
-		private const ObjFlags		SerializeItemFlags = (ObjFlags) 64;
-		private const ObjFlags		SerializeCollectionFlags = (ObjFlags) 68;
-		private const RepaintFlags	KeyScrollRepaintFlags = (RepaintFlags) 32;
+		private const ObjFlags		SerializeObjectFlags = ObjFlags.None;
+		private const ObjFlags		SerializeItemFlags = ObjFlags.Polymorphic;
+		private const ObjFlags		SerializeCollectionFlags = ObjFlags.Polymorphic | ObjFlags.Collection;
+		private const RepaintFlags	KeyScrollRepaintFlags = RepaintFlags.Repaint;
 
 		void IGalleryTypeEx.OverrideWizardValidation(ValidationInfo i_info)
 		{
@@ -38,7 +38,7 @@ namespace DravoTec.WinForms.Maps
 				i_info.ErrorMessageProblem = this.GetLocalizedString("MissingLabel");
 				i_info.ErrorMessageSolution = this.GetLocalizedString("PleaseAddLabel");
 			}
-			else if(((int) i_info.Styles & 3) != 0)
+			else if((i_info.Styles & 3) != 0)
 			{
 				i_info.IsStillValid = false;
 				i_info.ErrorMessageProblem = this.GetLocalizedString("NoXFromValues");
@@ -186,7 +186,7 @@ namespace DravoTec.WinForms.Maps
 			i_serializer.FileVersion = (int) l_myExtension.ExtensionInfo.Version;
 
 			// We should ignore the backup stream if we are not saving or loading a form...
-			if((((int) l_fileContents & 512) != 0) && (((int) i_serializer.Flags & 2) == 0))
+			if(((l_fileContents & FileContents.ExtensionsContents) != 0) && (((int) i_serializer.Flags & 2) == 0))
 				i_list = (AnnotationList) i_serializer.Serialize("AnnotationList", i_list, null,
 					SerializeCollectionFlags);
 
@@ -237,7 +237,7 @@ namespace DravoTec.WinForms.Maps
 				l_pointAttributes	= new PointAttributes();
 			}
 
-			if((((int) l_fileContents & 512) != 0) && !l_isTempStream)
+			if(((l_fileContents & FileContents.ExtensionsContents) != 0) && !l_isTempStream)
 				l_annotations = this.SerializeAnnotations(i_serializer, l_annotations);
 
 			l_defaultAttributes	= (DefaultAttributes)	i_serializer.Serialize("DefaultAttributes",
@@ -254,8 +254,8 @@ namespace DravoTec.WinForms.Maps
 			i_serializer.Serialize("MaxDetailLevel", ref maxLevel, -1);
 			i_serializer.Serialize("BaseMap", ref baseMap);
 
-			// The label backups follow the same 512-and-not-temporary rule as the annotations.
-			if((((int) l_fileContents & 512) != 0) && !l_isTempStream)
+			// The label backups follow the same ExtensionsContents-and-not-temporary rule as the annotations.
+			if(((l_fileContents & FileContents.ExtensionsContents) != 0) && !l_isTempStream)
 			{
 				this.SerializeStringArray(i_isSaving, i_serializer, "OrigLabels", ref cachedLabels);
 				this.SerializeStringArray(i_isSaving, i_serializer, "OrigLabelsBackup", ref cachedNames);
@@ -281,8 +281,8 @@ namespace DravoTec.WinForms.Maps
 			titleDockable = (TitleDockable) i_serializer.Serialize("TitleDockableSaved", titleDockable, null, SerializeObjectFlags);
 			winnerMode = (WinnerSeriesType)i_serializer.Serialize("WinnerSeriesType", winnerMode, DravoTec.WinForms.Maps.WinnerSeriesType.Max);
 
-			// Selection and scroll state are written only when content flag 262144 is set.
-			if(((int) l_fileContents & 262144) != 0)
+			// Selection and scroll state are written only when content flag ScrollZoomInfo is set.
+			if((l_fileContents & FileContents.ScrollZoomInfo) != 0)
 			{
 				selectedElement = (MapElement) i_serializer.Serialize(null, selectedElement, null, SerializeObjectFlags);
 				i_serializer.Serialize(null, ref hasSelection, false);
@@ -323,7 +323,7 @@ namespace DravoTec.WinForms.Maps
 				this.mapSvgSize.Width		= l_width;
 				this.mapSvgSize.Height	= l_height;
 
-				if((((int) l_fileContents & 512) != 0) && !l_isTempStream)
+				if(((l_fileContents & FileContents.ExtensionsContents) != 0) && !l_isTempStream)
 				{
 					this.annotations.List.Clear();
 				

@@ -287,8 +287,8 @@ namespace DravoTec.WinForms.Maps
                     element.RuleRanYet = true;
             }
             elements.RefreshRegions();
-            // Bit 64 of the scale flags decides whether another repaint is needed.
-            needsRepaint = ((int)paintMark.m_scaleInfo.m_flags & 64) != 0;
+            // The print flag of the scale decides whether another repaint is needed.
+            needsRepaint = (paintMark.m_scaleInfo.m_flags & DravoTec.WinForms.ScaleFlags.Print) != 0;
             changeTracker.SetApplied(false);
         }
         void ResolveElementFont(MapElement element)
