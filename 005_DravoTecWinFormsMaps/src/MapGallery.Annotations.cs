@@ -27,21 +27,21 @@ namespace DravoTec.WinForms.Maps
 			}
 			// Exact type comparison, not "is": a subclass of AnnotationGroup, AnnotationText or
 			// AnnotationPolygon matches none of the branches and is left unstyled.
-			Type type2 = annotationObject.GetType();
-			if (type2 == typeof(AnnotationGroup))
+			Type type = annotationObject.GetType();
+			if (type == typeof(AnnotationGroup))
 			{
-				foreach (AnnotationObject obj3 in ((AnnotationGroup)annotationObject).List)
+				foreach (AnnotationObject child in ((AnnotationGroup)annotationObject).List)
 				{
-					ApplyAnnotationTree(element, obj3, template, wrap, level, bmp);
+					ApplyAnnotationTree(element, child, template, wrap, level, bmp);
 				}
 				return;
 			}
-			if (type2 == typeof(AnnotationText))
+			if (type == typeof(AnnotationText))
 			{
 				ApplyTextStyleDetailed(element, (AnnotationText)annotationObject, template, level, wrap, bmp);
 				return;
 			}
-			if (type2 != typeof(AnnotationPolygon))
+			if (type != typeof(AnnotationPolygon))
 			{
 				return;
 			}
@@ -106,12 +106,12 @@ namespace DravoTec.WinForms.Maps
 			{
 				element.URL = template.link.Url;
 			}
-			Type type2 = element.AnnotationObject.GetType();
-			if (type2 == typeof(AnnotationGroup))
+			Type objectType = element.AnnotationObject.GetType();
+			if (objectType == typeof(AnnotationGroup))
 			{
 				ApplyAnnotationAttributes(element, element.AnnotationObject, template, element.TextWithPath, element.Level + 1);
 			}
-			else if (type2 == typeof(AnnotationPolygon))
+			else if (objectType == typeof(AnnotationPolygon))
 			{
 				ApplyFillAndBorder(element.AnnotationObject, template);
 			}
@@ -119,44 +119,44 @@ namespace DravoTec.WinForms.Maps
 			{
 				return;
 			}
-			Type type3 = element.TextInternal.GetType();
-			if (type3 == typeof(AnnotationGroup))
+			Type textType = element.TextInternal.GetType();
+			if (textType == typeof(AnnotationGroup))
 			{
 				ApplyAnnotationAttributes(element, element.TextInternal, template, true, element.Level);
 			}
-			else if (type3 == typeof(AnnotationText))
+			else if (textType == typeof(AnnotationText))
 			{
 				ApplyTextStyle(element, (AnnotationText)element.TextInternal, template, element.Level, element.TextWithPath);
 			}
-			MapElement element2 = element;
-			while (element2.ParentIndex != -1)
+			MapElement ancestor = element;
+			while (ancestor.ParentIndex != -1)
 			{
 				// Walks up to the root, so every ancestor's labels are restyled too; each ancestor
 				// is expected to have a non-null TextInternal.
-				element2 = elements[element2.ParentIndex];
-				Type type4 = element2.TextInternal.GetType();
-				if (type4 == typeof(AnnotationGroup))
+				ancestor = elements[ancestor.ParentIndex];
+				Type ancestorTextType = ancestor.TextInternal.GetType();
+				if (ancestorTextType == typeof(AnnotationGroup))
 				{
-					if (element2.ShowRegion)
+					if (ancestor.ShowRegion)
 					{
-						ApplyAnnotationTree(element2, element2.TextInternal, template, true, element2.Level, true);
+						ApplyAnnotationTree(ancestor, ancestor.TextInternal, template, true, ancestor.Level, true);
 					}
 				}
-				else if (type4 == typeof(AnnotationText))
+				else if (ancestorTextType == typeof(AnnotationText))
 				{
-					AnnotationText text = (AnnotationText)element2.TextInternal;
+					AnnotationText text = (AnnotationText)ancestor.TextInternal;
 					// Only ancestors whose label visibility already equals the template's are
 					// restyled.
 					if (text.Visible == template.pointLabels.visible)
 					{
-						ApplyTextStyleDetailed(element2, text, template, element2.Level, element2.TextWithPath, true);
+						ApplyTextStyleDetailed(ancestor, text, template, ancestor.Level, ancestor.TextWithPath, true);
 					}
 				}
 				// An ancestor with its own SVG font gets that font back and is marked Secondary.
-				if ((element2.SvgFont != null) && (element2.FontInternal != element2.SvgFont))
+				if ((ancestor.SvgFont != null) && (ancestor.FontInternal != ancestor.SvgFont))
 				{
-					element2.FontInternal = element2.SvgFont;
-					element2.ElementFont = ViewMode.Secondary;
+					ancestor.FontInternal = ancestor.SvgFont;
+					ancestor.ElementFont = ViewMode.Secondary;
 				}
 			}
 			ApplyFont(element, template);
@@ -274,21 +274,21 @@ namespace DravoTec.WinForms.Maps
 		{
 			// The direct cast throws for a non-text annotation; the null check only catches a null
 			// argument.
-			AnnotationText text2 = (AnnotationText)annotation;
-			if (text2 == null)
+			AnnotationText annotationText = (AnnotationText)annotation;
+			if (annotationText == null)
 			{
 				return;
 			}
 			// Text is resized and redrawn only when it actually changes.
-			if (text2.Text != text)
+			if (annotationText.Text != text)
 			{
 				if (LabelStylesSettings.ShowNothing)
 				{
-					text2.Visible = false;
+					annotationText.Visible = false;
 				}
-				text2.Text = text;
-				text2.SizeToFit();
-				text2.Refresh();
+				annotationText.Text = text;
+				annotationText.SizeToFit();
+				annotationText.Refresh();
 			}
 		}
 		private void ApplyTextStyle(MapElement element, AnnotationText annotation, AttributesBase template, int level, bool wrap)
@@ -373,9 +373,9 @@ namespace DravoTec.WinForms.Maps
 				int index = 0;
 				// Labels is cleared and then filled by index, in the order of cachedNames.
 				Labels.Clear();
-				foreach (string text1 in cachedNames)
+				foreach (string name in cachedNames)
 				{
-					Labels[index] = text1;
+					Labels[index] = name;
 					index++;
 				}
 			}
