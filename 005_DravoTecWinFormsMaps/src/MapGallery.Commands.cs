@@ -103,32 +103,31 @@ namespace DravoTec.WinForms.Maps
 		private Command AddCommandWithEnabled(ICommandCollection collection, out bool created, int id, string text, CommandStyles style, int imageIndex, bool isChecked, bool enabled)
 		{
 			created = false;
-			Command begin = null;
-			Command[] coll = backupCommands;
-			for(int i = 0; i < coll.Length; i++)
+			Command result = null;
+			for(int i = 0; i < backupCommands.Length; i++)
 			{
-				Command command = coll[i];
+				Command command = backupCommands[i];
 				if(command != null && command.ID == id)
-					begin = command;
-				if(begin != null)
+					result = command;
+				if(result != null)
 					break;
 			}
-			if(begin == null)
+			if(result == null)
 			{
 				created = true;
-				begin = new Command(id);
-				begin.Text = text;
-				begin.Style = style;
-				begin.ImageIndex = imageIndex;
-				begin.Checked = isChecked;
-				begin.Enabled = enabled;
+				result = new Command(id);
+				result.Text = text;
+				result.Style = style;
+				result.ImageIndex = imageIndex;
+				result.Checked = isChecked;
+				result.Enabled = enabled;
 				// The backup slot is the offset from commandIdBase, so ids must stay within the
 				// seven reserved by ReserveCommands; a reused backup command keeps its old text
 				// and state, and created stays false.
-				backupCommands[id - commandIdBase] = begin;
+				backupCommands[id - commandIdBase] = result;
 			}
-			commands.Add(begin);
-			return begin;
+			commands.Add(result);
+			return result;
 		}
 		#endregion Commands
 		internal bool InitializeCommands(CommandCollection commandCollection)
@@ -136,7 +135,7 @@ namespace DravoTec.WinForms.Maps
 			if (commandCollection == null) return false;
 			if (map != null && map.IsDesignMode) return false;
 			ICommandCollection coll = commandCollection;
-			bool intialIgnoreDirty = coll.IgnoreDirty;
+			bool initialIgnoreDirty = coll.IgnoreDirty;
 			// Seven ids are reserved: the base for zoom and base+1 through base+6 for the drill,
 			// detail and menu commands.
 			commandIdBase = coll.ReserveCommands(7);
@@ -148,40 +147,40 @@ namespace DravoTec.WinForms.Maps
 				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, -1, false);
 			AddCommand(coll, out created, commandIdBase, GetLocalizedString("zoom"),
 				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, -1, false);
-			Command zoomout = AddCommand(coll, out created, commandIdBase + 3, GetLocalizedString("det_level"),
+			Command parentCommand = AddCommand(coll, out created, commandIdBase + 3, GetLocalizedString("det_level"),
 				CommandStyles.Normal, -1, false);
-			int imageindex = commands.AppendImage(this.LoadBitmap("res.cfxmapsup_vs.png"));
+			int imageIndex = commands.AppendImage(this.LoadBitmap("res.cfxmapsup_vs.png"));
 			AddCommand(coll, out created, commandIdBase + 4, GetLocalizedString("less_det"),
-				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, imageindex, false);
-			imageindex = commands.AppendImage(this.LoadBitmap("res.cfxmapsdown_vs.png"));
+				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, imageIndex, false);
+			imageIndex = commands.AppendImage(this.LoadBitmap("res.cfxmapsdown_vs.png"));
 			AddCommand(coll, out created, commandIdBase + 5, GetLocalizedString("more_det"),
-				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, imageindex, false);
+				CommandStyles.ExecuteOnSelect | CommandStyles.NoButtonDropDown, imageIndex, false);
 			// Sub-commands are attached only when the parent is newly built; a reused command
 			// already holds them, and adding again would duplicate entries.
-			if (zoomout != null && created)
+			if (parentCommand != null && created)
 			{
-				zoomout.SubCommands.Add(commandIdBase + 4);
-				zoomout.SubCommands.Add(commandIdBase + 5);
+				parentCommand.SubCommands.Add(commandIdBase + 4);
+				parentCommand.SubCommands.Add(commandIdBase + 5);
 			}
 			// The parent menu command has no text and groups the drill, zoom and detail items; -1
 			// entries are separators between the groups.
-			zoomout = AddCommand(coll, out created, commandIdBase + 6, null,
+			parentCommand = AddCommand(coll, out created, commandIdBase + 6, null,
 				CommandStyles.Normal, -1, false);
-			if (zoomout != null && created)
+			if (parentCommand != null && created)
 			{
-				zoomout.SubCommands.Add(commandIdBase + 1);
-				zoomout.SubCommands.Add(commandIdBase + 2);
-				zoomout.SubCommands.Add(commandIdBase);
-				zoomout.SubCommands.Add(-1);
-				zoomout.SubCommands.Add(commandIdBase + 3);
-				zoomout.SubCommands.Add(-1);
-				zoomout.SubCommands.Add(29466);
-				zoomout.SubCommands.Add(29465);
-				zoomout.SubCommands.Add(29468);
-				zoomout.SubCommands.Add(29469);
+				parentCommand.SubCommands.Add(commandIdBase + 1);
+				parentCommand.SubCommands.Add(commandIdBase + 2);
+				parentCommand.SubCommands.Add(commandIdBase);
+				parentCommand.SubCommands.Add(-1);
+				parentCommand.SubCommands.Add(commandIdBase + 3);
+				parentCommand.SubCommands.Add(-1);
+				parentCommand.SubCommands.Add((int)CommandId.PointLabels);
+				parentCommand.SubCommands.Add((int)CommandId.Font);
+				parentCommand.SubCommands.Add((int)CommandId.Color);
+				parentCommand.SubCommands.Add((int)CommandId.TextColor);
 			}
 			// IgnoreDirty is put back to the value seen on entry.
-			coll.IgnoreDirty = intialIgnoreDirty;
+			coll.IgnoreDirty = initialIgnoreDirty;
 			return true;
 		}
 		private void RemoveSubCommand(SubCommandCollection subCommands, Command command)
@@ -207,40 +206,40 @@ namespace DravoTec.WinForms.Maps
 			coll.Remove(commandIdBase);
 			coll.Remove(commandIdBase + 6);
 			coll.IgnoreDirty = false;
-			ToolBar ar_tb = map.Chart.ToolBar;
-			bool dirty = ((IToolBar)ar_tb).Dirty;
-			int less_index = -1;
-			int more_index = -1;
-			int commandscount = ar_tb.Length;
-			for (int i = 0; i < commandscount; i++)
+			ToolBar toolBar = map.Chart.ToolBar;
+			bool dirty = ((IToolBar)toolBar).Dirty;
+			int lessIndex = -1;
+			int moreIndex = -1;
+			int itemCount = toolBar.Length;
+			for (int i = 0; i < itemCount; i++)
 			{
-				if (ar_tb[i].CommandId == commandIdBase + 4)
-					less_index = i;
-				if (ar_tb[i].CommandId == commandIdBase + 5)
-					more_index = i;
-				if (more_index != -1 && less_index != -1)
+				if (toolBar[i].CommandId == commandIdBase + 4)
+					lessIndex = i;
+				if (toolBar[i].CommandId == commandIdBase + 5)
+					moreIndex = i;
+				if (moreIndex != -1 && lessIndex != -1)
 					break;
 			}
 			// A match at index 0 is treated like not found, so an item in the first toolbar slot
 			// is never removed here.
-			if (more_index > 0)
+			if (moreIndex > 0)
 			{
-				ar_tb.RemoveAt(more_index);
+				toolBar.RemoveAt(moreIndex);
 				// Removing the later "more" item first shifts the "less" index down by one when
 				// "more" came before it.
-				if (more_index < less_index)
-					less_index--;
+				if (moreIndex < lessIndex)
+					lessIndex--;
 			}
-			if (less_index > 0)
+			if (lessIndex > 0)
 			{
 				// The separator inserted before the "less" item is removed with it; the
-				// post-decrement leaves less_index on the "less" item, which slides into the freed
+				// post-decrement leaves lessIndex on the "less" item, which slides into the freed
 				// slot.
-				if (ar_tb[less_index - 1].CommandId == -1)
-					ar_tb.RemoveAt(less_index--);
-				ar_tb.RemoveAt(less_index);
+				if (toolBar[lessIndex - 1].CommandId == -1)
+					toolBar.RemoveAt(lessIndex--);
+				toolBar.RemoveAt(lessIndex);
 			}
-			((IToolBar)ar_tb).Dirty = dirty;
+			((IToolBar)toolBar).Dirty = dirty;
 			// Resetting the base makes GetCommandId return -1 until commands are reserved again.
 			commandIdBase = 0;
 		}
@@ -250,19 +249,19 @@ namespace DravoTec.WinForms.Maps
 			if (map.Chart == null) return;
 			if (map.IsDesignMode) return;
 			map.Chart.InternalCommand += OnInternalCommand;
-			ToolBar ar_tb = map.Chart.ToolBar;
-			bool dirty = ((IToolBar)ar_tb).Dirty;
+			ToolBar toolBar = map.Chart.ToolBar;
+			bool dirty = ((IToolBar)toolBar).Dirty;
 			// A toolbar the user has already changed is left alone, so the map buttons are only
 			// appended to an untouched toolbar; the event handler is still attached.
 			if (dirty) return;
-			int index = ar_tb.Length;
+			int index = toolBar.Length;
 			// The separator and the two detail buttons are appended in this order;
 			// RemoveToolBarCommands and DetachCommandHandling rely on the separator sitting just
 			// before the "less" button.
-			ar_tb.Insert(index, new ToolBarItem(-1));
-			ar_tb.Insert(index + 1, new ToolBarItem(commandIdBase + 4));
-			ar_tb.Insert(index + 2, new ToolBarItem(commandIdBase + 5));
-			((IToolBar)ar_tb).Dirty = dirty;
+			toolBar.Insert(index, new ToolBarItem(-1));
+			toolBar.Insert(index + 1, new ToolBarItem(commandIdBase + 4));
+			toolBar.Insert(index + 2, new ToolBarItem(commandIdBase + 5));
+			((IToolBar)toolBar).Dirty = dirty;
 			UpdateCommandStates();
 		}
 		private void OnInternalCommand(object sender, CommandUIEventArgs e)
@@ -275,11 +274,11 @@ namespace DravoTec.WinForms.Maps
 			{
 				ZoomIn();
 			}
-			else if(e.CommandId == 29554)
+			else if(e.CommandId == (int)CommandId.Zoom100)
 			{
 				hasSelection = false;
 			}
-			else if(e.CommandId == 29448)
+			else if(e.CommandId == (int)CommandId.Zoom)
 			{
 				if(map.Chart.Zoom)
 				{
@@ -308,24 +307,24 @@ namespace DravoTec.WinForms.Maps
 			if (map.IsDesignMode) return;
 			ICommandCollection coll = commands;
 			if (coll == null) return;
-			Command zoomdet;
-			int ab_index;
-			ab_index = coll.GetCommandIndexFromID(commandIdBase + 4);
-			if (ab_index >= 0)
+			Command command;
+			int index;
+			index = coll.GetCommandIndexFromID(commandIdBase + 4);
+			if (index >= 0)
 			{
-				zoomdet = coll.GetCommandFromIndex(ab_index);
-				if (zoomdet != null)
+				command = coll.GetCommandFromIndex(index);
+				if (command != null)
 				{
 					// Less detail is possible only above level 0, more detail only below maxLevel.
-					zoomdet.Enabled = currentLevel > 0;
+					command.Enabled = currentLevel > 0;
 				}
 			}
-			ab_index = coll.GetCommandIndexFromID(commandIdBase + 5);
-			if (ab_index < 0) return;
-			zoomdet = coll.GetCommandFromIndex(ab_index);
-			if (zoomdet != null)
+			index = coll.GetCommandIndexFromID(commandIdBase + 5);
+			if (index < 0) return;
+			command = coll.GetCommandFromIndex(index);
+			if (command != null)
 			{
-				zoomdet.Enabled = currentLevel < maxLevel;
+				command.Enabled = currentLevel < maxLevel;
 			}
 		}
 		private void DetachCommandHandling()
@@ -334,32 +333,32 @@ namespace DravoTec.WinForms.Maps
 			if (map.Chart == null) return;
 			if (map.IsDesignMode) return;
 			map.Chart.InternalCommand -= OnInternalCommand;
-			ToolBar ar_tb = map.Chart.ToolBar;
-			bool dirty = ((IToolBar)ar_tb).Dirty;
-			int add_index = -1;
-			int commandscount = ar_tb.Length;
-			for (int i = 0; i < commandscount; i++)
+			ToolBar toolBar = map.Chart.ToolBar;
+			bool dirty = ((IToolBar)toolBar).Dirty;
+			int lessIndex = -1;
+			int itemCount = toolBar.Length;
+			for (int i = 0; i < itemCount; i++)
 			{
-				ToolBarItem tbi = ar_tb[i];
-				if (tbi.CommandId == commandIdBase + 4)
+				ToolBarItem item = toolBar[i];
+				if (item.CommandId == commandIdBase + 4)
 				{
-					add_index = i;
+					lessIndex = i;
 					break;
 				}
 			}
 			// The "more" button is expected to follow "less"; after the optional separator is
 			// removed, two removals at the same index drop both buttons.
-			if (add_index > 0)
+			if (lessIndex > 0)
 			{
-				if (ar_tb[add_index - 1].CommandId == -1)
+				if (toolBar[lessIndex - 1].CommandId == -1)
 				{
-					add_index--;
-					ar_tb.RemoveAt(add_index);
+					lessIndex--;
+					toolBar.RemoveAt(lessIndex);
 				}
-				ar_tb.RemoveAt(add_index);
-				ar_tb.RemoveAt(add_index);
+				toolBar.RemoveAt(lessIndex);
+				toolBar.RemoveAt(lessIndex);
 			}
-			((IToolBar)ar_tb).Dirty = dirty;
+			((IToolBar)toolBar).Dirty = dirty;
 		}
 		internal void RequestRepaint(RepaintFlags flags)
 		{
@@ -379,42 +378,42 @@ namespace DravoTec.WinForms.Maps
 		/// </summary>
 		private bool ApplyLayout(bool skipLabels)
 		{
-			bool cell_1 = changeTracker.SyncFromChart();
+			bool rebuild = changeTracker.SyncFromChart();
 			if(labelStylesChanged)
 			{
-				cell_1 = true;
+				rebuild = true;
 				labelStylesChanged = false;
 			}
-			bool cell_2 = needsRepaint;
+			bool repaint = needsRepaint;
 			if(defaultAttributes.isDirty)
 			{
-				cell_2 = true;
+				repaint = true;
 				elements.ForceApplyDefaultAttributes = true;
 			}
 			// Changed data always forces a rebuild, so labels are not rebuilt here; the later pass
 			// handles them.
 			if(dataChanged)
 			{
-				cell_1 = true;
+				rebuild = true;
 			}
-			else if(cell_1 || cell_2)
+			else if(rebuild || repaint)
 			{
 				// Labels are rebuilt only while deeper levels exist or other levels are hidden.
 				if(currentLevel < maxLevel || hideOtherLevels)
 				{
 					if(!skipLabels)
 						RebuildLabelsDefault();
-					cell_1 = true;
+					rebuild = true;
 				}
 			}
 			if(!autoLabelsEnabled && map.IsDesignMode)
 			{
 				autoLabelsEnabled = true;
-				cell_1 = true;
+				rebuild = true;
 			}
-			if(cell_1)
+			if(rebuild)
 				return true;
-			return cell_2;
+			return repaint;
 		}
 		private void SetElements(System.Collections.ArrayList list)
 		{
