@@ -28,26 +28,26 @@ namespace DravoTec.WinForms.Maps
 			}
 
 			int detailLevel = 0;
-			object oHit = FindElementAt( x, y, out detailLevel );
-			if ( oHit == null )
+			object hit = FindElementAt( x, y, out detailLevel );
+			if ( hit == null )
 				return false;
-			MapElement me = oHit as MapElement;
-			if ( me == null ) {
-				uiObject = (IUIObject)oHit;
+			MapElement element = hit as MapElement;
+			if ( element == null ) {
+				uiObject = (IUIObject)hit;
 				return true;
 			}
 			// A region at another detail level counts as a miss even when the annotation hit it.
 			if ( detailLevel != currentLevel ) return false; // hit only the top level regions
-			if ( !me.ShowRegion )
+			if ( !element.ShowRegion )
 				return false;
-			uiObject = me;
+			uiObject = element;
 			return true;
 		}
 
 		internal object FindElementAt(int x, int y, out int level) 
 		{
 			level = 0;
-			Point p;
+			Point point;
 
 			if (hasSelection) 
 			{
@@ -59,13 +59,13 @@ namespace DravoTec.WinForms.Maps
 				double py = y - ScaleInfo.m_rcChart.top - originY;
 				if (hasScrollBars)
 					py += ScrollBarSize;
-				p = new Point((int)(px / baseScale), (int)(py / baseScale));
+				point = new Point((int)(px / baseScale), (int)(py / baseScale));
 			}
 			else
 			{
 				// Without a selection, the point is mapped using the drag offsets and primaryScale
 				// instead.
-				p = new Point((int)((x - offsetX - ScaleInfo.m_rcChart.left) / primaryScale), 
+				point = new Point((int)((x - offsetX - ScaleInfo.m_rcChart.left) / primaryScale), 
 					(int)((y - offsetY - ScaleInfo.m_rcChart.top) / primaryScale));
 			}
 
@@ -78,7 +78,7 @@ namespace DravoTec.WinForms.Maps
 			// left.
 			while (true)
 			{
-				hit = list.HitTest(p, ref dummyFlags);
+				hit = list.HitTest(point, ref dummyFlags);
 				if (hit != null)
 				{
 					if (hit.GetType() == typeof(AnnotationGroup))
@@ -113,41 +113,41 @@ namespace DravoTec.WinForms.Maps
 
 		internal MapElement FindElementByLabel(string text, LabelLinkSearchTypes searchType) 
 		{
-			string str = text;
+			string dataText = text;
 
 			// Label links translate the displayed label into the region's data text; a null
 			// translation means no match.
 			if (labelLinks != null)
-				str = labelLinks.FindDataText(text, searchType);
+				dataText = labelLinks.FindDataText(text, searchType);
 
-			if (str == null) 
+			if (dataText == null) 
 				return null;
 
-			return elements.FindByName(str, Culture);
+			return elements.FindByName(dataText, Culture);
 		}
 
 		internal MapElement FindVisibleElementByLabel(string text, LabelLinkSearchTypes searchType)
 		{
 
-			string str = text;
+			string dataText = text;
 
 			if (labelLinks != null)
-				str = labelLinks.FindDataText(text, searchType);
+				dataText = labelLinks.FindDataText(text, searchType);
 
-			if (str == null)
+			if (dataText == null)
 				return null;
 
-			MapElement me = elements.FindByName(str, Culture);
-			if (me == null)
+			MapElement element = elements.FindByName(dataText, Culture);
+			if (element == null)
 				return null;
 
 			// Climbs to the nearest ancestor at or above DetailLevel so the result is a region
 			// that is drawn; a root with ParentIndex -1 ends the climb.
-			while (me.Level > DetailLevel && me.ParentIndex != -1)
+			while (element.Level > DetailLevel && element.ParentIndex != -1)
 			{
-				me = elements[me.ParentIndex];
+				element = elements[element.ParentIndex];
 			}
-			return me;
+			return element;
 		}
 
 		internal MapRegion FindRegionByLabel(string text, LabelLinkSearchTypes searchType) 
@@ -171,17 +171,16 @@ namespace DravoTec.WinForms.Maps
 			hasPendingSelection = true;
 			this.ResetDrillState();
 			hasSelection = true;
-			bool retValue = true;
 			this.ResetZoom();
-			return retValue;
+			return true;
 		}
 
 		internal void InvalidateSelection()
 		{
-			MapElement me = elements.FindZoomedElement();
-			if (me == null)
+			MapElement element = elements.FindZoomedElement();
+			if (element == null)
 				return;
-			me.ClearZoomedFlag();
+			element.ClearZoomedFlag();
 			ClearDrillDown();
 			this.RequestRepaint(RepaintFlags.RedrawMarks);
 		}
@@ -193,8 +192,8 @@ namespace DravoTec.WinForms.Maps
 
 		internal void SelectLabel(string text, LabelLinkSearchTypes searchType)
 		{
-			MapElement me = this.FindVisibleElementByLabel(text, searchType);
-			this.DrillDownTo(me);
+			MapElement element = this.FindVisibleElementByLabel(text, searchType);
+			this.DrillDownTo(element);
 		}
 
 		internal bool DrillDownTo(MapElement element) 
@@ -216,10 +215,10 @@ namespace DravoTec.WinForms.Maps
 			if (!sameElement && map.DrillingDownAttached && !isDrillingDown)
 			{
 				isDrillingDown = true;
-				MapDrillEventArgs ma = new MapDrillEventArgs((MapRegion)element);
-				map.OnDrillingDown(this, ma);
+				MapDrillEventArgs args = new MapDrillEventArgs((MapRegion)element);
+				map.OnDrillingDown(this, args);
 				isDrillingDown = false;
-				if (ma.Handled)
+				if (args.Handled)
 				{
 					// drill filtered out
 					return retValue;
@@ -234,11 +233,11 @@ namespace DravoTec.WinForms.Maps
 			Rectangle rect = this.GetElementBounds(element, false);
 			if (!rect.IsEmpty)
 			{
-				DrillDownElement el = null;
+				DrillDownElement drillElement = null;
 				if (!sameElement)
 				{
 					// Stores the current zoom rectangle so PopDrillDown can restore it.
-					el = new DrillDownElement(zoomRect, element);
+					drillElement = new DrillDownElement(zoomRect, element);
 					hideOtherLevels = true;
 					currentLevel = element.Level + 1;
 					UpdateCommandStates();
@@ -252,8 +251,8 @@ namespace DravoTec.WinForms.Maps
 				// rectangles.
 				rect.Inflate(2, 2);
 				hitRect = rect;
-				if (el != null)
-					drillDownStack.Push(el);
+				if (drillElement != null)
+					drillDownStack.Push(drillElement);
 				zoomRect = rect;
 				hasSelection = true;
 			}
@@ -288,15 +287,15 @@ namespace DravoTec.WinForms.Maps
 				return;
 
 			visibleRegions = null;
-			DrillDownElement el = null;
+			DrillDownElement drillElement = null;
 			// Unwinds the whole stack; the bottom entry holds the level and zoom from before the
 			// first drill.
 			while (drillDownStack.Count != 0)
-				el = (DrillDownElement) drillDownStack.Pop();
+				drillElement = (DrillDownElement) drillDownStack.Pop();
 
-			currentLevel = el.MapElement.Level;
+			currentLevel = drillElement.MapElement.Level;
 			UpdateCommandStates();
-			zoomRect = el.RectZoom;
+			zoomRect = drillElement.RectZoom;
 			cachedLabels = null;
 			hideOtherLevels = false;
 			selectedElement = null;
@@ -316,19 +315,19 @@ namespace DravoTec.WinForms.Maps
 			if (map.CancellingDrillDownAttached && !isDrillingDown)
 			{
 				isDrillingDown = true;
-				MapDrillEventArgs ma;
+				MapDrillEventArgs args;
 				// While drilled, listeners receive the region of the top stack entry rather than
 				// the argument.
 				if (hideOtherLevels)
 				{
-					DrillDownElement el = (DrillDownElement) drillDownStack.Peek();
-					ma = new MapDrillEventArgs((MapRegion)el.MapElement);
+					DrillDownElement drillElement = (DrillDownElement) drillDownStack.Peek();
+					args = new MapDrillEventArgs((MapRegion)drillElement.MapElement);
 				}
 				else
-					ma = new MapDrillEventArgs((MapRegion)element);
-				map.OnCancellingDrillDown(this, ma);
+					args = new MapDrillEventArgs((MapRegion)element);
+				map.OnCancellingDrillDown(this, args);
 				isDrillingDown = false;
-				if (ma.Handled)
+				if (args.Handled)
 					return;
 			}
 
