@@ -91,44 +91,44 @@ namespace DravoTec.WinForms.Maps {
 			// Elements are rebuilt as clones only when the label links changed, so the clone and
 			// rename cost is paid once per change.
 			if (labelLinks.IsDirty) {
-				ArrayList al = new ArrayList();
+				ArrayList clones = new ArrayList();
 				((IMapView)labelLinks).Enabled = true;
-				foreach (MapElement smm in elements) {
+				foreach (MapElement element in elements) {
 					// A negative index means the element has no link and keeps its own name and
 					// text.
-					int index = labelLinks.BinarySearchIndex( smm.Name );
-					MapElement newMap = (MapElement)((ICloneable)smm).Clone();
+					int index = labelLinks.BinarySearchIndex( element.Name );
+					MapElement clone = (MapElement)((ICloneable)element).Clone();
 					// The selection is moved to the clone so it still points into the new element
 					// list after SetElements.
-					if (smm == selectedElement) {
-						selectedElement = newMap;
+					if (element == selectedElement) {
+						selectedElement = clone;
 					}
 					LabelLink link = null;
 					if (index >= 0) {
 						link = labelLinks[index];
-						newMap.Name = link.DataText;
+						clone.Name = link.DataText;
 					}
-					if (((IMapView)labelLinks).Enabled && link != null && newMap.TextInternal != null) {
-						if (newMap.TextInternal.GetType() == typeof(AnnotationText)) {
-							this.SetAnnotationText( newMap.TextInternal, link.DisplayText );
-							newMap.BackupDisplayText = link.DisplayText;
+					if (((IMapView)labelLinks).Enabled && link != null && clone.TextInternal != null) {
+						if (clone.TextInternal.GetType() == typeof(AnnotationText)) {
+							this.SetAnnotationText( clone.TextInternal, link.DisplayText );
+							clone.BackupDisplayText = link.DisplayText;
 						}
-						else if (newMap.TextInternal.GetType() == typeof(AnnotationGroup)) {
-							AnnotationGroup ag = (AnnotationGroup)newMap.TextInternal;
+						else if (clone.TextInternal.GetType() == typeof(AnnotationGroup)) {
+							AnnotationGroup group = (AnnotationGroup)clone.TextInternal;
 							// Only the first text annotation in a group receives the display text.
-							foreach (AnnotationObject ao in ag.List) {
-								if (ao.GetType() == typeof(AnnotationText)) {
-									this.SetAnnotationText( ao, link.DisplayText );
-									newMap.BackupDisplayText = link.DisplayText;
+							foreach (AnnotationObject child in group.List) {
+								if (child.GetType() == typeof(AnnotationText)) {
+									this.SetAnnotationText( child, link.DisplayText );
+									clone.BackupDisplayText = link.DisplayText;
 									break;
 								}
 							}
 						}
 					}
-					al.Add( newMap );
+					clones.Add( clone );
 				}
 				((IMapView)labelLinks).Enabled = false;
-				this.SetElements( al );
+				this.SetElements( clones );
 				labelLinks.IsDirty = false;
 			}
 			elements.RebuildTotals = true;
@@ -337,10 +337,10 @@ namespace DravoTec.WinForms.Maps {
 				this.DrillDownTo( selectedElement );
 			}
 			else if (selectedElement != null) {
-				Rectangle rc = this.GetElementBounds( selectedElement, true );
-				if (!rc.IsEmpty) {
-					rc.Inflate( 2, 2 );
-					zoomRect = rc;
+				Rectangle bounds = this.GetElementBounds( selectedElement, true );
+				if (!bounds.IsEmpty) {
+					bounds.Inflate( 2, 2 );
+					zoomRect = bounds;
 					hasSelection = true;
 				}
 			}
@@ -371,8 +371,7 @@ namespace DravoTec.WinForms.Maps {
 				Rectangle rectH = new Rectangle( pm.m_scaleInfo.m_rcChart.left, pm.m_scaleInfo.m_rcChart.Height + pm.m_scaleInfo.m_rcChart.top - ScrollBarSize,
 												 pm.m_scaleInfo.m_rcChart.Width - (hasScrollBars ? ScrollBarSize : 0), ScrollBarSize );
 				if (!layout.GetIsFixed()) {
-					double factor = 0.0d;
-					factor = (double)pm.m_scaleInfo.m_rcChart.Width / Math.Ceiling( layout.GetScaleX() + pm.m_scaleInfo.m_rcChart.Width + ScrollBarSize );
+					double factor = (double)pm.m_scaleInfo.m_rcChart.Width / Math.Ceiling( layout.GetScaleX() + pm.m_scaleInfo.m_rcChart.Width + ScrollBarSize );
 					PaintScrollBar( pm.m_gx, horizontalScrollBar, ref rectH, horizontalOffset, cachedWidth, factor );
 				}
 				else {
@@ -383,8 +382,7 @@ namespace DravoTec.WinForms.Maps {
 				Rectangle rcV = new Rectangle( pm.m_scaleInfo.m_rcChart.Width + pm.m_scaleInfo.m_rcChart.left - ScrollBarSize, pm.m_scaleInfo.m_rcChart.top,
 											   ScrollBarSize, pm.m_scaleInfo.m_rcChart.Height - (isKeyNavigable ? ScrollBarSize : 0) );
 				if (!layout.GetIsVisible()) {
-					double factor = 0.0d;
-					factor = (double)pm.m_scaleInfo.m_rcChart.Height / Math.Ceiling( layout.GetScaleY() + pm.m_scaleInfo.m_rcChart.Height + ScrollBarSize );
+					double factor = (double)pm.m_scaleInfo.m_rcChart.Height / Math.Ceiling( layout.GetScaleY() + pm.m_scaleInfo.m_rcChart.Height + ScrollBarSize );
 					PaintScrollBar( pm.m_gx, verticalScrollBar, ref rcV, lastTitleLevel, cachedHeight, factor );
 				}
 				else {
