@@ -54,17 +54,17 @@ namespace DravoTec.WinForms.Maps
                 if (this.IsNameEqual(xmlNode.Name, "SVG"))
                 {
                     this.ReadViewBox(xmlNode);
-                    IEnumerator enumerator2 = xmlNode.ChildNodes.GetEnumerator();
-                    while (enumerator2.MoveNext())
+                    IEnumerator childEnumerator = xmlNode.ChildNodes.GetEnumerator();
+                    while (childEnumerator.MoveNext())
                     {
-                        XmlNode groupNode = (XmlNode)enumerator2.Current;
+                        XmlNode groupNode = (XmlNode)childEnumerator.Current;
                         if (this.IsNameEqual(groupNode.Name, "G"))
                         {
                             XmlAttributeCollection attributes = groupNode.Attributes;
-                            IEnumerator enumerator3 = attributes.GetEnumerator();
-                            while (enumerator3.MoveNext())
+                            IEnumerator attributeEnumerator = attributes.GetEnumerator();
+                            while (attributeEnumerator.MoveNext())
                             {
-                                XmlAttribute xmlAttribute = (XmlAttribute)enumerator3.Current;
+                                XmlAttribute xmlAttribute = (XmlAttribute)attributeEnumerator.Current;
                                 if (this.IsNameEqual(xmlAttribute.Name, "STYLE"))
                                 {
                                     // The first style attribute on the group updates
@@ -129,9 +129,9 @@ namespace DravoTec.WinForms.Maps
                 // The viewBox is "min-x min-y width height". The first two tokens are skipped and
                 // only the size is kept. Width is converted to double, then to int, then scaled: a
                 // width of 720 at 96 dpi becomes 960 pixels.
-                int width = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / 72.0);
+                int width = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / PointsPerInch);
                 text = SplitFirstToken(text, out token);
-                int height = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / 72.0);
+                int height = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / PointsPerInch);
                 this.gallery.MapSvgSize = new Size(width, height);
             }
         }
@@ -146,37 +146,37 @@ namespace DravoTec.WinForms.Maps
             string fontName = this.currentFontName;
             float fontSize = this.currentFontSize;
             text = this.ReadTextSpan(node, out left, out top, "TRANSFORM", out fontName, out fontSize);
-            AnnotationText AnnotationText =
+            AnnotationText annotation =
                 new AnnotationText(text);
-            AnnotationText.Clip = false;
-            AnnotationText.WordWrap = false;
+            annotation.Clip = false;
+            annotation.WordWrap = false;
             // Labels whose font differs from the map font get ViewMode.Secondary. Labels using the
             // map font get Tertiary, with a copy of mapFont so the annotation does not share the
             // map's instance.
             if (fontName != this.mapFont.FontFamily.Name || fontSize != this.mapFont.Size)
             {
-                AnnotationText.Font = new Font(fontName, fontSize);
+                annotation.Font = new Font(fontName, fontSize);
                 viewMode = ViewMode.Secondary;
             } else
             {
-                AnnotationText.Font =
+                annotation.Font =
                     new Font(mapFont.FontFamily, mapFont.Size, mapFont.Style);
                 viewMode = ViewMode.Tertiary;
             }
-            AnnotationText.Color = Color.Transparent;
+            annotation.Color = Color.Transparent;
             // The position is moved 5 pixels left, and up by 5 pixels plus the integer font size,
             // relative to the transform translation.
-            AnnotationText.Left = left - 5;
-            AnnotationText.Top = top - (int)fontSize - 5;
-            AnnotationText.Align = StringAlignment.Center;
-            AnnotationText.LineAlignment = StringAlignment.Center;
-            AnnotationText.Border.Color = Color.Transparent;
-            return AnnotationText;
+            annotation.Left = left - 5;
+            annotation.Top = top - (int)fontSize - 5;
+            annotation.Align = StringAlignment.Center;
+            annotation.LineAlignment = StringAlignment.Center;
+            annotation.Border.Color = Color.Transparent;
+            return annotation;
         }
         internal AnnotationObject ReadLine(XmlNode node)
         {
-            AnnotationGroup AnnotationGroup = new AnnotationGroup();
-            this.AddLine(AnnotationGroup, node);
+            AnnotationGroup group = new AnnotationGroup();
+            this.AddLine(group, node);
             IEnumerator enumerator = node.Attributes.GetEnumerator();
             while (enumerator.MoveNext())
             {
@@ -190,23 +190,23 @@ namespace DravoTec.WinForms.Maps
                 {
                     // The fill is applied to the group. When the group is unwrapped, only the
                     // child is returned and the group colour is not carried with it.
-                    AnnotationGroup.Color = fillColor;
+                    group.Color = fillColor;
                 }
                 break;
             }
-            AnnotationGroup.RecalcBounds();
+            group.RecalcBounds();
             // A group holding a single shape is unwrapped, so callers get the plain polygon after
             // its bounds are recalculated.
-            if (AnnotationGroup.List.Count == 1)
+            if (group.List.Count == 1)
             {
-                return AnnotationGroup.List[0];
+                return group.List[0];
             }
-            return AnnotationGroup;
+            return group;
         }
         internal AnnotationObject ReadPolyline(XmlNode node)
         {
-            AnnotationGroup AnnotationGroup = new AnnotationGroup();
-            this.AddPolygon(AnnotationGroup, node);
+            AnnotationGroup group = new AnnotationGroup();
+            this.AddPolygon(group, node);
             IEnumerator enumerator = node.Attributes.GetEnumerator();
             while (enumerator.MoveNext())
             {
@@ -218,21 +218,21 @@ namespace DravoTec.WinForms.Maps
                 this.ParseFillColor(xmlAttribute.Value, out Color fillColor);
                 if (!fillColor.IsEmpty)
                 {
-                    AnnotationGroup.Color = fillColor;
+                    group.Color = fillColor;
                 }
                 break;
             }
-            AnnotationGroup.RecalcBounds();
-            if (AnnotationGroup.List.Count == 1)
+            group.RecalcBounds();
+            if (group.List.Count == 1)
             {
-                return AnnotationGroup.List[0];
+                return group.List[0];
             }
-            return AnnotationGroup;
+            return group;
         }
         internal AnnotationObject ReadPath(XmlNode node)
         {
-            AnnotationGroup AnnotationGroup = new AnnotationGroup();
-            this.AddPath(AnnotationGroup, node);
+            AnnotationGroup group = new AnnotationGroup();
+            this.AddPath(group, node);
             IEnumerator enumerator = node.Attributes.GetEnumerator();
             while (enumerator.MoveNext())
             {
@@ -244,21 +244,21 @@ namespace DravoTec.WinForms.Maps
                 this.ParseFillColor(xmlAttribute.Value, out Color fillColor);
                 if (!fillColor.IsEmpty)
                 {
-                    AnnotationGroup.Color = fillColor;
+                    group.Color = fillColor;
                 }
                 break;
             }
-            AnnotationGroup.RecalcBounds();
-            if (AnnotationGroup.List.Count == 1)
+            group.RecalcBounds();
+            if (group.List.Count == 1)
             {
-                return AnnotationGroup.List[0];
+                return group.List[0];
             }
-            return AnnotationGroup;
+            return group;
         }
         internal AnnotationObject ReadRectangle(XmlNode node)
         {
-            AnnotationGroup AnnotationGroup = new AnnotationGroup();
-            this.AddRectangle(AnnotationGroup, node);
+            AnnotationGroup group = new AnnotationGroup();
+            this.AddRectangle(group, node);
             IEnumerator enumerator = node.Attributes.GetEnumerator();
             while (enumerator.MoveNext())
             {
@@ -270,21 +270,22 @@ namespace DravoTec.WinForms.Maps
                 this.ParseFillColor(xmlAttribute.Value, out Color fillColor);
                 if (!fillColor.IsEmpty)
                 {
-                    AnnotationGroup.Color = fillColor;
+                    group.Color = fillColor;
                 }
                 break;
             }
-            AnnotationGroup.RecalcBounds();
-            if (AnnotationGroup.List.Count == 1)
+            group.RecalcBounds();
+            if (group.List.Count == 1)
             {
-                return AnnotationGroup.List[0];
+                return group.List[0];
             }
-            return AnnotationGroup;
+            return group;
         }
         internal string ReadTextSpan(XmlNode node, out int x, out int y, string attributeName, out string fontName, out float fontSize)
         {
             string text = string.Empty;
-            y = (x = 0);
+            x = 0;
+            y = 0;
             string result = null;
             fontName = this.currentFontName;
             fontSize = this.currentFontSize;
@@ -315,9 +316,9 @@ namespace DravoTec.WinForms.Maps
                     text = this.SplitFirstToken(text, out token);
                     text = this.SplitFirstToken(text, out token);
                     text = this.SplitFirstToken(text, out token);
-                    x = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / 72.0);
+                    x = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / PointsPerInch);
                     text = this.SplitFirstToken(text, out token);
-                    y = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / 72.0);
+                    y = (int)(Convert.ToInt32(Convert.ToDouble(token, culture), culture) * dpi / PointsPerInch);
                 }
             }
             // This comparison is case sensitive, unlike the attribute match above. Only an
@@ -330,10 +331,10 @@ namespace DravoTec.WinForms.Maps
             if (node.ChildNodes.Count > 0)
             {
                 double lastY = 0.0;
-                IEnumerator enumerator2 = node.ChildNodes.GetEnumerator();
-                while (enumerator2.MoveNext())
+                IEnumerator childEnumerator = node.ChildNodes.GetEnumerator();
+                while (childEnumerator.MoveNext())
                 {
-                    XmlNode xmlNode = (XmlNode)enumerator2.Current;
+                    XmlNode xmlNode = (XmlNode)childEnumerator.Current;
                     if (xmlNode.NodeType == XmlNodeType.SignificantWhitespace)
                     {
                         continue;
@@ -344,10 +345,10 @@ namespace DravoTec.WinForms.Maps
                     }
                     XmlAttributeCollection spanAttributes = xmlNode.Attributes;
                     bool newLine = false;
-                    IEnumerator enumerator3 = spanAttributes.GetEnumerator();
-                    while (enumerator3.MoveNext())
+                    IEnumerator spanAttributeEnumerator = spanAttributes.GetEnumerator();
+                    while (spanAttributeEnumerator.MoveNext())
                     {
-                        XmlAttribute spanAttribute = (XmlAttribute)enumerator3.Current;
+                        XmlAttribute spanAttribute = (XmlAttribute)spanAttributeEnumerator.Current;
                         if (this.IsNameEqual(spanAttribute.Name, "STYLE"))
                         {
                             this.ParseFontStyle(spanAttribute.Value, out fontName,
@@ -525,11 +526,11 @@ namespace DravoTec.WinForms.Maps
             {
                 length = style.Length - start;
             }
-            string s = style.Substring(start, length);
+            string sizeText = style.Substring(start, length);
             // The size is parsed with the invariant culture. A unit suffix
             // such as "px" makes double.Parse throw.
             fontSize =
-                (float)double.Parse(s, culture);
+                (float)double.Parse(sizeText, culture);
         }
         internal string SplitFirstToken(string text, out string token)
         {
@@ -570,7 +571,7 @@ namespace DravoTec.WinForms.Maps
                 break;
             }
             text = text.Trim();
-            AnnotationPolygon AnnotationPolygon = new AnnotationPolygon();
+            AnnotationPolygon polygon = new AnnotationPolygon();
             string[] tokens = text.Split(new char[1] { ' ' });
             Point[] vertices;
             // A trailing space leaves an empty last token, so the array is one slot shorter.
@@ -598,8 +599,8 @@ namespace DravoTec.WinForms.Maps
                     vertices[index] = new Point((int)pointX, (int)pointY);
                 }
             }
-            AnnotationPolygon.Vertices = vertices;
-            group.List.Add(AnnotationPolygon);
+            polygon.Vertices = vertices;
+            group.List.Add(polygon);
         }
         internal void AddRectangle(AnnotationGroup group, XmlNode node)
         {
@@ -629,17 +630,17 @@ namespace DravoTec.WinForms.Maps
                     this.ParseNumber(xmlAttribute.Value, out height);
                 }
             }
-            AnnotationPolygon AnnotationPolygon = new AnnotationPolygon();
+            AnnotationPolygon polygon = new AnnotationPolygon();
             // The four corners run clockwise in screen space from (x, y). Each sum is computed in
             // doubles before truncation, so at 96 dpi x=0 and width=10 give 0 and 13.
-            AnnotationPolygon.Vertices = new Point[4]
+            polygon.Vertices = new Point[4]
             {
                 new Point((int)x, (int)y),
                 new Point((int)(x + width), (int)y),
                 new Point((int)(x + width), (int)(y + height)),
                 new Point((int)x, (int)(y + height))
             };
-            group.List.Add(AnnotationPolygon);
+            group.List.Add(polygon);
         }
         internal void AddLine(AnnotationGroup group, XmlNode node)
         {
@@ -669,18 +670,18 @@ namespace DravoTec.WinForms.Maps
                     this.ParseNumber(xmlAttribute.Value, out y2);
                 }
             }
-            AnnotationPolygon AnnotationPolygon = new AnnotationPolygon();
-            AnnotationPolygon.Vertices = new Point[2]
+            AnnotationPolygon polygon = new AnnotationPolygon();
+            polygon.Vertices = new Point[2]
             {
                 new Point((int)x1, (int)y1),
                 new Point((int)x2, (int)y2)
             };
-            group.List.Add(AnnotationPolygon);
+            group.List.Add(polygon);
         }
         internal void AddPath(AnnotationGroup group, XmlNode node)
         {
             string text = string.Empty;
-            ArrayList arrayList = new ArrayList(100);
+            ArrayList points = new ArrayList(100);
             XmlAttributeCollection attributes = node.Attributes;
             IEnumerator enumerator = attributes.GetEnumerator();
             while (enumerator.MoveNext())
@@ -694,7 +695,7 @@ namespace DravoTec.WinForms.Maps
                 break;
             }
             text = text.Trim();
-            AnnotationPolygon AnnotationPolygon = new AnnotationPolygon();
+            AnnotationPolygon polygon = new AnnotationPolygon();
             double valueX = 0.0;
             double valueY = 0.0;
             double currentX = 0.0;
@@ -714,13 +715,13 @@ namespace DravoTec.WinForms.Maps
                     // second M without a z in between carries on the same polygon.
                     if (moveCount > 0 && !drawing)
                     {
-                        if (arrayList.Count > 0)
+                        if (points.Count > 0)
                         {
-                            AnnotationPolygon.Vertices = (Point[])arrayList.ToArray(typeof(Point));
+                            polygon.Vertices = (Point[])points.ToArray(typeof(Point));
                         }
-                        group.List.Add(AnnotationPolygon);
-                        arrayList = new ArrayList(100);
-                        AnnotationPolygon = new AnnotationPolygon();
+                        group.List.Add(polygon);
+                        points = new ArrayList(100);
+                        polygon = new AnnotationPolygon();
                         drawing = true;
                     }
                     text = this.ParseCoordinatePair(text, out valueX, out valueY);
@@ -770,16 +771,16 @@ namespace DravoTec.WinForms.Maps
                 // Unknown commands therefore append the current point again, as a duplicate.
                 if (drawing)
                 {
-                    arrayList.Add(new Point((int)currentX, (int)currentY));
+                    points.Add(new Point((int)currentX, (int)currentY));
                 }
             }
-            if (arrayList.Count > 0)
+            if (points.Count > 0)
             {
-                AnnotationPolygon.Vertices = (Point[])arrayList.ToArray(typeof(Point));
+                polygon.Vertices = (Point[])points.ToArray(typeof(Point));
             }
             // The last polygon is always added, even when it has no vertices, for example when the
             // d attribute is empty or absent.
-            group.List.Add(AnnotationPolygon);
+            group.List.Add(polygon);
         }
         internal string TakeFirstCharacter(string text, out string first)
         {
@@ -826,7 +827,7 @@ namespace DravoTec.WinForms.Maps
             // later truncated to 13 when it is stored in a Point. GetScreenDpi is called again for
             // each number.
             value = Convert.ToDouble(stringBuilder.ToString(), culture) * GetScreenDpi() /
-                72.0;
+                PointsPerInch;
             // The rest of the text starts at the first character that was not taken, which is
             // usually the separator or the next path command.
             return text.Substring(index);
