@@ -188,8 +188,8 @@ namespace DravoTec.WinForms.Maps
                 this.ParseFillColor(xmlAttribute.Value, out Color fillColor);
                 if (!fillColor.IsEmpty)
                 {
-                    // The fill is applied to the group. When the group is unwrapped, only the
-                    // child is returned and the group colour is not carried with it.
+                    // The fill is applied to the group, which passes it on to its members, so an
+                    // unwrapped single child keeps the colour too.
                     group.Color = fillColor;
                 }
                 break;
