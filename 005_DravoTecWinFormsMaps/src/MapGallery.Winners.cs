@@ -27,9 +27,9 @@ namespace DravoTec.WinForms.Maps
                 element.RegionData = values;
                 for (int series = 0; series < map.Chart.Data.Series; series++)
                 {
-                    // Entries equal to 1e+108 are skipped, so they add nothing to the region's
+                    // Hidden entries (Chart.Hidden) are skipped, so they add nothing to the region's
                     // total.
-                    if (map.Chart.Data.Y[series, point] == 1e+108)
+                    if (map.Chart.Data.Y[series, point] == DravoTec.WinForms.Chart.Hidden)
                         continue;
                     values.SetValue(series, values.GetValue(series) + map.Chart.Data.Y[series, point]);
                 }
