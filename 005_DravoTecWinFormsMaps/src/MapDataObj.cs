@@ -33,7 +33,7 @@ namespace DravoTec.WinForms.Maps
         /// </summary>
         public double GetAllTotal()
         {
-            double num = 0.0;
+            double total = 0.0;
             for (int point = 0; point < this.NValues; point++)
             {
                 for (int series = 0; series < this.ExtendedData.Data.Series; series++)
@@ -41,11 +41,11 @@ namespace DravoTec.WinForms.Maps
                     double value = this[series, point];
                     if (value != HiddenValue)
                     {
-                        num += value;
+                        total += value;
                     }
                 }
             }
-            return num;
+            return total;
         }
 
         /// <summary>
@@ -54,22 +54,20 @@ namespace DravoTec.WinForms.Maps
         /// </summary>
         public double GetPointTotal(int point)
         {
-            double num;
             if ((point < 0) || (point >= this.ExtendedData.Data.Points))
             {
                 return -1.0;
             }
-            double num2 = 0.0;
+            double total = 0.0;
             for (int i = 0; i < this.ExtendedData.Data.Series; i++)
             {
-                double num4 = this[i, point];
-                if (num4 != HiddenValue)
+                double value = this[i, point];
+                if (value != HiddenValue)
                 {
-                    num2 += num4;
+                    total += value;
                 }
             }
-            num = num2;
-            return num;
+            return total;
         }
 
         /// <summary>
@@ -78,22 +76,20 @@ namespace DravoTec.WinForms.Maps
         /// </summary>
         public double GetSeriesTotal(int series)
         {
-            double num;
             if ((series < 0) || (series >= this.ExtendedData.Data.Series))
             {
                 return -1.0;
             }
-            double num2 = 0.0;
+            double total = 0.0;
             for (int i = 0; i < this.NValues; i++)
             {
-                double num4 = this[series, i];
-                if (num4 != HiddenValue)
+                double value = this[series, i];
+                if (value != HiddenValue)
                 {
-                    num2 += num4;
+                    total += value;
                 }
             }
-            num = num2;
-            return num;
+            return total;
         }
 
         public int NValues
