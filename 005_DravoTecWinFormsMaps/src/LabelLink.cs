@@ -196,14 +196,14 @@ namespace DravoTec.WinForms.Maps {
 		/// "b", Compare(a, b) is positive.
 		/// </summary>
 		int IComparer.Compare(object x, object y) {
-			LabelLink x0 = x as LabelLink;
-			LabelLink y0 = y as LabelLink;
+			LabelLink xLink = x as LabelLink;
+			LabelLink yLink = y as LabelLink;
 			// Sorts by data text only when an owner exists and asks not to sort by SVG id;
 			// otherwise it sorts by SVG id.
-			if (x0.owner != null)
-				if (!x0.owner.ApplyParent)
-					return string.Compare(y0.dataText, x0.dataText, false, x0._culture);
-			return string.Compare(y0.svgText, x0.svgText, false, x0._culture);
+			if (xLink.owner != null)
+				if (!xLink.owner.ApplyParent)
+					return string.Compare(yLink.dataText, xLink.dataText, false, xLink._culture);
+			return string.Compare(yLink.svgText, xLink.svgText, false, xLink._culture);
 		}
 		void IPersistable.Serialize(bool serialization, IPersistBase context) {
 			context.Serialize("DataText", ref dataText);

@@ -621,17 +621,17 @@ namespace DravoTec.WinForms.Maps
 		/// </summary>
 		internal MapElement FindZoomedElement ()
 		{
-			MapElement me;
-			MapElement me2 = null;
+			MapElement element;
+			MapElement found = null;
 			IEnumerator ieMapRegions = GetEnumerator();			
 			while (ieMapRegions.MoveNext()) {
-				me = (MapElement) ieMapRegions.Current;
-				if (me.IsZoomedTo) {
-					me2 = me;
+				element = (MapElement) ieMapRegions.Current;
+				if (element.IsZoomedTo) {
+					found = element;
 					break;
 				}
 			}
-			return me2;
+			return found;
 		}
 
 		internal void ResetElements ()

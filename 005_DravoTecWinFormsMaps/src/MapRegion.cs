@@ -232,12 +232,12 @@ namespace DravoTec.WinForms.Maps
 		{
 			// The 'as' casts give null for any item that is not a MapElement, and reading Name on
 			// null then throws; the compared list must hold only MapElement items.
-			MapElement loc1 = first as MapElement;
-			MapElement loc2 = second as MapElement;
+			MapElement firstElement = first as MapElement;
+			MapElement secondElement = second as MapElement;
 			// Casing is significant because ignoreCase is false, and the culture rules come from
 			// the second element only, so two elements with different cultures may compare
 			// differently when their order is swapped.
-			return string.Compare(loc1.Name, loc2.Name, false, loc2.CultureInfo);
+			return string.Compare(firstElement.Name, secondElement.Name, false, secondElement.CultureInfo);
 		}
 	}
 }

@@ -32,17 +32,17 @@ namespace DravoTec.WinForms.Maps
         /// </summary>
         internal string FormatValues(CultureInfo ci)
         {
-            string str = null;
-            foreach (double num in this.Values)
+            string text = null;
+            foreach (double value in this.Values)
             {
-                if (str == null)
+                if (text == null)
                 {
-                    str = num.ToString(ci);
+                    text = value.ToString(ci);
                     continue;
                 }
-                str = str + "," + num.ToString(ci);
+                text = text + "," + value.ToString(ci);
             }
-            return str;
+            return text;
         }
 
         /// <summary>
