@@ -9,7 +9,7 @@ namespace DravoTec.WinForms.Maps
 {
 	public class MapElement : MapRegion, IUIObject, IPersistable, ICloneable, IHighlightObject
 	{
-		private const RepaintFlags RepaintElements = (RepaintFlags)0x20;
+		private const RepaintFlags RepaintElements = RepaintFlags.Repaint;
 
 		#region ICloneable Members
 

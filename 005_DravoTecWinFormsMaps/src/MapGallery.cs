@@ -19,7 +19,7 @@ namespace DravoTec.WinForms.Maps
 		private const double pointsPerInch = 72d;
 		private const int commandCapacity = 7;
 		private const int FileContentsId = 1900543;
-		private const RepaintFlags FullRepaint = (RepaintFlags)32;
+		private const RepaintFlags FullRepaint = RepaintFlags.Repaint;
 
 		private Map map;
 		private Annotations annotations;
