@@ -513,19 +513,19 @@ public class AnnotationList : AnnotationListBase, IPersistable
 
         List.Clear();
 
-        IEnumerator enumerator2 = objList.GetEnumerator();
-        using(enumerator2 as IDisposable)
-            while(enumerator2.MoveNext())
+        IEnumerator keptEnumerator = objList.GetEnumerator();
+        using(keptEnumerator as IDisposable)
+            while(keptEnumerator.MoveNext())
             {
-                object subObj = enumerator2.Current;
+                object subObj = keptEnumerator.Current;
                 List.Add(subObj);
             }
 
-        IEnumerator enumerator3 = Selection.GetEnumerator();
-        using(enumerator3 as IDisposable)
-            while(enumerator3.MoveNext())
+        IEnumerator selectionEnumerator = Selection.GetEnumerator();
+        using(selectionEnumerator as IDisposable)
+            while(selectionEnumerator.MoveNext())
             {
-                object subObj = enumerator3.Current;
+                object subObj = selectionEnumerator.Current;
                 List.Add(subObj);
             }
 
@@ -551,19 +551,19 @@ public class AnnotationList : AnnotationListBase, IPersistable
 
         List.Clear();
 
-        IEnumerator enumerator2 = Selection.GetEnumerator();
-        using(enumerator2 as IDisposable)
-            while(enumerator2.MoveNext())
+        IEnumerator selectionEnumerator = Selection.GetEnumerator();
+        using(selectionEnumerator as IDisposable)
+            while(selectionEnumerator.MoveNext())
             {
-                object subObj = enumerator2.Current;
+                object subObj = selectionEnumerator.Current;
                 List.Add(subObj);
             }
 
-        IEnumerator enumerator3 = objStack.GetEnumerator();
-        using(enumerator3 as IDisposable)
-            while(enumerator3.MoveNext())
+        IEnumerator keptEnumerator = objStack.GetEnumerator();
+        using(keptEnumerator as IDisposable)
+            while(keptEnumerator.MoveNext())
             {
-                object subObject = enumerator3.Current;
+                object subObject = keptEnumerator.Current;
                 List.Add(subObject);
             }
 
@@ -576,17 +576,17 @@ public class AnnotationList : AnnotationListBase, IPersistable
 
         // iObjectColor must be a valid index into the container palette. The chosen color also
         // becomes the default for shapes created later.
-        Color colors = Container.GetPaletteColors()[iObjectColor];
+        Color color = Container.GetPaletteColors()[iObjectColor];
 
         if(fillColor)
         {
-            this.DefaultFillColor = colors;
-            Selection.SetAttribute(StdAttr.Color, 0, colors);
+            this.DefaultFillColor = color;
+            Selection.SetAttribute(StdAttr.Color, 0, color);
         }
         else
         {
-            this.DefaultBorderColor = colors;
-            Selection.SetAttribute(StdAttr.BorderColor, 0, colors);
+            this.DefaultBorderColor = color;
+            Selection.SetAttribute(StdAttr.BorderColor, 0, color);
         }
 
         ClearSelection(true);
@@ -599,7 +599,7 @@ public class AnnotationList : AnnotationListBase, IPersistable
     internal AnnotationObject HitTest(Point newPoint, ref HitFlag flag)
     {
         int i;
-        HitFlag hit1, hit2;
+        HitFlag handleHit, bodyHit;
         AnnotationObject annotationObject;
 
         for(i = Selection.Count - 1; i >= 0; i--)
@@ -607,16 +607,16 @@ public class AnnotationList : AnnotationListBase, IPersistable
             annotationObject = Selection[i];
             // flag is overwritten by every test, so when null is returned it holds the result of
             // the last object tested.
-            flag = hit1 = annotationObject.HitTestHandles(newPoint);
-            if(hit1 > 0)
+            flag = handleHit = annotationObject.HitTestHandles(newPoint);
+            if(handleHit > 0)
                 return annotationObject;
         }
 
         for(i = Count - 1; i >= 0; i--)
         {
             annotationObject = this[i];
-            flag = hit2 = annotationObject.HitTest(newPoint);
-            if(hit2 > 0)
+            flag = bodyHit = annotationObject.HitTest(newPoint);
+            if(bodyHit > 0)
                 return annotationObject;
         }
 
