@@ -558,9 +558,9 @@ namespace DravoTec.WinForms.Maps {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public PointAttributes this[string displaytext] {
             get {
-                MapRegion r = FindMapRegion(displaytext,LabelLinkSearchTypes.FromDisplay);
+                MapRegion region = FindMapRegion(displaytext,LabelLinkSearchTypes.FromDisplay);
                 // Returns null when no region has that display name.
-                return r?.PointAttributes;
+                return region?.PointAttributes;
             }
         }
 
@@ -708,12 +708,12 @@ namespace DravoTec.WinForms.Maps {
         /// <returns></returns>
         public Point[] ConvertPointsToScale(Point[] points) {
             // The output keeps the input order and length. Any (0,0) entries stay (0,0).
-            Point[] p = new Point[points.Length];
-            int ip = 0;
+            Point[] scaled = new Point[points.Length];
+            int index = 0;
             foreach (Point pt in points) {
-                p[ip++] = ConvertPointToScale(pt);
+                scaled[index++] = ConvertPointToScale(pt);
             }
-            return p;
+            return scaled;
         }
 
 

@@ -725,9 +725,9 @@ namespace DravoTec.WinForms.Maps
 									}
 
 									// Text read inside a group marks the label as text-with-path.
-									AnnotationText item2 = reader.ReadTextAnnotation(item, out text, out mode, true);
+									AnnotationText textAnnotation = reader.ReadTextAnnotation(item, out text, out mode, true);
 
-									annotationGroup.List.Add(item2);
+									annotationGroup.List.Add(textAnnotation);
 
 									groupTextRead = true;
 
