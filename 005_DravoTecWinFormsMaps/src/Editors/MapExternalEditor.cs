@@ -22,10 +22,9 @@ namespace DravoTec.WinForms.Maps.Editors
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            string str;
+            string propertyName;
             Control ctrl;
-            IMapValueEditor adialog;
-            object obj2;
+            IMapValueEditor editorDialog;
             // Without a context, an instance or a provider there is nothing to edit, so the value
             // comes back unchanged.
             if ((context == null) || (context.Instance == null) || (provider == null))
@@ -40,25 +39,24 @@ namespace DravoTec.WinForms.Maps.Editors
             PropertyDescriptor propertyDescriptor = context.PropertyDescriptor;
             Type propertyType = propertyDescriptor.PropertyType;
             ctrl = null;
-            str = propertyDescriptor.Name;
-            if (str == "MapSource")
+            propertyName = propertyDescriptor.Name;
+            if (propertyName == "MapSource")
             {
                 ctrl = new MapPickerControl();
             }
             if (ctrl != null)
             {
-                adialog = this.GetEditorDialog(ctrl);
-                if (adialog != null)
+                editorDialog = this.GetEditorDialog(ctrl);
+                if (editorDialog != null)
                 {
                     // The list is filled and the current selection is set before the drop-down
                     // opens. The result is read only after DropDownControl returns.
-                    adialog.ShowEditor(context, this.edSvc, value);
+                    editorDialog.ShowEditor(context, this.edSvc, value);
                     ctrl.Height = 200;
                     ctrl.Width = 200;
                     ctrl.Visible = true;
                     this.edSvc.DropDownControl(ctrl);
-                    obj2 = adialog.EditValue(context, provider, value);
-                    value = obj2;
+                    value = editorDialog.EditValue(context, provider, value);
                     return value;
                 }
             }
@@ -95,33 +93,33 @@ namespace DravoTec.WinForms.Maps.Editors
             {
                 return string.Empty;
             }
-            object obj3 = type.InvokeMember("ActiveDocument", BindingFlags.GetProperty, null, service, null);
-            if (obj3 == null)
+            object activeDocument = type.InvokeMember("ActiveDocument", BindingFlags.GetProperty, null, service, null);
+            if (activeDocument == null)
             {
                 return string.Empty;
             }
-            object obj4 = obj3.GetType().InvokeMember("ProjectItem", BindingFlags.GetProperty, null, obj3, null);
-            if (obj4 == null)
+            object projectItem = activeDocument.GetType().InvokeMember("ProjectItem", BindingFlags.GetProperty, null, activeDocument, null);
+            if (projectItem == null)
             {
                 return string.Empty;
             }
-            object obj5 = obj4.GetType().InvokeMember("ContainingProject", BindingFlags.GetProperty, null, obj4, null);
-            if (obj5 == null)
+            object project = projectItem.GetType().InvokeMember("ContainingProject", BindingFlags.GetProperty, null, projectItem, null);
+            if (project == null)
             {
                 return string.Empty;
             }
-            string str = (string) obj5.GetType().InvokeMember("FullName", BindingFlags.GetProperty, null, obj5, null);
-            if (str.Length <= 0)
+            string projectFile = (string) project.GetType().InvokeMember("FullName", BindingFlags.GetProperty, null, project, null);
+            if (projectFile.Length <= 0)
             {
                 return string.Empty;
             }
             // Keeps the text before the last backslash, so a project file path yields its folder.
-            int length = str.LastIndexOf('\\');
+            int length = projectFile.LastIndexOf('\\');
             if (length < 0)
             {
                 return string.Empty;
             }
-            return str.Substring(0, length);
+            return projectFile.Substring(0, length);
         }
     }
 }

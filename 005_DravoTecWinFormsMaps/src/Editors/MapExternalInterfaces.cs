@@ -47,15 +47,15 @@ namespace DravoTec.WinForms.Maps.Editors
         /// </summary>
         private void AddSvgFiles(int prefixLength, string directory, ListBox.ObjectCollection items)
         {
-            string[] strArray = Directory.GetDirectories(directory);
+            string[] subdirectories = Directory.GetDirectories(directory);
             string[] files = Directory.GetFiles(directory, "*.svg");
-            foreach (string str2 in files)
+            foreach (string file in files)
             {
-                items.Add(str2.Substring(prefixLength));
+                items.Add(file.Substring(prefixLength));
             }
-            foreach (string str in strArray)
+            foreach (string subdirectory in subdirectories)
             {
-                this.AddSvgFiles(prefixLength, str, items);
+                this.AddSvgFiles(prefixLength, subdirectory, items);
             }
         }
 
