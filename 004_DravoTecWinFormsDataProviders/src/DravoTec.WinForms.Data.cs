@@ -83,8 +83,7 @@ namespace DravoTec.WinForms.DataProviders
 			// Labels come from lastKey; a null is returned for Value or FromValue while the
 			// matching null flag is set.
 			CrosstabDataProvider crosstabDataProvider = (CrosstabDataProvider)obj;
-			FieldUsage fieldUsage = this._fieldType;
-			switch (fieldUsage)
+			switch (this._fieldType)
 			{
 			case FieldUsage.Label:
 				return crosstabDataProvider.lastKey;
@@ -150,18 +149,18 @@ namespace DravoTec.WinForms.DataProviders
 
 		System.ComponentModel.PropertyDescriptorCollection DravoTec.WinForms.Internal.IDataProvider.GetItemProperties()
 		{
-			int num;
-			System.ComponentModel.PropertyDescriptor[] array;
+			int column;
+			System.ComponentModel.PropertyDescriptor[] columns;
 			// Each inner list becomes one column named Field1, Field2 and so on; the counter is
 			// bumped before formatting, so the first column is Field1, not Field0. The row count
 			// is the longest inner list, so shorter lists are padded with nulls by
 			// ListItemDescriptor.
 			if (this.IsListOfLists)
 			{
-				// Entries that are not IList leave trailing null slots in the array, because num
+				// Entries that are not IList leave trailing null slots in columns, because column
 				// only advances for real lists.
-				array = new System.ComponentModel.PropertyDescriptor[this._list.Count];
-				num = 0;
+				columns = new System.ComponentModel.PropertyDescriptor[this._list.Count];
+				column = 0;
 				int maxCount = 0;
 				foreach (object current in this._list)
 				{
@@ -172,53 +171,51 @@ namespace DravoTec.WinForms.DataProviders
 						// when every item is null. Its type stands unless a later non-null,
 						// non-DBNull item gives another.
 						System.Type type = list[0] != null ? list[0].GetType() : typeof(object);
-						foreach (object obj in list)
+						foreach (object item in list)
 						{
-							if (obj != null && obj != System.DBNull.Value)
+							if (item != null && item != System.DBNull.Value)
 							{
-								type = obj.GetType();
+								type = item.GetType();
 								break;
 							}
 						}
-						int num2 = num;
-						num = num2 + 1;
-						array[num2] = new ListItemDescriptor(string.Format(this.Culture, "Field{0}", new object[]
+						columns[column++] = new ListItemDescriptor(string.Format(this.Culture, "Field{0}", new object[]
 						{
-							num
+							column
 						}), type, list);
 						maxCount = System.Math.Max(maxCount, list.Count);
 					}
 				}
 				this._haveCount = true;
 				this._count = maxCount;
-				return new System.ComponentModel.PropertyDescriptorCollection(array);
+				return new System.ComponentModel.PropertyDescriptorCollection(columns);
 			}
 			// A flat list needs at least one element; the first element's type decides the columns
 			// for all rows. A primitive or string gives one column, Field0, holding the element
 			// itself; any other type gives one column per public property.
-			object obj2 = this._list[0];
-			System.Type type2 = obj2.GetType();
-			if (System.Type.GetTypeCode(type2) != System.TypeCode.Object)
+			object first = this._list[0];
+			System.Type elementType = first.GetType();
+			if (System.Type.GetTypeCode(elementType) != System.TypeCode.Object)
 			{
-				array = new System.ComponentModel.PropertyDescriptor[]
+				columns = new System.ComponentModel.PropertyDescriptor[]
 				{
-					new DravoTec.WinForms.Internal.TypedDescriptor("Field0", type2)
+					new DravoTec.WinForms.Internal.TypedDescriptor("Field0", elementType)
 				};
 			}
 			else
 			{
-				System.Reflection.PropertyInfo[] properties = type2.GetProperties();
-				int num3 = properties.Length;
-				array = new System.ComponentModel.PropertyDescriptor[num3];
-				for (num = 0; num < num3; num++)
+				System.Reflection.PropertyInfo[] properties = elementType.GetProperties();
+				int propertyCount = properties.Length;
+				columns = new System.ComponentModel.PropertyDescriptor[propertyCount];
+				for (column = 0; column < propertyCount; column++)
 				{
-					array[num] = new PropertyValueDescriptor(this, properties[num]);
+					columns[column] = new PropertyValueDescriptor(this, properties[column]);
 				}
 			}
 			// This resets the cached count from the list, so a list that grew or shrank since the
 			// last read is seen here.
 			this._count = this._list.Count;
-			return new System.ComponentModel.PropertyDescriptorCollection(array);
+			return new System.ComponentModel.PropertyDescriptorCollection(columns);
 		}
 
 		private bool IsListOfLists
@@ -263,16 +260,16 @@ namespace DravoTec.WinForms.DataProviders
 				}
 				if (this.IsListOfLists)
 				{
-					int num = 0;
+					int maxCount = 0;
 					foreach (object current in this._list)
 					{
 						System.Collections.IList list = current as System.Collections.IList;
 						if (list != null)
 						{
-							num = System.Math.Max(num, list.Count);
+							maxCount = System.Math.Max(maxCount, list.Count);
 						}
 					}
-					this._count = num;
+					this._count = maxCount;
 				}
 				else
 				{
@@ -352,12 +349,12 @@ namespace DravoTec.WinForms.DataProviders
 		{
 			// The value passed in is a row index, not a row object; indexes past this list's end
 			// give null.
-			int num = (int)obj;
-			if (num >= this._list.Count)
+			int row = (int)obj;
+			if (row >= this._list.Count)
 			{
 				return null;
 			}
-			return this._list[num];
+			return this._list[row];
 		}
 	}
 
@@ -397,9 +394,9 @@ namespace DravoTec.WinForms.DataProviders
 
 		private bool _rowsAsElementsSetByUser;
 
-		private System.Xml.XPath.XPathNavigator _fileNode;
+		private System.Xml.XPath.XPathNavigator _columnsNode;
 
-		private System.Collections.IEnumerator _twoDimArrayEnum;
+		private System.Collections.IEnumerator _rowEnumerator;
 
 		public XmlDataProvider()
 		{
@@ -410,7 +407,7 @@ namespace DravoTec.WinForms.DataProviders
 			// do not depend on the machine's locale.
 			this._culture = new System.Globalization.CultureInfo("en-US");
 			this._dateFormat = null;
-			this._twoDimArrayEnum = null;
+			this._rowEnumerator = null;
 			this._rowsAsElementsSetByUser = false;
 		}
 
@@ -469,9 +466,9 @@ namespace DravoTec.WinForms.DataProviders
 			get
 			{
 				object current;
-				if (this._twoDimArrayEnum != null)
+				if (this._rowEnumerator != null)
 				{
-					current = this._twoDimArrayEnum.Current;
+					current = this._rowEnumerator.Current;
 				}
 				else
 				{
@@ -510,7 +507,7 @@ namespace DravoTec.WinForms.DataProviders
 
 		public void Load(System.Xml.XmlNodeList nodeList)
 		{
-			this._twoDimArrayEnum = nodeList.GetEnumerator();
+			this._rowEnumerator = nodeList.GetEnumerator();
 		}
 
 		/// <summary>
@@ -526,7 +523,7 @@ namespace DravoTec.WinForms.DataProviders
 				System.Xml.XPath.XPathNavigator xPathNavigator = ((System.Xml.XPath.IXPathNavigable)current).CreateNavigator();
 				if (xPathNavigator.Name.Equals("COLUMNS", System.StringComparison.OrdinalIgnoreCase))
 				{
-					this._fileNode = xPathNavigator;
+					this._columnsNode = xPathNavigator;
 				}
 				else
 				{
@@ -538,7 +535,7 @@ namespace DravoTec.WinForms.DataProviders
 			}
 			if (list.Count > 0)
 			{
-				this._twoDimArrayEnum = list.GetEnumerator();
+				this._rowEnumerator = list.GetEnumerator();
 			}
 		}
 
@@ -568,8 +565,8 @@ namespace DravoTec.WinForms.DataProviders
 		System.ComponentModel.PropertyDescriptorCollection DravoTec.WinForms.Internal.IDataProvider.GetItemProperties()
 		{
 			System.Xml.XPath.XPathNodeIterator xPathNodeIterator = null;
-			int num = 0;
-			System.ComponentModel.PropertyDescriptor[] array = null;
+			int column = 0;
+			System.ComponentModel.PropertyDescriptor[] columns = null;
 			// A missing date format is taken from the culture at this point, so a Culture set
 			// after columns are read does not change it.
 			if (this._dateFormat == null)
@@ -580,17 +577,17 @@ namespace DravoTec.WinForms.DataProviders
 			// column needs both NAME and TYPE, and having no columns at all is an error.
 			if (this._columnCollection != null && this._columnCollection.Count > 0)
 			{
-				array = new System.ComponentModel.PropertyDescriptor[this._columnCollection.Count];
+				columns = new System.ComponentModel.PropertyDescriptor[this._columnCollection.Count];
 				foreach (XmlColumn xmlColumn in this._columnCollection)
 				{
-					array[num++] = new XmlNodeValueDescriptor(xmlColumn.Name, xmlColumn.Type, xmlColumn.Description);
+					columns[column++] = new XmlNodeValueDescriptor(xmlColumn.Name, xmlColumn.Type, xmlColumn.Description);
 				}
 			}
 			else
 			{
-				if (this._fileNode != null)
+				if (this._columnsNode != null)
 				{
-					xPathNodeIterator = this._fileNode.SelectChildren("COLUMN", this._fileNode.NamespaceURI);
+					xPathNodeIterator = this._columnsNode.SelectChildren("COLUMN", this._columnsNode.NamespaceURI);
 				}
 				else if (this._xmldoc.DocumentElement != null)
 				{
@@ -603,25 +600,25 @@ namespace DravoTec.WinForms.DataProviders
 				}
 				if (xPathNodeIterator != null)
 				{
-					array = new System.ComponentModel.PropertyDescriptor[xPathNodeIterator.Count];
-					foreach (System.Xml.XPath.XPathNavigator xPathNavigator2 in xPathNodeIterator)
+					columns = new System.ComponentModel.PropertyDescriptor[xPathNodeIterator.Count];
+					foreach (System.Xml.XPath.XPathNavigator columnNavigator in xPathNodeIterator)
 					{
-						string attribute = xPathNavigator2.GetAttribute("NAME", string.Empty);
-						string attribute2 = xPathNavigator2.GetAttribute("TYPE", string.Empty);
-						string attribute3 = xPathNavigator2.GetAttribute("DESCRIPTION", string.Empty);
-						if (string.IsNullOrEmpty(attribute) || string.IsNullOrEmpty(attribute2))
+						string name = columnNavigator.GetAttribute("NAME", string.Empty);
+						string typeName = columnNavigator.GetAttribute("TYPE", string.Empty);
+						string description = columnNavigator.GetAttribute("DESCRIPTION", string.Empty);
+						if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(typeName))
 						{
 							throw new System.Exception(ResourceStrings.GetString("InvalidColumnAttrs"));
 						}
-						array[num++] = new XmlNodeValueDescriptor(attribute, this.ParseType(attribute2), attribute3);
+						columns[column++] = new XmlNodeValueDescriptor(name, this.ParseType(typeName), description);
 					}
 				}
 			}
-			if (array == null || array.Length == 0)
+			if (columns == null || columns.Length == 0)
 			{
 				throw new System.Exception(ResourceStrings.GetString("InvalidXmlFile"));
 			}
-			return new System.ComponentModel.PropertyDescriptorCollection(array);
+			return new System.ComponentModel.PropertyDescriptorCollection(columns);
 		}
 
 		/// <summary>
@@ -654,9 +651,9 @@ namespace DravoTec.WinForms.DataProviders
 			{
 				// Document rows are the ROW child of the root and each following sibling, whatever
 				// its name. Any error while moving is treated as the end of the data.
-				if (this._twoDimArrayEnum != null)
+				if (this._rowEnumerator != null)
 				{
-					result = this._twoDimArrayEnum.MoveNext();
+					result = this._rowEnumerator.MoveNext();
 				}
 				else
 				{
@@ -700,8 +697,7 @@ namespace DravoTec.WinForms.DataProviders
 		{
 			// Type names are matched without regard to case. A name not in this list is an error,
 			// not a fallback to string.
-			string text = type.ToLower(this._culture);
-			switch (text)
+			switch (type.ToLower(this._culture))
 			{
 			case "string":
 				return typeof(string);
