@@ -101,13 +101,13 @@ namespace DravoTec.WinForms.Adornments {
 				rBounds = rect; 
 			} else {
 				rBounds = m_rectangle;
-				// With paint flag 512 clear, the stored layout rectangle is moved into the
+				// With the Export paint flag clear, the stored layout rectangle is moved into the
 				// caller's coordinates by subtracting the paint origin plus the adornment offset.
-				// With 512 set and 4 clear, the paint rectangle is used instead.
-				if (((int)pi.paintBar & 512) == 0) {
+				// With Export set and Print clear, the paint rectangle is used instead.
+				if ((pi.paintBar & PaintBar.Export) == 0) {
 					rBounds.X -=  rect.X + ai.ptOffset.X;
 					rBounds.Y -=  rect.Y + ai.ptOffset.Y;
-				} else if (((int)pi.paintBar & 4) == 0) {
+				} else if ((pi.paintBar & PaintBar.Print) == 0) {
 					rBounds = rect;
 				}
 			}
@@ -119,8 +119,8 @@ namespace DravoTec.WinForms.Adornments {
 			}
 
 			Brush br			= null;
-			LinearGradientBrush b1 = null;
-			Blend b2 = null;
+			LinearGradientBrush linearBrush = null;
+			Blend blend = null;
 			ColorBlend cb = null;
 
 			// More than two colors become a multi-stop ColorBlend. Two or fewer use ColorFrom and
@@ -175,9 +175,9 @@ namespace DravoTec.WinForms.Adornments {
 				// A Blend is applied only when factors and positions pair up one to one.
 				// Mismatched stored collections fall back to an unshaped two-color gradient.
 				if (factors != null && positions != null && factors.Length == positions.Length) {
-					b2 = new Blend(positions.Length);
-					b2.Factors = factors;
-					b2.Positions = positions;
+					blend = new Blend(positions.Length);
+					blend.Factors = factors;
+					blend.Positions = positions;
 				}
 			}
 
@@ -211,29 +211,29 @@ namespace DravoTec.WinForms.Adornments {
 							break;
 					}
 
-					b1 = new LinearGradientBrush(rBounds, ciStart, ciEnd, gmMode);
-					// Blend and InterpolationColors are never set together. Only one of b2 and cb
+					linearBrush = new LinearGradientBrush(rBounds, ciStart, ciEnd, gmMode);
+					// Blend and InterpolationColors are never set together. Only one of blend and cb
 					// can be non-null, depending on the color count.
-					if (b2 != null) {
-						b1.Blend = b2;
+					if (blend != null) {
+						linearBrush.Blend = blend;
 					} else if (cb != null) {
-						b1.InterpolationColors = cb;
+						linearBrush.InterpolationColors = cb;
 					}
 
-					br = b1;
+					br = linearBrush;
 					break;
 
 				case GradientType.Angled:
 					// The final true makes the angle scale with the rectangle, so a 45 degree
 					// gradient runs corner to corner on non-square areas.
-					b1 = new LinearGradientBrush(rBounds, ciStart, ciEnd, m_angle, true);
-					if (b2 != null) {
-						b1.Blend = b2;
+					linearBrush = new LinearGradientBrush(rBounds, ciStart, ciEnd, m_angle, true);
+					if (blend != null) {
+						linearBrush.Blend = blend;
 					} else if (cb != null) {
-						b1.InterpolationColors = cb;
+						linearBrush.InterpolationColors = cb;
 					}
 
-					br = b1;
+					br = linearBrush;
 					break;
 
 				// The radial fill fades from ColorFrom at the ellipse rim to ColorTo at its
@@ -243,8 +243,8 @@ namespace DravoTec.WinForms.Adornments {
 					path.AddEllipse(rBounds);
 
 					PathGradientBrush lg = new PathGradientBrush(path);
-					if (b2 != null) {
-						lg.Blend = b2;
+					if (blend != null) {
+						lg.Blend = blend;
 					} else if (cb != null) {
 						lg.InterpolationColors = cb;
 					}
