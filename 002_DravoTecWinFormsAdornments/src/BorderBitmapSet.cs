@@ -234,12 +234,12 @@ namespace DravoTec.WinForms.Adornments
                 }
             }
 
-            int index2 = (int)part & 31;
+            int index = (int)part & 31;
             // After rendering, the slot's rectangle points at the whole new bitmap rather than at
             // the source sheet.
-            this.m_rgrectEmbedded[index2] = new Rectangle(0, 0, widthHeight.Width, widthHeight.Height);
+            this.m_rgrectEmbedded[index] = new Rectangle(0, 0, widthHeight.Width, widthHeight.Height);
 
-            this.m_rgbmp[index2] = bmp;
+            this.m_rgbmp[index] = bmp;
 
             return true;
         }

@@ -277,8 +277,8 @@ namespace DravoTec.WinForms.Adornments
         void IBorderPainter.DrawMiddle(Graphics graphics, Rectangle rect, ContentAlignment contentAlignment)
         {
             // Top and bottom sides tile horizontally; the other edges tile vertically.
-            var flag = contentAlignment == ContentAlignment.TopCenter || contentAlignment == ContentAlignment.BottomCenter;
-            this.DrawEdge(new GraphicsEx(graphics), ToPlacement(contentAlignment), ref rect, 1, flag);
+            var horizontal = contentAlignment == ContentAlignment.TopCenter || contentAlignment == ContentAlignment.BottomCenter;
+            this.DrawEdge(new GraphicsEx(graphics), ToPlacement(contentAlignment), ref rect, 1, horizontal);
         }
 
 
