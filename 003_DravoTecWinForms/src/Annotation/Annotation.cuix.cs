@@ -84,10 +84,10 @@ namespace DravoTec.WinForms.Annotation
 
 				if (barCommands != null)
 				{
-					// Commands are rebuilt unless flag bit 1 is set and the loaded collection is
+					// Commands are rebuilt unless ReadMode is set and the loaded collection is
 					// the same one already wired; rebuilding twice would subscribe the handlers
 					// twice.
-					if (((int)_this.Flags & 1) == 0 || oldCommands != barCommands)
+					if ((_this.Flags & DravoTec.WinForms.Internal.PersFlags.ReadMode) == 0 || oldCommands != barCommands)
 						CreateCommands();
 				}
 
@@ -666,8 +666,8 @@ namespace DravoTec.WinForms.Annotation
 			}
 
 			// The line sits at the vertical middle, 2 pixels in from each side.
-			int	y2	= (rect.Y + rect.Bottom) / 2;
-			args.Graphics.DrawLine(pen, rect.X + 2, y2, rect.Right - 2, y2);
+			int	yMiddle	= (rect.Y + rect.Bottom) / 2;
+			args.Graphics.DrawLine(pen, rect.X + 2, yMiddle, rect.Right - 2, yMiddle);
 
 			pen.Dispose();
 		}
