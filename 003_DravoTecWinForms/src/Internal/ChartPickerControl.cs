@@ -79,19 +79,19 @@ namespace DravoTec.WinForms.Internal
 
 		internal object GetSelectedValue(ITypeDescriptorContext context, object value)
 		{
-			object obj;
+			object selected;
 
 			// Closing without picking anything returns the value the edit started with.
 			if (listBox.SelectedIndex == -1)
 			{
-				obj = originalValue;
+				selected = originalValue;
 			}
 			else
 			{
-				obj = listBox.SelectedItem;
+				selected = listBox.SelectedItem;
 			}
 
-			return obj;
+			return selected;
 		}
 
 		private void InitializeListBox()
