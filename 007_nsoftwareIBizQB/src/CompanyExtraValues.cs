@@ -108,15 +108,13 @@ public AboutCompanyTypeEditor() {}
     internal int _ErrorCode;
     public int ErrorCode {
       get {
-        int ret36 = _ErrorCode;
-        return ret36;
+        return _ErrorCode;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret37 = _Description;
-        return ret37;
+        return _Description;
       }
     }
 public CompanyErrorEventArgs() {}
@@ -128,8 +126,7 @@ public CompanyErrorEventArgs() {}
     internal string _Message;
     public string Message {
       get {
-        string ret38 = _Message;
-        return ret38;
+        return _Message;
       }
     }
 public CompanyStatusEventArgs() {}
@@ -141,15 +138,13 @@ public CompanyStatusEventArgs() {}
     internal int _Code;
     public int Code {
       get {
-        int ret39 = _Code;
-        return ret39;
+        return _Code;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret40 = _Description;
-        return ret40;
+        return _Description;
       }
     }
 public CompanyWarningEventArgs() {}
@@ -309,8 +304,7 @@ public event OnWarningHandler OnWarning;
 	,DescriptionAttribute("If set to a valid Control, all event calls are synchronized through it.")]
 	public System.Windows.Forms.Control InvokeThrough {
     get {
-      System.Windows.Forms.Control ret = invoker;
-      return ret;
+      return invoker;
     }
     set {
       invoker = value;
@@ -397,8 +391,7 @@ public event OnWarningHandler OnWarning;
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string Address {
   get {
-    string ret = JString.Unwrap(obj.GetAddress());
-    return ret;
+    return JString.Unwrap(obj.GetAddress());
   }
 }
 [BrowsableAttribute(true)
@@ -408,8 +401,7 @@ public string Address {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string CompanyName {
   get {
-    string ret = JString.Unwrap(obj.GetCompanyName());
-    return ret;
+    return JString.Unwrap(obj.GetCompanyName());
   }
 }
 [BrowsableAttribute(true)
@@ -419,8 +411,7 @@ public string CompanyName {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string CompanyType {
   get {
-    string ret = JString.Unwrap(obj.GetCompanyType());
-    return ret;
+    return JString.Unwrap(obj.GetCompanyType());
   }
 }
 [BrowsableAttribute(true)
@@ -430,8 +421,7 @@ public string CompanyType {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string EIN {
   get {
-    string ret = JString.Unwrap(obj.GetEIN());
-    return ret;
+    return JString.Unwrap(obj.GetEIN());
   }
 }
 [BrowsableAttribute(true)
@@ -441,8 +431,7 @@ public string EIN {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string Email {
   get {
-    string ret = JString.Unwrap(obj.GetEmail());
-    return ret;
+    return JString.Unwrap(obj.GetEmail());
   }
 }
 [BrowsableAttribute(true)
@@ -452,8 +441,7 @@ public string Email {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string Fax {
   get {
-    string ret = JString.Unwrap(obj.GetFax());
-    return ret;
+    return JString.Unwrap(obj.GetFax());
   }
 }
 [BrowsableAttribute(true)
@@ -463,8 +451,7 @@ public string Fax {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string FirstMonthFiscal {
   get {
-    string ret = JString.Unwrap(obj.GetFirstMonthFiscal());
-    return ret;
+    return JString.Unwrap(obj.GetFirstMonthFiscal());
   }
 }
 [BrowsableAttribute(true)
@@ -474,8 +461,7 @@ public string FirstMonthFiscal {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string FirstMonthTax {
   get {
-    string ret = JString.Unwrap(obj.GetFirstMonthTax());
-    return ret;
+    return JString.Unwrap(obj.GetFirstMonthTax());
   }
 }
 [BrowsableAttribute(true)
@@ -485,8 +471,7 @@ public string FirstMonthTax {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string LegalAddress {
   get {
-    string ret = JString.Unwrap(obj.GetLegalAddress());
-    return ret;
+    return JString.Unwrap(obj.GetLegalAddress());
   }
 }
 [BrowsableAttribute(true)
@@ -496,8 +481,7 @@ public string LegalAddress {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string LegalName {
   get {
-    string ret = JString.Unwrap(obj.GetLegalName());
-    return ret;
+    return JString.Unwrap(obj.GetLegalName());
   }
 }
 [BrowsableAttribute(true)
@@ -507,8 +491,7 @@ public string LegalName {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string Phone {
   get {
-    string ret = JString.Unwrap(obj.GetPhone());
-    return ret;
+    return JString.Unwrap(obj.GetPhone());
   }
 }
 [BrowsableAttribute(true)
@@ -517,8 +500,7 @@ public string Phone {
 ,DescriptionAttribute("The last XML response aggregate received from QuickBooks.")]
 public string QBResponseAggregate {
   get {
-    string ret = JString.Unwrap(obj.GetQBResponseAggregate());
-    return ret;
+    return JString.Unwrap(obj.GetQBResponseAggregate());
   }
   set {
     try {
@@ -534,8 +516,7 @@ public string QBResponseAggregate {
 ,DescriptionAttribute("An aggregate consisting of various QuickBooks connection properties.")]
 public string QBConnectionString {
   get {
-    string ret = JString.Unwrap(obj.GetQBConnectionString());
-    return ret;
+    return JString.Unwrap(obj.GetQBConnectionString());
   }
   set {
     try {
@@ -552,8 +533,7 @@ public string QBConnectionString {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string QBOpenCompanyFile {
   get {
-    string ret = JString.Unwrap(obj.GetQBOpenCompanyFile());
-    return ret;
+    return JString.Unwrap(obj.GetQBOpenCompanyFile());
   }
 }
 [BrowsableAttribute(true)
@@ -562,8 +542,7 @@ public string QBOpenCompanyFile {
 ,DescriptionAttribute("The mode of connection to QuickBooks.")]
 public CompanyQBConnectionModes QBConnectionMode {
   get {
-    CompanyQBConnectionModes ret = (CompanyQBConnectionModes)obj.GetQBConnectionMode();
-    return ret;
+    return (CompanyQBConnectionModes)obj.GetQBConnectionMode();
   }
   set {
     try {
@@ -581,8 +560,7 @@ public CompanyQBConnectionModes QBConnectionMode {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string QBRequestId {
   get {
-    string ret = JString.Unwrap(obj.GetQBRequestId());
-    return ret;
+    return JString.Unwrap(obj.GetQBRequestId());
   }
   set {
     try {
@@ -599,8 +577,7 @@ public string QBRequestId {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string QBXMLVersion {
   get {
-    string ret = JString.Unwrap(obj.GetQBXMLVersion());
-    return ret;
+    return JString.Unwrap(obj.GetQBXMLVersion());
   }
   set {
     try {
@@ -617,8 +594,7 @@ public string QBXMLVersion {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string ShipToAddress {
   get {
-    string ret = JString.Unwrap(obj.GetShipToAddress());
-    return ret;
+    return JString.Unwrap(obj.GetShipToAddress());
   }
 }
 [BrowsableAttribute(true)
@@ -628,8 +604,7 @@ public string ShipToAddress {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string SSN {
   get {
-    string ret = JString.Unwrap(obj.GetSSN());
-    return ret;
+    return JString.Unwrap(obj.GetSSN());
   }
 }
 [BrowsableAttribute(true)
@@ -639,8 +614,7 @@ public string SSN {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string TaxForm {
   get {
-    string ret = JString.Unwrap(obj.GetTaxForm());
-    return ret;
+    return JString.Unwrap(obj.GetTaxForm());
   }
 }
 [BrowsableAttribute(true)
@@ -650,8 +624,7 @@ public string TaxForm {
 ,DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 public string Website {
   get {
-    string ret = JString.Unwrap(obj.GetWebsite());
-    return ret;
+    return JString.Unwrap(obj.GetWebsite());
   }
 }
 	/// <summary>

@@ -31,15 +31,13 @@ namespace nsoftware.IBizQB {
     internal int _ErrorCode;
     public int ErrorCode {
       get {
-        int ret27 = _ErrorCode;
-        return ret27;
+        return _ErrorCode;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret28 = _Description;
-        return ret28;
+        return _Description;
       }
     }
 public CreditmemoErrorEventArgs() {}
@@ -51,8 +49,7 @@ public CreditmemoErrorEventArgs() {}
     internal string _Message;
     public string Message {
       get {
-        string ret29 = _Message;
-        return ret29;
+        return _Message;
       }
     }
 public CreditmemoStatusEventArgs() {}
@@ -65,15 +62,13 @@ public CreditmemoStatusEventArgs() {}
     internal int _Code;
     public int Code {
       get {
-        int ret30 = _Code;
-        return ret30;
+        return _Code;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret31 = _Description;
-        return ret31;
+        return _Description;
       }
     }
 public CreditmemoWarningEventArgs() {}

@@ -352,8 +352,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(0), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Description("Money owed by this Customer , including sub-customers."), Category("Customer"), Browsable(true)]
  public int Balance {
    get {
-      int ret_code = obj.r();
-      return ret_code;
+      return obj.r();
     }
   }
    
@@ -430,8 +429,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(0), Description("The month when the credit card expires."), Category("Customer"), Browsable(true)]
  public int CreditCardExpMonth {
    get {
-      int ret_code = obj.l();
-      return ret_code;
+      return obj.l();
     }
    set {
       try { obj.b(value); }
@@ -444,8 +442,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(0), Description("The year when the credit card expires."), Category("Customer"), Browsable(true)]
  public int CreditCardExpYear {
    get {
-      int ret_code = obj.x();
-      return ret_code;
+      return obj.x();
     }
    set {
       try { obj.a(value); }
@@ -492,8 +489,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(0), Description("Credit limit for this entity."), Category("Customer"), Browsable(true)]
  public int CreditLimit {
    get {
-      int ret_code = obj.p();
-      return ret_code;
+      return obj.p();
     }
    set {
       try { obj.c(value); }
@@ -603,8 +599,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(true), Description("Whether or not entity is active."), Category("Customer"), Browsable(true)]
  public bool IsActive {
    get {
-      bool ret_code = obj.af();
-      return ret_code;
+      return obj.af();
     }
    set {
       try { obj.a(value); }
@@ -760,8 +755,7 @@ public class Customer : System.ComponentModel.Component, ibq40ex {
 [DefaultValue(CustomerQBConnectionModes.qbmLocalOrNetwork), Description("The mode of connection to QuickBooks."), Category("Customer"), Browsable(true)]
  public CustomerQBConnectionModes QBConnectionMode {
    get {
-      CustomerQBConnectionModes ret_code = (CustomerQBConnectionModes)obj.bn();
-      return ret_code;
+      return (CustomerQBConnectionModes)obj.bn();
     }
    set {
       try { obj.an((int)value); }

@@ -543,8 +543,7 @@ namespace nsoftware.IBizQB {
 			// Getters read straight from myobj and are not wrapped. Only setters and methods
 			// convert ibq40d8 into IBizQBItemException.
 			get {
-				string value = ibq40n.a(myobj.ac());
-				return value;
+				return ibq40n.a(myobj.ac());
 			}
 
 			set {
@@ -565,8 +564,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string AccountId {
 			get {
-				string value = ibq40n.a(myobj.m());
-				return value;
+				return ibq40n.a(myobj.m());
 			}
 
 			set {
@@ -587,8 +585,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string Description {
 			get {
-				string value = ibq40n.a(myobj.v());
-				return value;
+				return ibq40n.a(myobj.v());
 			}
 
 			set {
@@ -612,8 +609,7 @@ namespace nsoftware.IBizQB {
 			// RefId is read-only here and hidden from the designer. Its value comes from myobj and
 			// cannot be assigned through this component.
 			get {
-				string value = ibq40n.a(myobj.aa());
-				return value;
+				return ibq40n.a(myobj.aa());
 			}
 		}
 
@@ -623,8 +619,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int InventoryQuantityOnHand {
 			get {
-				int value = myobj.o();
-				return value;
+				return myobj.o();
 			}
 
 			set {
@@ -645,8 +640,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int InventoryReorderPoint {
 			get {
-				int value = myobj.c();
-				return value;
+				return myobj.c();
 			}
 
 			set {
@@ -667,8 +661,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int InventoryTotalValue {
 			get {
-				int value = myobj.g();
-				return value;
+				return myobj.g();
 			}
 
 			set {
@@ -689,8 +682,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string ItemName {
 			get {
-				string value = ibq40n.a(myobj.h());
-				return value;
+				return ibq40n.a(myobj.h());
 			}
 
 			set {
@@ -713,8 +705,7 @@ namespace nsoftware.IBizQB {
 			get {
 				// The stored int is cast to the enum without validation. A value that has no named
 				// member comes back as a bare number.
-				ItemItemTypes value = (ItemItemTypes)myobj.e();
-				return value;
+				return (ItemItemTypes)myobj.e();
 			}
 
 			set {
@@ -740,8 +731,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public int LineItemCount {
 			get {
-				int value = myobj.t();
-				return value;
+				return myobj.t();
 			}
 
 			set {
@@ -784,8 +774,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string ParentName {
 			get {
-				string value = ibq40n.a(myobj.z());
-				return value;
+				return ibq40n.a(myobj.z());
 			}
 
 			set {
@@ -806,8 +795,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string ParentId {
 			get {
-				string value = ibq40n.a(myobj.af());
-				return value;
+				return ibq40n.a(myobj.af());
 			}
 
 			set {
@@ -828,8 +816,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int Price {
 			get {
-				int value = myobj.w();
-				return value;
+				return myobj.w();
 			}
 
 			set {
@@ -850,8 +837,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int PricePercent {
 			get {
-				int value = myobj.q();
-				return value;
+				return myobj.q();
 			}
 
 			set {
@@ -872,8 +858,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseAssetAccountName {
 			get {
-				string value = ibq40n.a(myobj.y());
-				return value;
+				return ibq40n.a(myobj.y());
 			}
 
 			set {
@@ -894,8 +879,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseAssetAccountId {
 			get {
-				string value = ibq40n.a(myobj.x());
-				return value;
+				return ibq40n.a(myobj.x());
 			}
 
 			set {
@@ -916,8 +900,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseCOGSAccountName {
 			get {
-				string value = ibq40n.a(myobj.d());
-				return value;
+				return ibq40n.a(myobj.d());
 			}
 
 			set {
@@ -938,8 +921,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseCOGSAccountId {
 			get {
-				string value = ibq40n.a(myobj.k());
-				return value;
+				return ibq40n.a(myobj.k());
 			}
 
 			set {
@@ -960,8 +942,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public int PurchaseCost {
 			get {
-				int value = myobj.l();
-				return value;
+				return myobj.l();
 			}
 
 			set {
@@ -982,8 +963,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseDescription {
 			get {
-				string value = ibq40n.a(myobj.j());
-				return value;
+				return ibq40n.a(myobj.j());
 			}
 
 			set {
@@ -1004,8 +984,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseExpenseAccountName {
 			get {
-				string value = ibq40n.a(myobj.n());
-				return value;
+				return ibq40n.a(myobj.n());
 			}
 
 			set {
@@ -1026,8 +1005,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchaseExpenseAccountId {
 			get {
-				string value = ibq40n.a(myobj.p());
-				return value;
+				return ibq40n.a(myobj.p());
 			}
 
 			set {
@@ -1048,8 +1026,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchasePreferredVendorName {
 			get {
-				string value = ibq40n.a(myobj.r());
-				return value;
+				return ibq40n.a(myobj.r());
 			}
 
 			set {
@@ -1070,8 +1047,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string PurchasePreferredVendorId {
 			get {
-				string value = ibq40n.a(myobj.u());
-				return value;
+				return ibq40n.a(myobj.u());
 			}
 
 			set {
@@ -1097,8 +1073,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string QBAddRequestAggregate {
 			get {
-				string value = ibq40n.a(myobj.az());
-				return value;
+				return ibq40n.a(myobj.az());
 			}
 		}
 
@@ -1108,8 +1083,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string QBResponseAggregate {
 			get {
-				string value = ibq40n.a(myobj.a6());
-				return value;
+				return ibq40n.a(myobj.a6());
 			}
 
 			// Assigning this property sends the text to myobj.da, the same call the constructor
@@ -1132,8 +1106,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string QBConnectionString {
 			get {
-				string value = ibq40n.a(myobj.b0());
-				return value;
+				return ibq40n.a(myobj.b0());
 			}
 
 			set {
@@ -1155,8 +1128,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string QBOpenCompanyFile {
 			get {
-				string value = ibq40n.a(myobj.bl());
-				return value;
+				return ibq40n.a(myobj.bl());
 			}
 		}
 
@@ -1166,8 +1138,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public ItemQBConnectionModes QBConnectionMode {
 			get {
-				ItemQBConnectionModes value = (ItemQBConnectionModes)myobj.bn();
-				return value;
+				return (ItemQBConnectionModes)myobj.bn();
 			}
 
 			set {
@@ -1189,8 +1160,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string QBRequestId {
 			get {
-				string value = ibq40n.a(myobj.bg());
-				return value;
+				return ibq40n.a(myobj.bg());
 			}
 
 			set {
@@ -1216,8 +1186,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string QBXMLVersion {
 			get {
-				string value = ibq40n.a(myobj.bx());
-				return value;
+				return ibq40n.a(myobj.bx());
 			}
 
 			set {
@@ -1239,8 +1208,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string QBUpdateRequestAggregate {
 			get {
-				string value = ibq40n.a(myobj.a3());
-				return value;
+				return ibq40n.a(myobj.a3());
 			}
 		}
 
@@ -1250,8 +1218,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string SalesTaxCodeName {
 			get {
-				string value = ibq40n.a(myobj.f());
-				return value;
+				return ibq40n.a(myobj.f());
 			}
 
 			set {
@@ -1272,8 +1239,7 @@ namespace nsoftware.IBizQB {
 		[Browsable(true)]
 		public string SalesTaxCodeId {
 			get {
-				string value = ibq40n.a(myobj.s());
-				return value;
+				return ibq40n.a(myobj.s());
 			}
 
 			set {
@@ -1295,8 +1261,7 @@ namespace nsoftware.IBizQB {
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public int SalesTaxItemCount {
 			get {
-				int value = myobj.i();
-				return value;
+				return myobj.i();
 			}
 
 			set {

@@ -240,8 +240,7 @@ namespace nsoftware.IBizQB {
         [Browsable(true)]
         public System.Windows.Forms.Control InvokeThrough {
             get {
-                System.Windows.Forms.Control c = invoker;
-                return c;
+                return invoker;
             }
             set {
                 invoker = value;
@@ -364,8 +363,7 @@ namespace nsoftware.IBizQB {
             get {
                 // Getters and setters reach obj through different members whose names do not pair
                 // up (read r, write e), so check both sides before changing either.
-                string s = j2cs.ibq40n.a(this.obj.r());
-                return s;
+                return j2cs.ibq40n.a(this.obj.r());
             }
             set {
                 try {
@@ -385,8 +383,7 @@ namespace nsoftware.IBizQB {
         [Description("Address of vendor.")]
         public string Address {
             get {
-                string s = j2cs.ibq40n.a(this.obj.l());
-                return s;
+                return j2cs.ibq40n.a(this.obj.l());
             }
             set {
                 try {
@@ -404,8 +401,7 @@ namespace nsoftware.IBizQB {
         [Description("Alternate contact person for entity.")]
         public string AltContactName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.a());
-                return s;
+                return j2cs.ibq40n.a(this.obj.a());
             }
             set {
                 try {
@@ -423,8 +419,7 @@ namespace nsoftware.IBizQB {
         [Description("Alternate phone number of entity.")]
         public string AltPhone {
             get {
-                string s = j2cs.ibq40n.a(this.obj.g());
-                return s;
+                return j2cs.ibq40n.a(this.obj.g());
             }
             set {
                 try {
@@ -445,8 +440,7 @@ namespace nsoftware.IBizQB {
             // Read-only and hidden from designer serialization, so the value comes only from obj
             // and is never written back from a form.
             get {
-                int i = this.obj.m();
-                return i;
+                return this.obj.m();
             }
         }
 
@@ -456,8 +450,7 @@ namespace nsoftware.IBizQB {
         [Description("Company name of customer or vendor.")]
         public string CompanyName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.q());
-                return s;
+                return j2cs.ibq40n.a(this.obj.q());
             }
             set {
                 try {
@@ -475,8 +468,7 @@ namespace nsoftware.IBizQB {
         [Description("Contact person for a customer or vendor.")]
         public string ContactName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.f());
-                return s;
+                return j2cs.ibq40n.a(this.obj.f());
             }
             set {
                 try {
@@ -494,8 +486,7 @@ namespace nsoftware.IBizQB {
         [Description("Credit limit for this entity.")]
         public int CreditLimit {
             get {
-                int i = this.obj.j();
-                return i;
+                return this.obj.j();
             }
             set {
                 try {
@@ -516,8 +507,7 @@ namespace nsoftware.IBizQB {
         [Description("Whether vendor is eligible for 1099 tracking.")]
         public bool EligibleFor1099 {
             get {
-                bool b = this.obj.c();
-                return b;
+                return this.obj.c();
             }
             set {
                 try {
@@ -536,8 +526,7 @@ namespace nsoftware.IBizQB {
         [Description("Email address of entity.")]
         public string Email {
             get {
-                string s = j2cs.ibq40n.a(this.obj.k());
-                return s;
+                return j2cs.ibq40n.a(this.obj.k());
             }
             set {
                 try {
@@ -555,8 +544,7 @@ namespace nsoftware.IBizQB {
         [Description("Fax number of entity.")]
         public string Fax {
             get {
-                string s = j2cs.ibq40n.a(this.obj.t());
-                return s;
+                return j2cs.ibq40n.a(this.obj.t());
             }
             set {
                 try {
@@ -577,8 +565,7 @@ namespace nsoftware.IBizQB {
             // Read-only. The value is produced by the server, so it is empty until a record has
             // been fetched or added.
             get {
-                string s = j2cs.ibq40n.a(this.obj.v());
-                return s;
+                return j2cs.ibq40n.a(this.obj.v());
             }
         }
 
@@ -588,8 +575,7 @@ namespace nsoftware.IBizQB {
         [Description("Whether or not entity is active.")]
         public bool IsActive {
             get {
-                bool b = this.obj.s();
-                return b;
+                return this.obj.s();
             }
             set {
                 try {
@@ -607,8 +593,7 @@ namespace nsoftware.IBizQB {
         [Description("Name to write on checks to this vendor.")]
         public string NameOnCheck {
             get {
-                string s = j2cs.ibq40n.a(this.obj.i());
-                return s;
+                return j2cs.ibq40n.a(this.obj.i());
             }
             set {
                 try {
@@ -626,8 +611,7 @@ namespace nsoftware.IBizQB {
         [Description("Notes for this transaction.")]
         public string Notes {
             get {
-                string s = j2cs.ibq40n.a(this.obj.e());
-                return s;
+                return j2cs.ibq40n.a(this.obj.e());
             }
             set {
                 try {
@@ -645,8 +629,7 @@ namespace nsoftware.IBizQB {
         [Description("Phone number of entity.")]
         public string Phone {
             get {
-                string s = j2cs.ibq40n.a(this.obj.u());
-                return s;
+                return j2cs.ibq40n.a(this.obj.u());
             }
             set {
                 try {
@@ -667,8 +650,7 @@ namespace nsoftware.IBizQB {
             // Read-only and not serialized by the designer; the text comes from obj's current
             // field values.
             get {
-                string s = j2cs.ibq40n.a(this.obj.az());
-                return s;
+                return j2cs.ibq40n.a(this.obj.az());
             }
         }
 
@@ -678,8 +660,7 @@ namespace nsoftware.IBizQB {
         [Description("The last XML response aggregate received from QuickBooks.")]
         public string QBResponseAggregate {
             get {
-                string s = j2cs.ibq40n.a(this.obj.a6());
-                return s;
+                return j2cs.ibq40n.a(this.obj.a6());
             }
             set {
                 try {
@@ -697,8 +678,7 @@ namespace nsoftware.IBizQB {
         [Description("An aggregate consisting of various QuickBooks connection properties.")]
         public string QBConnectionString {
             get {
-                string s = j2cs.ibq40n.a(this.obj.b0());
-                return s;
+                return j2cs.ibq40n.a(this.obj.b0());
             }
             set {
                 try {
@@ -717,8 +697,7 @@ namespace nsoftware.IBizQB {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string QBOpenCompanyFile {
             get {
-                string s = j2cs.ibq40n.a(this.obj.bl());
-                return s;
+                return j2cs.ibq40n.a(this.obj.bl());
             }
         }
 
@@ -730,8 +709,7 @@ namespace nsoftware.IBizQB {
             get {
                 // The int is cast without a range check, so a value outside
                 // VendorQBConnectionModes comes back as an unnamed enum value.
-                VendorQBConnectionModes i = (VendorQBConnectionModes)this.obj.bn();
-                return i;
+                return (VendorQBConnectionModes)this.obj.bn();
             }
             set {
                 try {
@@ -751,8 +729,7 @@ namespace nsoftware.IBizQB {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string QBRequestId {
             get {
-                string s = j2cs.ibq40n.a(this.obj.bg());
-                return s;
+                return j2cs.ibq40n.a(this.obj.bg());
             }
             set {
                 try {
@@ -775,8 +752,7 @@ namespace nsoftware.IBizQB {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string QBXMLVersion {
             get {
-                string s = j2cs.ibq40n.a(this.obj.bx());
-                return s;
+                return j2cs.ibq40n.a(this.obj.bx());
             }
             set {
                 try {
@@ -795,8 +771,7 @@ namespace nsoftware.IBizQB {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string QBUpdateRequestAggregate {
             get {
-                string s = j2cs.ibq40n.a(this.obj.a3());
-                return s;
+                return j2cs.ibq40n.a(this.obj.a3());
             }
         }
 
@@ -806,8 +781,7 @@ namespace nsoftware.IBizQB {
         [Description("String that indentifies a vendor to the IRS.")]
         public string TaxIdentity {
             get {
-                string s = j2cs.ibq40n.a(this.obj.b());
-                return s;
+                return j2cs.ibq40n.a(this.obj.b());
             }
             set {
                 try {
@@ -825,8 +799,7 @@ namespace nsoftware.IBizQB {
         [Description("Reference to terms of payment.")]
         public string TermsName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.n());
-                return s;
+                return j2cs.ibq40n.a(this.obj.n());
             }
             set {
                 try {
@@ -844,8 +817,7 @@ namespace nsoftware.IBizQB {
         [Description("Reference to terms of payment.")]
         public string TermsId {
             get {
-                string s = j2cs.ibq40n.a(this.obj.h());
-                return s;
+                return j2cs.ibq40n.a(this.obj.h());
             }
             set {
                 try {
@@ -863,8 +835,7 @@ namespace nsoftware.IBizQB {
         [Description("Vendor's name.")]
         public string VendorName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.d());
-                return s;
+                return j2cs.ibq40n.a(this.obj.d());
             }
             set {
                 try {
@@ -883,8 +854,7 @@ namespace nsoftware.IBizQB {
         [Description("Reference to the type of vendor.")]
         public string VendorTypeId {
             get {
-                string s = j2cs.ibq40n.a(this.obj.p());
-                return s;
+                return j2cs.ibq40n.a(this.obj.p());
             }
             set {
                 try {
@@ -902,8 +872,7 @@ namespace nsoftware.IBizQB {
         [Description("Reference to the type of vendor.")]
         public string VendorTypeName {
             get {
-                string s = j2cs.ibq40n.a(this.obj.o());
-                return s;
+                return j2cs.ibq40n.a(this.obj.o());
             }
             set {
                 try {

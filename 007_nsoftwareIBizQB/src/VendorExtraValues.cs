@@ -109,15 +109,13 @@ public AboutVendorTypeEditor() {}
     internal int _ErrorCode;
     public int ErrorCode {
       get {
-        int ret36 = _ErrorCode;
-        return ret36;
+        return _ErrorCode;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret37 = _Description;
-        return ret37;
+        return _Description;
       }
     }
 public VendorErrorEventArgs() {}
@@ -129,8 +127,7 @@ public VendorErrorEventArgs() {}
     internal string _Message;
     public string Message {
       get {
-        string ret38 = _Message;
-        return ret38;
+        return _Message;
       }
     }
 public VendorStatusEventArgs() {}
@@ -142,15 +139,13 @@ public VendorStatusEventArgs() {}
     internal int _Code;
     public int Code {
       get {
-        int ret39 = _Code;
-        return ret39;
+        return _Code;
       }
     }
     internal string _Description;
     public string Description {
       get {
-        string ret40 = _Description;
-        return ret40;
+        return _Description;
       }
     }
 public VendorWarningEventArgs() {}
