@@ -101,13 +101,13 @@ namespace DravoTec.WinForms.Adornments {
 				rBounds = rect; 
 			} else {
 				rBounds = m_rectangle;
-				// With the Export paint flag clear, the stored layout rectangle is moved into the
+				// When not converting to a bitmap, the stored layout rectangle is moved into the
 				// caller's coordinates by subtracting the paint origin plus the adornment offset.
-				// With Export set and Print clear, the paint rectangle is used instead.
-				if ((pi.paintBar & PaintBar.Export) == 0) {
+				// When converting without printing, the paint rectangle is used instead.
+				if ((pi.paintBar & PaintBar.ConvertingToBitmap) == 0) {
 					rBounds.X -=  rect.X + ai.ptOffset.X;
 					rBounds.Y -=  rect.Y + ai.ptOffset.Y;
-				} else if ((pi.paintBar & PaintBar.Print) == 0) {
+				} else if ((pi.paintBar & PaintBar.Printing) == 0) {
 					rBounds = rect;
 				}
 			}
