@@ -121,7 +121,7 @@ namespace DravoTec.WinForms.Adornments {
             Rectangle r;
             Point pOffset;
             Size sz;
-            Rectangle r2;
+            Rectangle rSource;
             Point ptStart;
             ImageMode mode;
             int y;
@@ -145,7 +145,7 @@ namespace DravoTec.WinForms.Adornments {
                 r = rect;
 
             sz = image.Size;
-            r2 = Rectangle.Empty;
+            rSource = Rectangle.Empty;
             mode = this.mode;
             // A metafile is stretched instead of watermarked, so the pixel-based colour-matrix
             // draw never runs on it.
@@ -170,12 +170,12 @@ namespace DravoTec.WinForms.Adornments {
                     this.Draw(gx, rect, theColor);
                     // The source rectangle starts at the paint offset and is cut to fit inside
                     // rect. An offset wider than the image gives an empty rectangle.
-                    r2 = this.RecalcLayout(sz, pOffset, rect, rect.X, rect.Y);
+                    rSource = this.RecalcLayout(sz, pOffset, rect, rect.X, rect.Y);
                     // Printing without bitmap conversion replaces the source origin with rect's
                     // location.
                     if (((pi.paintBar & PaintBar.Printing) != 0) && ((pi.paintBar & PaintBar.ConvertingToBitmap) == 0))
-                        r2.Location = rect.Location;
-                    gx.DrawImage(image, rect.X, rect.Y, r2);
+                        rSource.Location = rect.Location;
+                    gx.DrawImage(image, rect.X, rect.Y, rSource);
                     break;
                 case ImageMode.Tile:
                     if ((this.pixelFormat & (PixelFormat.Alpha | PixelFormat.PAlpha)) != 0)
@@ -185,27 +185,27 @@ namespace DravoTec.WinForms.Adornments {
                         ptStart.Offset(pOffset);
                     // The modulo gives the first row's source Y within the tile. With ptStart.Y =
                     // 130 and a 50-pixel-high image, drawing starts 30 pixels into the tile.
-                    r2.Y = ptStart.Y % sz.Height;
+                    rSource.Y = ptStart.Y % sz.Height;
                     // Each row restarts at the image offset in ptStart, so the pattern stays
                     // anchored to the offset point rather than to the clipped rectangle. A row
                     // advances by the clipped tile height, and the last row is shortened so it
                     // never overdraws rect.Bottom.
-                    for (y = rect.Top; y < rect.Bottom; y += r2.Height) {
-                        r2.X = ptStart.X % sz.Width;
-                        r2.Height = sz.Height - r2.Y;
-                        if (y + r2.Height > rect.Bottom)
-                            r2.Height = rect.Bottom - y;
-                        for (x = rect.Left; x < rect.Right; x += r2.Width) {
-                            r2.Width = sz.Width - r2.X;
-                            if (x + r2.Width > rect.Right)
-                                r2.Width = rect.Right - x;
-                            gx.DrawImage(image, x, y, r2);
+                    for (y = rect.Top; y < rect.Bottom; y += rSource.Height) {
+                        rSource.X = ptStart.X % sz.Width;
+                        rSource.Height = sz.Height - rSource.Y;
+                        if (y + rSource.Height > rect.Bottom)
+                            rSource.Height = rect.Bottom - y;
+                        for (x = rect.Left; x < rect.Right; x += rSource.Width) {
+                            rSource.Width = sz.Width - rSource.X;
+                            if (x + rSource.Width > rect.Right)
+                                rSource.Width = rect.Right - x;
+                            gx.DrawImage(image, x, y, rSource);
                             // Only the first column starts part-way into the tile. Later columns
                             // begin at the tile's left edge.
-                            r2.X = 0;
+                            rSource.X = 0;
                         }
                         // Likewise, only the first row starts part-way down the tile.
-                        r2.Y = 0;
+                        rSource.Y = 0;
                     }
                     break;
                 case ImageMode.Center:
@@ -215,25 +215,25 @@ namespace DravoTec.WinForms.Adornments {
                     // a 100-pixel-wide image in a 300-pixel area at X = 0 starts at x = 100.
                     x = r.X + (r.Width - sz.Width) / 2;
                     y = r.Y + (r.Height - sz.Height) / 2;
-                    r2 = new Rectangle(0, 0, sz.Width, sz.Height);
-                    if (x + r2.Width > rect.Right)
-                        r2.Width = rect.Right - x;
-                    if (y + r2.Height > rect.Bottom)
-                        r2.Height = rect.Bottom - y;
+                    rSource = new Rectangle(0, 0, sz.Width, sz.Height);
+                    if (x + rSource.Width > rect.Right)
+                        rSource.Width = rect.Right - x;
+                    if (y + rSource.Height > rect.Bottom)
+                        rSource.Height = rect.Bottom - y;
                     // Centering a picture larger than rect gives a negative start. The overhang is
                     // cut from the source, so only the visible middle part is drawn.
                     if (x < rect.X) {
-                        r2.Width -= rect.X - x;
-                        r2.X = rect.X - x;
+                        rSource.Width -= rect.X - x;
+                        rSource.X = rect.X - x;
                         x = rect.X;
                     }
                     if (y < rect.Y) {
-                        r2.Height -= rect.Y - y;
-                        r2.Y = rect.Y - y;
+                        rSource.Height -= rect.Y - y;
+                        rSource.Y = rect.Y - y;
                         y = rect.Y;
                     }
                     if (mode == ImageMode.Center)
-                        gx.DrawImage(image, x, y, r2);
+                        gx.DrawImage(image, x, y, rSource);
                     else {
                         this.Draw(gx, rect, theColor);
                         ImageAttributes attr = new ImageAttributes();
@@ -242,8 +242,8 @@ namespace DravoTec.WinForms.Adornments {
                         // own opacity over the solid backing.
                         colorMatrix.Matrix33 = 0.4f;
                         attr.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-                        gx.DrawImage(image, new Rectangle(x, y, r2.Width, r2.Height),
-                            r2.X, r2.Y, r2.Width, r2.Height, GraphicsUnit.Pixel, attr);
+                        gx.DrawImage(image, new Rectangle(x, y, rSource.Width, rSource.Height),
+                            rSource.X, rSource.Y, rSource.Width, rSource.Height, GraphicsUnit.Pixel, attr);
                     }
                     break;
             }

@@ -242,7 +242,7 @@ namespace DravoTec.WinForms.Adornments
 			DockArea dock = (DockArea)nParam;
 			BorderCoreFlag flags = CalcFlags(item, dock);
 			BorderCoreType type = CalcType();
-			Rectangle r0 = r;
+			Rectangle rOriginal = r;
 
 			if (item == AdornmentItem.Very1)
 			{
@@ -263,9 +263,9 @@ namespace DravoTec.WinForms.Adornments
 			if (item == AdornmentItem.Very1)
 			{
 				if (dock == DockArea.Left)
-					r.X = r0.X;
+					r.X = rOriginal.X;
 				else if (dock == DockArea.Top)
-					r.Y = r0.Y;
+					r.Y = rOriginal.Y;
 			}
 			else if (item == AdornmentItem.Very2)
 			{
