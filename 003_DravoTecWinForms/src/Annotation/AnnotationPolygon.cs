@@ -28,7 +28,7 @@ namespace DravoTec.WinForms.Annotation
 		int numallocatedv;
 		bool closed = true;
 		Point[] vertices;
-		Point[] vertices2;
+		Point[] savedVertices;
 
 		public AnnotationPolygon() : base ()
 		{
@@ -266,8 +266,8 @@ namespace DravoTec.WinForms.Annotation
 			{
 				// Keeps a copy of the vertices from before scaling so RestoreBounds can put them
 				// back.
-				vertices2 = new Point[vertices.Length];
-				vertices.CopyTo(vertices2, 0);
+				savedVertices = new Point[vertices.Length];
+				vertices.CopyTo(savedVertices, 0);
 
 				for (int i = 0; i < numv; ++i)
 				{
@@ -292,10 +292,10 @@ namespace DravoTec.WinForms.Annotation
 
 		internal override void RestoreBounds()
 		{
-			if (vertices2 != null)
+			if (savedVertices != null)
 			{
 				base.RestoreBounds();
-				vertices = vertices2;
+				vertices = savedVertices;
 			}
 			else
 			{
@@ -305,7 +305,7 @@ namespace DravoTec.WinForms.Annotation
 			}
 
 			// The saved copy is used at most once.
-			vertices2 = null;
+			savedVertices = null;
 		}
 
 		internal void SetVertex(int index, int x, int y)

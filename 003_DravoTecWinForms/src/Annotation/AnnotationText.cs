@@ -68,10 +68,10 @@ namespace DravoTec.WinForms.Annotation
 		///  passed graphics object
 		/// </summary>
     protected override void IntPaint(DravoTec.WinForms.Internal.IGraphicsEx gx, bool hitTest, Rectangle r) {
-      Rectangle r1 = NormalizeRectangle(r);
+      Rectangle normalized = NormalizeRectangle(r);
 
-      gx.FillRectangle(FillBrush, r1.X, r1.Y, r1.Width, r1.Height);
-      gx.DrawRectangle(BorderPen, r1.X, r1.Y, r1.Width, r1.Height);
+      gx.FillRectangle(FillBrush, normalized.X, normalized.Y, normalized.Width, normalized.Height);
+      gx.DrawRectangle(BorderPen, normalized.X, normalized.Y, normalized.Width, normalized.Height);
       DrawLabel(gx);
     }
 
@@ -178,15 +178,15 @@ namespace DravoTec.WinForms.Annotation
 			// instead of this contents code.
 			if (Editor == null && (Flags & AnnotationFlags.Contents) == AnnotationFlags.Contents)
 			{
-				Rectangle r1 = TextRect;
-				if (r1.Contains(p))
+				Rectangle textRect = TextRect;
+				if (textRect.Contains(p))
 					return (HitFlag) 8231;
 			}
 
-			Rectangle r2 = DisplayBounds;
+			Rectangle bounds = DisplayBounds;
 			// A 3-pixel margin makes the thin edges easier to grab.
-			r2.Inflate(3,3);
-			if (!r2.Contains(p))
+			bounds.Inflate(3,3);
+			if (!bounds.Contains(p))
 				return HitFlag.NoHit;
 
 			r = HitFlag.Select;
@@ -277,11 +277,11 @@ namespace DravoTec.WinForms.Annotation
 				// SizeInPoints*96/72 converts points to pixels at 96 DPI, then scales by the drag
 				// ratio; e.g. 12pt is 16px, and at Y 50 of 100 it becomes 8px. Only a drag above
 				// the center (Y less than center Y) changes the font.
-				Font f1 = new Font(f.FontFamily,f.SizeInPoints*96/72*pMouse.Y/centerAspect.Y,f.Style,GraphicsUnit.Pixel,f.GdiCharSet,f.GdiVerticalFont);
+				Font scaledFont = new Font(f.FontFamily,f.SizeInPoints*96/72*pMouse.Y/centerAspect.Y,f.Style,GraphicsUnit.Pixel,f.GdiCharSet,f.GdiVerticalFont);
 				// The font in effect before the drag is kept so RestoreBounds can put it back; if
 				// it was null the default font is used again on restore.
 				BaseFont = CustomFont;
-				CustomFont = f1;
+				CustomFont = scaledFont;
 				fontScaled = true;
 			}
 			return res;
