@@ -24,7 +24,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A form with a Chart joined to 002-005: a border and a background, its data through a list provider, an
+		/// A form with a Chart joined to its adornments, data providers, annotation and maps: a border and a background, its data through a list provider, an
 		/// annotation, and the shipped map coloured from the data through its label links. With no licence the chart refuses to be made, and this says so.
 		/// </summary>
 		static int ShowChart()
@@ -58,7 +58,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The host's part for 007: a customer, a vendor, an employee, an item and a sales receipt added to
+		/// The host's part for nsoftware.IBizQB: a customer, a vendor, an employee, an item and a sales receipt added to
 		/// QuickBooks (its stand-in) as a user would. With no licence each component refuses, and this says so.
 		/// </summary>
 		static int QuickBooks()
@@ -122,7 +122,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The host's part for 006: handlers on a stand-in document, fired by the stand-in.
+		/// The host's part for altevik: handlers on a stand-in document, fired by the stand-in.
 		/// </summary>
 		static int HtmlEvents()
 		{

@@ -7,7 +7,7 @@ using DravoTec.WinForms.Adornments;
 using DravoTec.WinForms.Internal;
 using Xunit;
 
-/// <summary>The borders and backgrounds of 002, on a chart and drawn on their own.</summary>
+/// <summary>The borders and backgrounds of DravoTec.WinForms.Adornments, on a chart and drawn on their own.</summary>
 public class AdornmentTests
 {
 	static Rectangle PlotArea(Chart chart)

@@ -3,7 +3,7 @@ using Stubs;
 using Xunit;
 
 /// <summary>
-/// 006's event providers and sinks, fired by the MSHTML stand-in.
+/// altevik's event providers and sinks, fired by the MSHTML stand-in.
 /// </summary>
 public class AltevikEventsTests
 {

@@ -6,7 +6,7 @@ using DravoTec.WinForms;
 using DravoTec.WinForms.DataProviders;
 using Xunit;
 
-/// <summary>The cross-tab, XML and list providers of 004 bound to a chart.</summary>
+/// <summary>The cross-tab, XML and list providers of DravoTec.WinForms.DataProviders bound to a chart.</summary>
 public class DataProviderTests
 {
 	public class Sale
