@@ -85,13 +85,13 @@ namespace DravoTec.WinForms
         /// </summary>
         bool IContainerX.ValidateSeriesGallery
         {
-            get { return (stateFlags & ChartStateFlags.r) == 0; }
+            get { return (stateFlags & ChartStateFlags.NoValidateSeriesGallery) == 0; }
             set
             {
                 if (value)
-                    stateFlags &= ~ChartStateFlags.r;
+                    stateFlags &= ~ChartStateFlags.NoValidateSeriesGallery;
                 else
-                    stateFlags |= ChartStateFlags.r;
+                    stateFlags |= ChartStateFlags.NoValidateSeriesGallery;
             }
         }
         #endregion IContainerX implementation

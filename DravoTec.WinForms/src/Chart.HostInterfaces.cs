@@ -103,7 +103,7 @@ namespace DravoTec.WinForms
 
         bool IAmbient.HasEvent
         {
-            get { return (stateFlags & ChartStateFlags.g) != 0; }
+            get { return (stateFlags & ChartStateFlags.HasEvent) != 0; }
         }
 
         #endregion
@@ -233,14 +233,14 @@ namespace DravoTec.WinForms
         {
             get
             {
-                return (stateFlags & ChartStateFlags.a) != 0;
+                return (stateFlags & ChartStateFlags.HasUrls) != 0;
             }
             set
             {
                 if (value)
-                    stateFlags |= ChartStateFlags.a;
+                    stateFlags |= ChartStateFlags.HasUrls;
                 else
-                    stateFlags &= ~ChartStateFlags.a;
+                    stateFlags &= ~ChartStateFlags.HasUrls;
 
                 // Highlighting follows the URL flag so that linked items are drawn highlighted.
                 highlightAttributes.Url = value;

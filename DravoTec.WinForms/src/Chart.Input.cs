@@ -299,17 +299,17 @@ namespace DravoTec.WinForms
 		{
 			if (DesignMode)
 				return;
-			if ((stateFlags & ChartStateFlags.j) != 0)
+			if ((stateFlags & ChartStateFlags.Dirty) != 0)
 				return;
 			if (!personalizeAttributes.CanRestore && personalizeAttributes.EnableRestore)
 				personalizeAttributes.SetAsDefault();
 
-			stateFlags |= ChartStateFlags.j;
+			stateFlags |= ChartStateFlags.Dirty;
 		}
 
 		internal void ClearPersistenceFlag()
 		{
-			stateFlags &= ~ChartStateFlags.j;
+			stateFlags &= ~ChartStateFlags.Dirty;
 		}
 
 		public override string ToString()

@@ -88,7 +88,7 @@ namespace DravoTec.WinForms
    /// <summary>Indicates whether this chart has unsaved changes.</summary>
    [Browsable(false)]
    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-   public bool Dirty { set { if (value) stateFlags |= ChartStateFlags.j; else stateFlags &= ~ChartStateFlags.j; } get { return (stateFlags & ChartStateFlags.j) != 0; } }
+   public bool Dirty { set { if (value) stateFlags |= ChartStateFlags.Dirty; else stateFlags &= ~ChartStateFlags.Dirty; } get { return (stateFlags & ChartStateFlags.Dirty) != 0; } }
 
    [Browsable(false)]
    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
