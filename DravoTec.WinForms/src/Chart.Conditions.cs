@@ -289,7 +289,7 @@ namespace DravoTec.WinForms
         {
             // A condition with no parent changes its own values and triggers nothing else.
             if (repaintTarget != null)
-                this.repaintTarget.a();
+                this.repaintTarget.Repaint();
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace DravoTec.WinForms
             owner = parent;
         }
 
-        void IRepaintable.a()
+        void IRepaintable.Repaint()
         {
             // In design mode the owning collection is recalculated before the repaint request, so
             // edits made in the designer show at once.

@@ -192,6 +192,6 @@ namespace DravoTec.WinForms
 
 	public interface IRepaintable
 	{
-		void a();
+		void Repaint();
 	}
 }
