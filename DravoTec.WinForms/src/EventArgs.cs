@@ -417,7 +417,7 @@ namespace DravoTec.WinForms
 		/// <summary>
 		/// Takes the background area as the draw rectangle.
 		/// </summary>
-		public void a()
+		public void SetDrawToBack()
 		{
 			m_rectDraw = m_rectBack;
 		}

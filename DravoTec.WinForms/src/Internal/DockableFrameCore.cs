@@ -295,7 +295,7 @@ namespace DravoTec.WinForms.Internal
             // rectangle itself.
             if (!bInternal && barlayout.m_bCalcDraw)
             {
-                barlayout.a();
+                barlayout.SetDrawToBack();
                 bFullBorder = true;
                 m_rectangle = barlayout.m_rectDraw;
             }
