@@ -242,6 +242,25 @@ public class ChartInteractTests
 		}
 	}
 	[Fact]
+	public void WithAllowDragAPointIsDraggedUpAndDownAlongItsValue()
+	{
+		using (Chart chart = Filled(Gallery.Lines))
+		using (Form form = Charts.Show(chart))
+		{
+			chart.AllowDrag = true;
+			Control surface = chart.DrawWindow;
+			Point marker = chart.MarkerToPixel(0, 2);
+			Charts.Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, marker.X, marker.Y, 0));
+			Charts.Raise(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, marker.X, marker.Y, 0));
+			// Without X values only Y moves, and on a vertical chart it runs up and down.
+			Assert.Equal(Cursors.SizeNS, surface.Cursor);
+			Charts.Raise(surface, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, marker.X, marker.Y - 40, 0));
+			Charts.Raise(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, marker.X, marker.Y - 40, 0));
+			Assert.True(chart.Data[0, 2] > 16, chart.Data[0, 2].ToString());
+			form.Close();
+		}
+	}
+	[Fact]
 	public void AntialiasingBlendsTheEdgesOfALine()
 	{
 		using (Chart chart = Charts.New())

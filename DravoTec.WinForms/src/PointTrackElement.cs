@@ -280,9 +280,9 @@ namespace DravoTec.WinForms
 			if (!scaleInfo.m_bUseXData)
 			{
 				if (scaleInfo.m_bHorizontal)
-					return Internal.UITrackDirection.Vertical;
-				else
 					return Internal.UITrackDirection.Horizontal;
+				else
+					return Internal.UITrackDirection.Vertical;
 			}
 			else
 			{
