@@ -282,7 +282,7 @@ namespace DravoTec.WinForms {
 					// When every series is visible and no multi-gallery is set, each pane holds
 					// GetReqSeries() consecutive series, so the pane number maps straight to a
 					// series index.
-					m_currentSeries = pane / m_defaultAttributes.GetReqSeries();
+					m_currentSeries = pane * m_defaultAttributes.GetReqSeries();
 				}
 				else {
 					// Otherwise walk the visible series, stepping by RequiredSeries, until the
