@@ -69,6 +69,18 @@ public class AnnotationTests
 				}
 			}
 		}
+		using (Chart chart = Charts.New())
+		{
+			// A balloon's arrow leaves from inside its tail corner, here the top left one, and
+			// runs up to the point it marks above that corner.
+			Annotations annotations = new Annotations { Chart = chart };
+			AnnotationBalloon balloon = new AnnotationBalloon { Left = 250, Top = 180, Width = 100, Height = 50, UseArrow = true, ArrowX = 250, ArrowY = 40 };
+			balloon.Border.Color = Color.Navy;
+			balloon.Border.Width = 3;
+			annotations.List.Add(balloon);
+			using (Bitmap bitmap = Charts.Paint(chart))
+				Assert.True(Count(bitmap, new Rectangle(240, 80, 25, 60), Color.Navy) > 10);
+		}
 	}
 
 	// The middle of the pixels painted in the colour, or an empty point when there are none.

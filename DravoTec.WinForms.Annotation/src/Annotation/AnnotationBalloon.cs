@@ -452,20 +452,20 @@ namespace DravoTec.WinForms.Annotation
 			switch (m_tailCorner)
 			{
 			case BalloonTailCorner.TopLeft:
-				m_arrow.Width = balloonRect.Right - m_arrow.X - ddx;
+				m_arrow.Width = balloonRect.X - m_arrow.X + ddx;
 				m_arrow.Height = balloonRect.Y - m_arrow.Y + ddy;
 				break;
 			case BalloonTailCorner.TopRight:
-				m_arrow.Width = balloonRect.X - m_arrow.X + ddx;
+				m_arrow.Width = balloonRect.Right - m_arrow.X - ddx;
 				m_arrow.Height = balloonRect.Y - m_arrow.Y + ddy;
 				break;
 			case BalloonTailCorner.BottomRight:
-				m_arrow.Width = balloonRect.X - m_arrow.X + ddx;
+				m_arrow.Width = balloonRect.Right - m_arrow.X - ddx;
 				m_arrow.Height = balloonRect.Bottom - m_arrow.Y - ddy;
 				break;
 			case BalloonTailCorner.BottomLeft:
 			default:
-				m_arrow.Width = balloonRect.Right - m_arrow.X - ddx;
+				m_arrow.Width = balloonRect.X - m_arrow.X + ddx;
 				m_arrow.Height = balloonRect.Bottom - m_arrow.Y - ddy;
 				break;    
 			}
