@@ -83,6 +83,44 @@ public class DataProviderTests
 	}
 
 	[Fact]
+	public void ACrosstabBoundAgainReadsItsNewSourceAndFieldsFromTheStart()
+	{
+		var table = new DataTable();
+		table.Columns.Add("Region", typeof(string));
+		table.Columns.Add("Day", typeof(DateTime));
+		table.Columns.Add("Year", typeof(int));
+		table.Columns.Add("Sales", typeof(double));
+		table.Rows.Add("North", new DateTime(2024, 1, 1), 2024, 1.0);
+		table.Rows.Add("North", new DateTime(2024, 1, 2), DBNull.Value, 2.0);
+		using (Chart chart = Charts.New())
+		{
+			DataSourceSettings settings = chart.DataSourceSettings;
+			settings.Fields.Add(new FieldMap("Region", FieldUsage.ColumnHeading));
+			settings.Fields.Add(new FieldMap("Sales", FieldUsage.Value));
+			settings.Fields.Add(new FieldMap("Day", FieldUsage.RowHeading));
+			settings.Fields.Add(new FieldMap("Year", FieldUsage.RowHeading));
+			var crosstab = new CrosstabDataProvider(Sales()) { Separator = " ", DateFormat = "MMM d" };
+			// a new source replaces the one read before
+			crosstab.DataSource = table;
+			settings.DataSource = crosstab;
+			// two row headings are joined into one label; a database null part is left out
+			Assert.Equal(new[] { new[] { 1.0, 2.0 } }, Values(chart));
+			Assert.Equal(new[] { "Jan 1 2024", "Jan 2" }, new[] { chart.AxisX.Labels[0], chart.AxisX.Labels[1] });
+
+			// with one date heading left, the dates are x values again
+			settings.Fields.RemoveAt(3);
+			settings.DataSource = crosstab;
+			Assert.Equal(new DateTime(2024, 1, 2).ToOADate(), chart.Data.X[0, 1]);
+
+			// compressed x values number each series' points from 0 on every reading
+			crosstab.RowHeadingSettings = RowHeadingSettings.CompressedXValues;
+			settings.DataSource = crosstab;
+			settings.DataSource = crosstab;
+			Assert.Equal(new[] { new[] { 1.0, 2.0 } }, Values(chart));
+		}
+	}
+
+	[Fact]
 	public void XmlRowsAreReadFromAttributesOrChildElementsByColumnType()
 	{
 		using (Chart chart = Charts.New())

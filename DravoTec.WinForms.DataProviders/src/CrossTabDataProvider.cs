@@ -109,6 +109,9 @@ namespace DravoTec.WinForms.DataProviders {
 			}
 			set
 			{
+				// A new source is detected again, so the provider of the old one is let go.
+				UnhookDataChanged();
+				dp = null;
 				dataSource = value;
 				SetDataProvider(dataSource);
 			}
@@ -148,8 +151,7 @@ namespace DravoTec.WinForms.DataProviders {
 		{
 			if (source == null)
 				return;
-			// The provider is detected only once; setting a new DataSource after that keeps the
-			// previously detected provider.
+			// The provider is detected once for each DataSource; the DataSource setter clears it.
 			if (dp != null)
 				return;
 			// Hooking the change event only when the inner provider reports DataChanged avoids
@@ -214,11 +216,11 @@ namespace DravoTec.WinForms.DataProviders {
 							{
 								rowKey = localValue;
 							}
-							else if (localValue != null)
+							else if (localValue != null && localValue != DBNull.Value)
 							{
 								// With several row-heading fields their text forms are joined into
-								// one label; null parts are skipped, and the separator is placed
-								// only between non-empty parts.
+								// one label; null and database null parts are skipped, and the
+								// separator is placed only between non-empty parts.
 								if ((text.Length > 0) && (separator != null) && (separator != ""))
 								{
 									text.Append(separator);
@@ -328,9 +330,8 @@ namespace DravoTec.WinForms.DataProviders {
 			get { return -1; }
 			set
 			{
-				// Only -1 is honoured and it restarts the scan. Rows are cleared but columns and
-				// colRow are not: columns is emptied by PostColumnItems, and colRow keeps counting
-				// from the previous pass.
+				// Only -1 is honoured and it restarts the scan. Rows and colRow are cleared, so
+				// points are numbered from 0 again; columns is emptied by PostColumnItems.
 				if (value == -1)
 				{
 					if (this.dp != null)
@@ -342,6 +343,7 @@ namespace DravoTec.WinForms.DataProviders {
 						pointIndex = -1;
 						seriesIndex = -1;
 						rows = new Hashtable();
+						colRow = new Hashtable();
 						hasNullValues = false;
 						hasNullXValues = false;
 					}
@@ -599,6 +601,7 @@ namespace DravoTec.WinForms.DataProviders {
 			ValidateFieldMap();
 			bool found;
 			found = false;
+			multipleRowHeadings = false;
 			PropertyDescriptorCollection props = dp.GetItemProperties();
 			foreach (FieldMap localMap in this.fieldMap)
 			{
