@@ -52,6 +52,9 @@ public class MapTests
 			Assert.Equal(chart.Series[0].Color.ToArgb(), PaintedAt(chart, map, 30, 40).ToArgb());
 			Assert.Equal(chart.Series[1].Color.ToArgb(), PaintedAt(chart, map, 160, 40).ToArgb());
 			Assert.Equal(0, map.FindMapRegion("West").WinnerSeries);
+			// The map's data holds the chart values: 5 and 1 in each series.
+			Assert.Equal(6, map.Data.GetSeriesTotal(0));
+			Assert.Equal(12, map.Data.GetAllTotal());
 		}
 		using (Chart chart = Charts.New())
 		{

@@ -25,11 +25,13 @@ namespace DravoTec.WinForms.Maps
         internal MapDataObj(IDataArray d)
         {
             this.Data = d;
+            // The chart's arrays are extended ones handed on as IDataArray; they give the counts.
+            this.ExtendedData = d as IDataArrayEx;
         }
 
         /// <summary>
         /// Sums every visible value across all series and points. Series and point counts come from
-        /// ExtendedData, so this needs the extended constructor.
+        /// ExtendedData, so this needs an extended array.
         /// </summary>
         public double GetAllTotal()
         {
